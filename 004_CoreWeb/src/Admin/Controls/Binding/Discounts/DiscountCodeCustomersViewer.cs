@@ -1,0 +1,17 @@
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Core.DBO.Entity.Customers;
+using Core.DBO.Entity.Discount;
+using Core.Web.Objects.Controls;
+using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Queries.Expressions;
+
+namespace Core.Web.Admin.Controls.Binding.Discounts
+{
+    /// <summary>
+    /// Read-only list of the customers linked to a discount code.
+    /// </summary>
+    public class DiscountCodeCustomersViewer : BindingViewerControl<DiscountCode,Customer,DiscountCodeCustomer>
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using Core.DBO.Entity.Products;
+using Core.Web.Constants;
+using norteNia.Core;
+using norteNia.Core.Commands;
+using norteNia.Core.Config;
+using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Queries.Expressions;
+
+namespace Core.Web.Admin.Controls.Grids
+{
+    /// <summary>
+    /// Manufacturer grid with the base grid behaviour unchanged.
+    /// </summary>
+    public class ManufacturerGridView : CoreGridView<Manufacturer>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Core.BLL.Orders;
+using Core.DBO.Entity.Orders;
+using norteNia.BLL;
+using norteNia.Core;
+using norteNia.Core.Commands;
+using norteNia.DAL.Queries.Expressions;
+
+namespace Core.Web.Admin.Controls.Grids
+{
+    /// <summary>
+    /// Order item grid with the base grid behaviour unchanged.
+    /// </summary>
+    public class OrderItemGridView : CoreGridView<PaymentOrderItem>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using norteNia.Controls;
+using Core.DBO.Entity.Customers;
+using Core.Web.Objects.Controls;
+
+namespace Core.Web.Admin.Controls.Listing
+{
+    /// <summary>
+    /// A filterable grid of customers.
+    /// </summary>
+    public class CustomerListing : CoreListingControl<Customer>
+    {
+        protected FilterTextBox SearchBox;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Core.Web.Admin.Controls.Listing {
+    using Core.DBO.Entity.SiteOptions;
+    using Core.Web.Objects.Controls;
+
+    /// <summary>
+    /// Listing of sites with a search box.
+    /// </summary>
+    public class SiteListing : CoreListingControl<Site> {
+        protected FilterTextBox SearchBox;
+    }
+}

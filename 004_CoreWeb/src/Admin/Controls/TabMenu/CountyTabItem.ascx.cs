@@ -1,0 +1,12 @@
+using Core.DBO.Entity.Regions;
+using norteNia.Controls;
+
+namespace Core.Web.Admin.Controls.TabMenu
+{
+    /// <summary>
+    /// Класс определяет функционал вкладки области.
+    /// </summary>
+    public class CountyTabItem : EntityTabItem<County>
+    {
+    }
+}

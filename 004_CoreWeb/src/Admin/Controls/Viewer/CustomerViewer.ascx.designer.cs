@@ -1,0 +1,40 @@
+namespace Core.Web.Admin.Controls.Viewer {
+	public partial class CustomerViewer {
+		protected global::Core.Web.Admin.PageElements.ValidationSummary Errors;
+		protected global::Core.Web.Admin.PageElements.ActionResultView CustomActionResult;
+		protected global::norteNia.Controls.CollapsableBox CollapsableBox1;
+		protected global::Core.Web.Objects.Controls.FieldView FullNameFieldView;
+		protected global::Core.Web.Objects.Controls.Label FullNameField;
+		protected global::Core.Web.Objects.Controls.FieldView AccountNumberFieldView;
+		protected global::Core.Web.Objects.Controls.Label AccountNumberField;
+		protected global::Core.Web.Objects.Controls.FieldView BalanceFieldView;
+		protected global::Core.Web.Objects.Controls.Label Balance;
+		protected global::Core.Web.Objects.Controls.FieldView LoginFieldView;
+		protected global::Core.Web.Objects.Controls.Label Login;
+		protected global::Core.Web.Objects.Controls.FieldView EmailFieldView;
+		protected global::Core.Web.Objects.Controls.Label Email;
+		protected global::Core.Web.Objects.Controls.FieldView RoleFieldView;
+		protected global::Core.Web.Objects.Controls.Label Role;
+		protected global::Core.Web.Objects.Controls.FieldView CompanyFieldView;
+		protected global::Core.Web.Objects.Controls.Label Company;
+		protected global::Core.Web.Objects.Controls.FieldView FullAddressFieldView;
+		protected global::Core.Web.Objects.Controls.Label FullAddress;
+		protected global::Core.Web.Objects.Controls.FieldView PhoneFieldView;
+		protected global::Core.Web.Objects.Controls.Label Phone;
+		protected global::Core.Web.Objects.Controls.FieldView MobileFieldView;
+		protected global::Core.Web.Objects.Controls.Label Mobile;
+		protected global::Core.Web.Objects.Controls.FieldView FaxFieldView;
+		protected global::Core.Web.Objects.Controls.Label Fax;
+		protected global::Core.Web.Objects.Controls.FieldView WebsiteFieldView;
+		protected global::Core.Web.Objects.Controls.Label WebsiteField;
+		protected global::Core.Web.Objects.Controls.FieldView LastLoginDateFieldView;
+		protected global::Core.Web.Objects.Controls.Label LastLoginDate;
+		protected global::Core.Web.Objects.Controls.BooleanLabel IsSubscriber;
+		protected global::Core.Web.Objects.Controls.FieldView CurrencyFieldView;
+		protected global::Core.Web.Objects.Controls.Label CurrencyField;
+		protected global::Core.Web.Objects.Controls.FieldView NotesFiledView;
+		protected global::Core.Web.Objects.Controls.Label NotesFiled;
+		protected global::norteNia.Controls.CollapsableBox AttributesBox;
+		protected global::Core.Web.Admin.Controls.Binding.AttributeValues.CustomerAttributesViewer AttributeValues;
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using norteNia.Core;
+using norteNia.Core.Config.Constants;
+using norteNia.Core.Extension;
+using norteNia.Core.Parsers;
+using norteNia.Core.Utilities;
+using norteNia.Controls;
+using norteNia.Controls.Accordions;
+using norteNia.BLL.Ajax;
+using norteNia.BLL.Ajax.Commands;
+using Core.DBO.Entity;
+using Core.DBO.Static;
+using Core.DBO.Data.Content;
+using Core.DBO.Entity.Modularity;
+using Core.DBO.Entity.Pages;
+using Core.DBO.Service.Modularity;
+using Core.DBO.Service.Navigation;
+using Core.Web.Admin.Common;
+using Core.Web.Admin.Constants.Panels;
+using Core.Web.Common;
+using Core.Web.Constants.UI;
+
+namespace Core.Web.Admin.PageElements
+{
+	public partial class SidePanel : UserControl
+	{
+        private bool isExpanded = true;
+		private const string defaultLanguage = "en";
+
+        #region Properties
+
+        public bool IsExpanded
+        {
+            get
+            {
+                return isExpanded;
+            }
+            set
+            {
+                isExpanded = value;
+            }
+        }
+
+        protected string Language
+        {
+            get
+            {
+                // English maps to an empty string, presumably for the default script locale; other
+                // languages pass their two-letter code.
+                var language = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                if(defaultLanguage.Equals(language))
+                {
+                    language = String.Empty;
+                }
+
+                return language;
+            }
+        }
+
+        #endregion
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+
+            CalendarItem.Title = Config<Core.Web.Constants.UI.UI>.Current.SidePanelCalendarTitle;
+            NotesItem.Title = Config<Core.Web.Constants.UI.UI>.Current.SidePanelNotesTitle;
+        }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Core.Web.Admin.Pages.CategoryPages
+{
+    public partial class CategoryListingPage
+    {
+        protected global::norteNia.BLL.Ajax.UpdatePanel CategoryListingUpdatePanel;
+        protected global::Core.Web.Admin.Controls.Trees.CategoryTree CategoryTreeControl;
+        protected global::Core.Web.Admin.Controls.VerticalToolbar VerticalToolbar;
+    } // CategoryListingPage
+} // Core.Web.Admin.Pages.CategoryPages

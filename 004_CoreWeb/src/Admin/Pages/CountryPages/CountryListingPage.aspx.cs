@@ -1,0 +1,45 @@
+namespace Core.Web.Admin.Pages.CountryPages
+{
+    using norteNia.BLL.Controls;
+    using Core.Web.Admin.Controls.Listing;
+    using Core.Web.Objects.Controls;
+    using System;
+
+    public partial class CountryListingPage : CoreListingPage<DBO.Entity.Regions.Country>
+    {
+        #region Overriden Properties
+
+        /// <summary>
+        /// Supplies the country grid to the base listing page.
+        /// </summary>
+        protected override ICollectionEditorControl<DBO.Entity.Regions.Country> Listing
+        {
+            get
+            {
+                return this.CountryListing;
+            }
+        } // Listing
+
+
+        public override int ModuleID
+        {
+            get
+            {
+                return (int)DBO.Static.Modules.Countries;
+            }
+        } // ModuleID
+
+        #endregion
+
+        #region Overriden Methods
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Checkboxes are shown only to users with more than read permission.
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > norteNia.BLL.Security.PermissionTypes.Read;
+        } // OnLoad
+
+        #endregion
+    } // CountryListingPage
+} // Core.Web.Admin.Pages.CountryPages

@@ -1,0 +1,45 @@
+using System;
+using Core.DBO.Entity.Helps;
+using Core.Web.Admin.Controls.Listing;
+using Core.Web.Objects.Controls;
+using norteNia.BLL.Controls;
+
+namespace Core.Web.Admin.Pages.HelpArticlePages
+{
+    public partial class HelpArticleListingPage : Core.Web.Objects.Controls.CoreListingPage<Core.DBO.Entity.Helps.HelpArticle>
+    {
+        #region Properties
+
+        protected override ICollectionEditorControl<HelpArticle> Listing
+        {
+            get { return this.HelpArticleListing; }
+        }
+
+
+        /// <summary>
+        /// Same module number as the other help article pages.
+        /// </summary>
+        public override int ModuleID
+        {
+            get { return 26; }
+        }
+
+        #endregion
+
+        #region Event handlers
+        #region Base events
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+
+            // Checkboxes need more than view permission.
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > norteNia.BLL.Security.DTO.Menu.ItemPermission.View;
+        }
+
+        #endregion
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections;
+using norteNia.BLL.Security;
+using norteNia.BLL.Web;
+using norteNia.Controls;
+using norteNia.Controls.Filters;
+using norteNia.Controls.Utilities;
+using Core.DBO.Entity;
+using Core.DBO.Entity.Admin;
+using Core.DBO.Static;
+using Core.Web.Admin;
+using Core.Web.Constants;
+using norteNia.BLL.Ajax;
+using norteNia.BLL.Controls;
+using norteNia.BLL.Paging;
+using norteNia.Core;
+using norteNia.Core.Utilities;
+using Core.Web.Admin.Exceptions;
+using Core.Web.Objects.Utility;
+using norteNia.Core.Config;
+using norteNia.Core.Entity;
+using norteNia.DAL;
+using norteNia.DAL.EntityMappings;
+using norteNia.DAL.Query;
+using norteNia.Core.Config.Constants;
+using norteNia.DAL.Query.Condition;
+using norteNia.PostcodeAW.Classes;
+using norteNia.PostcodeAW.Classes.Information;
+using norteNia.PostcodeAW.Classes.Lookup;
+using norteNia.PostcodeAW.Classes.Lookup.Response;
+using norteNia.PostcodeAW.Classes.Validation;
+using norteNia.Validation;
+using norteNia.BLL.Security.Utilities;
+using Core.BLL;
+using norteNia.PostcodeAW.Interfaces.Lookup;
+using Core.BLL.Permissions;
+using norteNia.DAL.Query.Criteria;
+using norteNia.Integration.SwfUpload;
+using Core.DBO.Entity.Media;
+using Core.Web.Objects.Media;
+using norteNia.DAL.Security;
+namespace Core.Web.Objects.Web
+{
+   /// <summary>
+   /// Base page for admin screens: belongs to the admin module and hands the page permissions to
+   /// its permission-aware controls.
+   /// </summary>
+   public class BaseAdminPage : BasePage, IModulePage, IPermissionPage
+    {
+       private PermissionDescriptor permissionDescriptorInfo;
+
+       public override int ModuleID
+       {
+           get { return (int)Modules.Admin; }
+       }
+
+       /// <summary>
+        /// Gets the descriptor information.
+        /// </summary>
+        /// <value>The information.</value>
+        public virtual PermissionDescriptor PermissionDescriptorInfo
+        {
+            get
+            {
+                // Created lazily once per page instance, with the module ID of this page.
+                if (permissionDescriptorInfo == null)
+                {
+                    permissionDescriptorInfo = new PermissionDescriptor { ModuleID = ModuleID };
+                }
+
+                return permissionDescriptorInfo;
+            }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+
+            // Runs after base.OnLoad so PagePermissions are set before they are copied; filter
+            // controls are left to keep their own permissions.
+            ArrayList controls = PageManager.GetControls(this, typeof(IPermissionControl));
+            foreach (IPermissionControl control in controls)
+            {
+                if (!(control is IFilterControl))
+                {
+                    control.ControlPermission = ((BasePage)Page).PagePermissions;
+                }
+            }
+        }
+    }
+}

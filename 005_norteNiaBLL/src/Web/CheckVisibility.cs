@@ -1,0 +1,7 @@
+namespace norteNia.BLL.Web
+{
+    /// <summary>
+    /// Returns whether an action should be visible.
+    /// </summary>
+    public delegate bool CheckVisibility();
+}

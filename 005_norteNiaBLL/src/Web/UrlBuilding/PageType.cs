@@ -1,0 +1,13 @@
+namespace norteNia.BLL.Web.UrlBuilding
+{
+    /// <summary>
+    /// Chooses which kind of entity link is built or parsed.
+    /// </summary>
+    public enum PageType
+    {
+        Listing,
+        Editor,
+        Viewer,
+        NewEntity
+    }
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+namespace norteNia.Core.Utilities.JS {
+	public class JavaScriptObject: ValuesDictionary, IJavaScriptObject {
+		public JavaScriptObject() : base() { }
+
+		public JavaScriptObject( object values ) : base( values ) { }
+
+		public string ToJS() {
+			JavaScriptBuilder js = new JavaScriptBuilder();
+			js.StartObject();
+			bool first = true;
+			foreach( KeyValuePair<string, object> pair in this ) {
+				if( !first ) {
+					js.Coma();
+				} else {
+					first = false;
+				}
+				js.AppendText( pair.Key );
+				js.Colomn();
+				js.Append( pair.Value );
+			}
+			js.EndObject();
+			return js.ToString();
+		}
+	}
+}

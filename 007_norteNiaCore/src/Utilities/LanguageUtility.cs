@@ -1,0 +1,5 @@
+namespace norteNia.Core.Utilities {
+	public class LanguageUtility {
+		public LanguageUtility() {}
+	}
+}

@@ -1,0 +1,12 @@
+namespace norteNia.DAL.Enums
+{
+    /// <summary>
+    /// Join kinds available when tables are combined.
+    /// </summary>
+    public enum JoinTypes
+    {
+        InnerJoin,  
+        LeftJoin,  
+        RightJoin,  
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using norteNia.Core.Model;
+using norteNia.DAL.BusinessObjects;
+
+namespace norteNia.DAL.Model
+{
+    public class TreeNodeComparer<T> : Comparer<TreeNode<T>> where T : class, IBusinessObject
+    {
+        private string propertyName;
+
+        public string PropertyName
+        {
+            get { return propertyName; }
+            set { propertyName = value; }
+        }
+
+        public TreeNodeComparer(string propertyName)
+        {
+            this.propertyName = propertyName;
+        }
+
+        /// <summary>
+        /// Values are compared as strings, so 10 sorts before 9. An empty property name makes all
+        /// nodes equal.
+        /// </summary>
+        public override int Compare(TreeNode<T> x, TreeNode<T> y)
+        {
+            if (String.IsNullOrEmpty(propertyName) || (x == null && y == null)) { return 0; }
+            // A null x sorts after anything; a null y is not handled and its Value is read.
+            if (x == null) { return 1; }
+
+            object valueX, valueY;
+
+            T temp = x.Value;
+            valueX = temp.GetProperty(propertyName);
+            T temp1 = y.Value;
+            valueY = temp1.GetProperty(propertyName);
+
+            return valueX.ToString().CompareTo(valueY.ToString());
+        }
+    }
+}
