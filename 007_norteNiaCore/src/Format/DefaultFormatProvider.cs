@@ -6,7 +6,7 @@ namespace norteNia.Core.Format
   using System.Threading;
   using norteNia.Core.Currency;
   using log4net.Core;
-  using Microsoft.Practices.Unity;
+  using Unity;
   using norteNia.Core.Logging;
   using norteNia.Core.Extension;
 
