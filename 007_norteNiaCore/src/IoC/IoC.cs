@@ -1,16 +1,18 @@
 namespace norteNia.Core.IoC
 {
+    using System;
     using System.Collections.Generic;
     using System.Web;
+    using norteNia.Core.Config;
     using norteNia.Core.Format;
     using norteNia.Core.Reflection;
     using norteNia.Core.Utilities;
     using Unity;
 
     /// <summary>
-    /// Service locator over a Unity container. Registrations go to the application container;
-    /// instances given to Inject go to a child container of the current request (or of the current
-    /// thread outside a request), so they do not flow to other requests or new threads.
+    /// Service locator over a Unity container. Types are registered on Container; instances given
+    /// to Inject are kept for the current request (or the current thread outside a request), so
+    /// they do not flow to other requests or new threads.
     /// The core's own implementations are registered from the start; the application registers
     /// its types on Container.
     /// </summary>
@@ -27,8 +29,8 @@ namespace norteNia.Core.IoC
 
         private static IUnityContainer container = CreateContainer();
 
-        [System.ThreadStatic]
-        private static IUnityContainer threadContainer;
+        [ThreadStatic]
+        private static Dictionary<Type, object> threadInstances;
 
         /// <summary>
         /// Application container where the types are registered.
@@ -38,45 +40,49 @@ namespace norteNia.Core.IoC
             get { return container; }
         }
 
-        private static IUnityContainer Current
+        /// <summary>
+        /// Instances injected for the current request, or for the current thread outside a request.
+        /// </summary>
+        private static Dictionary<Type, object> Injected
         {
             get
             {
                 HttpContext context = HttpContext.Current;
                 if (context == null)
                 {
-                    if (threadContainer == null)
-                    {
-                        threadContainer = Container.CreateChildContainer();
-                    }
-
-                    return threadContainer;
+                    return threadInstances ?? (threadInstances = new Dictionary<Type, object>());
                 }
 
-                IUnityContainer requestContainer = context.Items[itemsKey] as IUnityContainer;
-                if (requestContainer == null)
+                Dictionary<Type, object> requestInstances = context.Items[itemsKey] as Dictionary<Type, object>;
+                if (requestInstances == null)
                 {
-                    requestContainer = Container.CreateChildContainer();
-                    context.Items[itemsKey] = requestContainer;
+                    requestInstances = new Dictionary<Type, object>();
+                    context.Items[itemsKey] = requestInstances;
                 }
 
-                return requestContainer;
+                return requestInstances;
             }
         }
 
         public static T Resolve<T>()
         {
-            return Current.Resolve<T>();
+            object instance;
+            if (Injected.TryGetValue(typeof(T), out instance))
+            {
+                return (T)instance;
+            }
+
+            return Container.Resolve<T>();
         }
 
         public static T Resolve<T>(string name)
         {
-            return Current.Resolve<T>(name);
+            return Container.Resolve<T>(name);
         }
 
         public static IEnumerable<T> ResolveAll<T>()
         {
-            return Current.ResolveAll<T>();
+            return Container.ResolveAll<T>();
         }
 
         /// <summary>
@@ -84,7 +90,7 @@ namespace norteNia.Core.IoC
         /// </summary>
         public static void Inject<T>(T instance)
         {
-            Current.RegisterInstance<T>(instance);
+            Injected[typeof(T)] = instance;
         }
 
         /// <summary>
@@ -96,7 +102,6 @@ namespace norteNia.Core.IoC
             {
                 container.Dispose();
                 container = CreateContainer();
-                threadContainer = null;
             }
         }
 
@@ -108,6 +113,7 @@ namespace norteNia.Core.IoC
             result.RegisterInstance<IObjectFormatter>(EnglishFormatterName, new DefaultFormatProvider(EnglishFormatterName));
             result.RegisterType<IPropertyAccessor, PropertyAccessor>();
             result.RegisterType<IImageUtility, ImageUtility>();
+            result.RegisterType<IConfigurationManager, DefaultConfigurationManager>();
             return result;
         }
     }

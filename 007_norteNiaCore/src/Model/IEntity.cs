@@ -6,5 +6,7 @@ namespace norteNia.Core.Model
     public interface IEntity<T>
     {
         T ID { get; set; }
+
+        string EntityTitle { get; }
     }
 }

@@ -204,7 +204,7 @@ namespace norteNia.DAL.BusinessObjects
 
             CommandResultInfo commandResult = commandManager.ExecuteAllCommandsInQueue(true);
 
-            if (commandResult.Result.Equals(CommandResults.Failed))
+            if (commandResult.Result.Equals(CommandResults.Error))
             {
                 Logger.Log(log4net.Core.Level.Error, commandResult.Description);
             }
@@ -680,7 +680,7 @@ namespace norteNia.DAL.BusinessObjects
             // cascaded children.
             CommandResultInfo commandResult = commandManager.ExecuteAllCommandsInQueue(true);
 
-            if (commandResult.Result.Equals(CommandResults.Failed))
+            if (commandResult.Result.Equals(CommandResults.Error))
             {
                 Logger.Log(log4net.Core.Level.Error, commandResult.Description);
             }
@@ -694,7 +694,7 @@ namespace norteNia.DAL.BusinessObjects
             // returns Failed, not an exception.
             if (!id.HasValue)
             {
-                return new CommandResultInfo(CommandResults.Failed, "Primary key must be not null.");
+                return new CommandResultInfo(CommandResults.Error, "Primary key must be not null.");
             }
             CommandResultInfo result;
 
@@ -705,7 +705,7 @@ namespace norteNia.DAL.BusinessObjects
             }
             else
             {
-                result = new CommandResultInfo(CommandResults.Failed, string.Format("Record with ID = {0} not found.", id)); ;
+                result = new CommandResultInfo(CommandResults.Error, string.Format("Record with ID = {0} not found.", id)); ;
             }
             return result;
         }
@@ -725,7 +725,7 @@ namespace norteNia.DAL.BusinessObjects
 
             CommandResultInfo commandResult = commandManager.ExecuteAllCommandsInQueue(true);
 
-            if (commandResult.Result.Equals(CommandResults.Failed))
+            if (commandResult.Result.Equals(CommandResults.Error))
             {
                 Logger.Log(log4net.Core.Level.Error, commandResult.Description);
             }

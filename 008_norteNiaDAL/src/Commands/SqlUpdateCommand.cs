@@ -56,7 +56,7 @@ namespace norteNia.DAL.Commands
             catch (System.Exception ex)
             {
                 Logger.LogException(ex);
-                return new CommandResultInfo(CommandResults.Fail, ex.Message);
+                return new CommandResultInfo(CommandResults.Error, ex.Message);
             }
         }
         /// <summary>

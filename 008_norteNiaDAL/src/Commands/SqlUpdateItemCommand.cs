@@ -57,7 +57,7 @@ namespace norteNia.DAL.Commands
                 }
                 else
                 {
-                    return new CommandResultInfo(CommandResults.Fail, string.Format("Item \"{0}\" does not exist in current database.", item));
+                    return new CommandResultInfo(CommandResults.Error, string.Format("Item \"{0}\" does not exist in current database.", item));
                 }
                 UpdateQuery updateItemQuery = new UpdateQuery(item);
                 Database.Current.ExecuteNonQuery(updateItemQuery, item.PropertyMapping);
@@ -65,7 +65,7 @@ namespace norteNia.DAL.Commands
             }catch(System.Exception ex)
             {
                 Logger.LogException(ex);
-                return new CommandResultInfo(CommandResults.Fail, ex.Message);
+                return new CommandResultInfo(CommandResults.Error, ex.Message);
             }
         }
 

@@ -7,5 +7,10 @@ namespace norteNia.DAL.Enums
     {
         None,                
         Cascade,             
+        All = Cascade,
+        /// <summary>
+        /// Only deletes carry on; as a save action it saves nothing related.
+        /// </summary>
+        Delete,
     }
 }

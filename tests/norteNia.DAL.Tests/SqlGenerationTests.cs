@@ -1,0 +1,93 @@
+using norteNia.DAL.Adapters;
+using norteNia.DAL.Common;
+using norteNia.DAL.MetaData;
+using norteNia.DAL.Queries;
+using norteNia.DAL.Queries.Expressions;
+using norteNia.DAL.Queries.Orders;
+using Xunit;
+
+namespace norteNia.DAL.Tests
+{
+    public class SqlGenerationTests
+    {
+        private static readonly DefaultSqlAdapter adapter = new DefaultSqlAdapter { FormatProvider = DataBaseFormatProvider.Current };
+
+        static SqlGenerationTests()
+        {
+            TestConfiguration.Use();
+        }
+
+        private static IPropertyMapping Mapping
+        {
+            get { return EntityInfo<Unit>.Current; }
+        }
+
+        [Fact]
+        public void SelectWithFilterOrderTopAndStartIndex()
+        {
+            // Paging skips the first StartIndex keys through a TOP subquery with the same filter
+            // and order; string values are escaped and written as N'..'.
+            SelectQuery query = new SelectQuery();
+            query.AddWhereClause(Expression.Equal("Name", "O'Neil"));
+            query.AddOrder(Order.Asc("Position"));
+            query.MaxCount = 10;
+            query.StartIndex = 20;
+
+            Assert.Equal(
+                "select  top 10 [Units].[UnitID] as UnitID, [Units].[Name] as Name, [Units].[Position] as Position from [Units]" +
+                " where (([Units].[Name] = N'O''Neil') and ([Units].[UnitID] not in" +
+                " (select  top 20 [Units].[UnitID] as UnitID from [Units] where ([Units].[Name] = N'O''Neil') order by [Units].[Position] asc)))" +
+                " order by [Units].[Position] asc",
+                query.GenrateSql(adapter, Mapping));
+        }
+
+        [Fact]
+        public void SubQueryWithoutTopHasNoOrderAndNullComparesWithIs()
+        {
+            SelectQuery subQuery = new SelectQuery(true);
+            subQuery.AddColumn("UnitID");
+            subQuery.AddWhereClause(Expression.Equal("Position", null));
+            subQuery.AddOrder(Order.Desc("Name"));
+
+            Assert.Equal(
+                "select [Units].[UnitID] as UnitID from [Units] where ([Units].[Position] is null)",
+                subQuery.GenrateSql(adapter, Mapping));
+        }
+
+        [Fact]
+        public void DeleteWrapsFilterInPrimaryKeySubQuery()
+        {
+            DeleteQuery query = new DeleteQuery(Expression.Equal("Position", 3));
+
+            Assert.Equal(
+                "delete from [Units] where ([Units].[UnitID] in (select [Units].[UnitID] as UnitID from [Units] where ([Units].[Position] = '3')))",
+                query.GenrateSql(adapter, Mapping));
+        }
+
+        [Fact]
+        public void FormatProviderEscapesValuesAndLikePatterns()
+        {
+            DataBaseFormatProvider provider = DataBaseFormatProvider.Current;
+
+            Assert.Equal("O''Neil", provider.Escape("O'Neil"));
+            Assert.Equal(string.Empty, provider.Escape(null));
+            Assert.Equal("[[]a] 50[%] a[_]b ''", provider.LikeEscape("[a] 50% a_b '"));
+            Assert.Equal(
+                "replace(replace(rtrim(ltrim(lower(Name))),' ','-'),'&','and')",
+                provider.CreateUrlEscapedEqualityCondition("Name", "ignored"));
+        }
+
+        [Fact]
+        public void FormatProviderWritesSqlLiterals()
+        {
+            DataBaseFormatProvider provider = DataBaseFormatProvider.Current;
+
+            Assert.Equal("1", provider.FormatBool(true));
+            Assert.Equal("0", provider.FormatBool(false));
+            Assert.Equal("2024-01-31 14:05:00", provider.FormatDateTime(new System.DateTime(2024, 1, 31, 14, 5, 0)));
+            Assert.Equal("2", provider.FormatObject(System.DayOfWeek.Tuesday));
+            Assert.Equal(string.Empty, provider.FormatObject(null));
+            Assert.Equal("null", adapter.GenerateValue(null, typeof(string), "Name", Mapping));
+        }
+    }
+}
