@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using norteNia.Core.Commands;
+using norteNia.Core.Config.Constants;
+using norteNia.Core.Constants;
+using Xunit;
+
+namespace norteNia.Core.Tests
+{
+    public class CommandManagerTests
+    {
+        private class RecordingCommand : Command
+        {
+            private readonly string name;
+            private readonly bool fails;
+            private readonly List<string> log;
+
+            public RecordingCommand(string name, List<string> log, bool fails = false)
+            {
+                this.name = name;
+                this.log = log;
+                this.fails = fails;
+            }
+
+            public override CommandResultInfo Execute()
+            {
+                log.Add("do " + name);
+                return fails ? new CommandResultInfo(CommandResults.Error, name + " failed") : new CommandResultInfo();
+            }
+
+            public override void Undo()
+            {
+                log.Add("undo " + name);
+            }
+        }
+
+        [Fact]
+        public void ExecuteAll_StopsAtFailure_AndRollsBackTheBatchInReverse()
+        {
+            var log = new List<string>();
+            var manager = new CommonCommandManager();
+            manager.AddCommandToQueue(new RecordingCommand("a", log));
+            manager.AddCommandToQueue(new RecordingCommand("b", log));
+            manager.AddCommandToQueue(new RecordingCommand("c", log, fails: true));
+            manager.AddCommandToQueue(new RecordingCommand("d", log));
+
+            CommandResultInfo result = manager.ExecuteAllCommandsInQueue();
+
+            Assert.False(result.IsSuccess);
+            Assert.Equal("c failed", result.Description);
+            // The failed command is not undone and the one after it never runs.
+            Assert.Equal(new[] { "do a", "do b", "do c", "undo b", "undo a" }, log);
+        }
+
+        [Fact]
+        public void ExecuteAll_WithoutRollback_KeepsExecutedCommands_AndEmptyQueueReportsError()
+        {
+            var log = new List<string>();
+            var manager = new CommonCommandManager();
+            manager.AddCommandToQueue(new RecordingCommand("a", log));
+            manager.AddCommandToQueue(new RecordingCommand("b", log, fails: true));
+
+            Assert.False(manager.ExecuteAllCommandsInQueue(false).IsSuccess);
+            Assert.Equal(new[] { "do a", "do b" }, log);
+
+            var empty = new CommonCommandManager().ExecuteNextCommandInQueue();
+            Assert.Equal(CommandResults.Error, empty.Result);
+            Assert.Equal(Config<Messages>.Current.ThereAreNoCommandsToExecute, empty.Description);
+        }
+
+        [Fact]
+        public void BeforeActionEvent_CancelledByHandler_FailsTheCommand()
+        {
+            var args = new norteNia.Core.EventArguments.CommandEventArgs<string>("order");
+            var command = new BeforeActionEventCommand<string>((sender, e) => e.RollBack = e.Item == "order", args);
+
+            Assert.False(command.Execute().IsSuccess);
+        }
+    }
+}
