@@ -1,8 +1,9 @@
 // Stand-in for Microsoft SQL Server: turns the T-SQL that the shop sends (DefaultSqlAdapter, the
 // services' raw SQL, the setup scripts in 004_CoreWeb/src/Setup) into SQLite statements. Only the
 // constructs the project uses are translated: N'..' literals, top N, newid(), IDENT_CURRENT,
-// identity columns, (max) sizes, LIKE patterns with [..] escapes, case-insensitive text columns,
-// statements without ';' in one batch, create/drop procedure and exec of a procedure.
+// identity columns and "set identity_insert", (max) sizes, LIKE patterns with [..] escapes,
+// case-insensitive text columns, statements without ';' in one batch, create/drop procedure and
+// exec of a procedure.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +20,7 @@ namespace SqlServer
         public string Sql;
         public string ProcedureName;
         public List<string> Parameters = new List<string>();
-        /// <summary>Procedure body (T-SQL) for CreateProcedure; argument values for ExecProcedure.</summary>
+        /// <summary>The T-SQL body of a procedure to create.</summary>
         public string Body;
         public List<object> Arguments = new List<object>();
     }
@@ -52,8 +53,7 @@ namespace SqlServer
             }
         }
 
-        private static readonly string[] StatementStarts = { "insert", "delete", "update", "create", "drop", "alter", "exec", "execute" };
-        private static readonly string[] TextTypes = { "nvarchar", "varchar", "nchar", "char", "ntext", "text" };
+        private static readonly string[] StatementStarts = { "insert", "delete", "update", "create", "drop", "exec" };
 
         public static List<TSqlStatement> Translate(string tsql)
         {
@@ -234,7 +234,7 @@ namespace SqlServer
                 int name = t[2].Is("if") ? 4 : 2;
                 return new TSqlStatement { Kind = TSqlStatementKind.DropProcedure, ProcedureName = ObjectName(t, name) };
             }
-            if ((t[0].Is("exec") || t[0].Is("execute")) && t.Count > 1 && !t[1].IsSymbol("("))
+            if (t[0].Is("exec") && t.Count > 1 && !t[1].IsSymbol("("))
             {
                 return ExecProcedure(t);
             }
@@ -254,7 +254,7 @@ namespace SqlServer
                 {
                     string table = t[i + 2].Text;
                     t.RemoveRange(i, 4);
-                    t.InsertRange(i, Tokenize("(select seq from sqlite_sequence where name = " + table + ")"));
+                    t.InsertRange(i, Tokenize("(select seq from sqlite_sequence where name = " + table + " collate nocase)"));
                 }
                 else if (t[i].Is("select"))
                 {
@@ -366,7 +366,7 @@ namespace SqlServer
                 int key = column.FindIndex(x => x.Is("key"));
                 column.Insert(key + 1, Word("autoincrement"));
             }
-            else if (TextTypes.Any(column[1].Is))
+            else if (column[1].Is("nvarchar"))
             {
                 column.InsertRange(typeEnd, new[] { Word("collate"), Word("nocase") });
             }

@@ -2,7 +2,6 @@ namespace norteNia.Core.Helper
 {
   using System;
   using System.IO;
-  using System.Web.Hosting;
 
   /// <summary>
   /// Maps application paths ("~/Files/a.jpg", "Config/Core/x.xml") to file paths under the
@@ -14,9 +13,8 @@ namespace norteNia.Core.Helper
 
     public string ToServerPath(string path)
     {
-      string root = HostingEnvironment.IsHosted
-        ? HostingEnvironment.ApplicationPhysicalPath
-        : AppDomain.CurrentDomain.BaseDirectory;
+      // In a web application the base directory is the site root.
+      string root = AppDomain.CurrentDomain.BaseDirectory;
 
       string relativePath = path;
       if (relativePath.StartsWith(ApplicationRoot))
