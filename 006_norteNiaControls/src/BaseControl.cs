@@ -32,7 +32,7 @@ namespace norteNia.Controls
         protected CssConstants css = Config<CssConstants>.Current;
         protected JSConstants js = Config<JSConstants>.Current;
         protected Actions actions = Config<Actions>.Current;
-        protected Messages messages = Config<Messages>.Current;
+        protected norteNia.Core.Constants.Messages messages = Config<norteNia.Core.Constants.Messages>.Current;
 
         /// <summary>
         /// Handlers added before a script manager is known wait here; the ClientScriptManager

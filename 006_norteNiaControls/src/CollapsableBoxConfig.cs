@@ -5,7 +5,7 @@ using norteNia.Core.Config.Constants.Providers;
 
 namespace norteNia.Controls
 {
-    [ConfigProvider(typeof(XmlConfigProvider), Path = "Config/CollapsableBoxConfig.xml")]
+    [ConfigProvider(typeof(XmlConfigProvider), "Config/CollapsableBoxConfig.xml")]
     public class CollapsableBoxConfig : Config<CollapsableBoxConfig>
     {
         /// <summary>

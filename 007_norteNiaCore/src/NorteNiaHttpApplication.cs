@@ -1,5 +1,6 @@
 namespace norteNia.Core
 {
+    using norteNia.Core.Ajax;
     using norteNia.Core.Utilities;
 
     /// <summary>
@@ -18,5 +19,14 @@ namespace norteNia.Core
         string ApplicationPath { get; }
 
         IToolTipProvider ToolTipProvider { get; }
+
+        /// <summary>
+        /// Absolute address of the current request.
+        /// </summary>
+        string FullRawUrl { get; }
+
+        IAutoCompleteProvider AutoCompleteProvider { get; }
+
+        ITreeServiceProvider TreeServiceProvider { get; }
     }
 }

@@ -200,7 +200,7 @@ namespace norteNia.Controls.Accordions
         #endregion
     }
 
-    [ConfigProvider(typeof (XmlConfigProvider), Path = "Config/AccordionConfig.xml")]
+    [ConfigProvider(typeof (XmlConfigProvider), "Config/AccordionConfig.xml")]
     public class AccordionConfig : Config<AccordionConfig>
     {
         public string ContentCssClass = "item-content";

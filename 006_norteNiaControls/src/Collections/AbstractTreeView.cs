@@ -42,8 +42,8 @@ namespace norteNia.Controls.Collections
 		private bool isTreeItemClickable = true;
 		private bool isForceDataBind;
 
-		private PermissionTypes controlPermission = PermissionTypes.ReadWrite;
-		private PermissionTypes minimalPermissionLevel = PermissionTypes.ReadWrite;
+		private PermissionTypes controlPermission = PermissionTypes.Write;
+		private PermissionTypes minimalPermissionLevel = PermissionTypes.Write;
 
 		bool selectChildCheckboxes = true;
 		bool disableChildCheckboxes = true;

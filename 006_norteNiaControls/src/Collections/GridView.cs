@@ -11,7 +11,6 @@ using norteNia.Controls.Collections.Config;
 using norteNia.Controls.Collections.GridColumns;
 using norteNia.Controls.Collections.InputColumns;
 using norteNia.Controls.Constants;
-using norteNia.Controls.DataSources;
 using norteNia.Controls.Inputs;
 using norteNia.Controls.Renderers;
 using norteNia.Controls.Utilities;
@@ -29,7 +28,6 @@ using norteNia.DAL.Queries.Orders;
 using norteNia.DAL.Queries;
 using norteNia.Core.Extension;
 using norteNia.Core.Logging;
-using norteNia.Controls.Renderers.ClientRenderers;
 
 namespace norteNia.Controls.Collections
 {
@@ -637,13 +635,13 @@ namespace norteNia.Controls.Collections
                 }
 
                 RetrieveData();
-                ActionResult = new ActionResultDescriptor(ActionResults.Successfull, messages.DeleteSuccessMessage);
+                ActionResult = new ActionResultDescriptor(ActionResults.Success, messages.DeleteSuccessMessage);
             }
             else
             {
                 // A failure with nothing selected is reported as a missing selection instead of a
                 // delete error.
-                ActionResult = SelectedItems.Count > 0 ? new ActionResultDescriptor(ActionResults.Failed, messages.DeleteErrorMessage) : new ActionResultDescriptor(ActionResults.Failed, messages.RequiredCheckMessage);
+                ActionResult = SelectedItems.Count > 0 ? new ActionResultDescriptor(ActionResults.Error, messages.DeleteErrorMessage) : new ActionResultDescriptor(ActionResults.Error, messages.RequiredCheckMessage);
             }
 
             return result;
@@ -655,7 +653,7 @@ namespace norteNia.Controls.Collections
 
             if (item == null)
             {
-                return new CommandResultInfo(CommandResults.Failed);
+                return new CommandResultInfo(CommandResults.Error);
             }
 
             SelectedItems.Clear();
@@ -884,7 +882,7 @@ namespace norteNia.Controls.Collections
         public virtual CommandResultInfo Save(int? id)
         {
             var item = FindItem(id);
-            var commandResult = new CommandResultInfo(CommandResults.Failed);
+            var commandResult = new CommandResultInfo(CommandResults.Error);
             if (item != null)
             {
                 // Input values are copied into the cached item before the extension hook and the
@@ -907,12 +905,12 @@ namespace norteNia.Controls.Collections
                 if (commandResult.IsSuccess)
                 {
                     UpdateItem(item);
-                    ActionResult = new ActionResultDescriptor(ActionResults.Successfull, messages.SuccessfulMessage);
+                    ActionResult = new ActionResultDescriptor(ActionResults.Success, messages.SuccessfulMessage);
                     FireItemSavedEvent(item);
                 }
                 else
                 {
-                    ActionResult = new ActionResultDescriptor(ActionResults.Failed, string.Format(messages.SomeErrorMessageTemplate, SupportEmail));
+                    ActionResult = new ActionResultDescriptor(ActionResults.Error, string.Format(messages.SomeErrorMessageTemplate, SupportEmail));
                 }
             }
             return commandResult;

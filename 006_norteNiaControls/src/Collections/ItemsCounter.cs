@@ -6,7 +6,7 @@ using norteNia.Core.Config.Constants;
 
 using norteNia.Controls.Constants;
 
-namespace norteNia.Controls
+namespace norteNia.Controls.Collections
 {
 	public class ItemsCounter : BaseControl
 	{

@@ -152,7 +152,7 @@ namespace norteNia.Controls.Collections
             base.OnPreRender(e);
             FillAvailableSizes();
             SetCurrentPageSize();
-            pageSize.ControlPermission = PermissionTypes.ModifyEnabled;
+            pageSize.ControlPermission = PermissionTypes.Full;
             pageSize.Attributes[js.ChangeEvent] = GetPostBackEventReference(actions.ChangePageSize);
             // Hidden when the list is empty; FieldView then returns an empty string too.
             pageSize.Visible = PageableControl.Count > 0;

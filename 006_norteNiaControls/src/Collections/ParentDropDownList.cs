@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Web.UI.WebControls;
@@ -143,7 +144,7 @@ namespace norteNia.Controls.Collections
                             // because every recursive step adds its padding and then takes it off
                             // again.
                             currentLevel = new StringBuilder(currentLevelMaxCapacity);
-                            BuildStructuredItems(TreeModel.Root);
+                            BuildStructuredItems(TreeModel.Root.Value);
                         }
                         else
                         {
@@ -167,6 +168,18 @@ namespace norteNia.Controls.Collections
 
                     SetSelectedValue();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Adds one item per entity, without indent: the TextField value as text and the primary
+        /// key as value.
+        /// </summary>
+        private void BuildNonStructuredItems(IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                Items.Add(new ListItem(Convert.ToString(item.GetProperty(TextField)), item.PrimaryKeyValue.ToString()));
             }
         }
 

@@ -13,7 +13,6 @@ using norteNia.Core;
 using norteNia.Core.Commands;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.EventArguments;
-using norteNia.Core.Exceptions;
 using norteNia.Core.Extension;
 using norteNia.Core.Model;
 using norteNia.Core.Security;
@@ -22,7 +21,6 @@ using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.MetaData;
 using norteNia.DAL.Model;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.DAL.Queries.Expressions.QueryClauses;
 using System.Collections.Specialized;
 
 #endregion

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using norteNia.Controls.Inputs.Common;
 using norteNia.Controls.Validation;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Interfaces;
 using norteNia.Core.Security;
 
 namespace norteNia.Controls.Inputs {
@@ -20,8 +19,8 @@ namespace norteNia.Controls.Inputs {
 		readonly ControlTemplate template = new ControlTemplate();
 
 		private string errorMessage;
-		PermissionTypes controlPermision = PermissionTypes.Editable;
-		private PermissionTypes minimalPermisionLevel = PermissionTypes.Editable;
+		PermissionTypes controlPermision = PermissionTypes.Write;
+		private PermissionTypes minimalPermisionLevel = PermissionTypes.Write;
 
 		#region Config Properties
 		public InputsConfig Config

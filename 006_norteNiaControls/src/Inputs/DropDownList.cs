@@ -6,7 +6,6 @@ namespace norteNia.Controls.Inputs
 
 	using norteNia.Controls.Constants;
 	using norteNia.Controls.Inputs.Common;
-	using norteNia.Controls.Security;
 	using norteNia.Controls.Validation;
 	using norteNia.Core.Config.Constants;
 	using norteNia.Core.Constants;
@@ -43,9 +42,9 @@ namespace norteNia.Controls.Inputs
 
 		private object propertyValue;
 
-		private PermissionTypes controlPermision = PermissionTypes.FullAccess;
+		private PermissionTypes controlPermision = PermissionTypes.Full;
 
-		private PermissionTypes minimalPermisionLevel = PermissionTypes.FullAccess;
+		private PermissionTypes minimalPermisionLevel = PermissionTypes.Full;
 
 		private bool isValid = true;
 

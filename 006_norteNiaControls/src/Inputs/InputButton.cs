@@ -12,8 +12,8 @@ namespace norteNia.Controls.Inputs {
 	/// </summary>
 	public class InputButton : HtmlInputButton, IActionControl, IPermissionControl, IAttributeCollection {
 		private string action;
-		PermissionTypes controlPermision = PermissionTypes.Editable;
-		private PermissionTypes minimalPermisionLevel = PermissionTypes.Editable;
+		PermissionTypes controlPermision = PermissionTypes.Write;
+		private PermissionTypes minimalPermisionLevel = PermissionTypes.Write;
 
 		public PermissionTypes ControlPermission {
 			get {

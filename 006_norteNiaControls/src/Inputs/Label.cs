@@ -1,7 +1,6 @@
 namespace norteNia.Controls.Inputs
 {
 	using norteNia.Controls.Inputs.Common;
-	using norteNia.Controls.Security;
 	using norteNia.Core.Currency;
 	using norteNia.Core.Format;
 	using norteNia.Core.Security;
@@ -65,9 +64,9 @@ namespace norteNia.Controls.Inputs
 			Template.Validate(this, PropertyValue);
 		}
 
-		private PermissionTypes controlPermision = PermissionTypes.FullAccess;
+		private PermissionTypes controlPermision = PermissionTypes.Full;
 
-		private PermissionTypes minimalPermisionLevel = PermissionTypes.FullAccess;
+		private PermissionTypes minimalPermisionLevel = PermissionTypes.Full;
 
 		private bool isValid = true;
 

@@ -8,8 +8,8 @@ namespace norteNia.Controls.Inputs {
 	/// level.
 	/// </summary>
 	public class RequiredMessage : UserControl, IPermissionControl {
-		PermissionTypes controlPermision = PermissionTypes.Editable;
-		private PermissionTypes minimalPermisionLevel = PermissionTypes.Editable;
+		PermissionTypes controlPermision = PermissionTypes.Write;
+		private PermissionTypes minimalPermisionLevel = PermissionTypes.Write;
 		private string message = Config<norteNia.Core.Constants.Messages>.Current.RequiredMessage;
 
 		#region Properties

@@ -434,9 +434,9 @@ namespace norteNia.Controls.Inputs
                 permission = new ListItemCollection();
                 // The text is the enum name and the value is its integer. Renaming an enum member
                 // changes the displayed text, and renumbering it changes the stored values.
-                permission.Add(new ListItem(PermissionTypes.Group.ToString(), ((int)PermissionTypes.Group).ToString()));
-                permission.Add(new ListItem(PermissionTypes.User.ToString(), ((int)PermissionTypes.User).ToString()));
-                permission.Add(new ListItem(PermissionTypes.Simple.ToString(), ((int)PermissionTypes.Simple).ToString()));
+                permission.Add(new ListItem(PermissionTypes.Full.ToString(), ((int)PermissionTypes.Full).ToString()));
+                permission.Add(new ListItem(PermissionTypes.Write.ToString(), ((int)PermissionTypes.Write).ToString()));
+                permission.Add(new ListItem(PermissionTypes.Read.ToString(), ((int)PermissionTypes.Read).ToString()));
             }
             return permission;
           }

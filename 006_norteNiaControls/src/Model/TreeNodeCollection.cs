@@ -8,7 +8,7 @@ namespace norteNia.Controls.Model {
 	/// <summary>
 	/// Orders nodes so every parent comes before its children and indexes them by ID.
 	/// </summary>
-	public class TreeNodeCollection<TNode>:IEnumerable<TNode> where TNode:class,ITreeNode {
+	public class TreeNodeCollection<TNode>:IEnumerable<TNode> where TNode:class,norteNia.Core.Model.ITreeNode {
 		readonly List<TNode> sortedNodes;
 		readonly Dictionary<int, TNode> dictionary;
 		readonly Dictionary<int, int?> parents = new Dictionary<int, int?>();

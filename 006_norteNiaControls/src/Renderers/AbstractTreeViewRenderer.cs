@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using norteNia.Controls.Collections.TreeColumns;
 using norteNia.Core.Constants;
 using norteNia.Core.Model;
-using norteNia.Core.Mvc;
 using norteNia.Core.Utilities;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config;
@@ -597,7 +596,7 @@ namespace norteNia.Controls.Renderers
                 {
                     // Clicking the title simulates a click on the node's checkbox.
                     writer.AddAttribute("onclick", 
-                                        string.Format(JSConstants.Current.ForceInputControlClickScriptPattern, Tree.SelectedControlPrefix + node.Value.ID));
+                                        string.Format(Constants.JSConstants.Current.ForceInputControlClickScriptPattern, Tree.SelectedControlPrefix + node.Value.ID));
                 }
             }
         }

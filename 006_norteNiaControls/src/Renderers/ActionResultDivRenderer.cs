@@ -35,7 +35,7 @@ namespace norteNia.Controls.Renderers
                 ActionResultDescriptor actionResult = ResultView.ActionResultSource.ActionResult;
                 // Only Info uses the success class. Every other result value is styled as an
                 // error.
-                if (actionResult.Result.Equals(ActionResults.Info))
+                if (actionResult.Result.Equals(ActionResults.Success))
                 {
                     writer.AddAttribute(HtmlTextWriterAttribute.Class, ResultView.SuccessCssClass);
                 }

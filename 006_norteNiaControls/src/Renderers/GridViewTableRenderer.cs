@@ -284,22 +284,22 @@ namespace norteNia.Controls.Renderers
                 if (index % 2 != 0)
                 {
                     writer.AddAttribute(HtmlTextWriterAttribute.Class, InactiveRowCssClass);
-                    writer.AddAttribute(HtmlTextWriterAttribute.Onmouseout, String.Format(Config<JSConstants>.Current.SetClassPattern, InactiveRowCssClass));
+                    writer.AddAttribute("onmouseout", String.Format(Config<JSConstants>.Current.SetClassPattern, InactiveRowCssClass));
                 }
                 else
                 {
                     writer.AddAttribute(HtmlTextWriterAttribute.Class, InactiveAlternatingClass);
-                    writer.AddAttribute(HtmlTextWriterAttribute.Onmouseout, String.Format(Config<JSConstants>.Current.SetClassPattern, InactiveAlternatingClass));
+                    writer.AddAttribute("onmouseout", String.Format(Config<JSConstants>.Current.SetClassPattern, InactiveAlternatingClass));
                 }
 
-                writer.AddAttribute(HtmlTextWriterAttribute.Onmouseover, String.Format(Config<JSConstants>.Current.SetClassPattern, InactiveRowMouseOverCssClass));
+                writer.AddAttribute("onmouseover", String.Format(Config<JSConstants>.Current.SetClassPattern, InactiveRowMouseOverCssClass));
 
             }
             else
             {
                 writer.AddAttribute(HtmlTextWriterAttribute.Class, ActiveRowCssClass);
-                writer.AddAttribute(HtmlTextWriterAttribute.Onmouseout, String.Format(Config<JSConstants>.Current.SetClassPattern, ActiveRowCssClass));
-                writer.AddAttribute(HtmlTextWriterAttribute.Onmouseover, String.Format(Config<JSConstants>.Current.SetClassPattern, ActiveRowMouseOverCssClass));
+                writer.AddAttribute("onmouseout", String.Format(Config<JSConstants>.Current.SetClassPattern, ActiveRowCssClass));
+                writer.AddAttribute("onmouseover", String.Format(Config<JSConstants>.Current.SetClassPattern, ActiveRowMouseOverCssClass));
             }
 
         }

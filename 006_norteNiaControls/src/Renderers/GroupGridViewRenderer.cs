@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Web.UI;
 using Wintellect.PowerCollections;
 
-using norteNia.Controls.Html;
 using norteNia.Core.Config;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Utilities;
-using norteNia.Core.Extensions;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Extensions;
 using norteNia.Controls.Renderers;
 using norteNia.Controls.Collections;
 using norteNia.Controls.Constants;

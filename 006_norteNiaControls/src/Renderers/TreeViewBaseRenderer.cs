@@ -8,8 +8,6 @@ using norteNia.Controls.Collections.Config;
 using norteNia.Controls.Collections.TreeColumns;
 using norteNia.Controls.Constants;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.BusinessTypes;
-using norteNia.DAL.BusinessTypes.Primitive;
 
 namespace norteNia.Controls.Renderers
 {

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Web.UI;
 
 using norteNia.Controls.Renderers;
-using norteNia.Core.ControlsComponents;
 using norteNia.Core;
 using norteNia.Core.Config.Constants;
 using System.Collections.Specialized;

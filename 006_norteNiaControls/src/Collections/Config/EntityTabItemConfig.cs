@@ -2,12 +2,11 @@ using System.Xml.Serialization;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants.Providers;
-using norteNia.Core.Config.Constants.Validators;
 
 namespace norteNia.Controls.Collections.Config
 {
     [XmlRoot("config")]
-    [ConfigProvider(typeof(XmlConfigProvider), Path = "Config/EntityTabItemConfig.xml")]
+    [ConfigProvider(typeof(XmlConfigProvider), "Config/EntityTabItemConfig.xml")]
     public class EntityTabItemConfig : Config<EntityTabItemConfig>
     {
         /// <summary>

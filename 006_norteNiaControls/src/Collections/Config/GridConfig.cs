@@ -2,12 +2,11 @@ using System.Xml.Serialization;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants.Providers;
-using norteNia.Core.Config.Constants.Validators;
 
 namespace norteNia.Controls.Collections.Config
 {
     [XmlRoot("config")]
-    [ConfigProvider(typeof(XmlConfigProvider), Path = "Config/Controls/GridConfig.xml")]
+    [ConfigProvider(typeof(XmlConfigProvider), "Config/Controls/GridConfig.xml")]
     public class GridConfig : Config<GridConfig>
     {
         public string DeleteConfimationScriptPattern = "javascript:if (!deleteConfirmation('{0}', '{1}', '{2}')) return;";

@@ -2,11 +2,10 @@ using System.Xml.Serialization;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants.Providers;
-using norteNia.Core.Config.Constants.Validators;
 
 namespace norteNia.Controls.Collections.Config
 {
-    [ConfigProvider(typeof(XmlConfigProvider), Path = "Config/PaginatorConfig.xml")]
+    [ConfigProvider(typeof(XmlConfigProvider), "Config/PaginatorConfig.xml")]
     public class PaginatorConfig : Config<PaginatorConfig>
     {
         /// <summary>

@@ -2,7 +2,6 @@ using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Format;
 using System.Web.UI;
-using norteNia.Core.Collections;
 using norteNia.Core.IoC;
 using norteNia.Core.Utilities;
 using norteNia.Core.Security;
@@ -17,12 +16,12 @@ namespace norteNia.Controls.Collections.GridColumns
 	{
 		private string toolTip = string.Empty;
 		private string inactiveToolTip = string.Empty;
-		private PermissionTypes controlPermission = PermissionTypes.Execute;
+		private PermissionTypes controlPermission = PermissionTypes.Write;
 		/// <summary>
 		/// Both levels default to Execute, so the column is shown unless a subclass or caller
 		/// lowers the minimum or the user's level is set below it.
 		/// </summary>
-		private PermissionTypes minimalPermissionLevel = PermissionTypes.Execute;
+		private PermissionTypes minimalPermissionLevel = PermissionTypes.Write;
 		
 		/// <summary>
 		/// The title of the column.

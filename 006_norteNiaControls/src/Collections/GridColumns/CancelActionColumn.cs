@@ -20,7 +20,7 @@ namespace norteNia.Controls.Collections.GridColumns
 		public CancelActionColumn()
 		{
 			// View is enough to cancel editing, lower than the Execute default.
-			MinimalPermissionLevel = PermissionTypes.View;
+			MinimalPermissionLevel = PermissionTypes.Read;
 			ToolTip = Config<ControlConstants>.Current.ActionColumnCancelToolTip;
 		}
 

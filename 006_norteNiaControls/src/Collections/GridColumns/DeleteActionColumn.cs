@@ -20,7 +20,7 @@ namespace norteNia.Controls.Collections.GridColumns
 		public DeleteActionColumn()
 		{
 			// View is the minimum level required to show the delete icon.
-			MinimalPermissionLevel = PermissionTypes.View;
+			MinimalPermissionLevel = PermissionTypes.Read;
 			ToolTip = Config<ControlConstants>.Current.ActionColumnDeleteToolTip;
 		}
 

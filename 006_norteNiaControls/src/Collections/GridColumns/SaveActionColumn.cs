@@ -20,7 +20,7 @@ namespace norteNia.Controls.Collections.GridColumns
 		{
 			// View is the minimum level required to show the save icon, lower than the Execute
 			// default.
-			MinimalPermissionLevel = PermissionTypes.View;
+			MinimalPermissionLevel = PermissionTypes.Read;
 			ToolTip = Config<ControlConstants>.Current.ActionColumnSaveToolTip;
 		}
 

@@ -18,7 +18,7 @@ namespace norteNia.Controls.Collections.GridColumns
 		public StartEditActionColumn()
 		{
 			// View is the minimum level required to start editing.
-			MinimalPermissionLevel = PermissionTypes.View;
+			MinimalPermissionLevel = PermissionTypes.Read;
 			ToolTip = Config<ControlConstants>.Current.ActionColumnEditToolTip;
 		}
 

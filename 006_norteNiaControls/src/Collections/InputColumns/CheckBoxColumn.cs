@@ -1,9 +1,7 @@
 using norteNia.DAL.BusinessObjects;
 using norteNia.Controls.Inputs;
 using norteNia.Controls.Collections.Config;
-using norteNia.Controls.Attributes;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Config.DesignerSerializer;
 
 namespace norteNia.Controls.Collections.InputColumns
 {

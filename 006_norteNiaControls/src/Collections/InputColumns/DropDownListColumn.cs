@@ -1,10 +1,7 @@
 using System;
 using norteNia.Controls.Collections.Config;
 using norteNia.Controls.Inputs;
-using norteNia.Controls.Properties;
-using norteNia.Controls.Attributes;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Config.DesignerSerializer;
 
 namespace norteNia.Controls.Collections.InputColumns
 {

@@ -5,11 +5,8 @@ using System.Web.UI;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Controls.Collections.Config;
 using norteNia.Controls.Inputs;
-using norteNia.Core.Config.Converters;
-using norteNia.Controls.Attributes;
 using norteNia.Core.Utilities;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Config.DesignerSerializer;
 
 namespace norteNia.Controls.Collections.InputColumns
 {

@@ -1,0 +1,10 @@
+namespace norteNia.Controls
+{
+    /// <summary>
+    /// The side a button is placed on.
+    /// </summary>
+    public enum HorizontalAlignment
+    {
+        Left
+    }
+}

@@ -1,0 +1,172 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using norteNia.Controls.Collections;
+using norteNia.Controls.Collections.GridColumns;
+using norteNia.Controls.Filters;
+using norteNia.Controls.Messages;
+using norteNia.Controls.Renderers;
+using norteNia.Core;
+using norteNia.Core.Commands;
+using norteNia.Core.Config;
+using norteNia.Core.Config.Sections;
+using norteNia.Core.Config.Xml;
+using norteNia.DAL.Adapters;
+using norteNia.DAL.Attributes.Schema;
+using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Common;
+using norteNia.DAL.MetaData;
+using norteNia.DAL.Queries;
+using norteNia.DAL.Queries.Expressions;
+using norteNia.DAL.Queries.Orders;
+using Xunit;
+
+namespace norteNia.Controls.Tests
+{
+    [Table("Units", IsDebugable = false)]
+    public class Unit : DBBusinessObject<Unit>
+    {
+        [PrimaryKey, Column]
+        public int? UnitID { get; set; }
+
+        [Column]
+        public string Name { get; set; }
+
+        [Column]
+        public string Code { get; set; }
+    }
+
+    /// <summary>
+    /// Answers a fixed row count and keeps the last page query the grid sent.
+    /// </summary>
+    public class RecordingDataSource : IDataSource<Unit>
+    {
+        public int Count;
+        public SelectQuery LastQuery;
+
+        public List<Unit> GetItems(SelectQuery query)
+        {
+            LastQuery = query;
+            return new List<Unit>();
+        }
+
+        public int GetCount(ICriterion condition) { return Count; }
+
+        public List<Unit> GetItems(ICriterion condition, IOrderExpression order, int startRowIndex, int maximumRowsCount) { throw new System.NotSupportedException(); }
+
+        public CommandResultInfo Delete(ICriterion condition) { throw new System.NotSupportedException(); }
+
+        public CommandResultInfo Delete(ICollection<Unit> items) { throw new System.NotSupportedException(); }
+    }
+
+    public class SortableGrid : GridView<Unit>
+    {
+        public void ClickHeader(string header)
+        {
+            ChangeSortHandler(new Dictionary<string, string> { { Config.ChangeSortActionColumnKey, header } });
+        }
+
+        public void InitializeSort()
+        {
+            InitializeColumnsSortDirections();
+        }
+    }
+
+    /// <summary>
+    /// Keeps its text in the control only; the text box's fallback to the session needs a request.
+    /// </summary>
+    public class PlainFilterTextBox : FilterTextBox
+    {
+        public override string Text { get; set; }
+    }
+
+    public class ControlsTests
+    {
+        private static readonly DefaultSqlAdapter adapter = new DefaultSqlAdapter { FormatProvider = DataBaseFormatProvider.Current };
+
+        static ControlsTests()
+        {
+            // The test host's config file is not the site's, so the container gets an empty database section.
+            ConfigurationContainer container = new ConfigurationContainer(
+                null, new DatabaseConfiguration(new DatabaseXmlNode()), null, null, null, null);
+            typeof(ConfigurationContainer)
+                .GetField("current", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, container);
+        }
+
+        private static string Where(ICriterion criterion)
+        {
+            return new SelectQuery { Where = criterion }.GenrateSql(adapter, EntityInfo<Unit>.Current);
+        }
+
+        [Fact]
+        public void GridPagesAndSortsTheQueryItSends()
+        {
+            RecordingDataSource source = new RecordingDataSource { Count = 41 };
+            SortableGrid grid = new SortableGrid { DataSource = source, DefaultSortColumn = "Name" };
+            grid.Columns = new List<GridColumn> { new GridColumn { Header = "Name", PropertyName = "Name" } };
+            grid.InitializeSort();
+            grid.CurrentPage = 5;
+
+            grid.RetrieveData();
+
+            // 41 rows of 20 make 3 pages; a page past the end is clamped to the last one.
+            Assert.Equal(3, grid.PageCount);
+            Assert.Equal(2, grid.CurrentPage);
+            Assert.Equal(40, source.LastQuery.StartIndex);
+            Assert.Equal(20, source.LastQuery.MaxCount);
+            Order order = (Order)source.LastQuery.Order;
+            Assert.Equal("Name", order.Property.PropertyName);
+            Assert.True(order.IsAscending);
+
+            // Clicking the active column's header again reverses its direction and reloads.
+            grid.ClickHeader("Name");
+            Assert.False(((Order)source.LastQuery.Order).IsAscending);
+        }
+
+        [Fact]
+        public void FiltersBuildTheirCriterionFromTheEnteredValue()
+        {
+            // Text is LIKE-escaped and searched in every column, joined with or; blank text gives no filter.
+            FilterTextBox text = new PlainFilterTextBox { ID = "search", SearchColumns = new[] { "Name", "Code" }, Text = "50%" };
+            Assert.Contains("(([Units].[Name] like N'%50[%]%') or ([Units].[Code] like N'%50[%]%'))", Where(text.FilterExpression));
+            text.Text = "   ";
+            Assert.Null(text.FilterExpression);
+
+            // A numeric selection filters by equality; the empty default item gives no filter.
+            FilterDropDownList list = new FilterDropDownList { ID = "unit", PropertyName = "UnitID" };
+            list.Items.Add(new ListItem("All", ""));
+            list.Items.Add(new ListItem("Kg", "7"));
+            list.SelectedValue = "7";
+            Assert.Contains("([Units].[UnitID] = '7')", Where(list.FilterExpression));
+            list.SelectedValue = "";
+            Assert.Null(list.FilterExpression);
+        }
+
+        [Fact]
+        public void ActionResultRendersOneMessageStyledByItsResult()
+        {
+            SimpleActionResultSource source = new SimpleActionResultSource();
+            ActionResultView view = new ActionResultView { ActionResultSource = source, SuccessCssClass = "ok", ErrorCssClass = "bad" };
+            ActionResultDivRenderer renderer = new ActionResultDivRenderer { ResultView = view };
+
+            Assert.Equal("", Render(renderer));
+
+            source.ActionResult = new ActionResultDescriptor(ActionResults.Success, "Saved <b>1</b>", true);
+            Assert.Equal("<div class=\"ok\">\n\tSaved &lt;b&gt;1&lt;/b&gt;\n</div>", Render(renderer));
+
+            // Any other result is styled as an error; a description not to be encoded is written as it is.
+            source.ActionResult = new ActionResultDescriptor(ActionResults.Warning, "Check <b>1</b>", false);
+            Assert.Equal("<div class=\"bad\">\n\tCheck <b>1</b>\n</div>", Render(renderer));
+        }
+
+        private static string Render(IControlRenderer renderer)
+        {
+            StringWriter output = new StringWriter { NewLine = "\n" };
+            renderer.RenderControl(new HtmlTextWriter(output));
+            return output.ToString();
+        }
+    }
+}
