@@ -21,7 +21,6 @@ using norteNia.Core;
 using norteNia.BLL.Constants;
 using Wintellect.PowerCollections;
 using norteNia.Core.Validation;
-using norteNia.Core.Validation.ValueObjects;
 using norteNia.Controls.Messages;
 using norteNia.Core.Utilities;
 

@@ -6,11 +6,7 @@ using norteNia.Core.EventArguments;
 using norteNia.Controls.Utilities;
 using System.Web.UI;
 using norteNia.Core.Validation;
-using norteNia.Core.Validation.Validators.Exceptions;
-using norteNia.DAL.BusinessObjects.Exceptions;
 using norteNia.Controls.Inputs.Common;
-using norteNia.Core.CultureManagement.ValueObjects;
-using norteNia.Core.CultureManagement.Constants;
 
 namespace norteNia.BLL.Controls
 {

@@ -6,6 +6,7 @@ using norteNia.Core.Commands;
 using norteNia.Core.EventArguments;
 using norteNia.Core.Logging;
 using norteNia.Core.Validation;
+using Inputs = norteNia.Controls.Inputs;
 using norteNia.DAL.BusinessObjects;
 using log4net.Core;
 

@@ -201,7 +201,7 @@ namespace norteNia.BLL.Controls
                     filter.EntityConfig = Grid.EntityConfig;
                 
                 Filters.FilteredControl = Grid;
-                AddHandler(Core.Constants.actions.Search, SearchHandler);
+                AddHandler(actions.Search, SearchHandler);
                 // The state key is prefixed with the entity type name so listings of different
                 // types keep separate filter state.
                 Filters.StateKey = typeof (T).Name + Core.Config.Constants.Config<BllConstants>.Current.FiltersStateKey;

@@ -100,7 +100,7 @@ namespace norteNia.BLL.Controls
         {
             base.OnInit(e);
             Controls.Add(PostcodeBox);
-            AddHandler(Core.Constants.actions.Search, FindPostcode);
+            AddHandler(actions.Search, FindPostcode);
             // Postback arguments such as "Select" followed by word characters carry the chosen
             // address id as the "id" group.
             AddHandler("Select(?<id>\\w+)", PostBackEventHandler);

@@ -27,7 +27,7 @@ namespace norteNia.BLL.Web
         /// <summary>
         /// Validator for the credentials entered.
         /// </summary>
-        protected CustomValidator CredentialsValidator;
+        protected norteNia.Controls.Inputs.CustomValidator CredentialsValidator;
 
         /// <summary>
         /// Gets the URL of a page to be redirected to after the user is logged in the system.

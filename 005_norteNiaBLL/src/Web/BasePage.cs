@@ -242,7 +242,7 @@ namespace norteNia.BLL.Web
         {
             // The passed argument is ignored; the handlers read the argument again from the form,
             // where it is checked against the registered sets.
-            ExecuteEventHandlers(ControlLifeCycleEvents.PostBackEvent);
+            ExecuteEventHandlers(ControlLifeCycleEvents.PostBack);
         }
 
         public void AddScriptResource(ScriptResource resource)
@@ -441,7 +441,7 @@ namespace norteNia.BLL.Web
                     if (currentUser != null)
                     {
                         var message = string.Format(Messages.Current.AccessDeniedMessageTemplateTemplate, BaseApplication.Config.Mail.AdminEmail);
-                        ApplicationInstance.Instance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Fail, message);
+                        ApplicationInstance.Instance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Error, message);
                     }
                     RedirectToLoginPage(permPage);
                 }
@@ -450,12 +450,12 @@ namespace norteNia.BLL.Web
             {
                 // Pages that do not implement IPermissionPage get TemporarilyDenied instead of the
                 // Denied default.
-                pagePermissions = PermissionTypes.TemporarilyDenied;
+                pagePermissions = PermissionTypes.Temporarily;
             }
 
             // BeforeInit handlers run after the permission checks, so a redirect here ends the
             // request before they execute.
-            ExecuteEventHandlers(ControlLifeCycleEvents.BeforeInit);
+            ExecuteEventHandlers(ControlLifeCycleEvents.Init);
 
             base.OnInit(e);
         }
@@ -469,14 +469,14 @@ namespace norteNia.BLL.Web
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
-            ExecuteEventHandlers(ControlLifeCycleEvents.BeforeRender);
+            ExecuteEventHandlers(ControlLifeCycleEvents.PreRender);
             RegisterScriptResources();
         }
 
         protected override void Render(HtmlTextWriter writer)
         {
             base.Render(writer);
-            ExecuteEventHandlers(ControlLifeCycleEvents.AfterRender);
+            ExecuteEventHandlers(ControlLifeCycleEvents.Render);
             // Saved after rendering, once every control has registered its arguments; the next
             // postback is checked against this set.
             LastRequestRegisteredActions = registeredActions;

@@ -4,7 +4,6 @@ using System.Web.UI;
 
 using norteNia.BLL.Common;
 using norteNia.BLL.Controls;
-using norteNia.Controls.Containers;
 using norteNia.Controls.Utilities;
 using norteNia.DAL.BusinessObjects;
 

@@ -2,7 +2,7 @@ using System.Text;
 using System.Web;
 
 using norteNia.Core.Config;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace norteNia.BLL.Web
 {

@@ -8,6 +8,13 @@ namespace norteNia.BLL.Web.UrlBuilding
         Listing,
         Editor,
         Viewer,
-        NewEntity
+        NewEntity,
+
+        /// <summary>
+        /// Shorter names the site uses for the same values.
+        /// </summary>
+        Edit = Editor,
+        View = Viewer,
+        New = NewEntity
     }
 }
