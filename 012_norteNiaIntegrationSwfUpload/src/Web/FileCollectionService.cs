@@ -54,10 +54,10 @@ namespace norteNia.Integration.SwfUpload.Web
         public FileCollectionService()
             : base()
         {
-            handlers.Add(DeleteRequest, new HttpRequestHandler(Delete, HttpResponseType.Json));
-            handlers.Add(MarkAsDeletedRequest, new HttpRequestHandler(MarkAsDeleted, HttpResponseType.Json));
-            handlers.Add(RestoreRequest, new HttpRequestHandler(Restore, HttpResponseType.Json));
-            handlers.Add(SetMainRequest, new HttpRequestHandler(SetMain, HttpResponseType.Json));
+            handlers.Add(DeleteRequest, new HttpRequestHandler(Delete, HttpResponseType.JSON));
+            handlers.Add(MarkAsDeletedRequest, new HttpRequestHandler(MarkAsDeleted, HttpResponseType.JSON));
+            handlers.Add(RestoreRequest, new HttpRequestHandler(Restore, HttpResponseType.JSON));
+            handlers.Add(SetMainRequest, new HttpRequestHandler(SetMain, HttpResponseType.JSON));
         }
 
         private object Delete(HttpRequest request)

@@ -29,7 +29,7 @@ namespace norteNia.Validation.Attributes
         public virtual Validator InitializeValidator(Validator validator, string propertyName, PropertyInfo property)
         {
             validator.PropertyName = propertyName;
-            validator.TypeToValidate = property.GetType();
+            validator.TypeToValidate = property.DeclaringType;
             return validator;
         }
 

@@ -65,13 +65,13 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		private void OnByFreeText_DataSetOperationCompleted(object arg) {
 			// When this field is null, the completed result is silently discarded. No error is
 			// raised even if the call failed.
-			if ((this.ak != null)) {
+			if ((this.ByFreeText_DataSetCompleted != null)) {
 				// The argument is always the InvokeCompletedEventArgs built by the base class, so
 				// this cast relies on that contract.
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
 				// Results is passed on unread. The typed event arguments read element 0 only when
 				// the caller asks for Result, which then rethrows any stored Error.
-				this.ak(this, new ByFreeText_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.ByFreeText_DataSetCompleted(this, new ByFreeText_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -113,9 +113,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnByFreeText_CombinedOperationCompleted(object arg) {
-			if ((this.al != null)) {
+			if ((this.ByFreeText_CombinedCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.al(this, new ByFreeText_CombinedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.ByFreeText_CombinedCompleted(this, new ByFreeText_CombinedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -155,9 +155,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFetchAddress_SimpleOperationCompleted(object arg) {
-			if ((this.am != null)) {
+			if ((this.FetchAddress_SimpleCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.am(this, new FetchAddress_SimpleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FetchAddress_SimpleCompleted(this, new FetchAddress_SimpleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -195,9 +195,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFetchAddressOperationCompleted(object arg) {
-			if ((this.an != null)) {
+			if ((this.FetchAddressCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.an(this, new FetchAddressCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FetchAddressCompleted(this, new FetchAddressCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -237,9 +237,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFetchAddress2OperationCompleted(object arg) {
-			if ((this.ao != null)) {
+			if ((this.FetchAddress2Completed != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.ao(this, new FetchAddress2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FetchAddress2Completed(this, new FetchAddress2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -281,9 +281,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFastAddress2OperationCompleted(object arg) {
-			if ((this.ap != null)) {
+			if ((this.FastAddress2Completed != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.ap(this, new FastAddress2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FastAddress2Completed(this, new FastAddress2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -323,9 +323,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFastAddressOperationCompleted(object arg) {
-			if ((this.aq != null)) {
+			if ((this.FastAddressCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.aq(this, new FastAddressCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FastAddressCompleted(this, new FastAddressCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -363,9 +363,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFetchAddress_DataSetOperationCompleted(object arg) {
-			if ((this.ar != null)) {
+			if ((this.FetchAddress_DataSetCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.ar(this, new FetchAddress_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FetchAddress_DataSetCompleted(this, new FetchAddress_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -404,9 +404,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnFastAddress_DataSetOperationCompleted(object arg) {
-			if ((this.at != null)) {
+			if ((this.FastAddress_DataSetCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.at(this, new FastAddress_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.FastAddress_DataSetCompleted(this, new FastAddress_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -444,9 +444,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnDistanceOperationCompleted(object arg) {
-			if ((this.au != null)) {
+			if ((this.DistanceCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.au(this, new DistanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.DistanceCompleted(this, new DistanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -492,9 +492,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnNearestPostcodeOperationCompleted(object arg) {
-			if ((this.av != null)) {
+			if ((this.NearestPostcodeCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.av(this, new NearestPostcodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.NearestPostcodeCompleted(this, new NearestPostcodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -536,9 +536,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnNearestPostcode_DataSetOperationCompleted(object arg) {
-			if ((this.aw != null)) {
+			if ((this.NearestPostcode_DataSetCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.aw(this, new NearestPostcode_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.NearestPostcode_DataSetCompleted(this, new NearestPostcode_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -580,9 +580,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnNearestOperationCompleted(object arg) {
-			if ((this.ax != null)) {
+			if ((this.NearestCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.ax(this, new NearestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.NearestCompleted(this, new NearestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
@@ -622,9 +622,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
 		}
 
 		private void OnNearest_DataSetOperationCompleted(object arg) {
-			if ((this.ay != null)) {
+			if ((this.Nearest_DataSetCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.ay(this, new Nearest_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.Nearest_DataSetCompleted(this, new Nearest_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 	}

@@ -79,11 +79,11 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
             // If no handler is attached to az, the finished result is dropped without notice. A
             // handler must therefore be attached before the async call starts, or the outcome is
             // lost.
-            if ((this.az != null)) {
+            if ((this.Nearest2Completed != null)) {
                 // The argument is always the InvokeCompletedEventArgs that InvokeAsync builds, so
                 // this cast holds for callbacks registered by this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new Nearest2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.Nearest2Completed(this, new Nearest2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -132,9 +132,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// a handler on one operation never sees results from another.
         /// </summary>
         private void OnNearest2_DataSetOperationCompleted(object arg) {
-            if ((this.ba != null)) {
+            if ((this.Nearest2_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ba(this, new Nearest2_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.Nearest2_DataSetCompleted(this, new Nearest2_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -183,9 +183,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// This raises bb only when a handler is attached. Otherwise the typed result is discarded.
         /// </summary>
         private void OnStoredNearestOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.StoredNearestCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new StoredNearestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoredNearestCompleted(this, new StoredNearestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -223,9 +223,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnStoredNearest_DataSetOperationCompleted(object arg) {
-            if ((this.bc != null)) {
+            if ((this.StoredNearest_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new StoredNearest_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoredNearest_DataSetCompleted(this, new StoredNearest_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -270,9 +270,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnStoredNearest2OperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.StoredNearest2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new StoredNearest2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoredNearest2Completed(this, new StoredNearest2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -311,9 +311,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnStoredNearest2_DataSetOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.StoredNearest2_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new StoredNearest2_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoredNearest2_DataSetCompleted(this, new StoredNearest2_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -363,9 +363,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnNearestRadialOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.NearestRadialCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new NearestRadialCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.NearestRadialCompleted(this, new NearestRadialCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -406,9 +406,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnNearestRadial_DataSetOperationCompleted(object arg) {
-            if ((this.bg != null)) {
+            if ((this.NearestRadial_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new NearestRadial_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.NearestRadial_DataSetCompleted(this, new NearestRadial_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -452,9 +452,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnStoredNearestRadialOperationCompleted(object arg) {
-            if ((this.bh != null)) {
+            if ((this.StoredNearestRadialCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new StoredNearestRadialCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoredNearestRadialCompleted(this, new StoredNearestRadialCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -493,9 +493,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnStoredNearestRadial_DataSetOperationCompleted(object arg) {
-            if ((this.bi != null)) {
+            if ((this.StoredNearestRadial_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new StoredNearestRadial_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoredNearestRadial_DataSetCompleted(this, new StoredNearestRadial_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -545,9 +545,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// handler is attached.
         /// </summary>
         private void OnChangesOperationCompleted(object arg) {
-            if ((this.bj != null)) {
+            if ((this.ChangesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new ChangesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ChangesCompleted(this, new ChangesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -586,9 +586,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         }
         
         private void OnChanges_DataSetOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.Changes_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new Changes_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.Changes_DataSetCompleted(this, new Changes_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -642,9 +642,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// event args instead of being thrown here.
         /// </summary>
         private void OnCleanseOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.CleanseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new CleanseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CleanseCompleted(this, new CleanseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

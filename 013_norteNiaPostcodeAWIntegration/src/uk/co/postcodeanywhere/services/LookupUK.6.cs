@@ -38,13 +38,13 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         private void OnCleanse_DataSetOperationCompleted(object arg) {
             // If nothing is attached to this field when the call finishes, the response is dropped
             // without notice, including any error.
-            if ((this.bm != null)) {
+            if ((this.Cleanse_DataSetCompleted != null)) {
                 // The base class always hands InvokeCompletedEventArgs to this callback, so the
                 // cast holds for callbacks created by this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are passed on in the event arguments rather than thrown
                 // here, so a failed call surfaces only through the handler.
-                this.bm(this, new Cleanse_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.Cleanse_DataSetCompleted(this, new Cleanse_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -94,9 +94,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// </summary>
         private void OnBatchCleanseOperationCompleted(object arg) {
             // Nothing is raised when the field is null, so subscribe before starting the call.
-            if ((this.bn != null)) {
+            if ((this.BatchCleanseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new BatchCleanseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.BatchCleanseCompleted(this, new BatchCleanseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -143,9 +143,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// If the field is null when the call ends, the DataSet result is dropped.
         /// </summary>
         private void OnBatchCleanse_DataSetOperationCompleted(object arg) {
-            if ((this.bo != null)) {
+            if ((this.BatchCleanse_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bo(this, new BatchCleanse_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.BatchCleanse_DataSetCompleted(this, new BatchCleanse_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -190,9 +190,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the fetch result is discarded.
         /// </summary>
         private void OnBatchFetchOperationCompleted(object arg) {
-            if ((this.bp != null)) {
+            if ((this.BatchFetchCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bp(this, new BatchFetchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.BatchFetchCompleted(this, new BatchFetchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -234,9 +234,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the DataSet result is discarded.
         /// </summary>
         private void OnBatchFetch_DataSetOperationCompleted(object arg) {
-            if ((this.bq != null)) {
+            if ((this.BatchFetch_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bq(this, new BatchFetch_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.BatchFetch_DataSetCompleted(this, new BatchFetch_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -276,9 +276,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the statistics result is discarded.
         /// </summary>
         private void OnStatisticsByPostcodeOperationCompleted(object arg) {
-            if ((this.br != null)) {
+            if ((this.StatisticsByPostcodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.br(this, new StatisticsByPostcodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsByPostcodeCompleted(this, new StatisticsByPostcodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -316,9 +316,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the DataSet result is discarded.
         /// </summary>
         private void OnStatisticsByPostcode_DataSetOperationCompleted(object arg) {
-            if ((this.bs != null)) {
+            if ((this.StatisticsByPostcode_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bs(this, new StatisticsByPostcode_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsByPostcode_DataSetCompleted(this, new StatisticsByPostcode_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -356,9 +356,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the result is discarded.
         /// </summary>
         private void OnStatisticsByOutcodeOperationCompleted(object arg) {
-            if ((this.bt != null)) {
+            if ((this.StatisticsByOutcodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bt(this, new StatisticsByOutcodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsByOutcodeCompleted(this, new StatisticsByOutcodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -396,9 +396,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the DataSet result is discarded.
         /// </summary>
         private void OnStatisticsByOutcode_DataSetOperationCompleted(object arg) {
-            if ((this.bu != null)) {
+            if ((this.StatisticsByOutcode_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bu(this, new StatisticsByOutcode_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsByOutcode_DataSetCompleted(this, new StatisticsByOutcode_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -436,9 +436,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the result is discarded.
         /// </summary>
         private void OnStatisticsBySectorOperationCompleted(object arg) {
-            if ((this.bv != null)) {
+            if ((this.StatisticsBySectorCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bv(this, new StatisticsBySectorCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsBySectorCompleted(this, new StatisticsBySectorCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -476,9 +476,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the DataSet result is discarded.
         /// </summary>
         private void OnStatisticsBySector_DataSetOperationCompleted(object arg) {
-            if ((this.bw != null)) {
+            if ((this.StatisticsBySector_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bw(this, new StatisticsBySector_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsBySector_DataSetCompleted(this, new StatisticsBySector_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -516,9 +516,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the result is discarded.
         /// </summary>
         private void OnStatisticsByStreetKeyOperationCompleted(object arg) {
-            if ((this.bx != null)) {
+            if ((this.StatisticsByStreetKeyCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bx(this, new StatisticsByStreetKeyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsByStreetKeyCompleted(this, new StatisticsByStreetKeyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -556,9 +556,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the DataSet result is discarded.
         /// </summary>
         private void OnStatisticsByStreetKey_DataSetOperationCompleted(object arg) {
-            if ((this.bz != null)) {
+            if ((this.StatisticsByStreetKey_DataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bz(this, new StatisticsByStreetKey_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StatisticsByStreetKey_DataSetCompleted(this, new StatisticsByStreetKey_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -613,9 +613,9 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         /// With no handler attached, the nearest result is discarded.
         /// </summary>
         private void OnNearestOutcodesOperationCompleted(object arg) {
-            if ((this.ca != null)) {
+            if ((this.NearestOutcodesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ca(this, new NearestOutcodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.NearestOutcodesCompleted(this, new NearestOutcodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

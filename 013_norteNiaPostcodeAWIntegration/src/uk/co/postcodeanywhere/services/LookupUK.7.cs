@@ -1,9 +1,5 @@
 namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.1433")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="LookupUKSoap", Namespace="PostcodeAnywhere2")]
     public partial class LookupUK : System.Web.Services.Protocols.SoapHttpClientProtocol {
     
         /// <remarks/>
@@ -553,6 +549,24 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
          /// <remarks/>
          public void BatchPostcodeChanges_DataSetAsync(string[] Postcodes, string AccountCode, string LicenseKey) {
              this.BatchPostcodeChanges_DataSetAsync(Postcodes, AccountCode, LicenseKey, null);
+         }
+        
+         /// <remarks/>
+         public void BatchPostcodeChanges_DataSetAsync(string[] Postcodes, string AccountCode, string LicenseKey, object userState) {
+             if ((this.BatchPostcodeChanges_DataSetOperationCompleted == null)) {
+                 this.BatchPostcodeChanges_DataSetOperationCompleted = new System.Threading.SendOrPostCallback(this.OnBatchPostcodeChanges_DataSetOperationCompleted);
+             }
+             this.InvokeAsync("BatchPostcodeChanges_DataSet", new object[] {
+                         Postcodes,
+                         AccountCode,
+                         LicenseKey}, this.BatchPostcodeChanges_DataSetOperationCompleted, userState);
+         }
+        
+         private void OnBatchPostcodeChanges_DataSetOperationCompleted(object arg) {
+             if ((this.BatchPostcodeChanges_DataSetCompleted != null)) {
+                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                 this.BatchPostcodeChanges_DataSetCompleted(this, new BatchPostcodeChanges_DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+             }
          }
     }
 }

@@ -355,5 +355,181 @@ namespace norteNia.PostcodeAWIntegration.uk.co.postcodeanywhere.services {
         
         /// <remarks/>
         public event FastAddressCompletedEventHandler FastAddressCompleted;
+        
+        /// <remarks/>
+        public event FetchAddress_DataSetCompletedEventHandler FetchAddress_DataSetCompleted;
+        
+        /// <remarks/>
+        public event FastAddress_DataSetCompletedEventHandler FastAddress_DataSetCompleted;
+        
+        /// <remarks/>
+        public event DistanceCompletedEventHandler DistanceCompleted;
+        
+        /// <remarks/>
+        public event NearestPostcodeCompletedEventHandler NearestPostcodeCompleted;
+        
+        /// <remarks/>
+        public event NearestPostcode_DataSetCompletedEventHandler NearestPostcode_DataSetCompleted;
+        
+        /// <remarks/>
+        public event NearestCompletedEventHandler NearestCompleted;
+        
+        /// <remarks/>
+        public event Nearest_DataSetCompletedEventHandler Nearest_DataSetCompleted;
+        
+        /// <remarks/>
+        public event Nearest2CompletedEventHandler Nearest2Completed;
+        
+        /// <remarks/>
+        public event Nearest2_DataSetCompletedEventHandler Nearest2_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StoredNearestCompletedEventHandler StoredNearestCompleted;
+        
+        /// <remarks/>
+        public event StoredNearest_DataSetCompletedEventHandler StoredNearest_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StoredNearest2CompletedEventHandler StoredNearest2Completed;
+        
+        /// <remarks/>
+        public event StoredNearest2_DataSetCompletedEventHandler StoredNearest2_DataSetCompleted;
+        
+        /// <remarks/>
+        public event NearestRadialCompletedEventHandler NearestRadialCompleted;
+        
+        /// <remarks/>
+        public event NearestRadial_DataSetCompletedEventHandler NearestRadial_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StoredNearestRadialCompletedEventHandler StoredNearestRadialCompleted;
+        
+        /// <remarks/>
+        public event StoredNearestRadial_DataSetCompletedEventHandler StoredNearestRadial_DataSetCompleted;
+        
+        /// <remarks/>
+        public event ChangesCompletedEventHandler ChangesCompleted;
+        
+        /// <remarks/>
+        public event Changes_DataSetCompletedEventHandler Changes_DataSetCompleted;
+        
+        /// <remarks/>
+        public event CleanseCompletedEventHandler CleanseCompleted;
+        
+        /// <remarks/>
+        public event Cleanse_DataSetCompletedEventHandler Cleanse_DataSetCompleted;
+        
+        /// <remarks/>
+        public event BatchCleanseCompletedEventHandler BatchCleanseCompleted;
+        
+        /// <remarks/>
+        public event BatchCleanse_DataSetCompletedEventHandler BatchCleanse_DataSetCompleted;
+        
+        /// <remarks/>
+        public event BatchFetchCompletedEventHandler BatchFetchCompleted;
+        
+        /// <remarks/>
+        public event BatchFetch_DataSetCompletedEventHandler BatchFetch_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StatisticsByPostcodeCompletedEventHandler StatisticsByPostcodeCompleted;
+        
+        /// <remarks/>
+        public event StatisticsByPostcode_DataSetCompletedEventHandler StatisticsByPostcode_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StatisticsByOutcodeCompletedEventHandler StatisticsByOutcodeCompleted;
+        
+        /// <remarks/>
+        public event StatisticsByOutcode_DataSetCompletedEventHandler StatisticsByOutcode_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StatisticsBySectorCompletedEventHandler StatisticsBySectorCompleted;
+        
+        /// <remarks/>
+        public event StatisticsBySector_DataSetCompletedEventHandler StatisticsBySector_DataSetCompleted;
+        
+        /// <remarks/>
+        public event StatisticsByStreetKeyCompletedEventHandler StatisticsByStreetKeyCompleted;
+        
+        /// <remarks/>
+        public event StatisticsByStreetKey_DataSetCompletedEventHandler StatisticsByStreetKey_DataSetCompleted;
+        
+        /// <remarks/>
+        public event NearestOutcodesCompletedEventHandler NearestOutcodesCompleted;
+        
+        /// <remarks/>
+        public event NearestOutcodes_DataSetCompletedEventHandler NearestOutcodes_DataSetCompleted;
+        
+        /// <remarks/>
+        public event NearestSectorsCompletedEventHandler NearestSectorsCompleted;
+        
+        /// <remarks/>
+        public event NearestSectors_DataSetCompletedEventHandler NearestSectors_DataSetCompleted;
+        
+        /// <remarks/>
+        public event ByPoBoxCompletedEventHandler ByPoBoxCompleted;
+        
+        /// <remarks/>
+        public event ByPoBox_DataSetCompletedEventHandler ByPoBox_DataSetCompleted;
+        
+        /// <remarks/>
+        public event GeocodePostcodeCompletedEventHandler GeocodePostcodeCompleted;
+        
+        /// <remarks/>
+        public event GeocodePostcode_DataSetCompletedEventHandler GeocodePostcode_DataSetCompleted;
+        
+        /// <remarks/>
+        public event GeocodeAddressIdCompletedEventHandler GeocodeAddressIdCompleted;
+        
+        /// <remarks/>
+        public event GeocodeAddressId_DataSetCompletedEventHandler GeocodeAddressId_DataSetCompleted;
+        
+        /// <remarks/>
+        public event GeocodeAddressCompletedEventHandler GeocodeAddressCompleted;
+        
+        /// <remarks/>
+        public event GeocodeAddress_DataSetCompletedEventHandler GeocodeAddress_DataSetCompleted;
+        
+        /// <remarks/>
+        public event Distance2CompletedEventHandler Distance2Completed;
+        
+        /// <remarks/>
+        public event Distance2_DataSetCompletedEventHandler Distance2_DataSetCompleted;
+        
+        /// <remarks/>
+        public event BatchPostcodeChangesCompletedEventHandler BatchPostcodeChangesCompleted;
+        
+        /// <remarks/>
+        public event BatchPostcodeChanges_DataSetCompletedEventHandler BatchPostcodeChanges_DataSetCompleted;
+        
+        /// <summary>
+        /// Looks up the addresses of a postcode. Service errors come back inside the result
+        /// (IsError, ErrorMessage) rather than as a fault.
+        /// </summary>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("PostcodeAnywhere2/ByPostcode", RequestNamespace="PostcodeAnywhere2", ResponseNamespace="PostcodeAnywhere2", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public InterimResults ByPostcode(string Postcode, string AccountCode, string LicenseKey, string MachineId) {
+            object[] results = this.Invoke("ByPostcode", new object[] {
+                        Postcode,
+                        AccountCode,
+                        LicenseKey,
+                        MachineId});
+            return ((InterimResults)(results[0]));
+        }
+        
+        /// <summary>
+        /// True for a web service run by the local development server (localhost on a port from
+        /// 1024 up), which is called with the default credentials.
+        /// </summary>
+        private bool IsLocalFileSystemWebService(string url) {
+            if (((url == null) || (url == string.Empty))) {
+                return false;
+            }
+            System.Uri wsUri = new System.Uri(url);
+            if (((wsUri.Port >= 1024) && (string.Compare(wsUri.Host, "localHost", System.StringComparison.OrdinalIgnoreCase) == 0))) {
+                return true;
+            }
+            return false;
+        }
     }
 }

@@ -1,0 +1,13 @@
+namespace norteNia.Validation
+{
+    /// <summary>
+    /// Validator of the objects of type T.
+    /// </summary>
+    public class ObjectValidator<T> : ObjectValidator
+    {
+        public ObjectValidator(IValidatorConfigurator configurator)
+            : base(typeof(T), configurator)
+        {
+        }
+    }
+}
