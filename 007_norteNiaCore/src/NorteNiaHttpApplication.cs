@@ -20,6 +20,8 @@ namespace norteNia.Core
 
         IToolTipProvider ToolTipProvider { get; }
 
+        int SiteID { get; }
+
         /// <summary>
         /// Absolute address of the current request.
         /// </summary>

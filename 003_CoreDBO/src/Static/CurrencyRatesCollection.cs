@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Core.DBO.Common.Utilities;
 using Core.DBO.Entity.Currencies;
 using Core.DBO.Entity.Security;
 using norteNia.Core.Currency;

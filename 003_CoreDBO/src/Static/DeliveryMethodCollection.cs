@@ -1,4 +1,3 @@
-using Core.DBO.Common.Shipping;
 using Core.DBO.Entity.Delivery;
 using Core.DBO.Entity.Products;
 using norteNia.DAL.Common;

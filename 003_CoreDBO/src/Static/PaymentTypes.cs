@@ -5,6 +5,10 @@ namespace Core.DBO.Static
     /// </summary>
     public enum PaymentTypes
     {
+        /// <summary>
+        /// No payment method chosen yet; never offered to the user.
+        /// </summary>
+        Unknown = 0,
         Invoice = 1,
         WorldPay = 2,
         PayPal = 3,

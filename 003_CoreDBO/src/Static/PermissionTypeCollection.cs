@@ -1,4 +1,3 @@
-using Core.DBO.Entity.Catalog;
 using Core.DBO.Entity.Security;
 using norteNia.Core.Security;
 using norteNia.DAL.Common;

@@ -1,4 +1,3 @@
-using Core.DBO.Common.Currencies;
 using Core.DBO.Entity.Currencies;
 using Core.DBO.Entity.Delivery;
 using Core.DBO.Entity.Security;

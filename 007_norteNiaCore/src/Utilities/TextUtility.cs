@@ -54,8 +54,15 @@ namespace norteNia.Core.Utilities {
 		/// Text longer than maxLength is cut to maxLength characters followed by "...".
 		/// </summary>
 		public static string ShrinkText(this string text, int maxLength) {
+			return ShrinkText(text, maxLength, Ellipsis);
+		}
+
+		/// <summary>
+		/// Text longer than maxLength is cut to maxLength characters followed by the given end.
+		/// </summary>
+		public static string ShrinkText(this string text, int maxLength, string end) {
 			text = text ?? string.Empty;
-			return text.Length > maxLength ? text.Substring(0, maxLength) + Ellipsis : text;
+			return text.Length > maxLength ? text.Substring(0, maxLength) + end : text;
 		}
 
 		public static string CutText(this string text) {

@@ -1,8 +1,6 @@
 namespace Core.DBO.Config.Media
 {
     using System;
-    using Core.DBO.BusinessObjects.Media;
-    using Core.DBO.BusinessObjects;
     using norteNia.Core.Config;
     using norteNia.Core.Config.Attributes;
     using norteNia.Core.Config.Constants.Providers;

@@ -1,8 +1,6 @@
 namespace Core.DBO.Config.Products
 {
     using System;
-    using Core.DBO.BusinessObjects;
-    using Core.DBO.BusinessObjects.Products;
     using norteNia.Core.Config;
     using norteNia.Core.Config.Attributes;
     using norteNia.Core.Config.Constants.Providers;

@@ -1,7 +1,5 @@
 namespace Core.DBO.Config.Products
 {
-    using Core.DBO.BusinessObjects;
-    using Core.DBO.BusinessObjects.Products;
     using norteNia.Core.Config;
     using norteNia.Core.Config.Attributes;
     using norteNia.Core.Config.Constants.Providers;

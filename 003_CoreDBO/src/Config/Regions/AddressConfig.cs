@@ -4,8 +4,6 @@ namespace Core.DBO.Config.Regions
     using norteNia.Core.Config.Attributes;
     using norteNia.Core.Config.Constants.Providers;
 
-    using Core.DBO.BusinessObjects.Regions;
-    using Core.DBO.BusinessObjects;
 
     /// <summary>
     /// Labels for address screens, overridable from the per-configuration XML file.

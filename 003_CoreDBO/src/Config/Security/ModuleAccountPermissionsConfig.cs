@@ -3,7 +3,6 @@ using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Constants.Providers;
 using norteNia.DAL.BusinessObjects;
-using norteNia.BLL.BusinessObjects.Filters;
 
 namespace Core.DBO.Config.Security
 {

@@ -1,16 +1,12 @@
 using System;
-using System.Linq.Dynamic;
-using System.ComponentModel;
+using System.Linq.Dynamic.Core;
 using norteNia.DAL.BusinessObjects;
-using norteNia.BLL.BusinessObjects;
 using norteNia.Core.Config.Constants;
-using norteNia.BLL.BusinessObjects.Filters;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.Validation.Attributes;
 using norteNia.DAL.Enums;
 using Core.DBO.Config.Units;
 using Core.DBO.Entity.Categories;
-using Core.DBO.Entity.Tax;
 
 namespace Core.DBO.Entity.Attributes
 {

@@ -1,13 +1,9 @@
-using System.ComponentModel;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using Core.DBO.Entity.Content;
 using Core.DBO.Entity.Products;
-using norteNia.BLL.BusinessObjects;
-using norteNia.BLL.BusinessObjects.Filters;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Criteria;
 using norteNia.DAL.Enums;
 using norteNia.Core.Utilities;
 using norteNia.Validation.Attributes;

@@ -1,13 +1,11 @@
 using norteNia.Core.Helper;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Attributes.Schema;
-using norteNia.DAL.Criterion;
 using Core.DBO.Entity.Products;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Validation.Attributes;
 using System;
 using Core.DBO.Service.Products;
-using norteNia.DAL.Engine;
 using Core.DBO.Config.Categories;
 
 namespace Core.DBO.Entity.Categories

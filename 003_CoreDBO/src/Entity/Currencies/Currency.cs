@@ -1,4 +1,3 @@
-using Core.DBO.Entity.Common;
 using norteNia.DAL.Attributes;
 using Core.DBO.Config.Currencies;
 using norteNia.Core;

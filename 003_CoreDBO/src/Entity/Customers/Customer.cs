@@ -1,6 +1,5 @@
 using norteNia.Core.Validation;
 using Core.DBO.Entity.Security;
-using Core.DBO.Enum;
 using Core.DBO.Service.Customers;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;

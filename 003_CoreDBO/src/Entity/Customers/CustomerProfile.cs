@@ -2,23 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using norteNia.Core.Validation;
+using Regex = norteNia.Core.Validation.Regex;
 using Core.DBO.Entity.Titles;
 using Core.DBO.Entity.Regions;
-using Core.DBO.Enum;
 using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Currencies;
 using Core.DBO.Static;
 using norteNia.BLL.Address;
-using norteNia.BLL.Scope;
 using norteNia.BLL.Web;
 using norteNia.BLL.Payment;
 using Core.DBO.Service.Security;
 using Core.DBO.Service.Customers;
-using norteNia.Validation.Enums;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.Validation.Attributes;
 using norteNia.DAL.BusinessObjects;
-using norteNia.Core.Context;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Customers;
 
@@ -367,8 +364,8 @@ namespace Core.DBO.Entity.Customers
         {
             get
             {
-                return SiteOptionsCollection.Instance.ContainsKey((int)SiteOptionsKeys.IsAddressAsText)
-                    && SiteOptionsCollection.Instance[(int)SiteOptionsKeys.IsAddressAsText].EqualTo(SiteOptionValues.Enabled);
+                return SiteOptionsCollection.Instance.ContainsKey((int)Static.SiteOptions.AddressAsText)
+                    && SiteOptionsCollection.Instance[(int)Static.SiteOptions.AddressAsText].EqualTo(SiteOptionValues.Enabled);
             }
         }
 

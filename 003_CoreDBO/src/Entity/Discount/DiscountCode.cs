@@ -2,7 +2,6 @@ using norteNia.Core.Model;
 using norteNia.Core.Validation.Regex;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Configuration.Runtime;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;
 using norteNia.Validation.Attributes;

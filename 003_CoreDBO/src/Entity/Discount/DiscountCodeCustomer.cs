@@ -1,7 +1,6 @@
 using norteNia.Core.Model;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Configuration.Runtime;
 using norteNia.Validation.Attributes;
 
 namespace Core.DBO.Entity.Discount

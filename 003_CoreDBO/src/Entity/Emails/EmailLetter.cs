@@ -1,7 +1,6 @@
 using norteNia.Core.Validation.Regex;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Configuration.Runtime;
 using norteNia.DAL.Enums;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;

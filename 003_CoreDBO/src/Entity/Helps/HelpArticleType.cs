@@ -1,6 +1,5 @@
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Configuration.Runtime;
 using norteNia.Validation.Attributes;
 
 namespace Core.DBO.Entity.Helps

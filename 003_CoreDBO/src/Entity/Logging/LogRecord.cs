@@ -2,12 +2,10 @@ using System;
 using norteNia.Core.Security;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Security;
-using Core.DBO.Generator;
 using Core.DBO.Service.Logging;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Enums;
-using norteNia.DAL.Reflection;
 using norteNia.Validation.Attributes;
 using Core.DBO.Static;
 

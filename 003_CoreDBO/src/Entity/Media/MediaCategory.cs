@@ -12,7 +12,6 @@ using norteNia.BLL.Web;
 using Core.DBO.Service.Media;
 using Core.DBO.Config.Media;
 
-using norteNia.Core.Config.Schema;
 using norteNia.Core.Config.Constants;
 
 namespace Core.DBO.Entity.Media

@@ -11,7 +11,6 @@ using norteNia.BLL.Web;
 
 using Core.DBO.Config.Media;
 using Core.DBO.Service.Media;
-using norteNia.Core.Config.Schema;
 using norteNia.Core.Config.Constants;
 
 namespace Core.DBO.Entity.Media

@@ -1,9 +1,6 @@
 #region Using Directives
 
 using System;
-using Core.DBO.Common.Logging;
-using Core.DBO.Common.Products.ProductDuplication;
-using Core.DBO.Entity.Price;
 using Core.DBO.Entity.Products;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;

@@ -340,7 +340,7 @@ namespace Core.DBO.Entity.Orders
             get
             {
                 return this.PaymentOrderStatus != null && 
-                    (this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Enums.PaymentOrderStatuses.OrderDispatched || this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Enums.PaymentOrderStatuses.OrderCanceled);
+                    (this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Static.PaymentOrderStatuses.Dispatched || this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Static.PaymentOrderStatuses.Canceled);
             }
         }
         #endregion       
@@ -376,25 +376,25 @@ namespace Core.DBO.Entity.Orders
         /// <value><c>true</c> if this instance is pending; otherwise, <c>false</c>.</value>
         public bool IsPending
         {
-            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Enums.PaymentOrderStatuses.AwaitingForApproval; }
+            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Static.PaymentOrderStatuses.Pending; }
             // Setting false cancels the order, not merely leaves pending. Each setter looks up the
             // status by its enum value in the cached status collection.
-            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.AwaitingForApproval]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.OrderCanceled]; } }
+            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Pending]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Canceled]; } }
         }
 
         /// <value><c>true</c> if this instance is dispatched; otherwise, <c>false</c>.</value>
         public bool IsDispatched
         {
-            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Enums.PaymentOrderStatuses.OrderDispatched; }
+            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Static.PaymentOrderStatuses.Dispatched; }
             // Setting false moves the order back to awaiting approval.
-            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.OrderDispatched]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.AwaitingForApproval]; } }
+            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Dispatched]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Pending]; } }
         }
 
         /// <value><c>true</c> if this instance is canceled; otherwise, <c>false</c>.</value>
         public bool IsCanceled
         {
-            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Enums.PaymentOrderStatuses.OrderCanceled; }
-            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.OrderCanceled]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.AwaitingForApproval]; } }
+            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID == (int)Core.DBO.Static.PaymentOrderStatuses.Canceled; }
+            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Canceled]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Pending]; } }
         }
 
         /// <summary>
@@ -403,8 +403,8 @@ namespace Core.DBO.Entity.Orders
         /// </summary>
         public bool IsConfirmed
         {
-            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID != (int)Core.DBO.Enums.PaymentOrderStatuses.OrderConfirmed; }
-            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.AwaitingForApproval]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Enums.PaymentOrderStatuses.OrderConfirmed]; } }
+            get { return this.PaymentOrderStatus != null && this.PaymentOrderStatus.PaymentOrderStatusID != (int)Core.DBO.Static.PaymentOrderStatuses.NotConfirmed; }
+            set { if (value) { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.Pending]; } else { this.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)Core.DBO.Static.PaymentOrderStatuses.NotConfirmed]; } }
         }
         #endregion
 

@@ -10,7 +10,6 @@ using Core.DBO.Entity.Products;
 using norteNia.BLL.Payment;
 using System.Collections;
 using norteNia.Core.Commands;
-using Core.DBO.Support.Subitems;
 using norteNia.Core.Extension;
 using norteNia.Core.Utilities;
 using DAL = norteNia.DAL;

@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
-using norteNia.BLL.Scope;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Service.Security;
 using Core.DBO.Config.Security;
-using norteNia.Validation.Enums;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.Validation.Attributes;
-using norteNia.DAL.Static.Config;
 using norteNia.DAL.BusinessObjects;
-using norteNia.Core.Context;
 
 namespace Core.DBO.Entity.Security
 {

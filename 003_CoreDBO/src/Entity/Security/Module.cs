@@ -3,12 +3,9 @@ using norteNia.DAL.BusinessObjects;
 using norteNia.Validation.Attributes;
 using norteNia.BLL.Security;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.Validation.DataEntity;
-using Core.DBO.Validations;
 using norteNia.Validation;
 using System.Web.UI;
 using log4net;
-using norteNia.DAL.Query;
 using Core.DBO.Service.Security;
 using Core.DBO.Config.Security;
 

@@ -4,7 +4,6 @@ using norteNia.DAL.Attributes.Schema;
 using Core.DBO.Service.SiteOptions;
 using Core.DBO.Config.SiteOptions;
 using norteNia.DAL.Enums;
-using norteNia.DAL.Types;
 using norteNia.Core.Validation.Regex;
 using norteNia.Validation.Attributes;
 using norteNia.Core.Security;

@@ -9,7 +9,6 @@ using Core.DBO.Entity;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Content;
-using Core.DBO.Entity.Content.Regions;
 using Core.DBO.Static;
 using norteNia.DAL.Common;
 

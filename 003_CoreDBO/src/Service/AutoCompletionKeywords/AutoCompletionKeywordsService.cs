@@ -10,7 +10,6 @@ using norteNia.DAL.Queries.Expressions;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Content;
-using Core.DBO.Entity.Content.Regions;
 using Core.DBO.Static;
 
 namespace Core.DBO.Service.AutoCompletionKeywords
@@ -180,10 +179,10 @@ namespace Core.DBO.Service.AutoCompletionKeywords
         {
             ICriterion result = null;
 
-            if (!SiteOptionsCollection.Instance.CheckOption(SiteOptions.DeliveredProductsEnabled))
+            if (!SiteOptionsCollection.Instance.CheckOption(Static.SiteOptions.DeliveredProductsEnabled))
                 result = GetDownloadableProductsCriterion(); // only downloadable products criterion
 
-            if (!SiteOptionsCollection.Instance.CheckOption(SiteOptions.DownloadableProductsEnabled))
+            if (!SiteOptionsCollection.Instance.CheckOption(Static.SiteOptions.DownloadableProductsEnabled))
             {
                 // When both kinds are disabled, the two EXISTS tests are ANDed. One product cannot
                 // have both types, so no product link qualifies.
@@ -205,7 +204,7 @@ namespace Core.DBO.Service.AutoCompletionKeywords
                         Mapping = EntityInfo<Product>.Current,
                         Where =
                             Expression.And(
-                                Expression.Equal("ProductType.ProductTypeID", (int)ProductTypes.Delivered),
+                                Expression.Equal("ProductType.ProductTypeID", (int)ProductTypes.Inventory),
                                 Expression.Equal("ProductID",
                                     Expression.Property("Product.ProductID",
                                         EntityInfo<AutoCompletedProduct>.Current))
@@ -224,7 +223,7 @@ namespace Core.DBO.Service.AutoCompletionKeywords
                         Mapping = EntityInfo<Product>.Current,
                         Where =
                             Expression.And(
-                                Expression.Equal("ProductType.ProductTypeID", (int)ProductTypes.Downloadable),
+                                Expression.Equal("ProductType.ProductTypeID", (int)ProductTypes.Digital),
                                 Expression.Equal("ProductID",
                                     Expression.Property("Product.ProductID",
                                         EntityInfo<AutoCompletedProduct>.Current))

@@ -3,8 +3,6 @@ using norteNia.DAL.MetaData;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
 
-using Core.DBO.Helpers;
-using Core.DBO.Entity.Search;
 using System.Web;
 
 namespace Core.DBO.Service.AutoCompletionKeywords

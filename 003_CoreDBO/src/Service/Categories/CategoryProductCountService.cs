@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Core.DBO.DAL.Search;
 using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Static;
@@ -50,12 +49,12 @@ namespace Core.DBO.Service.Categories
 
             // A null categoryID is passed straight to the equality test, so top-level lookups
             // depend on how the query layer treats null.
-            selectQuery.Where = Expression.Equal(Category.PropertyNames.ParentCategoryID, categoryID);
+            selectQuery.Where = Expression.Equal(CategoryProductCount.PParentCategoryID, categoryID);
             if (onlyEnabled)
             {
-                selectQuery.AddWhereClause(Expression.Equal(Category.PropertyNames.Enabled, true));
+                selectQuery.AddWhereClause(Expression.Equal(CategoryProductCount.PEnabled, true));
             }
-            selectQuery.Order = Order.Asc(Category.PropertyNames.OrderNumber);
+            selectQuery.Order = Order.Asc(CategoryProductCount.POrderNumber);
 
             return Current.GetItems(selectQuery);
         }
@@ -77,7 +76,7 @@ namespace Core.DBO.Service.Categories
 
             // Only categories absent from the counted set are loaded, so each ID ends up in the
             // dictionary once.
-            var notInCategoryIDsCondition = Expression.NotIn(CategoryProductCount.PropertyNames.CategoryID, result.Keys);
+            var notInCategoryIDsCondition = Expression.NotIn(CategoryProductCount.PCategoryID, result.Keys);
 
             var empthyCategories = CategoryService.Instance.GetItems(notInCategoryIDsCondition);
             foreach (var category in empthyCategories)

@@ -1,34 +1,27 @@
 using System;
 using System.Collections.Generic;
 using norteNia.DAL.Queries.Expressions;
-using Core.NORBEZA.Entity.Categories;
+using Core.DBO.Entity.Categories;
 using norteNia.DAL.Queries;
-using Core.NORBEZA.DAL.BusinessObjects;
 using norteNia.DAL.BusinessObjects;
-using Core.NORBEZA.Entity.Security;
-using Core.NORBEZA.Service.Security;
-using Core.NORBEZA.Entity.Products;
+using Core.DBO.Entity.Security;
+using Core.DBO.Service.Security;
+using Core.DBO.Entity.Products;
 using norteNia.DAL.Queries.Orders;
 using norteNia.DAL.MetaData;
-using norteNia.DAL.MetaData.Converter;
 using norteNia.DAL.Commands;
 using norteNia.Core.Ajax;
 using System.Collections;
-using norteNia.DAL.MetaData.Discriminator;
-using Core.NORBEZA.Entity.Authorization;
-using Core.NORBEZA.Entity.Attributes;
-using Core.NORBEZA.Entity;
-using Core.NORBEZA.Entity.ProductKits;
-using Core.NORBEZA.Entity.MetaData;
-using Core.NORBEZA.Entity.ProductInstances;
+using Core.DBO.Entity.Attributes;
+using Core.DBO.Entity;
+using Core.DBO.Entity.ProductKits;
 using norteNia.Core.EventArguments;
 using norteNia.Core.Model;
-using Core.NORBEZA.Service.Products;
-using Core.NORBEZA.Entity.DataGrid;
+using Core.DBO.Service.Products;
 using norteNia.Core.Commands;
 
 
-namespace Core.NORBEZA.Service.Categories
+namespace Core.DBO.Service.Categories
 {
     /// <summary>
     /// Represents a set of Category instances.

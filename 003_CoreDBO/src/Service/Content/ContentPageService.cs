@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Core.NORBEZA.Entity.Content;
+using Core.DBO.Entity.Content;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries;
 using norteNia.DAL.BusinessObjects;
-using Core.NORBEZA.Entity.Content.DataGrid;
-using Core.NORBEZA.Entity.Mails;
-using Core.NORBEZA.Entity.SiteStructure;
 using norteNia.Core.EventArguments;
-using Core.NORBEZA.DAL.BusinessObjects;
 
-namespace Core.NORBEZA.Service.Content
+namespace Core.DBO.Service.Content
 {
     /// <summary>
     /// Service for content pages; it keeps one shared instance and updates the search index on save

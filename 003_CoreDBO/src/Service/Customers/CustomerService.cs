@@ -1,26 +1,22 @@
 using System;
 using System.Net.Mail;
 using System.Web.Security;
-using Core.NORBEZA.Entity.Customers;
-using Core.NORBEZA.Entity.Customers.DataGrid;
-using Core.NORBEZA.Entity.Security;
-using Core.NORBEZA.Entity.Security.DataGrid;
-using Core.NORBEZA.Service.Security;
+using Core.DBO.Entity.Customers;
+using Core.DBO.Entity.Security;
+using Core.DBO.Service.Security;
 using norteNia.BLL.Security;
+using norteNia.BLL.Security.Static;
 using norteNia.Core;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
-using Core.NORBEZA.Entity.Advertising;
-using Core.NORBEZA.Entity.Categories;
+using Core.DBO.Entity.Categories;
 using norteNia.Validation;
-using Core.NORBEZA.Entity.Emails;
-using Core.NORBEZA.Service.Emails;
-using norteNia.Core.Extensions;
+using Core.DBO.Entity.Emails;
+using Core.DBO.Service.Emails;
 using norteNia.Core.EventArguments;
-using Core.NORBEZA.Entity.Security.MetaData.Discriminator;
 
-namespace Core.NORBEZA.Service.Customers
+namespace Core.DBO.Service.Customers
 {
     /// <summary>
     /// Customer data service and the customer-side account service; account lookups go through
@@ -74,15 +70,15 @@ namespace Core.NORBEZA.Service.Customers
         }
 
         public static ISystemUser GetAccountByLogin(string login)     {
-            return AccountService.GetAccountByLogin(login, AccountType.Customer);
+            return AccountService.GetAccountByLogin(login, (int)AuthorityLevels.Customer);
         }
        
         public static ISystemUser GetAccountByCredentials(string login, string hash)     {
-            return AccountService.GetAccountByCredentials(login, hash, AccountType.Customer);
+            return AccountService.GetAccountByCredentials(login, hash, (int)AuthorityLevels.Customer);
         }
 
         public static AccountValidateResult ValidateAccount(string login, string inputPassword)     {
-            return AccountService.ValidateAccount(login, inputPassword, AccountType.Customer);
+            return AccountService.ValidateAccount(login, inputPassword, (int)AuthorityLevels.Customer);
         }
 
         /// <summary>

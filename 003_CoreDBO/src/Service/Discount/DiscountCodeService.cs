@@ -11,7 +11,6 @@ using norteNia.BLL.Payment;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Static;
 using norteNia.Core.EventArguments;
-using Core.DBO.Entity.Catalog;
 using norteNia.Core.Utilities;
 
 namespace Core.DBO.Service.Discount
@@ -181,7 +180,7 @@ namespace Core.DBO.Service.Discount
             if (IsDiscountValidBySingleProperty(discount, customer) == false)
                 return false;
 
-            if (SiteOptionsCollection.Instance.CheckOption(SiteOptions.CustomerDiscountEnabled) == true && IsDiscountForCustomer(discount, customer) == true)
+            if (SiteOptionsCollection.Instance.CheckOption(Static.SiteOptions.CustomerDiscountEnabled) == true && IsDiscountForCustomer(discount, customer) == true)
                 return true;
 
             foreach (IOrderItem paymentOrderItem in paymentOrderItems)

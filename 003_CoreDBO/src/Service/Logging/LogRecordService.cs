@@ -65,7 +65,7 @@ namespace Core.DBO.Service.Logging {
         public LogRecord GetCreationLogRecord(LoggableEntityTypes entityType, int id) {
             // Only records whose modification type is Create match, so at most one creation record
             // is expected per entity.
-            var creationRestriction = Expression.Equal("ModificationType.ModificationTypeID", (int)ModificationTypes.Create);
+            var creationRestriction = Expression.Equal("ModificationType.ModificationTypeID", (int)ModificationTypes.Creation);
             return GetUniqueResult(GetEntityCriterion((int?)entityType, id).And(creationRestriction));
         }
 

@@ -3,7 +3,6 @@ using Core.DBO.Service.Customers;
 
 using Core.DBO.Static;
 using Core.DBO.Entity.Orders;
-using Core.DBO.Entity.Newsletters;
 using norteNia.Core.Utilities;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.MetaData;
@@ -53,8 +52,8 @@ namespace Core.DBO.Service.Orders
         public Boolean IsNotificationSent(Int32? orderId, OrderNotificationTypes notificationType)
         {
             var condition = Expression.And(
-                Expression.Equal(OrderNotification.PropertyNames.Order.PaymentOrderID, orderId),
-                Expression.Equal(OrderNotification.PropertyNames.Type.OrderNotificationTypeID, (Int32)notificationType));
+                Expression.Equal(OrderNotification.POrderID, orderId),
+                Expression.Equal(OrderNotification.PTypeID, (Int32)notificationType));
             return GetCount(condition) > 0;
         }
 

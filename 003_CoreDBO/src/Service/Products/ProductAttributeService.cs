@@ -1,17 +1,13 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using Core.DBO.DataAccess;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Products;
-using Core.DBO.Entity.Products.Prices;
-using Core.DBO.Service.Filters;
 using norteNia.DAL.Attributes;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Enums;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.Generator;
 
 #endregion
 

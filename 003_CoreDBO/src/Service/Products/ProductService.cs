@@ -7,7 +7,6 @@ using norteNia.DAL.MetaData;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;
-using norteNia.DAL.Queries.Tuples;
 using norteNia.Core.Commands;
 using norteNia.Core.Utilities;
 using norteNia.BLL.Utilities.Images;
@@ -330,12 +329,12 @@ namespace Core.DBO.Service.Products
             foreach (Product product in products)
             {
                 var result = Duplicate(product, imageDescriptor);
-                if (result.Result.Equals(CommandResults.Failed))
+                if (result.Result.Equals(CommandResults.Error))
                 {
                     return result;
                 }
             }
-            return new CommandResultInfo(CommandResults.SuccessfulyCompleted, message);
+            return new CommandResultInfo(CommandResults.Success, message);
         }
 
         /// <summary>

@@ -73,10 +73,10 @@ namespace Core.DBO.Service.Regions
         /// </summary>
         public ICriterion BuildDeliveryAddressesCondition(Int32? customerID, Boolean mainOnly)
         {
-            ICriterion clause = Expression.Equal(AddressCustomer.PropertyNames.IsDeliveryAddress, true);
+            ICriterion clause = Expression.Equal(AddressCustomer.PIsDeliveryAddress, true);
             if (mainOnly)
             {
-                clause = Expression.And(clause, Expression.Equal(AddressCustomer.PropertyNames.IsMain, true));
+                clause = Expression.And(clause, Expression.Equal(AddressCustomer.PIsMain, true));
             }
 
             var query = new SelectQuery(true);
@@ -84,7 +84,7 @@ namespace Core.DBO.Service.Regions
             query.AddColumn("Address.AddressID");
             query.AddWhereClause(
                 Expression.And(
-                    Expression.Equal(AddressCustomer.PropertyNames.Customer.CustomerID, customerID),
+                    Expression.Equal(AddressCustomer.PCustomerID, customerID),
                     clause)
                 );
 

@@ -1,6 +1,5 @@
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.MetaData;
-using norteNia.DAL.Queries.Tuples;
 using Core.DBO.Entity.Regions;
 
 namespace Core.DBO.Service.Regions

@@ -145,17 +145,17 @@ namespace Core.DBO.Service.Security
             // account is reported as blocked only when the password is correct.
             if (account == null)
             {
-                return AccountValidateResult.WrongLogin;
+                return AccountValidateResult.IncorrectLogin;
             }
             // Verification goes through Password with the stored hash and salt, so inputPassword
             // is the plain text the user entered.
             if (!new Password(account.Hash, account.Salt).VerifyPassword(inputPassword))
             {
-                return AccountValidateResult.WrongHash;
+                return AccountValidateResult.IncorrectPassword;
             }
             if (account.IsLocked)
             {
-                return AccountValidateResult.BlockedAccount;
+                return AccountValidateResult.AccountLocked;
             }
             return AccountValidateResult.Success;
         }
@@ -194,7 +194,7 @@ namespace Core.DBO.Service.Security
             Account account = GetAccountByLogin(login, authorityLevelID);
             if (account == null)
             {
-                return AccountValidateResult.WrongLogin;
+                return AccountValidateResult.IncorrectLogin;
             }
             return ValidateAccount(account, inputPassword);
         }

@@ -46,12 +46,12 @@ namespace Core.DBO.Service.Security
             // table.
             if (roleID.HasValue && RoleService.Instance.IsGlobalAdministratorRole(roleID))
             {
-                return PermissionTypes.GrantAll;
+                return PermissionTypes.Full;
             }
             // A request with neither an account nor a role is denied without querying.
             if (!roleID.HasValue && !accountID.HasValue)
             {
-                return PermissionTypes.DenyAll;
+                return PermissionTypes.Denied;
             }
             SelectQuery query = new SelectQuery();
             ICriterion criterion = null;
@@ -85,7 +85,7 @@ namespace Core.DBO.Service.Security
                 // the PermissionTypes values.
                 return (PermissionTypes)p.PermissionTypeID.Value;
             }
-            return PermissionTypes.DenyAll;
+            return PermissionTypes.Denied;
         }
         /// <summary>
         /// Gets the permissions.

@@ -207,14 +207,14 @@ namespace Core.DBO.Service.Security
             // Every new role gets full rights on the Default module. Administrator roles
             // additionally get BackOfficeDefault and customer roles get FrontEnd, and a global
             // administrator gets neither extra. Each grant is saved as its own row.
-            CreatePermission(role, Modules.Default, PermissionTypes.GrantAll);
+            CreatePermission(role, Modules.Default, PermissionTypes.Full);
             if (IsAdministratorRole(role))
             {
-                CreatePermission(role, Modules.BackOfficeDefault, PermissionTypes.GrantAll);
+                CreatePermission(role, Modules.BackOfficeDefault, PermissionTypes.Full);
             }
             if (IsCustomerRole(role))
             {
-                CreatePermission(role, Modules.FrontEnd, PermissionTypes.GrantAll);
+                CreatePermission(role, Modules.FrontEnd, PermissionTypes.Full);
             }
         }
         /// <summary>

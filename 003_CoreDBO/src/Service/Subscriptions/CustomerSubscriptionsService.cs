@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Core.DBO.DAL.Search;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Content;
 using Core.DBO.Entity.Customers;
@@ -60,9 +59,9 @@ namespace Core.DBO.Service.Subscriptions
         {
             // Active means flagged active with an expiry date strictly later than now; expired
             // rows are left in place and only filtered out.
-            var condition = Expression.And(Expression.Equal(CustomerSubscription.PropertyNames.Customer.CustomerID, customer.CustomerID),
-                                           Expression.Equal(CustomerSubscription.PropertyNames.IsActive, true));
-            condition = Expression.And(condition, Expression.GreatThen(CustomerSubscription.PropertyNames.ExpiryDate, DateTimeUtility.Now));
+            var condition = Expression.And(Expression.Equal(CustomerSubscription.PCustomerID, customer.CustomerID),
+                                           Expression.Equal(CustomerSubscription.PIsActive, true));
+            condition = Expression.And(condition, Expression.GreatThen(CustomerSubscription.PExpiryDate, DateTimeUtility.Now));
 
             return GetItems(condition);
         }
@@ -75,8 +74,8 @@ namespace Core.DBO.Service.Subscriptions
         public List<CustomerSubscription> GetPendingSubscriptions(Customer customer)
         {
             // Pending covers every inactive subscription, whatever its expiry date.
-            var condition = Expression.And(Expression.Equal(CustomerSubscription.PropertyNames.Customer.CustomerID, customer.CustomerID),
-                                           Expression.Equal(CustomerSubscription.PropertyNames.IsActive, false));
+            var condition = Expression.And(Expression.Equal(CustomerSubscription.PCustomerID, customer.CustomerID),
+                                           Expression.Equal(CustomerSubscription.PIsActive, false));
             return GetItems(condition);
         }
 
@@ -88,7 +87,7 @@ namespace Core.DBO.Service.Subscriptions
         public List<CustomerSubscription> ActivateSubscriptions(PaymentOrder order)
         {
             // Every subscription linked to the paid order is activated together.
-            var condition = Expression.Equal(CustomerSubscription.PropertyNames.PaymentOrderID, order.PaymentOrderID);
+            var condition = Expression.Equal(CustomerSubscription.PPaymentOrderID, order.PaymentOrderID);
             var subscriptions = GetItems(condition);
 
             foreach (var subscription in subscriptions)
@@ -241,8 +240,8 @@ namespace Core.DBO.Service.Subscriptions
         {
             // Suitable when the subscription's plan lists the category directly; parent and child
             // categories are not considered.
-            ICriterion condition = Expression.And(Expression.Equal(SubscriptionCategory.PropertyNames.Category.CategoryID, category.CategoryID),
-                                                  Expression.Equal(SubscriptionCategory.PropertyNames.Subscription.SubscriptionID, customerSubscription.Subscription.SubscriptionID));
+            ICriterion condition = Expression.And(Expression.Equal(SubscriptionCategory.PCategoryID, category.CategoryID),
+                                                  Expression.Equal(SubscriptionCategory.PSubscriptionID, customerSubscription.Subscription.SubscriptionID));
 
             // Reads customerSubscription.Subscription, so a subscription without a plan throws
             // here.
@@ -259,8 +258,8 @@ namespace Core.DBO.Service.Subscriptions
         /// </returns>
         public bool IsSubscriptionSuitableForProduct(CustomerSubscription customerSubscription, Product product)
         {
-            ICriterion condition = Expression.And(Expression.Equal(SubscriptionProduct.PropertyNames.Product.ProductID, product.ProductID),
-                                                  Expression.Equal(SubscriptionProduct.PropertyNames.Subscription.SubscriptionID, customerSubscription.Subscription.SubscriptionID));
+            ICriterion condition = Expression.And(Expression.Equal(SubscriptionProduct.PProductID, product.ProductID),
+                                                  Expression.Equal(SubscriptionProduct.PSubscriptionID, customerSubscription.Subscription.SubscriptionID));
             return Factory<SubscriptionProduct>.Current.GetCount(condition) > 0;
         }
 
@@ -274,8 +273,8 @@ namespace Core.DBO.Service.Subscriptions
         /// </returns>
         public bool IsSubscriptionSuitableForContentPage(CustomerSubscription customerSubscription, ContentPage contentPage)
         {
-            ICriterion condition = Expression.And(Expression.Equal(SubscriptionContentPage.PropertyNames.ContentPage.ContentPageID, contentPage.ContentPageID),
-                                                  Expression.Equal(SubscriptionContentPage.PropertyNames.Subscription.SubscriptionID, customerSubscription.Subscription.SubscriptionID));
+            ICriterion condition = Expression.And(Expression.Equal(SubscriptionContentPage.PContentPageID, contentPage.ContentPageID),
+                                                  Expression.Equal(SubscriptionContentPage.PSubscriptionID, customerSubscription.Subscription.SubscriptionID));
             return Factory<SubscriptionContentPage>.Current.GetCount(condition) > 0;
         }
 

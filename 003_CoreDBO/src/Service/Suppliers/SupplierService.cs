@@ -1,11 +1,7 @@
-using Core.DBO.Common.Products;
-using Core.DBO.Entity.Catalog;
 using Core.DBO.Entity.Customers;
-using Core.DBO.Entity.Shipping;
 using Core.DBO.Entity.Products;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
-using Core.DBO.Service.Common;
 
 namespace Core.DBO.Service.Suppliers
 {

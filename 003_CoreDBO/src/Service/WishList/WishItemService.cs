@@ -2,13 +2,8 @@
 
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Products;
-using Core.DBO.Service.Filters;
-using Core.DBO.Generator;
 using norteNia.DAL.Queries;
-using norteNia.DAL.Queries.Criteria;
-using norteNia.DAL.Queries.Criteria.EnumOperators;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.Generator;
 using Core.DBO.Entity.WishList;
 using norteNia.DAL.BusinessObjects;
 

@@ -24,6 +24,14 @@ namespace norteNia.DAL.Attributes.Schema
 
         #region Constructors
         /// <summary>
+        /// Initializes a new instance of the <see cref="DeleteActionAttribute"/> class that carries on to nothing.
+        /// </summary>
+        public DeleteActionAttribute()
+            : this(CascadeTypes.None)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="DeleteActionAttribute"/> class.
         /// </summary>
         /// <param name="cascadeType">Type of the cascade.</param>

@@ -23,6 +23,14 @@ namespace norteNia.DAL.Attributes.Schema
 
         #region Constructors
         /// <summary>
+        /// Initializes a new instance of the <see cref="SaveActionAttribute"/> class that carries on to nothing.
+        /// </summary>
+        public SaveActionAttribute()
+            : this(CascadeTypes.None)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="SaveActionAttribute"/> class.
         /// </summary>
         /// <param name="cascadeType">Type of the cascade.</param>
