@@ -65,7 +65,7 @@ namespace Core.BLL.Comparing {
             var urlsFromSummary = new Set<string>(summary.Products.ConvertAll(product => product.Url));
             var compareRequestContext = new Set<string>(urls);
 
-            return urlsFromSummary.Equals(compareRequestContext);
+            return urlsFromSummary.Count == compareRequestContext.Count && urlsFromSummary.Difference(compareRequestContext).Count == 0;
         }
     }
 }

@@ -47,7 +47,7 @@ namespace Core.BLL.Logging {
             // Items without a key or of another type, including subclasses of T, are ignored and
             // reported as success so other listeners are not blocked.
             if (item == null || item.PrimaryKeyValue == null || item.GetType() != typeof(T)) {
-                return CommandResultInfo.Success;
+                return new CommandResultInfo();
             }
 
             // The lock is static per closed generic type, so pruning and saving for one entity
@@ -81,7 +81,7 @@ namespace Core.BLL.Logging {
                 return;
             }
 
-            this.Notify(e.Item, ModificationTypes.Delete);
+            this.Notify(e.Item, ModificationTypes.Deletion);
         }
 
         /// <summary>
@@ -91,18 +91,18 @@ namespace Core.BLL.Logging {
             var types = new List<ModificationTypes> { ModificationTypes.Update };
 
             LogRecordService.Instance.FilterRecordsByAge(
-                this.entityType, id, Constants.Config<LogConfig>.Current.MinimumLogRecordAge,
-                Constants.Config<LogConfig>.Current.MaximumLogRecordAge, types);
+                this.entityType, id, Config<LogConfig>.Current.MinimumLogRecordAge,
+                Config<LogConfig>.Current.MaximumLogRecordAge, types);
         }
 
         private static CommandResultInfo CheckModificationType(ModificationTypes modificationType) {
             if (ModificationTypeCollection.Instance.ContainsKey((int)modificationType)) {
-                return CommandResultInfo.Success;
+                return new CommandResultInfo();
             }
 
             Logger.Log(Level.Warn, "ModificationTypeCollection is not initialized.");
 
-            return new CommandResultInfo(CommandResults.Failed, "ModificationTypeCollection is not initialized.");
+            return new CommandResultInfo(CommandResults.Error, "ModificationTypeCollection is not initialized.");
         }
     }
 }

@@ -19,11 +19,11 @@ namespace Core.BLL.Searching {
 
             // The entity type is prefixed to the ID so equal IDs of different kinds stay distinct;
             // it is left untokenized so deletion by exact term matches it.
-            AddFieldToDocument(document, "Id", searchResult.EntityType + item.ID.ToString(), Field.Store.YES, Field.Index.UN_TOKENIZED);
-            AddFieldToDocument(document, "Title", searchResult.Item.Title, Field.Store.YES, Field.Index.TOKENIZED);
-            AddFieldToDocument(document, "ShortDescription", searchResult.Item.ShortDescription, Field.Store.YES, Field.Index.TOKENIZED);
-            AddFieldToDocument(document, "Description", searchResult.Item.Description, Field.Store.YES, Field.Index.TOKENIZED);
-            AddFieldToDocument(document, "PageUrl", searchResult.Item.Url, Field.Store.YES, Field.Index.TOKENIZED);
+            AddFieldToDocument(document, "Id", searchResult.EntityType + item.ID.ToString(), Field.Store.YES, Field.Index.NOT_ANALYZED);
+            AddFieldToDocument(document, "Title", searchResult.Item.Title, Field.Store.YES, Field.Index.ANALYZED);
+            AddFieldToDocument(document, "ShortDescription", searchResult.Item.ShortDescription, Field.Store.YES, Field.Index.ANALYZED);
+            AddFieldToDocument(document, "Description", searchResult.Item.Description, Field.Store.YES, Field.Index.ANALYZED);
+            AddFieldToDocument(document, "PageUrl", searchResult.Item.Url, Field.Store.YES, Field.Index.ANALYZED);
             AddFieldToDocument(document, "ImageName", searchResult.Item.ImageName, Field.Store.YES, Field.Index.NO);
             AddFieldToDocument(document, "EntityType", searchResult.EntityType.ToString(), Field.Store.YES, Field.Index.NO);
             // Stored only, not indexed, so prices cannot be searched.

@@ -86,13 +86,13 @@ namespace Core.BLL.Searching
         {
             switch(searchType)
             {
-                case SearchType.IncludeAllWords:
+                case SearchType.AllWords:
                     return allWordsString;
-                case SearchType.IncludeExactPhrase:
+                case SearchType.ExactPhrase:
                     return exactPhraseString;
-                case SearchType.IncludeAtLeastOneWord:
+                case SearchType.LeastOneWord:
                     return leastOneWordString;
-                case SearchType.ExcludeOneWord:
+                case SearchType.WithoutWord:
                     return withoutWordString;
                 default:
                     return leastOneWordString;

@@ -8,7 +8,6 @@ using System.Web.UI;
 using norteNia.DAL.BusinessObjects;
 using norteNia.BLL.Web;
 using norteNia.Core.Ajax;
-using norteNia.Controls.ServiceProvider.AutoComplete;
 using norteNia.ExtendedControls.Inputs;
 
 namespace norteNia.ExtendedControls.Handlers

@@ -9,9 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI;
 
-using norteNia.BLL.Controllers;
-using norteNia.BLL.DataProcessing;
-using norteNia.BLL.DependencyServices;
 using norteNia.BLL.Web;
 
 using norteNia.DAL.BusinessObjects;
@@ -23,7 +20,6 @@ using norteNia.Core.Config.Constants;
 using norteNia.Controls;
 using norteNia.Controls.Inputs;
 using norteNia.Controls.Inputs.Common;
-using norteNia.Controls.ServiceProvider.AutoComplete;
 using norteNia.Controls.Validation;
 
 namespace norteNia.ExtendedControls.Inputs

@@ -1,8 +1,6 @@
 using System;
 using System.Web;
 
-using norteNia.BLL.Controllers;
-using norteNia.BLL.DependencyServices;
 using norteNia.BLL.Web;
 
 using norteNia.DAL.Queries.Expressions;
@@ -12,7 +10,6 @@ using norteNia.Core.Config.Constants;
 
 using norteNia.Controls.Inputs;
 using norteNia.Controls.Inputs.Common;
-using norteNia.Controls.ServiceProvider.AutoComplete;
 using norteNia.Controls;
 using norteNia.Controls.Filters;
 

@@ -33,8 +33,8 @@ namespace norteNia.ExtendedControls.Inputs
 
         private readonly ControlTemplate teplate = new ControlTemplate();
 
-        private PermissionTypes controlPermision = PermissionTypes.Change;
-        private PermissionTypes minimalPermisionLevel = PermissionTypes.Change;
+        private PermissionTypes controlPermision = PermissionTypes.Write;
+        private PermissionTypes minimalPermisionLevel = PermissionTypes.Write;
 
         private string wrapperID = String.Empty;
         private string highlightedCssClass = String.Empty;

@@ -6,6 +6,6 @@ namespace Core.BLL.Logging.Loggers {
     /// Logs payment order changes.
     /// </summary>
     public class PaymentOrderDatabaseLogger : DatabaseEntityLogger<PaymentOrder> {
-        public PaymentOrderDatabaseLogger() : base(LoggableEntityTypes.PaymentOrder) {}
+        public PaymentOrderDatabaseLogger() : base(LoggableEntityTypes.Order) {}
     }
 }

@@ -35,13 +35,13 @@ namespace Core.BLL.Searching.Filters {
             bool isProductDownloadable = isDownloadable.Value;
 
             if (isProductDownloadable && !SiteOptionsCollection.Instance.CheckOption(
-                    SiteOptions.LiveCatalogShowDownloadableProducts)) {
+                    SiteOptions.DownloadableProductsEnabled)) {
                 return false;
             }
 
             // A downloadable product here already passed the option check above.
             if (isProductDownloadable ||
-                SiteOptionsCollection.Instance.CheckOption(SiteOptions.LiveCatalogShowNonDownloadableProducts)) {
+                SiteOptionsCollection.Instance.CheckOption(SiteOptions.DeliveredProductsEnabled)) {
                 return true;
             }
 

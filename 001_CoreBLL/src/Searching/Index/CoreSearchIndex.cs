@@ -87,7 +87,7 @@ namespace Core.BLL.Searching.Index {
         public void RemoveDocument(Document document) {
             Check.IsValidType<Document>(document, "document");
 
-            string id = document.GetField(FieldNames.IdField).StringValue();
+            string id = document.GetField(FieldNames.IdField).GetStringValue();
 
             this.RemoveDocument(id);
         }

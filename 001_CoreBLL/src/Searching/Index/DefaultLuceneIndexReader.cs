@@ -1,6 +1,9 @@
 using System;
 using norteNia.Core.Helper;
+using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Index;
+using Lucene.Net.Store;
+using Lucene.Net.Util;
 
 namespace Core.BLL.Searching.Index
 {
@@ -9,7 +12,7 @@ namespace Core.BLL.Searching.Index
 	/// </summary>
 	public class DefaultLuceneIndexReader : DisposableResource, ILuceneIndexReader
 	{
-		private readonly IndexReader reader;
+		private readonly IndexWriter reader;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DefaultLuceneIndexReader"/> class.
@@ -19,7 +22,7 @@ namespace Core.BLL.Searching.Index
 		{
 			// The reader is opened as soon as the object is built and stays open until Close or
 			// Dispose is called.
-			reader = IndexReader.Open(directory);
+			reader = new IndexWriter(FSDirectory.Open(directory), new IndexWriterConfig(LuceneVersion.LUCENE_48, new StandardAnalyzer(LuceneVersion.LUCENE_48)));
 		}
 
 		/// <summary>
@@ -38,7 +41,7 @@ namespace Core.BLL.Searching.Index
 		/// </summary>
 		public void Close()
 		{
-			reader.Close();
+			reader.Dispose();
 		}
 
 		/// <summary>
@@ -51,7 +54,7 @@ namespace Core.BLL.Searching.Index
 			{
 				// Close is called here as well as in Close(), so calling both closes the reader
 				// twice.
-				reader.Close();
+				reader.Dispose();
 			}
 
 			base.Dispose(disposing);

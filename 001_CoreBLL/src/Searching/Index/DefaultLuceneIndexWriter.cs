@@ -1,6 +1,8 @@
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Index;
+using Lucene.Net.Store;
+using Lucene.Net.Util;
 using norteNia.Core.Helper;
 
 namespace Core.BLL.Searching.Index
@@ -14,10 +16,10 @@ namespace Core.BLL.Searching.Index
         /// </summary>
         public DefaultLuceneIndexWriter(string directory, Analyzer analyzer, bool create)
         {
-            this.writer = new IndexWriter(directory, analyzer, create);
+            this.writer = new IndexWriter(FSDirectory.Open(directory), new IndexWriterConfig(LuceneVersion.LUCENE_48, analyzer) { OpenMode = create ? OpenMode.CREATE : OpenMode.APPEND });
         }
         public DefaultLuceneIndexWriter(string directory, bool create)
-            : this(directory, new StandardAnalyzer(), create)
+            : this(directory, new StandardAnalyzer(LuceneVersion.LUCENE_48), create)
         { }
         /// <summary>
         /// Opens the existing index to add documents rather than creating one.
@@ -37,12 +39,12 @@ namespace Core.BLL.Searching.Index
 
         public void Optimize()
         {
-            writer.Optimize();
+            writer.ForceMerge(1);
         }
 
         public void Close()
         {
-            writer.Close();
+            writer.Dispose();
         }
 
         /// <summary>
@@ -53,7 +55,7 @@ namespace Core.BLL.Searching.Index
         {
             if (disposing)
             {
-                writer.Close();
+                writer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -6,6 +6,7 @@ using norteNia.Core.Extension;
 using norteNia.Core.Format;
 using norteNia.Core.IoC;
 using Lucene.Net.Documents;
+using Lucene.Net.Index;
 
 namespace Core.BLL.Searching.Searchers
 {
@@ -20,7 +21,7 @@ namespace Core.BLL.Searching.Searchers
 		{
 			// Reads the EntityType field with no null check, so a document without that field
 			// throws here.
-			string entityTypeString = document.GetField("EntityType").StringValue();
+			string entityTypeString = document.GetField("EntityType").GetStringValue();
 			
 			// Get EntityType
 			EntityType entityType = entityTypeString.ToEnum<EntityType>();
@@ -50,15 +51,15 @@ namespace Core.BLL.Searching.Searchers
 			IObjectFormatter formatter = IoC.Resolve<IObjectFormatter>();
 
 			// id (the entity type prefix is removed from the stored value)
-			string entityTypeString = document.GetField("EntityType").StringValue();
+			string entityTypeString = document.GetField("EntityType").GetStringValue();
 			// Stored ids carry the entity type name as a prefix. For example, "Product42" with
 			// type "Product" gives "42".
-			string idString = document.GetField("Id").StringValue().Replace(entityTypeString, string.Empty);
+			string idString = document.GetField("Id").GetStringValue().Replace(entityTypeString, string.Empty);
 			// An id that does not parse gives null rather than throwing.
-			int? id = formatter.ParseInt(idString).NullSafe();
+			int id = formatter.ParseInt(idString).NullSafe();
 			// Price is read directly, so it is required in every document, unlike the fields read
 			// through GetStringValue.
-			string p = document.GetField("Price").StringValue();
+			string p = document.GetField("Price").GetStringValue();
 			decimal price = IoC.Resolve<IObjectFormatter>().ParseMoney(p).NullSafe();
 			ISearchableItem searchableItem = IoC.Resolve<ISearchableItem>();
 			searchableItem.ID = id;
@@ -75,11 +76,11 @@ namespace Core.BLL.Searching.Searchers
 		private static string GetStringValue(Document document, string fieldName)
 		{
 			// Optional fields: a missing field gives an empty string, never null.
-			Field field = document.GetField(fieldName);
+			IIndexableField field = document.GetField(fieldName);
 			
 			if(field != null)
 			{
-				return field.StringValue();
+				return field.GetStringValue();
 			}
 
 			return string.Empty;
@@ -87,18 +88,18 @@ namespace Core.BLL.Searching.Searchers
 
 		private static void ParseCustomFields(SearchResult searchResult, Document document)
 		{
-			System.Collections.IEnumerable fields = document.Fields();
+			System.Collections.IEnumerable fields = document.Fields;
 
 			foreach (Field field in fields)
 			{
-				string fieldName = field.Name();
+				string fieldName = field.Name;
 				// Every field named with the "cust_" prefix is copied into CustomProperties with
 				// the prefix stripped. For example, "cust_Color" becomes "Color". Add throws if
 				// the same key appears twice.
 				if (fieldName.StartsWith("cust_"))
 				{
 					string key = fieldName.Remove(0, "cust_".Length);
-					searchResult.CustomProperties.Add(key, field.StringValue());
+					searchResult.CustomProperties.Add(key, field.GetStringValue());
 				}
 			}
 		}

@@ -8,6 +8,7 @@ using norteNia.Integration.Lucene.Utility;
 using log4net.Core;
 using Lucene.Net.Index;
 using Lucene.Net.Search;
+using Lucene.Net.Store;
 using Wintellect.PowerCollections;
 
 namespace Core.BLL.Searching.Searchers
@@ -94,13 +95,13 @@ namespace Core.BLL.Searching.Searchers
 			Set<SearchResult> indexedResults = new Set<SearchResult>();
 			// A new reader is opened for every search and closed below. An exception thrown after
 			// this point but outside the try leaves it open.
-			IndexReader indexReader = IndexReader.Open(IndexPath.IndexDirectory.FullName);
-			Searcher searcher = new IndexSearcher(indexReader);
+			IndexReader indexReader = DirectoryReader.Open(FSDirectory.Open(IndexPath.IndexDirectory.FullName));
+			IndexSearcher searcher = new IndexSearcher(indexReader);
 
-			Hits hits = null;
+			TopDocs hits = null;
 			try
 			{
-				hits = searcher.Search(query);
+				hits = searcher.Search(query, Math.Max(1, indexReader.MaxDoc));
 			}
 			catch (Exception ex)
 			{
@@ -112,14 +113,16 @@ namespace Core.BLL.Searching.Searchers
 
 			if (hits != null)
 			{
-				for (int i = 0; i < hits.Length(); i++)
+				// As the old Hits did, scores are scaled down so the best one is at most 1.
+				float scoreNorm = hits.MaxScore > 1f ? 1f / hits.MaxScore : 1f;
+				for (int i = 0; i < hits.ScoreDocs.Length; i++)
 				{
 					// Index hits are never featured and take the Lucene score as their relevance.
-					SearchResult searchResult = documentParser.GetSearchResult(hits.Doc(i), false, hits.Score(i));
+					SearchResult searchResult = documentParser.GetSearchResult(searcher.Doc(hits.ScoreDocs[i].Doc), false, hits.ScoreDocs[i].Score * scoreNorm);
 					indexedResults.Add(searchResult);
 				}
 			}
-			indexReader.Close();
+			indexReader.Dispose();
 
 			// filtering the search results by searchrequest entity type
 			if (request.EntitySearchType != EntityType.All)

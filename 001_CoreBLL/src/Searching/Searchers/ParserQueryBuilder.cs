@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using Core.DBO.Service.AutoCompletionKeywords;
 using Lucene.Net.Analysis.Standard;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
+using Lucene.Net.Util;
 
 namespace Core.BLL.Searching.Searchers
 {
@@ -60,7 +61,7 @@ namespace Core.BLL.Searching.Searchers
 
 			// Title is the default field, but every term is already qualified with a field, so it
 			// is only a fallback.
-			QueryParser queryParser = new QueryParser("Title", new StandardAnalyzer());
+			QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "Title", new StandardAnalyzer(LuceneVersion.LUCENE_48));
 			return queryParser.Parse(queryString);
 		}
 

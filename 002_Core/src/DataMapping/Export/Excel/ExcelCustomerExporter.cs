@@ -3,21 +3,13 @@ using System.Xml;
 using System.Web;
 using System.Collections.Generic;
 
-using norteNia.Core.Extensions;
 using norteNia.Core.Format;
-using norteNia.Core.Collections;
-using norteNia.Core.IO;
-using norteNia.Core.Threading;
-using norteNia.Core.Web;
 using norteNia.Core.Config;
 using norteNia.Core.Config.Constants;
 
 using Core.DBO.Static;
-using Core.DBO.Configuration;
 using Core.DBO.Service.Products;
 using Core.DBO.Entity.Products;
-using Core.DBO.Entity.Localization;
-using Core.DBO.Service.Localization;
 using Core.DBO.Service.Categories;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Customers;

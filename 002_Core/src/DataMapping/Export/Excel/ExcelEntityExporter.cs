@@ -12,6 +12,7 @@ using norteNia.Core.Logging;
 using norteNia.Core.Utilities;
 
 using Core.DataMapping.Export.Excel.Style;
+using FontStyle = Core.DataMapping.Export.Excel.Style.FontStyle;
 
 #endregion
 

@@ -5,18 +5,12 @@ using System.Web;
 using System.Collections.Generic;
 using System.Linq;
 
-using norteNia.Core.Extensions;
 using norteNia.Core.Format;
-using norteNia.Core.Collections;
-using norteNia.Core.IO;
-using norteNia.Core.Threading;
-using norteNia.Core.Web;
 using norteNia.Core.Config;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.BusinessObjects;
 
 using Core.DBO.Static;
-using Core.DBO.Configuration;
 using Core.DBO.Service.Products;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Attributes;
@@ -68,42 +62,42 @@ namespace Core.DataMapping.Export.Excel {
 		/// Gets a value indicating whether Out of Stock option is enabled.
 		/// </summary>
 		protected bool IsOutOfStockEnabled {
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.EnableStockControl); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.OutOfStockEnabled); }
 		}
 
 		/// <summary>
 		/// Gets a value indicating whether product attributes option is enabled.
 		/// </summary>
 		protected bool IsProductAttributesEnabled {
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.EnableProductAttributes); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributesEnabled); }
 		}
 
 		/// <summary>
 		/// Gets a value indicating whether featured product option is enabled.
 		/// </summary>
 		protected bool IsFeaturedProductEnabled {
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedProduct); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedProductEnabled); }
 		}
 
 		/// <summary>
 		/// Gets a value indicating whether google product export option is enabled.
 		/// </summary>
 		protected bool IsGoogleProductExportEnabled {
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.ExportGoogle ); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.GoogleProductExportEnabled ); }
 		}
 
 		/// <summary>
 		/// Gets a value indicating whether manufacturer management option is enabled.
 		/// </summary>
 		protected bool IsManufacturerManagementEnabled {
-			get { return ModulesCollection.Instance.IsEnabled(Modules.Manufacturers); }
+			get { return ModulesCollection.Instance.IsEnabled(Modules.ManufacturerManagement); }
 		}
 
 		/// <summary>
 		/// Gets a value indicating whether supplier management option is enabled.
 		/// </summary>
 		protected bool IsSupplierManagementEnabled {
-			get { return ModulesCollection.Instance.IsEnabled(Modules.Suppliers); }
+			get { return ModulesCollection.Instance.IsEnabled(Modules.SupplierManagement); }
 		}
 		#endregion
 

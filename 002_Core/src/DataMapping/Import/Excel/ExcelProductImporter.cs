@@ -10,7 +10,6 @@ using norteNia.DAL.Common;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Model;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.DAL.Texts.Expressions;
 using norteNia.Core.Model;
 
 using Core.DBO;

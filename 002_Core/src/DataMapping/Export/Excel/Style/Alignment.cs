@@ -1,5 +1,3 @@
-using norteNia.Core.IO;
-
 namespace Core.DataMapping.Export.Excel.Style {
 	/// <summary>
 	/// Represents a style alignment in an XLS document.
