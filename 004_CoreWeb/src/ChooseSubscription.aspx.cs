@@ -23,7 +23,7 @@ namespace Core.Web
 
         private readonly List<BreadCrumbsItem> path = new List<BreadCrumbsItem>();
 
-        protected BreadCrumbs BreadCrumbs;
+        protected Controls.Layout.BreadCrumbs BreadCrumbs;
         /// <summary>
         /// Default text; it stays when there is no subscription request in session or no pending
         /// subscription is found.
@@ -65,7 +65,7 @@ namespace Core.Web
         {
             // Response.Redirect(string) ends the response, so the subscription check below never
             // runs while the option is off.
-            if (!SiteOptionsCollection.Instance.CheckOption(SiteOptions.NeedsSubscriptionToBuy)) Response.Redirect(Objects.Utility.UrlBuilder.Home);
+            if (!SiteOptionsCollection.Instance.CheckOption(SiteOptions.SubscriptionOnRegistrationEnabled)) Response.Redirect(Objects.Utility.UrlBuilder.Home);
 
             // Without a customer for the current account, the default explanation is left as is.
             if (CurrentCustomer != null) CheckCustomerForActiveSubscriptions(CurrentCustomer);

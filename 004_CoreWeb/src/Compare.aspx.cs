@@ -17,7 +17,7 @@ namespace Core.Web
     {
         private readonly List<BreadCrumbsItem> path = new List<BreadCrumbsItem>();
 
-        protected BreadCrumbs BreadCrumbs;
+        protected Controls.Layout.BreadCrumbs BreadCrumbs;
 
         public List<BreadCrumbsItem> Path => path;
 

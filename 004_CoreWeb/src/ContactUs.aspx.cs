@@ -12,7 +12,6 @@ using Core.Web.Objects.Web;
 using Core.Web.Objects.Utility;
 
 using norteNia.BLL.Controls;
-using norteNia.ConfigurationProvider;
 using norteNia.Controls;
 using norteNia.Controls.Utilities;
 using norteNia.Core.Config.Constants;

@@ -8,8 +8,6 @@ using norteNia.DAL.Queries.Expressions;
 using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.Content;
 using Core.DBO.Service.Content;
-using Core.DBO.Service.Static;
-using Core.DBO.Entity.Static;
 using Core.DBO.Entity.Products;
 using Core.DBO.Service.Products;
 using Core.DBO.Service.Customers;
@@ -30,7 +28,7 @@ namespace Core.Web
         {
             get
             {
-                return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedItemsOnHome);
+                return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedProductEnabled);
             }
         }
         #endregion

@@ -14,7 +14,6 @@ using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.GiftVouchers;
 using Core.DBO.Entity.Products;
-using Core.DBO.Entity.Static;
 using Core.DBO.Entity.WishList;
 using Core.DBO.Service.Categories;
 using Core.DBO.Service.Customers;

@@ -16,12 +16,10 @@ using Core.DBO.Entity.Security.Config;
 using Core.DBO.Service.Products;
 using Core.DBO.Service.Security;
 using Core.Web.Constants;
-using Core.Web.Objects.Attributes;
 using Core.Web.Objects.Currencies;
 using Core.Web.Objects.EntityUrls;
 using Core.Web.Objects.EntityUrls.Config;
 using Core.Web.Objects.Payment;
-using Core.Web.Objects.Security.UrlRoleManagement;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.SiteOptions;
 using Core.DBO.Service.SiteOptions;
@@ -33,23 +31,16 @@ using norteNia.Integration.Lucene.Utility;
 using Core.DBO.Service.Attributes;
 using Core.DBO.Entity.Attributes;
 using Core.Web.Controls.Common;
-using Core.Web.Constants.Resources;
 using Core.DBO.Entity.Customers;
-using Core.DBO.Entity.Slideshow;
 
-using Core.Web.Objects.EntityUrls.Converters;
-using Core.Web.Objects.EntityUrls.UrlTemplates;
-using Core.Web.Objects.EntityUrls.UrlTemplates.Client;
-using Core.Web.Objects.EntityUrls.UrlTemplates.Client.Profile;
-using Core.Web.Objects.EntityUrls.UrlTemplates.WebShop;
 using norteNia.BLL.Web.UrlBuilding;
 using Core.Web.Objects.Security;
 using Core.Web;
 using Core.Web.Objects.Presentation;
-using Core.Web.Constants.Email;
 using System.Collections.Generic;
 using System.Web.SessionState;
 using System.IO;
+using Unity;
 
 using System.Web;
 using System.Web.Security;
@@ -58,7 +49,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Core.Web.Objects.Web;
-using Core.Web.Controls.Storages;
 
 
 
@@ -292,7 +282,37 @@ namespace Core.Web
         protected override void Application_Start(object sender, EventArgs e)
         {
             base.Application_Start(sender, e);
+            RegisterTypes(norteNia.Core.IoC.IoC.Container);
             IndexPath.Initialize();
+        }
+
+        /// <summary>
+        /// The site's implementations of the types the parts resolve from the IoC container; the
+        /// core registers its own (formatters, property accessor, ...) when the container is made.
+        /// </summary>
+        public static void RegisterTypes(IUnityContainer container)
+        {
+            container.RegisterType<norteNia.Core.Currency.ICurrencyProvider, Core.BLL.Currency.CoreCurrencyProvider>();
+            container.RegisterType<norteNia.Core.Currency.ICurrencyConverter, Core.BLL.Currency.CoreCurrencyConverter>();
+            container.RegisterFactory<norteNia.Core.Config.IApplicationContext>(c => new WebApplicationContext());
+            container.RegisterType<Core.DBO.Entity.ISearchableItem, Core.BLL.Searching.DefaultSearchableItem>();
+            Unity.UnityContainerExtensions.RegisterFactory<norteNia.Core.Search.ISeacrhIndexer<Core.DBO.Entity.ISearchableItem>>(container,
+                c => new norteNia.Integration.Lucene.Index.LuceneIndexer<Core.DBO.Entity.ISearchableItem>
+                {
+                    DocumentConverter = new Core.BLL.Searching.CoreDocumentConverter(),
+                    SearchIndex = new Core.BLL.Searching.Index.CoreSearchIndex()
+                });
+            container.RegisterType<Core.BLL.Searching.ISimpleEntitySearcher, Core.BLL.Searching.Searchers.LuceneEntitiesSearcher>();
+            container.RegisterType<IGoogleCheckoutRequestBuilder, UKGoogleCheckoutRequestBuilder>();
+
+            // Named, so that ResolveAll gives every listener.
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.CategoryDatabaseLogger>("Category");
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.ContentPageDatabaseLogger>("ContentPage");
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.CustomerDatabaseLogger>("Customer");
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.MediaFileDatabaseLogger>("MediaFile");
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.PaymentOrderDatabaseLogger>("PaymentOrder");
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.ProductDatabaseLogger>("Product");
+            container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.ProductImageDatabaseLogger>("ProductImage");
         }
 
         protected override void Application_BeginRequest(object sender, EventArgs e)
@@ -442,11 +462,11 @@ namespace Core.Web
             {
                 if (option.SiteOptionValue != null && option.SiteOptionValue.SiteOptionValueID == 2)
                 {
-                    PaymentHandler.RegisterCheckPaymentCommand(PaymentTypes.PayProtX.ToString(), new ProtXCheckPaymentCommand());
+                    PaymentHandler.RegisterCheckPaymentCommand(PaymentTypes.ProtX.ToString(), new ProtXCheckPaymentCommand());
                 }
                 else
                 {
-                    PaymentHandler.UnregisterCheckPaymentCommand(PaymentTypes.PayProtX.ToString());
+                    PaymentHandler.UnregisterCheckPaymentCommand(PaymentTypes.ProtX.ToString());
                 }
             }
         }

@@ -13,7 +13,6 @@ using norteNia.DAL.BusinessObjects;
 using Core.DBO.Service.Security;
 using Core.Web.Constants;
 using Core.Web.Controls.Common;
-using Core.Web.Constants.Resources;
 using Core.Web.Objects.Presentation;
 using Core.Web.Objects.Security;
 using Core.Web.Objects.Shopping;

@@ -6,7 +6,6 @@ using norteNia.BLL.Utilities;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Logging;
 using norteNia.DAL.BusinessObjects;
-using norteNia.Web;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Service.Customers;
@@ -26,7 +25,7 @@ namespace Core.Web
 	/// </summary>
 	public class OrderDetails : BaseFrontPage, IBreadCrumbsPage
 	{
-		protected BreadCrumbs BreadCrumbs;
+		protected Controls.Layout.BreadCrumbs BreadCrumbs;
 		protected OrderDetailsView Details;
 		protected SpanButton BackButton;
 

@@ -7,7 +7,6 @@ using norteNia.Core.Config.Constants;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;
-using norteNia.Web;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Service.Customers;
@@ -26,7 +25,7 @@ namespace Core.Web
 	/// </summary>
 	public class OrderHistory : BaseFrontPage, IBreadCrumbsPage
 	{
-		protected BreadCrumbs BreadCrumbs;
+		protected Controls.Layout.BreadCrumbs BreadCrumbs;
 		protected UpdatePanel OrdersUpdatePanel;
 		protected OrderList OrdersSummary;
 		protected SpanButton UpdateButton;

@@ -30,7 +30,7 @@ namespace Core.Web
         private readonly List<BreadCrumbsItem> path = new List<BreadCrumbsItem>();
         private readonly PermissionDescriptor permissionDescriptorInfo = new PermissionDescriptor()
         {
-            ModuleID = (int)DBO.Static.Modules.Profile
+            ModuleID = (int)DBO.Static.Modules.FrontEnd
         };
 
         #region Properties

@@ -24,7 +24,7 @@ namespace Core.Web
 	{
         private readonly List<BreadCrumbsItem> path = new List<BreadCrumbsItem>();
         private int currentPage = Int32.MinValue;
-        private EntityType currentEntitySearchType = EntityType.Any;
+        private EntityType currentEntitySearchType = EntityType.All;
         private SearchRequest currentSearchRequest = null;
 
         #region Properties
@@ -47,7 +47,7 @@ namespace Core.Web
         {
             get
             {
-                if (this.currentEntitySearchType == EntityType.Any)
+                if (this.currentEntitySearchType == EntityType.All)
                 {
                     ParseSearchType();
                 }
@@ -147,7 +147,7 @@ namespace Core.Web
             string searchTypeString = RequestParamParser.InGet(Config<Constants.UrlConstants>.Current.SearchResultViewRequestParam, String.Empty);
 			if (searchTypeString == Config<Constants.UrlConstants>.Current.SearchCategoriesSection)
             {
-                this.currentEntitySearchType = EntityType.Categories;
+                this.currentEntitySearchType = EntityType.Category;
             }
 			else if (searchTypeString == Config<Constants.UrlConstants>.Current.SearchContentPagesSection)
 			{
@@ -155,7 +155,7 @@ namespace Core.Web
 			}
 			else
 			{
-				this.currentEntitySearchType = EntityType.Products;
+				this.currentEntitySearchType = EntityType.Product;
 			}
 		}
 

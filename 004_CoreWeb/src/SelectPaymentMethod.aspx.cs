@@ -123,7 +123,7 @@ namespace Core.Web
 			}
 			else
 			{
-				ApplicationInstance.Instance.SessionActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Fail, Config<Messages>.Current.PaymentMethodRequiredMessage);
+				ApplicationInstance.Instance.SessionActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Error, Config<Messages>.Current.PaymentMethodRequiredMessage);
 			}
 		}
 

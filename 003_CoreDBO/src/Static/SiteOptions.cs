@@ -40,6 +40,8 @@ namespace Core.DBO.Static
         /// <summary>
         /// ChronoPay is 27, added after the other payment flags 20 to 23.
         /// </summary>
-        ChronoPayPaymentEnabled = 27
+        ChronoPayPaymentEnabled = 27,
+
+        EnterNewOrders = 28
     }
 }

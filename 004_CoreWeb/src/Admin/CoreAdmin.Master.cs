@@ -21,8 +21,6 @@ using Core.Web.Constants;
 using norteNia.Core.Utilities;
 using Core.Web.Objects.Utility;
 using Core.DBO.Static;
-using Core.DBO.Enums;
-using Core.DBO.Entity.Admin;
 
 namespace Core.Web.Admin
 {
@@ -114,7 +112,7 @@ namespace Core.Web.Admin
                 // otherwise it is false.
                 if (Context.ApplicationInstance is IApplicationConfig)
                 {
-                    value = ((IApplicationConfig)ApplicationInstance.Instance).IsDebugMode;
+                    value = ((IApplicationConfig)norteNia.BLL.Web.ApplicationInstance.Instance).IsDebugMode;
                 }
 
                 return value;

@@ -18,7 +18,7 @@ namespace Core.Web.Admin
 
         public Modules Module
         {
-            get { return Modules.Admin; }
+            get { return Modules.BackOfficeDefault; }
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace Core.Web.Admin
 
         public override int ModuleID
         {
-            get { return (int) Core.DBO.Static.Modules.Admin; }
+            get { return (int) Core.DBO.Static.Modules.BackOfficeDefault; }
         }
     }
 }

@@ -25,8 +25,6 @@ using Core.DBO.Static;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;
-using Core.Web.Objects.Web.UrlBuilding;
-using Core.Web.Objects.Security.Redirecting;
 using Core.Web.Admin.PageElements;
 using Core.Web.Objects;
 using Core.Web.Constants;
@@ -42,8 +40,8 @@ namespace Core.Web.Admin
     public class Login : BaseLoginPage
     {
         protected norteNia.BLL.Ajax.UpdatePanel LoginUpdatePanel;
-        protected ValidationSummary Errors;
-        protected ActionResultView ActionResultView;
+        protected PageElements.ValidationSummary Errors;
+        protected PageElements.ActionResultView ActionResultView;
         protected FieldView FieldView1;
         protected FieldView NameFieldView;
         protected HtmlInputCheckBox RememberMe;
@@ -97,7 +95,7 @@ namespace Core.Web.Admin
         {
             get
             {
-                return (int)Modules.Administration;
+                return (int)Modules.BackOfficeDefault;
             }
         }
         public override string DefaultPageUrl
@@ -144,7 +142,7 @@ namespace Core.Web.Admin
             if (user != null)
             {
                 PermissionTypes userPermissions = SecurityController.GetPermissionsForPage(user.AccountID, user.AccountTypeID, new int?(DefaultModuleID));
-                if (userPermissions != PermissionTypes.NoAccess)
+                if (userPermissions != PermissionTypes.Denied)
                     Response.Redirect(UrlBuilder.AdminDefaulPage);
             }
         }

@@ -6,11 +6,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using norteNia.DAL.Entity;
 using Core.Web.Admin.Controls.Setup;
 using Core.Web.Objects.Utility;
-using Core.DBO.Validation.Exceptions;
-using Core.Web.Admin.Validation.Exceptions;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Web;
 

@@ -21,11 +21,11 @@ namespace Core.Web.Constants
             ExtendedDictionary<string, string> rules = new ExtendedDictionary<string, string>();
             // Keys are the enum member names, so renaming a PaymentTypes member changes its key,
             // and the XML file must use the same names.
-            rules.Add(Static.PaymentTypes.PayPal.ToString(), UrlBuilder.PayPalPaymentPage);
-            rules.Add(Static.PaymentTypes.Google.ToString(), UrlBuilder.PaymentEmulatorPage);
-            rules.Add(Static.PaymentTypes.Protx.ToString(), UrlBuilder.ProtXPaymentPage);
-            rules.Add(Static.PaymentTypes.Account.ToString(), UrlBuilder.PaymentByAccountPage);
-            rules.Add(Static.PaymentTypes.ChronoPay.ToString(), UrlBuilder.ChronoPayPaymentPage);
+            rules.Add(DBO.Static.PaymentTypes.PayPal.ToString(), UrlBuilder.PayPalPaymentPage);
+            rules.Add(DBO.Static.PaymentTypes.GoogleCheckout.ToString(), UrlBuilder.PaymentEmulatorPage);
+            rules.Add(DBO.Static.PaymentTypes.ProtX.ToString(), UrlBuilder.ProtXPaymentPage);
+            rules.Add(DBO.Static.PaymentTypes.Account.ToString(), UrlBuilder.PaymentByAccountPage);
+            rules.Add(DBO.Static.PaymentTypes.ChronoPay.ToString(), UrlBuilder.ChronoPayPaymentPage);
             Rules = rules;
         }
     }

@@ -5,7 +5,6 @@ using norteNia.Core.Config.Constants;
 using norteNia.Core.Currency;
 using norteNia.Core.Logging;
 using norteNia.Integration.Payments;
-using norteNia.Web.Currency;
 using Core.DBO.Service.Currencies;
 using Core.Web.Constants;
 using Core.Web.Objects.Shopping;

@@ -34,7 +34,7 @@ namespace Core.Web.Payment
 
 		public string FormatMoney(decimal amount)
 		{
-			return englishFormatProvider.FormatMoney(amount);
+			return ((IMoneyFormatter)englishFormatProvider).FormatMoney(amount);
 		}
 
 		public string ReturnText

@@ -24,7 +24,7 @@ namespace Core.Web.Payment
 	public class PaymentPage : BaseFrontPage, IBreadCrumbsPage
 	{
 		private Customer currentCustomer;
-		protected BreadCrumbs BreadCrumbs;
+		protected Controls.Layout.BreadCrumbs BreadCrumbs;
 		protected SpanButton CancelButton;
 		protected SpanButton DoPaymentButton;
 		private readonly List<norteNia.BLL.Controls.BreadCrumbsItem> path = new List<BreadCrumbsItem>();
@@ -92,15 +92,15 @@ namespace Core.Web.Payment
 
 		protected static bool IsOutOfStockEnabled
 		{
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.OrdersOutOfStock); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.OutOfStockEnabled); }
 		}
 
 		public bool IsPaymentByAccountEnabled
 		{
 			// Both the site option and the basket's chosen payment method must allow payment by
 			// account.
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.PaymentAccountOption)
-						 && BasketStorage.Instance.PaymentMethod == PaymentTypes.PaymentAccount; }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.AccountPaymentEnabled)
+						 && BasketStorage.Instance.PaymentMethod == PaymentTypes.Account; }
 		}
 
 		public List<BreadCrumbsItem> Path
@@ -119,7 +119,7 @@ namespace Core.Web.Payment
 			// Response.Redirect ends the request here, so breadcrumbs, metadata and titles are
 			// built only for a valid account payment.
 			if (BasketStorage.Instance.IsEmpty || CurrentCustomer == null ||
-				!PaymentTypes.PaymentAccount.Equals(BasketStorage.Instance.PaymentMethod))
+				!PaymentTypes.Account.Equals(BasketStorage.Instance.PaymentMethod))
 			{
 				// Shopping cart is empty, customer has not been yet selected or payment by account has not been selected.
 				Response.Redirect(UrlBuilder.BasketUrl);

@@ -6,18 +6,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using norteNia.BLL.Payment;
 using Core.Web.Objects.Payment;
-using Core.Web.Objects.Commerce;
-using Location = Core.DBO.Entity.Locations.Location;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Format;
 using norteNia.Integration.Payments;
 using Core.DBO.Entity.Customers;
-using Toolkit = Core.Web.Objects.Utility.Toolkit;
 using Core.DBO.Static;
 using Core.Web.Objects.Shopping;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Regions;
-using Core.Web.Objects.Misc;
 
 namespace Core.Web.Payment
 {
@@ -124,11 +120,11 @@ namespace Core.Web.Payment
                 StringType.Other);
             AppendNameValuePair(
                 Config<PaymentConfig>.Current.ProtXCryptSuccessUrlParamName,
-                UrlBuilder.GetSuccessPaymentResultUrl(PaymentTypes.ProtXRedirect),
+                UrlBuilder.GetSuccessPaymentResultUrl(PaymentTypes.ProtX),
                 stringBuilder);
             AppendNameValuePair(
                 Config<PaymentConfig>.Current.ProtXCryptFailureUrlParamName,
-                UrlBuilder.GetCancelPaymentResultUrl(PaymentTypes.ProtXRedirect),
+                UrlBuilder.GetCancelPaymentResultUrl(PaymentTypes.ProtX),
                 stringBuilder);
             if (this.CurrentProfile != null)
             {

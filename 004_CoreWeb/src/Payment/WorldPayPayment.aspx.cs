@@ -7,7 +7,6 @@ using Core.Web.Objects.Shopping;
 using Core.Web.Objects.Utility;
 using norteNia.Core.Config.Constants;
 using norteNia.Integration.Payments;
-using norteNia.Core.Extensions;
 
 namespace Core.Web.Payment
 {

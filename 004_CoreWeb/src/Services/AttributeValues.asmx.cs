@@ -43,7 +43,7 @@ namespace Core.Web.Services
 
 		public AttributeValuesService()
 		{
-			this.handlers[AttributeValuesService.GetItemsRequest] = new HttpRequestHandler(GetItems, norteNia.BLL.Web.HttpResponseType.Custom);
+			this.handlers[AttributeValuesService.GetItemsRequest] = new HttpRequestHandler(GetItems, norteNia.BLL.Web.HttpResponseType.JSON);
 		}
 
 		#endregion

@@ -87,11 +87,11 @@ namespace Core.Web.Services
 		public BasketService()
 			: base()
 		{
-			handlers[GetContentRequest] = new HttpRequestHandler(GetBasketContent, HttpResponseType.Json);
-			handlers[GetDetailedContentRequest] = new HttpRequestHandler(GetBasketDetailedContent, HttpResponseType.Json);
-			handlers[AddProductRequest] = new HttpRequestHandler(AddProduct, HttpResponseType.Json);
-			handlers[BuyEnableRequest] = new HttpRequestHandler(BuyEnabled, HttpResponseType.Json);
-			handlers[GetOrderItemRequest] = new HttpRequestHandler(GetOrderItem, HttpResponseType.Json);
+			handlers[GetContentRequest] = new HttpRequestHandler(GetBasketContent, HttpResponseType.JSON);
+			handlers[GetDetailedContentRequest] = new HttpRequestHandler(GetBasketDetailedContent, HttpResponseType.JSON);
+			handlers[AddProductRequest] = new HttpRequestHandler(AddProduct, HttpResponseType.JSON);
+			handlers[BuyEnableRequest] = new HttpRequestHandler(BuyEnabled, HttpResponseType.JSON);
+			handlers[GetOrderItemRequest] = new HttpRequestHandler(GetOrderItem, HttpResponseType.JSON);
 		}
 
 		#endregion

@@ -105,7 +105,7 @@ namespace Core.Web.Services
 		public CaptchaService()
 			: base()
 		{
-			handlers[GenerateImageRequest] = new HttpRequestHandler(GenerateImage, HttpResponseType.Json);
+			handlers[GenerateImageRequest] = new HttpRequestHandler(GenerateImage, HttpResponseType.JSON);
 			handlers[GetImageRequest] = new HttpRequestHandler(GetImage, HttpResponseType.Image);
 		}
 

@@ -55,8 +55,8 @@ namespace Core.Web.Services
 		public CompareService()
 			: base()
 		{
-			handlers[AddToCompareRequest] = new HttpRequestHandler(AddToCompareHandler, HttpResponseType.Json);
-			handlers[RemoveFromCompareRequest] = new HttpRequestHandler(RemoveFromCompareHandler, HttpResponseType.Json);
+			handlers[AddToCompareRequest] = new HttpRequestHandler(AddToCompareHandler, HttpResponseType.JSON);
+			handlers[RemoveFromCompareRequest] = new HttpRequestHandler(RemoveFromCompareHandler, HttpResponseType.JSON);
 		}
 
 		#endregion

@@ -60,7 +60,7 @@ namespace Core.Web.Services
 		public ForgotPasswordService()
 			: base()
 		{
-			handlers.Add(ForgotPasswordRequest, new HttpRequestHandler(SendPassword, HttpResponseType.Json));
+			handlers.Add(ForgotPasswordRequest, new HttpRequestHandler(SendPassword, HttpResponseType.JSON));
 		}
 
 		#endregion

@@ -44,7 +44,7 @@ namespace Core.Web.Services
 		public MenuService()
 			: base()
 		{
-			handlers[GetMainMenuRequest] = new HttpRequestHandler(GenerateMainMenu, HttpResponseType.Json);
+			handlers[GetMainMenuRequest] = new HttpRequestHandler(GenerateMainMenu, HttpResponseType.JSON);
 		}
 
 		#endregion

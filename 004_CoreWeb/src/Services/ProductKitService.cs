@@ -41,7 +41,7 @@ namespace Core.Web.Services {
 
 		public ProductKitService() {
 			handlers[UpdateKitRequest] = new HttpRequestHandler(
-				UpdateKit, HttpResponseType.Json);
+				UpdateKit, HttpResponseType.JSON);
 		}
 
 		public override Dictionary<string, HttpRequestHandler> Handlers {

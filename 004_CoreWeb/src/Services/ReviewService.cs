@@ -69,13 +69,13 @@ namespace Core.Web.Services {
 		private readonly Dictionary<string, HttpRequestHandler> handlers = new Dictionary<string, HttpRequestHandler>();
 
 		public ReviewService() {
-			handlers.Add(GetItemsRequest, new HttpRequestHandler(GetItems, HttpResponseType.Json));
-			handlers.Add(GetTotalCountRequest, new HttpRequestHandler(GetTotalCount, HttpResponseType.Json));
-			handlers.Add(GetByIdRequest, new HttpRequestHandler(GetById, HttpResponseType.Json));
-			handlers.Add(DeleteItemRequest, new HttpRequestHandler(DeleteItem, HttpResponseType.Json));
-			handlers.Add(NewRequest, new HttpRequestHandler(CreateNew, HttpResponseType.Json));
-			handlers.Add(AvailabilityRequest, new HttpRequestHandler(IsAccountLoggedIn, HttpResponseType.Json));
-			handlers.Add(SaveRequest, new HttpRequestHandler(Save, HttpResponseType.Json));
+			handlers.Add(GetItemsRequest, new HttpRequestHandler(GetItems, HttpResponseType.JSON));
+			handlers.Add(GetTotalCountRequest, new HttpRequestHandler(GetTotalCount, HttpResponseType.JSON));
+			handlers.Add(GetByIdRequest, new HttpRequestHandler(GetById, HttpResponseType.JSON));
+			handlers.Add(DeleteItemRequest, new HttpRequestHandler(DeleteItem, HttpResponseType.JSON));
+			handlers.Add(NewRequest, new HttpRequestHandler(CreateNew, HttpResponseType.JSON));
+			handlers.Add(AvailabilityRequest, new HttpRequestHandler(IsAccountLoggedIn, HttpResponseType.JSON));
+			handlers.Add(SaveRequest, new HttpRequestHandler(Save, HttpResponseType.JSON));
 		}
 
 		#region Properties

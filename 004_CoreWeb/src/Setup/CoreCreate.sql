@@ -1062,7 +1062,8 @@ insert into [SiteOptions] ([SiteOptionID], [Name], [SiteOptionValueID], [ModuleI
     (24, N'Address Service Enabled', 2, 12),
     (25, N'Customer Attributes Enabled', 2, 12),
     (26, N'Show Attribute Filters On Product Listing', 2, 7),
-    (27, N'Chrono Pay Payment Enabled', 2, 53);
+    (27, N'Chrono Pay Payment Enabled', 2, 53),
+    (28, N'Enter New Orders', 2, 18);
 
 set identity_insert [Sites] on;
 insert into [Sites] ([SiteID], [Address], [Domen], [Name], [DefaultSite], [ShowInLanguageSelector]) values

@@ -1,10 +1,8 @@
 using System.Web.UI.HtmlControls;
 using System.Text;
 using norteNia.BLL.Actions;
-using norteNia.BLL.Actions.Validation.Constraints;
 using norteNia.Controls;
 using norteNia.Core.Validation;
-using norteNia.Core.Validation.Constraints;
 using norteNia.Core.Config.Constants;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;

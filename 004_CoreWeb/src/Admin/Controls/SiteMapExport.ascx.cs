@@ -392,7 +392,7 @@ namespace Core.Web.Admin.Controls
 				SiteMaps.DataBind();
 			}
 
-			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Successful, messages.SuccessfulMessage);
+			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Success, messages.SuccessfulMessage);
 		}
 
 		/// <summary>
@@ -418,7 +418,7 @@ namespace Core.Web.Admin.Controls
 				SiteMaps.DataBind();
 			}
 
-			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Successful, messages.DeleteSuccessMessage);
+			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Success, messages.DeleteSuccessMessage);
 		}
 
 		/// <summary>
@@ -431,7 +431,7 @@ namespace Core.Web.Admin.Controls
 		{
 			UpdateIndex();
 
-			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Successful, messages.SuccessfulMessage);
+			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Success, messages.SuccessfulMessage);
 		}
 
 		/// <summary>
@@ -447,7 +447,7 @@ namespace Core.Web.Admin.Controls
 				File.Delete(Server.MapPath(Config<UrlConstants>.Current.BaseVirtualUrl) + Config<UrlConstants>.Current.SiteMapIndexFileName + Config<UrlConstants>.Current.SiteMapFileExtension);
 			}
 
-			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Successful, messages.DeleteSuccessMessage);
+			ApplicationInstance.RequestActionResult.ActionResult = new norteNia.Core.ActionResultDescriptor(norteNia.Core.ActionResults.Success, messages.DeleteSuccessMessage);
 		}
 		
 		/// <summary>

@@ -10,6 +10,8 @@ namespace Core.Web.Admin.Controls
 {
 	public partial class SiteOptionHintsViewerControl : UserControl, IStatelessControl
 	{
+        private List<SiteOptionHint> siteOptionHintsList;
+
         private int? CurrentModuleID
         {
             get

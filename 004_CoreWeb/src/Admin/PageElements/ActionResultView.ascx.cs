@@ -8,7 +8,6 @@ using norteNia.Core;
 
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Web;
-using Core.Web.Objects.Web.UrlBuilding;
 using Core.Web.Objects.Utility;
 using Core.DBO.Service;
 using Core.Web.Constants;
@@ -68,7 +67,7 @@ namespace Core.Web.Admin.PageElements
             ActionResultBox.Visible = !string.IsNullOrEmpty(Message);
             if (ActionResultSource != null && ActionResultSource.ActionResult != null)
             {
-                if (ActionResultSource.ActionResult.Result.Equals(ActionResults.None))
+                if (ActionResultSource.ActionResult.Result.Equals(ActionResults.Success))
                 {
                     ActionResultBox.Attributes["class"] = Config.Constants.Config<CssConstants>.Current.SuccessMessageClass;
                 }

@@ -10,7 +10,6 @@ using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Constants.Providers;
 using norteNia.Core;
 using Core.DBO;
-using Core.DBO.Entities;
 using Core.DBO.Static;
 using Core.BLL;
 
@@ -47,21 +46,21 @@ using Core.BLL;
                 this.RecentlyModifiedAltCssClass = "alt";
                 this.RecentlyModifiedLastRowCssClass = "lastRow";
                 this.Colors = new ExtendedDictionary<LoggableEntityTypes, string>();
-                this.Colors.Add(LoggableEntityTypes.Content, "colorContentPage");
+                this.Colors.Add(LoggableEntityTypes.ContentPage, "colorContentPage");
                 this.Colors.Add(LoggableEntityTypes.Category, "colorCategory");
                 this.Colors.Add(LoggableEntityTypes.Customer, "colorCustomer");
-                this.Colors.Add(LoggableEntityTypes.Image, "colorProductImage");
+                this.Colors.Add(LoggableEntityTypes.ProductImage, "colorProductImage");
                 this.Colors.Add(LoggableEntityTypes.Order, "colorOrder");
                 // Product uses the same class as Image, so both types show in one colour.
                 this.Colors.Add(LoggableEntityTypes.Product, "colorProductImage");
-                this.Colors.Add(LoggableEntityTypes.Media, "colorMedia");
+                this.Colors.Add(LoggableEntityTypes.MediaFile, "colorMedia");
                 this.Actions = new ExtendedDictionary<ModificationTypes, string>();
                 // Each action text holds one {0} format item for a single value; keep it when the
                 // wording changes.
-                this.Actions.Add(ModificationTypes.Create, "Added by {0}");
+                this.Actions.Add(ModificationTypes.Creation, "Added by {0}");
                 this.Actions.Add(ModificationTypes.Update, "Updated by {0}");
-                this.Actions.Add(ModificationTypes.Delete, "Deleted by {0}");
-                this.Actions.Add(ModificationTypes.Upload, "Uploaded by {0}");                
+                this.Actions.Add(ModificationTypes.Deletion, "Deleted by {0}");
+                this.Actions.Add(ModificationTypes.FileUpload, "Uploaded by {0}");                
                 this.ModificationDateAsc = "Modification Date Asc";
                 this.ModificationDateDesc = "Modification Date Desc";
                 this.EntityTypeAsc = "Entity Type Asc";

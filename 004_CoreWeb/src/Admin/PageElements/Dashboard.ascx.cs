@@ -9,12 +9,9 @@ using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Orders;
 
 using Core.DBO.Entity.Customers;
-using Core.Web.Objects.Web.UrlBuilding;
 using Core.Web.Objects.Utility;
-using Core.DBO.Entity.Settings;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Categories;
-using Core.DBO.Entity.Searching;
 using Core.DBO.Entity;
 using Core.DBO.Entity.Content;
 

@@ -96,7 +96,7 @@ namespace Core.Web.Admin.PageElements
                 userHasAccess = SecurityController.GetPermissionsForPage(
                         SecurityController.CurrentUser.AccountID,
                         SecurityController.CurrentUser.AccountTypeID,
-                        (int)Module) != PermissionTypes.NoAccess;
+                        (int)Module) != PermissionTypes.Denied;
             }
             var moduleEnabled = moduleEntity.Enabled.Value;
 

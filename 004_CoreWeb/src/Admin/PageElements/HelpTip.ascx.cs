@@ -50,7 +50,7 @@ namespace Core.Web.Admin.PageElements
         protected override void OnLoad(EventArgs e)
         {
             var helpArticle = Factory<HelpArticle>.Current.GetUniqueResult(
-                    Expression.Equal("HelpArticleType.HelpArticleTypeID", (int)Core.DBO.Static.HelpArticleTypes.HelpTooltip),
+                    Expression.Equal("HelpArticleType.HelpArticleTypeID", (int)Core.DBO.Static.HelpArticleTypes.DoYouKnow),
                     Order.Random()
                 );
 

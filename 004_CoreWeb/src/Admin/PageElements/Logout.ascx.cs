@@ -55,7 +55,7 @@ namespace Core.Web.Admin.PageElements
                     var hasViewPermission = 
                         this.Master != null            && 
                         SecurityController.CurrentUser != null &&
-                        SecurityController.GetPermissionsForPage(SecurityController.CurrentUser.AccountID, SecurityController.CurrentUser.AccountTypeID, (int)Modules.AdministratorProfile) != PermissionTypes.NoAccess;
+                        SecurityController.GetPermissionsForPage(SecurityController.CurrentUser.AccountID, SecurityController.CurrentUser.AccountTypeID, (int)Modules.AdministratorProfile) != PermissionTypes.Denied;
 
                     if (hasViewPermission && module != null && module.Enabled != null)
                     {

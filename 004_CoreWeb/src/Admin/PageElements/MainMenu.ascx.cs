@@ -99,7 +99,7 @@ namespace Core.Web.Admin.PageElements
         {
             get
             {
-                var module = ModulesCollection.Instance.StaticCollection[(int)Modules.Home];
+                var module = ModulesCollection.Instance.StaticCollection[(int)Modules.FrontEnd];
                 return module.Title;
             }
         }

@@ -57,110 +57,110 @@ namespace Core.Web.Admin.PageElements
             // position in the array, decides where each one shows.
             MenuSubItems = new[]
 			{
-				new MenuSubItem(Modules.ContentPages, ManagementSection.Content,
+				new MenuSubItem(Modules.ContentPageManagement, ManagementSection.Content,
 				                urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Content.ContentPage), null)),
 
-				new MenuSubItem(Modules.SiteMapPageType, ManagementSection.Content,
+				new MenuSubItem(Modules.XMLSitemapManagement, ManagementSection.Content,
 				                urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.SiteOptions.SiteMapPageType), null)),
 
-				new MenuSubItem(Modules.MediaCategories, ManagementSection.Content,
+				new MenuSubItem(Modules.MediaCategoriesManagement, ManagementSection.Content,
 				                urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Media.MediaCategory), null)),
 
-				new MenuSubItem(Modules.MediaFiles, ManagementSection.Content,
+				new MenuSubItem(Modules.MediaFileManagement, ManagementSection.Content,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Media.MediaFile), null)),
 
 				new MenuSubItem(
-					Modules.Administrators, ManagementSection.Users,
+					Modules.AdministratorManagement, ManagementSection.Users,
                     urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Security.Administrator), null)),
 
 				new MenuSubItem(
-					Modules.Customers, ManagementSection.Users,
+					Modules.CustomerManagement, ManagementSection.Users,
                     urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Customers.Customer), null)), 
                     
-                new MenuSubItem(Modules.AccountTypes, ManagementSection.Users,
+                new MenuSubItem(Modules.RoleManagement, ManagementSection.Users,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Security.AccountType), null)),
 
-				new MenuSubItem(Modules.Permissions, ManagementSection.Users,
+				new MenuSubItem(Modules.PermissionManagement, ManagementSection.Users,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Security.Permissions), null)),
 
 				new MenuSubItem(
-					Modules.AdvertisementSources, ManagementSection.Users, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Customers.AdvertisementSource), null)),
+					Modules.AdvertisementSourceManagement, ManagementSection.Users, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Customers.AdvertisementSource), null)),
 
 				new MenuSubItem(
-					Modules.Subscriptions, ManagementSection.Users, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Subscriptions.Subscription), null)),
+					Modules.SubscriptionManagement, ManagementSection.Users, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Subscriptions.Subscription), null)),
 
-				new MenuSubItem(Modules.Products, ManagementSection.Products,
+				new MenuSubItem(Modules.ProductManagement, ManagementSection.Products,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Products.Product), null)),
-                new MenuSubItem(Modules.ProductKit, ManagementSection.Products,
+                new MenuSubItem(Modules.ProductKitManagement, ManagementSection.Products,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.ProductKits.ProductKit), null)),
 
-				new MenuSubItem(Modules.Categories, ManagementSection.Products,
+				new MenuSubItem(Modules.CategoryManagement, ManagementSection.Products,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Categories.Category), null)),
 
-				new MenuSubItem(Modules.Attributes, ManagementSection.Products,
+				new MenuSubItem(Modules.AttributeManagement, ManagementSection.Products,
                                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Attributes.Attribute), null)),
 
-				new MenuSubItem(Modules.Reviews, ManagementSection.Products,
+				new MenuSubItem(Modules.CustomerReviewManagement, ManagementSection.Products,
                                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Customers.Review), null)),
 
 				new MenuSubItem(
-					Modules.PaymentOrders, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Orders.PaymentOrder), null)),
+					Modules.OrderManagement, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Orders.PaymentOrder), null)),
 
 				new MenuSubItem(
-					Modules.GiftVouchers, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.GiftVouchers.GiftVoucher), null)),
+					Modules.GiftVoucherManagement, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.GiftVouchers.GiftVoucher), null)),
 
 				new MenuSubItem(
-				    Modules.DiscountCodes, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Discount.DiscountCode), null)),
+				    Modules.DiscountCodeManagement, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Discount.DiscountCode), null)),
 
 				new MenuSubItem(
-					Modules.DeliveryCharge, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Delivery.DeliveryCharge), null)),
+					Modules.DeliveryChargeManagement, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Delivery.DeliveryCharge), null)),
 
-                new MenuSubItem(Modules.Supplier, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Products.Supplier), null)),
-                new MenuSubItem(Modules.Manufacturer, ManagementSection.Products,
+                new MenuSubItem(Modules.SupplierManagement, ManagementSection.Products, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Products.Supplier), null)),
+                new MenuSubItem(Modules.ManufacturerManagement, ManagementSection.Products,
                                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Products.Manufacturer), null)),
 
 				new MenuSubItem(
-					Modules.Countries, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Regions.Country), null)),
+					Modules.CountryManagement, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Regions.Country), null)),
 
 				new MenuSubItem(
-					Modules.Counties, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Regions.County), null)),
+					Modules.CountyManagement, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Regions.County), null)),
 
 				new MenuSubItem(
-					Modules.Towns, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Regions.Town), null)),
+					Modules.TownManagement, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Regions.Town), null)),
 
 				new MenuSubItem(
-					Modules.HelpArticles, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Helps.HelpArticle), null)),
+					Modules.HelpArticleManagement, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Helps.HelpArticle), null)),
 
 				new MenuSubItem(
-					Modules.AutoCompletionKeywords, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.AutoCompletionKeywords.AutoCompletionKeyword), null)),
+					Modules.AutocompleteKeywordsManagement, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.AutoCompletionKeywords.AutoCompletionKeyword), null)),
 
 				new MenuSubItem(
-					Modules.Currencies, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Currencies.Currency), null)),
+					Modules.CurrencyManagement, ManagementSection.Miscellaneous, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Currencies.Currency), null)),
 
 				new MenuSubItem(
-					Modules.Modules, ManagementSection.Settings, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Security.Module), null)),
+					Modules.ModuleManagement, ManagementSection.Settings, urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Security.Module), null)),
 
 				new MenuSubItem(
-					Modules.CommonSettings, ManagementSection.Settings, UrlBuilder.CommonSettingsManagementUrlWithoutBase),
+					Modules.CommonSettingManagement, ManagementSection.Settings, UrlBuilder.CommonSettingsManagementUrlWithoutBase),
 
 				new MenuSubItem(
-					Modules.MetaDataSettings, ManagementSection.Settings,
+					Modules.MetaDataSettingsManagement, ManagementSection.Settings,
                     UrlBuilder.MetaDataSettingsManagementUrlWithoutBase),
 
 				new MenuSubItem(
-					Modules.ProductSettings, ManagementSection.Settings,
+					Modules.ProductSettingManagement, ManagementSection.Settings,
                     UrlBuilder.ProductSettingsManagementUrlWithoutBase),
 
 				new MenuSubItem(
-					Modules.UnitSettings, ManagementSection.Settings,
+					Modules.UnitSettingManagement, ManagementSection.Settings,
                     UrlBuilder.UnitSettingsManagementUrlWithoutBase),
 
 				new MenuSubItem(
-					Modules.StyleSettings, ManagementSection.Settings,
+					Modules.StyleSettingManagement, ManagementSection.Settings,
                     UrlBuilder.StyleSettingsManagementUrlWithoutBase),
 
 				new MenuSubItem(
-					Modules.PaymentSettings, ManagementSection.Settings,
+					Modules.PaymentSettingsManagement, ManagementSection.Settings,
                     UrlBuilder.PaymentSettingsManagementUrlWithoutBase)
 			};
         }

@@ -11,7 +11,6 @@ using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;
 using norteNia.Core.Utilities;
 using Core.Web.Constants.UI;
-using Core.Web.Utilities;
 using Expression = norteNia.DAL.Queries.Expressions.Expression;
 
 namespace Core.Web.Admin.PageElements

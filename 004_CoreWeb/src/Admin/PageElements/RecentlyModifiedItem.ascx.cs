@@ -76,7 +76,7 @@ namespace Core.Web.Admin.PageElements
         private static string GetViewerLink(Type type, int id)
         {
             var builder = Global.AdminUrlFactory.CreateBuilder();
-            return builder.GetClientViewerUrl(type, id);
+            return builder.GetClientViewerUrl(type, id, null);
         }
 
         /// <summary>
@@ -181,11 +181,11 @@ namespace Core.Web.Admin.PageElements
                     var permission = SecurityController.PermissionsService.GetPermissions(
                         SecurityController.CurrentUser.AccountID,
                         SecurityController.CurrentUser.AccountTypeID,
-                        (int)EntityTypes.Accounts);
-                    if (permission > PermissionTypes.Selectable)
+                        (int)Modules.AdministratorManagement);
+                    if (permission > PermissionTypes.Read)
                     {
                         var builder = Global.AdminUrlFactory.CreateBuilder();
-                        var url = builder.GetClientViewerUrl(typeof (Administrator), admin.AdministratorID.Value);
+                        var url = builder.GetClientViewerUrl(typeof (Administrator), admin.AdministratorID.Value, null);
                         // The login is passed through TextUtility.FormatText before being placed
                         // in the markup.
                         linkText = string.Format("<a href=\"{1}\">{0}</a>", TextUtility.FormatText(admin.Account.Login), url);
@@ -235,7 +235,7 @@ namespace Core.Web.Admin.PageElements
                 {
                     var modificationTypeID = Record.ModificationType.ModificationTypeID;
                     var modificationType = (ModificationTypes)modificationTypeID.Value;
-                    if (modificationType == ModificationTypes.Deleted)
+                    if (modificationType == ModificationTypes.Deletion)
                     {
                         href = HttpUtility.HtmlEncode(GetTitle());
                     }

@@ -249,7 +249,7 @@ namespace Core.Web.Admin.PageElements
         private void InitializeEntityTypeFilter()
         {
     		EntityTypeFilter.Items.Add(new ListItem(
-    		                           	ControlConstants.Config.Current.AllItemText,
+    		                           	Config<ControlConstants>.Current.AllItemText,
                                         allModulesSelectedValue.ToString()));
 
     		// A type without an ID is left out of the filter.

@@ -97,8 +97,8 @@ namespace Core.Web.Admin.PageElements
                 ConfigureValidators(setting);
             }
 
-		    Save.Title = Save.ToolTip = UI.Config.Current.SaveButtonTitle;
-		    Cancel.Title = Cancel.ToolTip = UI.Config.Current.CancelButtonTitle;
+		    Save.Title = Save.ToolTip = Config<UI>.Current.SaveButtonTitle;
+		    Cancel.Title = Cancel.ToolTip = Config<UI>.Current.CancelButtonTitle;
         }
 
         protected override void OnLoad(EventArgs e)

@@ -6,22 +6,12 @@ using System.Web.UI.WebControls;
 using norteNia.Core;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Extension;
-using norteNia.Core.Parsers;
 using norteNia.Core.Utilities;
 using norteNia.Controls;
 using norteNia.Controls.Accordions;
 using norteNia.BLL.Ajax;
-using norteNia.BLL.Ajax.Commands;
 using Core.DBO.Entity;
 using Core.DBO.Static;
-using Core.DBO.Data.Content;
-using Core.DBO.Entity.Modularity;
-using Core.DBO.Entity.Pages;
-using Core.DBO.Service.Modularity;
-using Core.DBO.Service.Navigation;
-using Core.Web.Admin.Common;
-using Core.Web.Admin.Constants.Panels;
-using Core.Web.Common;
 using Core.Web.Constants.UI;
 
 namespace Core.Web.Admin.PageElements

@@ -16,7 +16,7 @@ namespace Core.Web.Admin.PageElements
         /// <summary>
         /// Disabled buttons always report the void action whatever was set.
         /// </summary>
-        private string action = JSConstants.Config.Current.Void;
+        private string action = Config<JSConstants>.Current.Void;
         private bool enabled = true;
 
 		#region Properties
@@ -39,7 +39,7 @@ namespace Core.Web.Admin.PageElements
                 }
                 else
                 {
-                    action = JSConstants.Config.Current.Void;
+                    action = Config<JSConstants>.Current.Void;
                 }
 
                 return action;
@@ -49,9 +49,9 @@ namespace Core.Web.Admin.PageElements
             set
             {
                 action = value;
-                if(!action.StartsWith(JSConstants.Config.Current.JavascriptPrefix))
+                if(!action.StartsWith(Config<JSConstants>.Current.JavascriptPrefix))
                 {
-                    action = JSConstants.Config.Current.JavascriptPrefix + action;
+                    action = Config<JSConstants>.Current.JavascriptPrefix + action;
                 }
             }
         }

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-using Core.DBO.Constant;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Discount;
 using Core.DBO.Service.Customers;
@@ -19,7 +18,6 @@ using Core.Web.Objects.Controls;
 
 using norteNia.BLL.Controls;
 using norteNia.BLL.Security;
-using norteNia.ConfigurationProvider;
 using norteNia.Controls;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Currency;

@@ -8,7 +8,6 @@ using Core.Web.Constants;
 using Core.Web.Constants.UI;
 using Core.Web.Controls.Common;
 using norteNia.Controls;
-using norteNia.Core.Config.SystemActions;
 using norteNia.Controls.Inputs;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;

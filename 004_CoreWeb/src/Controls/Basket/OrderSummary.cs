@@ -14,9 +14,9 @@ using Core.Web.Objects.Shopping;
 using Core.DBO.Entity.Delivery;
 using Core.DBO.Service.Delivery;
 using norteNia.DAL.BusinessObjects;
-using Core.DBO.Service.Payment;
 using norteNia.Core.Config.Constants;
 using norteNia.BLL.Payment;
+using FieldView = Core.Web.Objects.Controls.FieldView;
 
 namespace Core.Web.Controls.Basket
 {

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using Core.DBO.Entity.Categories;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;
-using Core.Web.Objects.Layout;
 using Core.Web.Objects.Presentation;
 using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;

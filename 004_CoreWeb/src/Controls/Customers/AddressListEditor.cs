@@ -6,13 +6,13 @@ using Core.Web.Constants;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Controls.Region;
 using norteNia.BLL.Address;
-using norteNia.Controls.BootStrap;
 using norteNia.Controls.Inputs;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;
 using norteNia.Validation.Validators;
+using FieldView = Core.Web.Objects.Controls.FieldView;
 
 namespace Core.Web.Controls.Customers
 {

@@ -4,12 +4,12 @@ using Core.Web.Constants;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Controls.Region;
 using norteNia.BLL.Address;
-using norteNia.Controls.BootStrap;
 using norteNia.Controls.Inputs;
 using norteNia.Core.Config.Constants;
 using norteNia.PostcodeAWIntegration;
 using Core.Web.Objects.Utility;
 using norteNia.Validation.Validators;
+using FieldView = Core.Web.Objects.Controls.FieldView;
 
 namespace Core.Web.Controls.Customers
 {

@@ -14,18 +14,17 @@ using Core.Web.Controls.Common;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Controls.Region;
 using Core.Web.Objects.Utility;
-using norteNia.BLL.Authentication;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.Validation.Validators;
-using norteNia.Validation.Validators.Cascades;
 using Core.DBO.Config.Customers;
 using Core.DBO.Entity.Titles;
 using Core.Web.Objects.Presentation;
 using RegionsConfig = Core.DBO.Config.Regions.AddressConfig;
 using TextBox = Core.Web.Objects.Controls.TextBox;
 using DropDownList = Core.Web.Objects.Controls.DropDownList;
+using FieldView = Core.Web.Objects.Controls.FieldView;
 
 namespace Core.Web.Controls.Customers
 {
@@ -105,19 +104,19 @@ namespace Core.Web.Controls.Customers
 
 		protected static bool IsUseEmailAsLoginEnabled
 		{
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.IsUseEmailAsLogin); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.UseEmailAsLogin); }
 		}
 
 		protected static bool IsAddressAsText
 		{
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.IsAddressAsTextEnabled); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.AddressAsText); }
 		}
 
 		protected static bool IsAdvertisementSourceEnabled
 		{
 			get
 			{
-				var module = ModulesCollection.Instance[(int) CommonModules.AdvertisementSource];
+				var module = ModulesCollection.Instance[(int) DBO.Static.Modules.AdvertisementSourceManagement];
 				if (module != null && module.Enabled.HasValue)
 					return module.Enabled.Value;
 
@@ -204,7 +203,7 @@ namespace Core.Web.Controls.Customers
 
 			EmailField.Template.IsRequired = true;
 			// Email is required and must match the email pattern.
-			EmailField.Template.Validators.Add(new RegularExpressionValidator(norteNia.Core.Validation.Regex.RegexTemplates.Email));
+			EmailField.Template.Validators.Add(new norteNia.Validation.Validators.RegularExpressionValidator(norteNia.Core.Validation.Regex.RegexTemplates.Email));
 			EntitySaving += CheckoutDetailsEditorEntitySaving;
 			EntitySaved += CustomerDetailsFormEntitySaved;
 

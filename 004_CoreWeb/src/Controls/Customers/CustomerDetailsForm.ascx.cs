@@ -357,7 +357,7 @@ namespace Core.Web.Controls.Customers
         {
             if ( !String.IsNullOrEmpty( SubmitScript ) )
             {
-                foreach (TextBox setting in PageManager.GetControls<TextBox>( this ))
+                foreach (Objects.Controls.TextBox setting in PageManager.GetControls<Objects.Controls.TextBox>( this ))
                 {
                     InputsUtility.AddHandler( setting, "onkeydown", String.Format( js.OnEnterScriptPattern, SubmitScript ) );
                 }

@@ -5,7 +5,6 @@ using Core.Web.Objects.Utility.JSHelpers;
 using Core.Web.Objects.Presentation;
 using Core.DBO.Static;
 using norteNia.BLL.Payment;
-using Core.DBO.Entity.Equipment;
 using norteNia.Core.Config.Constants;
 using Core.Web.Constants;
 

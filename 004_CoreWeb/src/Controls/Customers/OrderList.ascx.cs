@@ -9,7 +9,6 @@ using norteNia.Core.Config.Constants;
 using Core.Web.Constants;
 using Core.DBO.Service.Regions;
 using Core.DBO.Entity.Regions;
-using norteNia.Controls.Elements;
 using Core.Web.Controls.Common;
 
 namespace Core.Web.Controls.Customers

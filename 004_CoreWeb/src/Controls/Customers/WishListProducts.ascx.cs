@@ -5,7 +5,6 @@ namespace Core.Web.Controls.Customers
     using System.Web;
     using System.Web.UI;
     using System.Web.UI.WebControls;
-    using Core.DBO.Entity.Events;
     using Core.DBO.Entity.WishList;
     using Core.DBO.Service.WishList;
     using Core.Web.Controls.Common;
@@ -50,7 +49,7 @@ namespace Core.Web.Controls.Customers
 
         protected DefaultLinkPaginator BottomPaginator;
 
-        protected PageSizeChanger PageSizeControl;
+        protected Controls.Common.PageSizeChanger PageSizeControl;
 
         #region Properties
 

@@ -11,14 +11,9 @@ using Core.Web.Objects.Controls;
 
 using norteNia.Core.Config.Constants;
 using norteNia.Controls;
-using Core.Utility;
-using Core.BLL.Utility.Email.Templates;
-using Core.Utility.Integration;
-using Core.Utility.Captcha;
 using Core.Web.Constants.UI;
 using Core.Web.Constants;
 using norteNia.Core.Utilities;
-using Core.DBO.Static.Visitors;
 using Core.BLL.Searching;
 using Core.DBO.Static;
 
@@ -83,9 +78,9 @@ namespace Core.Web.Controls.Layout
 			if(!IsPostBack)
 			{   
 				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetAll, ((int) EntityType.All).ToString()));
-				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetProducts, ((int) EntityType.Products).ToString()));
-				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetCategories, ((int) EntityType.Categories).ToString()));
-				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetContentPages, ((int) EntityType.ContentPages).ToString()));
+				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetProducts, ((int) EntityType.Product).ToString()));
+				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetCategories, ((int) EntityType.Category).ToString()));
+				SearchTypeSelector.Items.Add(new ListItem(UI.Current.SearchTargetContentPages, ((int) EntityType.ContentPage).ToString()));
 			}
 		}
 		public EntityType GetEntitySearchType()

@@ -8,7 +8,6 @@ namespace Core.Web.Controls.Layout
     using norteNia.Controls.Utilities;
     using norteNia.Core.Config.Constants;
     using norteNia.DAL.BusinessObjects;
-    using norteNia.DAL.Info.Filtering;
     using norteNia.DAL.Model;
     using norteNia.DAL.Queries.Expressions;
 

@@ -14,6 +14,7 @@ namespace Core.Web.Controls.Layout
     using Web;
     using Services;
     using Objects.Controls;
+    using FieldView = Core.Web.Objects.Controls.FieldView;
 
     /// <summary>
     /// Provides a control, that is used to display a generated image, that contains number, and a text box for typing numbers in the image.

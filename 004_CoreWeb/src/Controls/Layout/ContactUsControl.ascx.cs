@@ -148,7 +148,7 @@ namespace Core.Web.Controls.Layout
 
                 // Success is shown only when both ApplicationInstance.Instance exists and the mail
                 // went out; every other case falls through to the error message.
-                if (ApplicationInstance.Instance != null)
+                if (norteNia.BLL.Web.ApplicationInstance.Instance != null)
                 {
                     if (mailResult)
                     {

@@ -76,7 +76,7 @@ namespace Core.Web.Controls.Layout
             // input gets an onkeydown handler.
             if (!string.IsNullOrEmpty(KeyDownScript))
             {
-                foreach (IAttributeCollection control in PageManager.GetControls<IAttributeCollection>(this))
+                foreach (norteNia.Controls.IAttributeCollection control in PageManager.GetControls<norteNia.Controls.IAttributeCollection>(this))
                 {
                     // Only inputs that opt in with IsSubmitOnEnterKey submit the login form on
                     // Enter.
@@ -92,7 +92,7 @@ namespace Core.Web.Controls.Layout
         {
             base.OnPreRender(e);
 
-            ClientScriptManager.RegisterStartUpScript(Objects.Utility.JSHelpers.js.Initialization,
+            ClientScriptManager.RegisterStartUpScript(js.Initialization,
                 Objects.Utility.JSHelpers.JSHelper.ForgotPassword(Objects.Utility.JSHelpers.JSHelper.IdSelector(this.ForgotPassword.ClientID)));
         }
 
@@ -109,7 +109,7 @@ namespace Core.Web.Controls.Layout
                 var validateResult = CustomerService.ValidateAccount(this.LoginField.Text, this.PasswordField.Text);
                 // IsValid is overwritten with the account check, so the handler's later branches
                 // depend on this result rather than on field validation.
-                IsValid = AccountValidateResult.Valid.Equals(validateResult);
+                IsValid = AccountValidateResult.Success.Equals(validateResult);
 
                 if (IsValid)
                 {
@@ -137,7 +137,7 @@ namespace Core.Web.Controls.Layout
                 {
                     // A wrong password and an unknown account get the same message, so the
                     // response does not reveal which accounts exist.
-                    if (AccountValidateResult.ValidationError.Equals(validateResult) || AccountValidateResult.NotExists.Equals(validateResult))
+                    if (AccountValidateResult.IncorrectPassword.Equals(validateResult) || AccountValidateResult.IncorrectLogin.Equals(validateResult))
                     {
                         ShowErrorMessage(messages.OneOrMoreErrors, false, MessageBoxTopPosition, string.Format(messages.IncorrectPasswordMessageTemplate, SupportEmail));
                         // Both fields are marked invalid because the message does not say which
@@ -146,7 +146,7 @@ namespace Core.Web.Controls.Layout
                         this.PasswordField.IsValid = false;
                     }
 
-                    if (AccountValidateResult.IsLocked.Equals(validateResult))
+                    if (AccountValidateResult.AccountLocked.Equals(validateResult))
                     {
                         ShowErrorMessage(messages.OneOrMoreErrors, false, MessageBoxTopPosition, string.Format(messages.AccountLockedMessageTemplate, SupportEmail));
                     }

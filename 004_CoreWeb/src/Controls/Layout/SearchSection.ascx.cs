@@ -13,6 +13,7 @@ using Core.BLL.Searching;
 using Core.Web.Objects.Presentation;
 using Core.Web.Objects.Utility;
 using Core.DBO.Static;
+using Actions = Core.Web.Constants.Actions;
 
 namespace Core.Web.Controls.Layout
 {
@@ -123,9 +124,9 @@ namespace Core.Web.Controls.Layout
             // view state, so adding again would duplicate the entries.
             if (!IsPostBack)
             {
-                // "All" is stored as EntityType.Unknown, which is also the fallback in
+                // "All" is stored as EntityType.All, which is also the fallback in
                 // GetEntitySearchType.
-                SearchTypeSelector.Items.Add(new ListItem(Config<UI>.Current.SearchTargetAll, ((int)EntityType.Unknown).ToString()));
+                SearchTypeSelector.Items.Add(new ListItem(Config<UI>.Current.SearchTargetAll, ((int)EntityType.All).ToString()));
                 SearchTypeSelector.Items.Add(new ListItem(Config<UI>.Current.SearchTargetProducts, ((int)EntityType.Product).ToString()));
                 SearchTypeSelector.Items.Add(new ListItem(Config<UI>.Current.SearchTargetCategories, ((int)EntityType.Category).ToString()));
                 SearchTypeSelector.Items.Add(new ListItem(Config<UI>.Current.SearchTargetContentPages, ((int)EntityType.ContentPage).ToString()));
@@ -144,7 +145,7 @@ namespace Core.Web.Controls.Layout
                 return ((EntityType)typeValue);
             }
 
-            return EntityType.Unknown;
+            return EntityType.All;
         }
 
         protected void KeywordsValidatorValidate(object source, ServerValidateEventArgs args)

@@ -15,11 +15,8 @@ using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Utilities;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.DAL.Queries.Adapters.Entity;
 using norteNia.Core;
-using Core.DBO.Entity.Images;
 using Core.DBO.Service;
-using Core.DBO.Service.Stocks;
 using Core.Web.Objects.Upload;
 using Core.DBO.Entity.Categories;
 

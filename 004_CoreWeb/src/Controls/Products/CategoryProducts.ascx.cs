@@ -1,4 +1,3 @@
-using Core.BLL.Providers.Products;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Service.Categories;
 using Core.DBO.Service.Products;

@@ -85,13 +85,13 @@ namespace Core.Web.Controls.Products
 			// Sort option keys come from UI config; each maps to an ascending or descending order
 			// on Price or Title.
 			ProductsSortChanger.SortingVariants[Config<UI>.Current.ProductSortByPriceAsc] =
-				Order.Asc("Price");
+				norteNia.DAL.Queries.Orders.Order.Asc("Price");
 			ProductsSortChanger.SortingVariants[Config<UI>.Current.ProductSortByPriceDesc] =
-				Order.Desc("Price");
+				norteNia.DAL.Queries.Orders.Order.Desc("Price");
 			ProductsSortChanger.SortingVariants[Config<UI>.Current.ProductSortByTitleAsc] =
-				Order.Asc("Title");
+				norteNia.DAL.Queries.Orders.Order.Asc("Title");
 			ProductsSortChanger.SortingVariants[Config<UI>.Current.ProductSortByTitleDesc] =
-				Order.Desc("Title");
+				norteNia.DAL.Queries.Orders.Order.Desc("Title");
 
 			// With no explicit choice the list sorts by price, highest first.
 			ProductsSortChanger.DefaultSorting = Config<UI>.Current.ProductSortByPriceDesc;

@@ -4,7 +4,6 @@ using Core.Web.Objects.Shopping;
 using Core.Web.Objects.Upload;
 using Core.Web.Objects.Presentation;
 
-using norteNia.DAL.Queries.Filters.Named;
 using norteNia.DAL.Queries.Orders;
 using norteNia.Core.Logging;
 using Core.Web.Constants;

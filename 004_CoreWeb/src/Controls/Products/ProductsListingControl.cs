@@ -5,7 +5,6 @@ using Core.Web.Objects.Controls;
 using Core.Web.Objects.Presentation;
 using norteNia.Controls;
 using Core.DBO.Entity.Products;
-using norteNia.DAL.Extensions;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.Queries.Orders;

@@ -100,7 +100,7 @@ namespace Core.Web.Controls.Products
             get
             {
                 return SiteOptionsCollection.Instance.ContainsKey(enableAlsoBoughtProductsOptionID) && 
-                      (SiteOptionsCollection.Instance[enableAlsoBoughtProductsOptionID]).EqualTo(SiteOptionValues.Yes);
+                      (SiteOptionsCollection.Instance[enableAlsoBoughtProductsOptionID]).EqualTo(SiteOptionValues.Enabled);
             }
         }
 

@@ -30,7 +30,7 @@ namespace Core.Web.Controls.SearchResult
             {
                 { EntityType.Product, Factory<DBO.Entity.Products.Product>.Current },
                 { EntityType.Category, Factory<DBO.Entity.Categories.Category>.Current },
-                { EntityType.Content, Factory<DBO.Entity.Content.ContentPage>.Current }
+                { EntityType.ContentPage, Factory<DBO.Entity.Content.ContentPage>.Current }
             };
 
             cache = new Dictionary<EntityType, Dictionary<int, ISearchableItem>>();
@@ -44,7 +44,7 @@ namespace Core.Web.Controls.SearchResult
             {
                 { EntityType.Product, "ProductID" },
                 { EntityType.Category, "CategoryID" },
-                { EntityType.Content, "ContentPageID" },
+                { EntityType.ContentPage, "ContentPageID" },
             };
         }
 

@@ -224,7 +224,7 @@ namespace Core.Web.Controls.SearchResult
             // come from this single result.
             SearchRequest searchRequest = GetSearchRequest();
 
-            entitySearcher.SearchDocuments(searchRequest, SearchResultsOrder.None, false);
+            entitySearcher.SearchDocuments(searchRequest, SearchResultsOrder.Relevance, false);
 
             LoadProductDocuments(entitySearcher);
 
@@ -249,7 +249,7 @@ namespace Core.Web.Controls.SearchResult
 
         private void LoadCategoryDocuments(IEntitySearcher entitySearcher)
         {
-            this.CategoryDocuments = entitySearcher.GetSearchResultsForOneType(EntityType.ProductCategory);
+            this.CategoryDocuments = entitySearcher.GetSearchResultsForOneType(EntityType.Category);
 
             if (this.categoryDocuments != null)
             {
@@ -273,7 +273,7 @@ namespace Core.Web.Controls.SearchResult
         /// </summary>
         protected List<SearchResult> GetAllCurrentDocuments()
         {
-            if ((this.EntitySearchType & EntityType.ProductCategory) == EntityType.ProductCategory)
+            if ((this.EntitySearchType & EntityType.Category) == EntityType.Category)
             {
                 return CategoryDocuments;
             }
@@ -367,7 +367,7 @@ namespace Core.Web.Controls.SearchResult
         /// </summary>
         private string GetCurrentTemplateUrl()
         {
-            if ((this.EntitySearchType & EntityType.ProductCategory) == EntityType.ProductCategory)
+            if ((this.EntitySearchType & EntityType.Category) == EntityType.Category)
             {
                 return SC.Current.CategoryTemplateVirtualPath;
             }
@@ -401,7 +401,7 @@ namespace Core.Web.Controls.SearchResult
                                                         new SearchResultTabMenuItem 
                                                         { 
                                                             Title = UI.Current.CategoriesEntityTitle,
-                                                            EntitySearchType = EntityType.ProductCategory,
+                                                            EntitySearchType = EntityType.Category,
                                                             SearchRequest = CurrentSearchRequest,
                                                             CurrentEntitySearchType = this.EntitySearchType,
                                                             Count = this.CategoriesCount,
@@ -428,7 +428,7 @@ namespace Core.Web.Controls.SearchResult
         {
             string currentString = string.Empty;
 
-            if ((this.EntitySearchType & EntityType.ProductCategory) == EntityType.ProductCategory)
+            if ((this.EntitySearchType & EntityType.Category) == EntityType.Category)
             {
                 currentString = Count == 1 ? UI.Current.CategorySingularTitle : UI.Current.CategoryPluralTitle;
             }

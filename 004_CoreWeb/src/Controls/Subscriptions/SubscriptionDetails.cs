@@ -8,8 +8,6 @@ namespace Core.Web.Controls.Subscriptions
     using Core.Web.Objects.Controls;
 
     using norteNia.Core.Config.Constants;
-    using norteNia.Core.Config.Types;
-    using norteNia.Core.Exceptions;
     using norteNia.Core.Logging;
     using Core.Web.Objects.Presentation;
 

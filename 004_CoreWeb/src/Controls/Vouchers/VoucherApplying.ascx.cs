@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using norteNia.BLL.Messages;
-using norteNia.BLL.UI;
 using norteNia.Core.Commands;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Utilities;
@@ -15,7 +13,6 @@ using Core.Web.Objects.Controls;
 using Core.Web.Controls.Common;
 using Core.Web.Objects.Shopping;
 using Core.Web.Objects.Presentation;
-using Core.Web.Messages;
 
 using UI = Core.Web.Constants.UI;
 

@@ -5,7 +5,6 @@ using norteNia.Core.Security;
 using norteNia.DAL.Queries.Expressions;
 
 using norteNia.BLL.Actions;
-using norteNia.BLL.Converters;
 using norteNia.BLL.Web;
 using norteNia.DAL.BusinessObjects;
 
@@ -28,13 +27,13 @@ namespace Core.Web.Objects.Actions
             : base(actionDescription, controller)
         {
             // Creating a child requires at least Edit permission.
-            MinimalPermissionLevel = PermissionTypes.Edit;
+            MinimalPermissionLevel = PermissionTypes.Write;
         }
 
         public AddChildOnParentDetailsAction(IManagementController controller)
             : base(controller)
         {
-            MinimalPermissionLevel = PermissionTypes.Edit;
+            MinimalPermissionLevel = PermissionTypes.Write;
         }
 
         #endregion

@@ -15,7 +15,7 @@ namespace Core.Web.Objects.Actions
 		{
 			// The stored current item is cleared before leaving, so the listing does not start
 			// with the closed entity still current.
-			Admin.Global.EntityStorage.GetBean<T>().CurrentItem = default(T);
+			Global.EntityStorage.GetBean<T>().CurrentItem = default(T);
 			string url = UrlBuilder.GetClientListingUrl(UrlContext.EntityType, UrlContext.ParentEntityIDs);
 			GoToPage(url);
 		}

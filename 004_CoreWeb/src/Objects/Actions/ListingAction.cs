@@ -4,7 +4,6 @@ using norteNia.BLL.Controls;
 using norteNia.Core.Config.Constants;
 using norteNia.BLL.Actions;
 using norteNia.DAL.BusinessObjects;
-using norteNia.Core.Env;
 
 namespace Core.Web.Objects.Actions
 {

@@ -20,7 +20,7 @@ namespace Core.Web.Objects.Actions
             ActionDescription.EnabledImage = ImageCollection.New;
             ActionDescription.DisabledImage = ImageCollection.NewDisabled;
 
-            MinimalPermissionLevel = norteNia.Core.Security.PermissionTypes.Edit;
+            MinimalPermissionLevel = norteNia.Core.Security.PermissionTypes.Write;
         }
 
         public override void DoAction()

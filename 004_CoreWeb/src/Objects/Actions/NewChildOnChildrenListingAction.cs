@@ -10,12 +10,9 @@ using System.Linq.Expressions;
 using norteNia.DAL.Queries.Expressions;
 using System.Web;
 using System.Web.UI;
-using Core.Web.Constants.Image;
 using Core.Web.Constants.UI;
-using Core.DBO.Entity.Catalog;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Service.Subscriptions;
-using Core.Web.Objects.Navigation.Ajax;
 using Core.DBO.Config;
 
 namespace Core.Web.Objects.Actions
@@ -37,7 +34,7 @@ namespace Core.Web.Objects.Actions
             : base(controller, childEntityTitle)
         {
             // Adding children needs at least Editor permission.
-            MinimalPermissionLevel = PermissionTypes.Editor;
+            MinimalPermissionLevel = PermissionTypes.Write;
         }
 
         public override bool Visible

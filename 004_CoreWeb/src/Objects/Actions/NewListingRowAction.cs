@@ -23,7 +23,7 @@ namespace Core.Web.Objects.Actions
             string description = string.Format(ActionsUI.Current.NewActionDescriptionTemplate, entityTitle.ToLower());
             ActionDescription = new ActionDescription(ActionsUI.Current.NewActionTitle, 
                 description, ImageCollection.New);
-            MinimalPermissionLevel = PermissionTypes.Editor;
+            MinimalPermissionLevel = PermissionTypes.Write;
         }
 
         public override void DoAction()

@@ -19,7 +19,7 @@ namespace Core.Web.Objects.Actions
 		{
 			this.editor = editor;
 			// Lower permission levels do not get the action.
-			this.MinimalPermissionLevel = PermissionTypes.Moderator;
+			this.MinimalPermissionLevel = PermissionTypes.Write;
 		}
 
 		public override void DoAction()

@@ -6,11 +6,9 @@ using norteNia.Controls;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Security;
 using norteNia.Core.Validation;
-using norteNia.Core.Validation.Constraints;
 using Core.Web.Constants;
 using System.Web.UI;
 using Graphics=System.Drawing.Graphics;
-using norteNia.Core.Resources;
 using System.Web.UI.WebControls;
 
 namespace Core.Web.Objects.Controls
@@ -33,8 +31,8 @@ namespace Core.Web.Objects.Controls
         private Dictionary<IAction, string> actionReferences;
 
         private bool shouldUpdateVisibility = true;
-        private PermissionTypes controlPermission = PermissionTypes.ReadWrite;
-        private PermissionTypes minimalPermissionLevel = PermissionTypes.ReadWrite;
+        private PermissionTypes controlPermission = PermissionTypes.Write;
+        private PermissionTypes minimalPermissionLevel = PermissionTypes.Write;
 
         public List<ActionButton> Buttons
         {

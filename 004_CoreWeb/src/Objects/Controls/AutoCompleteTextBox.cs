@@ -60,7 +60,7 @@ namespace Core.Web.Objects.Controls
 			base.OnPreRender( e );
 			if ( renderHighlightScript )
 			{
-				ExtendedTemplate.AddHighlightScript( Input );
+				ExtendedTemplate.AddHighlightScript( (norteNia.Controls.IAttributeCollection)Input );
 			}
 		}
 	}

@@ -8,7 +8,6 @@ using norteNia.Core.EventArguments;
 using System.Web.UI.WebControls;
 using Core.Web.Constants;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Attributes;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.Core;
 

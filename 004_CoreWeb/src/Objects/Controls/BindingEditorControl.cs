@@ -6,20 +6,15 @@ using norteNia.Controls;
 using norteNia.DAL.BusinessObjects;
 using Core.DBO;
 using Core.DBO.Static;
-using norteNia.Integration.Validation.Annotation;
 using Wintellect.PowerCollections;
 using Account=Core.DBO.Entity.Security.Account;
-using Core.Web.Admin.Controls.Account;
 using norteNia.Core;
 using norteNia.DAL.Queries.Orders;
 using Core.Web.Constants;
 using norteNia.Core.Config;
-using norteNia.BLL.Attributes;
-using norteNia.Core.Attributes;
 using Core.Web.Objects.Controls;
 using norteNia.Core.Config.Constants;
 using Core.Web.Objects.Actions;
-using Core.Web.Admin.Controls.HTML;
 
 namespace Core.Web.Objects.Controls
 {
@@ -69,8 +64,23 @@ namespace Core.Web.Objects.Controls
 
         #region Protected Methods
 
+        /// <summary>
+        /// True when the binding entity's attribute names this editor's main entity as its related
+        /// one. Set before OnInit, which then takes the property names from the attribute the
+        /// other way round.
+        /// </summary>
+        public bool ReversedBindingEntity { get; set; }
+
         protected override void OnInit(System.EventArgs e)
         {
+            if (ReversedBindingEntity)
+            {
+                norteNia.DAL.Attributes.EntityBindingInfo bindingInfo = norteNia.DAL.Attributes.EntityBindingInfo.LoadBindingInfo<BindingEntityType>(true);
+                MainEntityPropertyName = bindingInfo.MainEntityPropertyName;
+                RelatedEntityPropertyName = bindingInfo.RelatedEntityPropertyName;
+                MainEntityPrimaryKeyPropertyName = bindingInfo.MainEntityPrimaryKeyPropertyName;
+                RelatedEntityPrimaryKeyPropertyName = bindingInfo.RelatedEntityPrimaryKeyPropertyName;
+            }
             base.OnInit(e);
             AddActionButtons();
         }

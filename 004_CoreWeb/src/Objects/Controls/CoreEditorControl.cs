@@ -2,7 +2,6 @@ using System.Text;
 using System.Web.UI;
 using Core.Web.Admin.Controls;
 using Core.Web.Admin.PageElements;
-using Core.Web.Admin.Utilities.Pages;
 using Core.Web.Constants;
 using Core.Web.Objects.Actions;
 using norteNia.BLL.Actions;
@@ -29,7 +28,7 @@ namespace Core.Web.Objects.Controls
 		/// <summary>
     /// Backing store for the validation summary control.
     /// </summary>
-    protected ValidationSummary Errors;
+    protected Admin.PageElements.ValidationSummary Errors;
 		
     /// <summary>
     /// Backing store for the action result view control.

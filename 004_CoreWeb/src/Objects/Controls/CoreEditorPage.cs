@@ -73,10 +73,10 @@ namespace Core.Web.Objects.Controls
         {
             if (UrlContext.PageType == PageType.New)
             {
-                return BreadCrumbsBuilder.BuildDefaultNewItemBreadCrumbs<T>(UrlBuilder, UrlContext, (Modules)ModuleID);
+                return BreadCrumbsBuilder.BuildDefaultNewItemBreadCrumbs<T>(UrlBuilder, UrlContext, (Core.DBO.Static.Modules)ModuleID);
             }
 
-            return BreadCrumbsBuilder.BuildDefaultEditorBreadCrumbs<T>(UrlBuilder, UrlContext, (Modules)ModuleID);
+            return BreadCrumbsBuilder.BuildDefaultEditorBreadCrumbs<T>(UrlBuilder, UrlContext, (Core.DBO.Static.Modules)ModuleID);
         }
 
         private void SetActiveTabItem()
@@ -122,7 +122,7 @@ namespace Core.Web.Objects.Controls
                 // Any validation failure is logged and the user is sent to the admin default page
                 // instead of seeing an error.
                 Logger.LogException(ex);
-                GoToPage(UrlBuilder.AdminDefaulPage);
+                GoToPage(Utility.UrlBuilder.AdminDefaulPage);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Core.Web.Objects.Controls
             catch (Exception ex)
             {
                 Logger.LogException(ex);
-                GoToPage(UrlBuilder.AdminDefaulPage);
+                GoToPage(Utility.UrlBuilder.AdminDefaulPage);
             }
         }
 

@@ -62,7 +62,7 @@ namespace Core.Web.Objects.Controls
 
         protected override List<BreadCrumbsItem> BuildBreadCrumbs()
         {
-            return BreadCrumbsBuilder.BuildDefaultListingBreadCrumbs<T>(UrlBuilder, UrlContext, (Modules)ModuleID);
+            return BreadCrumbsBuilder.BuildDefaultListingBreadCrumbs<T>(UrlBuilder, UrlContext, (Core.DBO.Static.Modules)ModuleID);
         }
 
         protected virtual void AddActionButtons()
@@ -96,7 +96,7 @@ namespace Core.Web.Objects.Controls
                 // Failures are logged and redirect to the admin default page rather than
                 // surfacing.
                 Logger.LogException(ex);
-                GoToPage(UrlBuilder.AdminDefaulPage);
+                GoToPage(Utility.UrlBuilder.AdminDefaulPage);
             }
         }
 
@@ -109,7 +109,7 @@ namespace Core.Web.Objects.Controls
             catch (Exception ex)
             {
                 Logger.LogException(ex);
-                GoToPage(UrlBuilder.AdminDefaulPage);
+                GoToPage(Utility.UrlBuilder.AdminDefaulPage);
             }
         }
 

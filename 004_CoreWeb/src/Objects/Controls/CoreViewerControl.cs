@@ -1,7 +1,6 @@
 using System.Text;
 using System.Web.UI;
 using Core.Web.Admin.Controls;
-using Core.Web.Admin.Utilities.Pages;
 using Core.Web.Constants;
 using norteNia.Core.Config.Constants;
 using norteNia.BLL.Controls;

@@ -64,7 +64,7 @@ namespace Core.Web.Objects.Controls
 
         protected override List<BreadCrumbsItem> BuildBreadCrumbs()
         {
-            return BreadCrumbsBuilder.BuildDefaultViewerBreadCrumbs<T>(UrlBuilder, UrlContext, (Modules)ModuleID);
+            return BreadCrumbsBuilder.BuildDefaultViewerBreadCrumbs<T>(UrlBuilder, UrlContext, (Core.DBO.Static.Modules)ModuleID);
         }
 
 		protected virtual void AddActionButtons()
@@ -89,7 +89,7 @@ namespace Core.Web.Objects.Controls
             {
                 // Exceptions from base validation are logged and replaced with a redirect.
                 Logger.LogException(ex);
-                GoToPage(UrlBuilder.AdminDefaulPage);
+                GoToPage(Utility.UrlBuilder.AdminDefaulPage);
             }
         }
 
@@ -102,7 +102,7 @@ namespace Core.Web.Objects.Controls
             catch (Exception ex)
             {
                 Logger.LogException(ex);
-                GoToPage(UrlBuilder.AdminDefaulPage);
+                GoToPage(Utility.UrlBuilder.AdminDefaulPage);
             }
         }
 

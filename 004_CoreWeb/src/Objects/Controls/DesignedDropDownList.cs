@@ -2,7 +2,6 @@ using System.Web.UI;
 using Core.Web.Constants;
 using norteNia.BLL.Web;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Log;
 
 namespace Core.Web.Objects.Controls
 {
@@ -38,7 +37,7 @@ namespace Core.Web.Objects.Controls
             if (scriptManager != null)
             {
                 //Client ScriptManager Support
-                ScriptManager.RegisterStartupScript(this, typeof(DesignedDropDownList), ClientID + Config<UploadConfig>.Current.InitializationScriptKey, initializationScript, scriptTags: true);
+                ScriptManager.RegisterStartupScript(this, typeof(DesignedDropDownList), ClientID + Config<UploadConfig>.Current.InitializationScriptKey, initializationScript, true);
                 scriptManager.Scripts.Add(new ScriptReference(BaseApplication.ApplicationPath + Config<JSConstants>.Current.ComboBoxScriptFileName));
             }
             else

@@ -27,7 +27,7 @@ namespace Core.Web.Objects.Controls
 
         protected virtual string ContainerSelector
         {
-            get { return Config<Web.Constants.JSConstants>.Current.JQueryFormSelector; }
+            get { return Config<Core.Web.Constants.JSConstants>.Current.JQueryFormSelector; }
         }
 
         public HtmlHelper Html

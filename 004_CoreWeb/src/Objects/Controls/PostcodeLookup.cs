@@ -8,7 +8,6 @@ using norteNia.Controls.Interface;
 using Core.Web.Objects.Controls.Renderers;
 using Core.DBO.Service.Regions;
 using norteNia.PostcodeAWIntegration;
-using ICountry=norteNia.Controls.Interface.ICountry;
 using System.Web.UI.WebControls;
 using norteNia.Controls.Renderers;
 using Core.Web.Objects.Controls;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using norteNia.Core.Commands;
 using norteNia.Core.Constants;
 using norteNia.Core.Config.Constants;
-using norteNia.DAL.Repositories.Criterion;
 using norteNia.Controls;
 using Core.DBO.Entity.Products;
 using Core.Web.Constants;

@@ -16,7 +16,7 @@ namespace Core.Web.Objects.Controls
 	/// Admin text box whose disabled form still posts its value through a hidden input and shows
 	/// the text as a read-only div.
 	/// </summary>
-	public class TextBox : norteNia.Controls.Inputs.TextBox
+	public class TextBox : norteNia.Controls.Inputs.TextBox, norteNia.ExtendedControls.Inputs.IExtendedInput
 	{
 		#region Params
 

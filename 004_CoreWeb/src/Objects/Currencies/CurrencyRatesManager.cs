@@ -59,7 +59,7 @@ namespace Core.Web.Objects.Currencies
 
                 if (updatedRate == null)
                 {
-                    return new CommandResultInfo(CommandResults.Fail, "Rates update failed");
+                    return new CommandResultInfo(CommandResults.Error, "Rates update failed");
                 }
             }
 

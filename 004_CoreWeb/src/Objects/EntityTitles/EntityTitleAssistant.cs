@@ -14,12 +14,8 @@ using norteNia.Core.Config.Constants;
 using norteNia.BLL.Web;
 
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Repositories.Criterion;
-using norteNia.DAL.Entity;
-using norteNia.DAL.Repositories;
 
 using Core.DBO.Entity.Regions;
-using Core.DBO.Entity.Static;
 using Core.Web.Objects.EntityUrls.Config;
 
 namespace Core.Web.Objects.EntityTitles

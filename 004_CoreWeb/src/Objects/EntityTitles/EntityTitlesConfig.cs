@@ -7,7 +7,6 @@ using norteNia.Core.Config;
 using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Constants.Providers;
-using norteNia.Core.Config.PropertyTemplates;
 
 namespace Core.Web.Objects.EntityTitles
 {

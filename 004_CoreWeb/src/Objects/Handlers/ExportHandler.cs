@@ -23,7 +23,7 @@ namespace Core.Web.Objects.Handlers
         /// Starts at DenyAll so a request is refused unless AuthorizeRequest finds permissions for
         /// the user. The field lives on the instance, which is one reason IsReusable returns false.
         /// </summary>
-        private PermissionTypes pagePermissions = PermissionTypes.DenyAll;
+        private PermissionTypes pagePermissions = PermissionTypes.Denied;
 
         protected ExportHandler()
         {
@@ -84,15 +84,15 @@ namespace Core.Web.Objects.Handlers
             }
             else
             {
-                pagePermissions = PermissionTypes.DenyAll;
+                pagePermissions = PermissionTypes.Denied;
             }
 
             // Any permission level other than DenyAll is allowed through; the login URL is asked
             // for with ReadOnly as the level needed.
-            if (pagePermissions == PermissionTypes.DenyAll)
+            if (pagePermissions == PermissionTypes.Denied)
             {
                 string loginUrl = SecurityController.GetLoginUrl(PermissionDescriptor.ModuleID,
-                                                                  PermissionTypes.ReadOnly,
+                                                                  PermissionTypes.Read,
                                                                   context.Request.Url.ToString());
 
                 if (!string.IsNullOrEmpty(loginUrl))

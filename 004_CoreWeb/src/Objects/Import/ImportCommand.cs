@@ -4,7 +4,6 @@ using norteNia.Core.Commands;
 using norteNia.Core.Commands.Progress;
 
 using norteNia.DAL.BusinessObjects;
-using norteNia.BLL.Core.Services;
 using norteNia.Core.Config.Constants;
 using Core.DataMapping.Import;
 
@@ -49,12 +48,12 @@ namespace Core.Web.Objects.Import
 			// Any single error marks the whole import as failed, even though TotalImported items
 			// may already be in place.
 			var result = importResult.ErrorCount > 0 ?
-				new CommandResultInfo(CommandResults.Fail, BuildErrorMessage(importResult)) :
+				new CommandResultInfo(CommandResults.Error, BuildErrorMessage(importResult)) :
 				new CommandResultInfo(CommandResults.Success, BuildSuccessMessage(importResult));
 
 			// Status is set to Finished only here, so the progress display stays Running until the
 			// importer returns.
-			CurrentProgress.Status = TaskStatus.Finished;
+			CurrentProgress.Status = TaskStatus.Completed;
 			return result;
 		}
 
@@ -91,7 +90,7 @@ namespace Core.Web.Objects.Import
 				totalItemsCount = e.ItemCount;
 				CurrentProgress.Progress = 0;
 				CurrentProgress.State = string.Format(Config<Constants.UI.UI>.Current.StartImportMessageTemplate, e.ItemCount);
-				CurrentProgress.Status = TaskStatus.Running;
+				CurrentProgress.Status = TaskStatus.InProgress;
 			}
 		}
 
@@ -108,7 +107,7 @@ namespace Core.Web.Objects.Import
 				{
 					CurrentProgress.Progress = Convert.ToInt32(Math.Ceiling(100 * ((double)parsedItemsCount / totalItemsCount)));
 					CurrentProgress.State = string.Format(Config<Constants.UI.UI>.Current.ImportProgressTemplate, parsedItemsCount, totalItemsCount);
-					CurrentProgress.Status = TaskStatus.Running;
+					CurrentProgress.Status = TaskStatus.InProgress;
 				}
 				else
 				{

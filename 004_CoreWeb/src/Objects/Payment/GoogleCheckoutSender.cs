@@ -54,7 +54,7 @@ namespace Core.Web.Objects.Payment
 				// Serial number is kept as transaction id so later callbacks can be matched to
 				// this order.
 				BasketStorage.Instance.Order.TransactionID = response.SerialNumber;
-                BasketStorage.Instance.OrderStatus = PaymentOrderStatuses.PendingPayment;
+                BasketStorage.Instance.OrderStatus = PaymentOrderStatuses.Pending;
 				BasketStorage.Instance.SaveAll();
 
 				var dispatcher = new OrderDispatcher();
@@ -97,7 +97,7 @@ namespace Core.Web.Objects.Payment
 		private void LogError(string message)
 		{
 			Logger.Log(log4net.Core.Level.Error, message);
-            ApplicationInstance.Instance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Fail, 
+            ApplicationInstance.Instance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Error, 
                     string.Format(Config<norteNia.Core.Constants.Messages>.Current.SomeErrorMessageTemplate, GlobalSettingsCollection.Instance.SupportEmailValue));
 		}
 	}

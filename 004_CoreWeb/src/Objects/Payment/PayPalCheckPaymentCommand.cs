@@ -106,8 +106,7 @@ namespace Core.Web.Objects.Payment
 		{
 			return RequestParamParser.InGet(
 				Config<PaymentConfig>.Current.PaymentResultParamName,
-				string.Empty,
-				this.Context);
+				string.Empty);
 		}
 	}
 }

@@ -3,7 +3,6 @@ using Core.DBO.Entity.Content;
 using Core.DBO.Service.Content;
 using Core.DBO.Static;
 
-using norteNia.Core.Data;
 using norteNia.DAL.BusinessObjects;
 
 namespace Core.Web.Objects.Presentation

@@ -5,7 +5,6 @@ using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Categories;
 
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Data;
 using norteNia.DAL.BusinessObjects;
 
 namespace Core.Web.Objects.Presentation

@@ -3,7 +3,6 @@ using System.Web;
 using System.Security.Principal;
 
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Utilities.LRUCache;
 using norteNia.BLL.Security;
 
 using Core.DBO.Entity.Security;

@@ -216,7 +216,7 @@ namespace Core.Web.Objects.Security
         {
             // The message is stored before redirecting so the login page can show it. The current
             // URL is passed as the return address.
-            applicationInstance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Message, Config<Core.Web.Constants.UI.Messages>.Current.LoginForSubscriptionRequiredMessage);
+            applicationInstance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Information, Config<Core.Web.Constants.UI.Messages>.Current.LoginForSubscriptionRequiredMessage);
             context.Response.Redirect(Core.Web.Objects.Utility.UrlBuilder.GetLoginUrl(context.Request.Url.ToString()));
         }
 
@@ -275,7 +275,7 @@ namespace Core.Web.Objects.Security
             // Replaces any earlier request stored under this key, so only the latest one is kept.
             context.Session[Config<SessionKeys>.Current.SubscriptionRequestSessionKey] = subscriptionRequest;
 
-            applicationInstance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Message, Config<Core.Web.Constants.UI.Messages>.Current.SubscriptionRequiredMessage);
+            applicationInstance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Information, Config<Core.Web.Constants.UI.Messages>.Current.SubscriptionRequiredMessage);
             context.Response.Redirect(Core.Web.Objects.Utility.UrlBuilder.ChooseSubscriptionUrl);
         }
     }

@@ -68,7 +68,7 @@ namespace Core.Web.Objects.Setup
 			{
 				// Only the message is logged; the caller gets a generic failure text.
 				logger.ErrorFormat("Some error was occured during execution sql script (Message - {0})", e.Message);
-				return new CommandResultInfo(CommandResults.Fail, "Some error was occured on database generation. See log for more details.");
+				return new CommandResultInfo(CommandResults.Error, "Some error was occured on database generation. See log for more details.");
 			}
 			finally
 			{

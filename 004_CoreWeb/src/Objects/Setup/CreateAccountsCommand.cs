@@ -119,9 +119,9 @@ namespace Core.Web.Objects.Setup
 
         private void SetDefaultEmailSettings(string email)
         {
-            SetSettingValue(GlobalSettings.ToEmail, email);
-            SetSettingValue(GlobalSettings.EmailFrom, email);
-            SetSettingValue(GlobalSettings.ReturnEmail, email);
+            SetSettingValue(GlobalSettings.ContactEmail, email);
+            SetSettingValue(GlobalSettings.AdminEmail, email);
+            SetSettingValue(GlobalSettings.SupportEmail, email);
         }
 
         private void SetSettingValue(GlobalSettings settingReference, string value)

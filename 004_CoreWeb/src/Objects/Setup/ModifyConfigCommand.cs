@@ -159,8 +159,8 @@ namespace Core.Web.Objects.Setup
             {
                 logger.Info("ModifyConfigCommand: Database connection has been opened.");
                 Database.Current.Connect(Context.Current.ConnectionString);
-                SaveSetting(GlobalSettings.SmtpServer, Context.Current.SmtpServer);
-                SaveSetting(GlobalSettings.SmtpLogin, Context.Current.SmtpUser);
+                SaveSetting(GlobalSettings.SmtpHost, Context.Current.SmtpServer);
+                SaveSetting(GlobalSettings.SmtpUser, Context.Current.SmtpUser);
                 SaveSetting(GlobalSettings.SmtpPassword, Context.Current.SmtpPassword);
             }
             catch(Exception ex)

@@ -1,6 +1,5 @@
 using System;
 
-using norteNia.BLL.Core;
 using norteNia.Core.Commands;
 using norteNia.Core.Commands.Progress;
 using norteNia.Core.Config.Constants;
@@ -50,7 +49,7 @@ namespace Core.Web.Objects.Setup
 				logger.ErrorFormat("Some error was occured during execution sql script (Message - {0})", e.Message);
 				// Any exception is logged and turned into a Fail result; the connection is still
 				// closed in finally.
-				return new CommandResultInfo(CommandResults.Fail, "Some error was occured while creating accounts. See log for more details.");
+				return new CommandResultInfo(CommandResults.Error, "Some error was occured while creating accounts. See log for more details.");
 			}
 			finally
 			{

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.Customers;
-using Core.DBO.Entity.Shopping.Carts;
 using Core.DBO.Service.Attributes;
 using Core.DBO.Service.Customers;
 using Core.DBO.Static;

@@ -78,8 +78,8 @@ namespace Core.Web.Objects.Shopping
         {
             order = new PaymentOrder();
             order.Currency = IoC.Resolve<ICurrencyProvider>().GetCurrentUserCurrency();
-            PaymentMethod = PaymentTypes.Undefined;
-            OrderStatus = PaymentOrderStatuses.Undefined;
+            PaymentMethod = PaymentTypes.Unknown;
+            OrderStatus = PaymentOrderStatuses.NotConfirmed;
         }
 
         public List<IOrderItem> OrderItems
@@ -149,7 +149,7 @@ namespace Core.Web.Objects.Shopping
 
         protected static bool IsCustomerDiscountEnabled
         {
-            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.EnableCustomerDiscounts); }
+            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.CustomerDiscountEnabled); }
         }
 
         public List<DiscountCode> Discounts

@@ -1,9 +1,7 @@
 using System;
 using System.Text;
 
-using Core.DBO.Entity.Discounts;
 using Core.DBO.Entity.GiftVouchers;
-using Core.DBO.Entity.Profiles;
 using Core.DBO.Entity.Products;
 using Core.DBO.Service.Orders;
 using Core.DBO.Entity.Orders;
@@ -52,9 +50,9 @@ namespace Core.Web.Objects.Shopping
             get { return Config<EmailTemplates>.Current; }
         }
 
-        protected static UI.UI UI
+        protected static Core.Web.Constants.UI.UI UI
         {
-            get { return Config<UI.UI>.Current; }
+            get { return Config<Core.Web.Constants.UI.UI>.Current; }
         }
         
         #region Orders
@@ -89,7 +87,7 @@ namespace Core.Web.Objects.Shopping
         /// <returns></returns>
         public static bool ResendLinks(PaymentOrder order)
         {
-            OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderResent);
+            OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.LinksResent);
             return OrderNotification(order, TemplatesUI.OrderDispatchedNotification);
         }
 
@@ -102,13 +100,13 @@ namespace Core.Web.Objects.Shopping
         {
             bool emailSent = false;
             
-            if (!OrderNotificationService.Instance.IsNotificationSent(order.PaymentOrderID, OrderNotificationTypes.OrderCancelled))
+            if (!OrderNotificationService.Instance.IsNotificationSent(order.PaymentOrderID, OrderNotificationTypes.OrderCanceled))
             {
                 //notify user
                 emailSent = OrderNotification(order, TemplatesUI.OrderCanceledNotification);
 
                 //save
-                OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderCancelled);
+                OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderCanceled);
             }
 
             return emailSent;

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.DAL.BusinessObjects;
-using norteNia.Core.Attributes.Localization;
-using norteNia.Core.Config.ConfigSections;
 using norteNia.Core.Config.Constants;
 using System.Web;
 using Core.Web.Objects.EntityTitles;
 using Core.DBO.Static;
 using Core.DBO.Entity.ProductKits;
-using norteNia.Core.Entity;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.Orders;
@@ -94,17 +91,17 @@ namespace Core.Web.Objects.Utility
     {
       // The template is used as a string.Format pattern with the singular entity title as {0}, so
       // it must not hold other placeholders.
-      return BuildTemplateBreadCrumb<T>(urlBuilder, parentEntityIDs, Config<Web.Constants.UI.UI>.Current.NewEntityBreadCrumbsTemplate);
+      return BuildTemplateBreadCrumb<T>(urlBuilder, parentEntityIDs, Config<Core.Web.Constants.UI.UI>.Current.NewEntityBreadCrumbsTemplate);
     }
 
     private static BreadCrumbsItem BuildEntityEditorBreadCrumb<T>(IEntityUrlBuilder urlBuilder, IEnumerable<KeyValuePair<Type, int>> parentEntityIDs)
     {
-      return BuildTemplateBreadCrumb<T>(urlBuilder, parentEntityIDs, Config<Web.Constants.UI.UI>.Current.EditEntityBreadCrumbsTemplate);
+      return BuildTemplateBreadCrumb<T>(urlBuilder, parentEntityIDs, Config<Core.Web.Constants.UI.UI>.Current.EditEntityBreadCrumbsTemplate);
     }
 
     private static BreadCrumbsItem BuildEntityViewerBreadCrumb<T>(IEntityUrlBuilder urlBuilder, IEnumerable<KeyValuePair<Type, int>> parentEntityIDs)
     {
-      return BuildTemplateBreadCrumb<T>(urlBuilder, parentEntityIDs, Config<Web.Constants.UI.UI>.Current.ViewEntityBreadCrumbsTemplate);
+      return BuildTemplateBreadCrumb<T>(urlBuilder, parentEntityIDs, Config<Core.Web.Constants.UI.UI>.Current.ViewEntityBreadCrumbsTemplate);
     }
 
     /// <summary>
@@ -264,7 +261,7 @@ namespace Core.Web.Objects.Utility
       return BuildChildrenBreadCrumbs<Subscription, SubscriptionOffer>(urlBuilder, urlContext);
     }
 
-    public static List<BreadCrumbsItem> BuildBreadCrumbs(Modules module)
+    public static List<BreadCrumbsItem> BuildBreadCrumbs(Core.DBO.Static.Modules module)
     {
       // The enum value is used directly as the module ID. The second crumb links to that module's
       // own redirect URL.
@@ -294,7 +291,7 @@ namespace Core.Web.Objects.Utility
       {
         BuildAdminDefaultPageBreadCrumb(),
         BuildEntityListingBreadCrumb<Permissions>(urlBuilder, noParents),
-        new BreadCrumbsItem (Config<Web.Constants.UI.UI>.Current.EditRolePermissionsBreadCrumb, UrlBuilder.GetRolePermissionsEditorUrl(moduleID))
+        new BreadCrumbsItem (Config<Core.Web.Constants.UI.UI>.Current.EditRolePermissionsBreadCrumb, UrlBuilder.GetRolePermissionsEditorUrl(moduleID))
       };
       return breadCrumbs;
     }
@@ -305,7 +302,7 @@ namespace Core.Web.Objects.Utility
       {
         BuildAdminDefaultPageBreadCrumb(),
         BuildEntityListingBreadCrumb<Permissions>(urlBuilder, noParents),
-        new BreadCrumbsItem (Config<Web.Constants.UI.UI>.Current.EditAccountPermissionsBreadCrumb, UrlBuilder.GetAccountPermissionsEditorUrl(moduleID))
+        new BreadCrumbsItem (Config<Core.Web.Constants.UI.UI>.Current.EditAccountPermissionsBreadCrumb, UrlBuilder.GetAccountPermissionsEditorUrl(moduleID))
       };
       return breadCrumbs;
     }
@@ -315,7 +312,7 @@ namespace Core.Web.Objects.Utility
       List<BreadCrumbsItem> breadCrumbs = new List<BreadCrumbsItem>
       {
         BuildAdminDefaultPageBreadCrumb(),
-        new BreadCrumbsItem (Config<Web.Constants.UI.UI>.Current.EditProfileBreadCrumb, UrlBuilder.AdministratorProfile)
+        new BreadCrumbsItem (Config<Core.Web.Constants.UI.UI>.Current.EditProfileBreadCrumb, UrlBuilder.AdministratorProfile)
       };
       return breadCrumbs;
     }
@@ -337,7 +334,7 @@ namespace Core.Web.Objects.Utility
         breadCrumbs.Add(BuildEntityListingBreadCrumb<ProductKit>(urlBuilder, noParents));
         breadCrumbs.Add(BuildParentEntityViewerBreadCrumb<ProductKit>(urlBuilder, null));
         breadCrumbs.Add(BuildEntityListingBreadCrumb<ProductImage>(urlBuilder, parentEntityIDs));
-        breadCrumbs.Add(new BreadCrumbsItem(Config<Web.Constants.UI.UI>.Current.AddImagesFromLibraryBreadCrumb));
+        breadCrumbs.Add(new BreadCrumbsItem(Config<Core.Web.Constants.UI.UI>.Current.AddImagesFromLibraryBreadCrumb));
       }
       else
       {
@@ -349,7 +346,7 @@ namespace Core.Web.Objects.Utility
           breadCrumbs.Add(BuildEntityListingBreadCrumb<Product>(urlBuilder, noParents));
           breadCrumbs.Add(BuildParentEntityViewerBreadCrumb<Product>(urlBuilder, null));
           breadCrumbs.Add(BuildEntityListingBreadCrumb<ProductImage>(urlBuilder, parentEntityIDs));
-          breadCrumbs.Add(new BreadCrumbsItem(Config<Web.Constants.UI.UI>.Current.AddImagesFromLibraryBreadCrumb));
+          breadCrumbs.Add(new BreadCrumbsItem(Config<Core.Web.Constants.UI.UI>.Current.AddImagesFromLibraryBreadCrumb));
         }
       }
       return breadCrumbs;
@@ -361,7 +358,7 @@ namespace Core.Web.Objects.Utility
       {
         BuildAdminDefaultPageBreadCrumb(),
         BuildEntityListingBreadCrumb<Core.DBO.Entity.Attributes.Attribute>(urlBuilder, noParents),
-        new BreadCrumbsItem (Config<Web.Constants.UI.UI>.Current.EditAttributeCategoriesBreadCrumb, null)
+        new BreadCrumbsItem (Config<Core.Web.Constants.UI.UI>.Current.EditAttributeCategoriesBreadCrumb, null)
       };
       return breadCrumbs;
     }

@@ -6,7 +6,6 @@ namespace Core.Web.Objects.Utility
     using norteNia.BLL.Utilities.Email;
     using Core.DBO.Static;
     using norteNia.BLL.Web;
-    using norteNia.Core.Globalization;
     using Core.Web.Constants;
     using Core.Web.Constants.UI;
 
@@ -122,8 +121,8 @@ namespace Core.Web.Objects.Utility
             base.AppendDefaultParams();
             // The false argument is passed only for the address and plain-text address, and for
             // the name in AppendGreeting; the other parameters use the base overload.
-            base.AppendParam(CompanyAddressParam, Config<Constants.Constants>.Current.CompanyAddress, false);
-            base.AppendParam(CompanyPlainTextAddressParam, Config<Constants.Constants>.Current.CompanyPlainTextAddress, false);
+            base.AppendParam(CompanyAddressParam, Config<Core.Web.Constants.Constants>.Current.CompanyAddress, false);
+            base.AppendParam(CompanyPlainTextAddressParam, Config<Core.Web.Constants.Constants>.Current.CompanyPlainTextAddress, false);
             base.AppendParam(CompanyNameParam, GlobalSettingsCollection.Instance.CompanyNameValue);
             base.AppendParam(CompanyUrlParam, Config<UrlConstants>.Current.BeldevoSiteUrl);
             base.AppendParam(SiteTitle, Config<EmailTemplatesUI>.Current.SiteTitle);

@@ -128,7 +128,7 @@ namespace Core.Web.Objects.Utility
         private bool CurrentUserHasAccessToModule(Modules module)
         {
             // Any permission other than Deny counts as access.
-            return SecurityController.GetPermissionsForPage(SecurityController.CurrentUser.AccountID, SecurityController.CurrentUser.AccountTypeID, (int)module) != PermissionTypes.Deny;
+            return SecurityController.GetPermissionsForPage(SecurityController.CurrentUser.AccountID, SecurityController.CurrentUser.AccountTypeID, (int)module) != PermissionTypes.Denied;
         }
 
         /// <summary>

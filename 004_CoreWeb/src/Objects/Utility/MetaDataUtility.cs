@@ -37,7 +37,7 @@ namespace Core.Web.Objects.Utility
         {
             if (string.IsNullOrEmpty(metaData.Title))
             {
-                var title = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultTitle);
+                var title = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.ProductMetaTitle);
                 if (!string.IsNullOrEmpty(title))
                 {
                     metaData.Title = ParseMetaData(title, product);
@@ -46,7 +46,7 @@ namespace Core.Web.Objects.Utility
 
             if (string.IsNullOrEmpty(metaData.Keywords))
             {
-                var keywords = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultKeywords);
+                var keywords = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.ProductMetaKeywords);
                 if (!string.IsNullOrEmpty(keywords))
                 {
                     metaData.Keywords = ParseMetaData(keywords, product);
@@ -55,7 +55,7 @@ namespace Core.Web.Objects.Utility
             
             if (string.IsNullOrEmpty(metaData.Description))
             {
-                var description = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultDescription);
+                var description = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.ProductMetaDescription);
                 if (!string.IsNullOrEmpty(description))
                 {
                     metaData.Description = ParseMetaData(description, product);
@@ -87,7 +87,7 @@ namespace Core.Web.Objects.Utility
         {
             if (string.IsNullOrEmpty(metaData.Title))
             {
-                var title = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultCategoryTitle);
+                var title = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.CategoryMetaTitle);
                 if (!string.IsNullOrEmpty(title))
                 {
                     metaData.Title = ParseMetaData(title, category);
@@ -96,7 +96,7 @@ namespace Core.Web.Objects.Utility
 
             if (string.IsNullOrEmpty(metaData.Keywords))
             {
-                var keywords = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultCategoryKeywords);
+                var keywords = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.CategoryMetaKeywords);
                 if (!string.IsNullOrEmpty(keywords))
                 {
                     metaData.Keywords = ParseMetaData(keywords, category);
@@ -105,7 +105,7 @@ namespace Core.Web.Objects.Utility
 
             if (string.IsNullOrEmpty(metaData.Description))
             {
-                var description = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultCategoryDescription);
+                var description = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.CategoryMetaDescription);
                 if (!string.IsNullOrEmpty(description))
                 {
                     metaData.Description = ParseMetaData(description, category);
@@ -129,7 +129,7 @@ namespace Core.Web.Objects.Utility
             
             if (string.IsNullOrEmpty(metaData.Keywords))
             {
-                var keywords = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultContentPageKeywords);
+                var keywords = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.ContentPageMetaKeywords);
                 if (!string.IsNullOrEmpty(keywords))
                 {
                     metaData.Keywords = ParseMetaData(keywords, contentPage);
@@ -138,7 +138,7 @@ namespace Core.Web.Objects.Utility
 
             if (string.IsNullOrEmpty(metaData.Description))
             {
-                var description = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.FrontendMetaDefaultContentPageDescription);
+                var description = GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.ContentPageMetaDescription);
                 if (!string.IsNullOrEmpty(description))
                 {
                     metaData.Description = ParseMetaData(description, contentPage);

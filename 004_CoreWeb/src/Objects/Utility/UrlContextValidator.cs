@@ -9,7 +9,6 @@ using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Regions;
 using Core.DBO.Entity.Subscriptions;
 using Core.DBO.Static;
-using Core.Web.Objects.Admin;
 using norteNia.BLL.Web;
 using norteNia.BLL.Web.UrlBuilding;
 

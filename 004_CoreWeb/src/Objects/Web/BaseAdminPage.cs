@@ -6,39 +6,21 @@ using norteNia.Controls;
 using norteNia.Controls.Filters;
 using norteNia.Controls.Utilities;
 using Core.DBO.Entity;
-using Core.DBO.Entity.Admin;
 using Core.DBO.Static;
 using Core.Web.Admin;
 using Core.Web.Constants;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
-using norteNia.BLL.Paging;
 using norteNia.Core;
 using norteNia.Core.Utilities;
-using Core.Web.Admin.Exceptions;
 using Core.Web.Objects.Utility;
 using norteNia.Core.Config;
-using norteNia.Core.Entity;
 using norteNia.DAL;
-using norteNia.DAL.EntityMappings;
-using norteNia.DAL.Query;
 using norteNia.Core.Config.Constants;
-using norteNia.DAL.Query.Condition;
-using norteNia.PostcodeAW.Classes;
-using norteNia.PostcodeAW.Classes.Information;
-using norteNia.PostcodeAW.Classes.Lookup;
-using norteNia.PostcodeAW.Classes.Lookup.Response;
-using norteNia.PostcodeAW.Classes.Validation;
 using norteNia.Validation;
-using norteNia.BLL.Security.Utilities;
 using Core.BLL;
-using norteNia.PostcodeAW.Interfaces.Lookup;
-using Core.BLL.Permissions;
-using norteNia.DAL.Query.Criteria;
 using norteNia.Integration.SwfUpload;
 using Core.DBO.Entity.Media;
-using Core.Web.Objects.Media;
-using norteNia.DAL.Security;
 namespace Core.Web.Objects.Web
 {
    /// <summary>
@@ -51,7 +33,7 @@ namespace Core.Web.Objects.Web
 
        public override int ModuleID
        {
-           get { return (int)Modules.Admin; }
+           get { return (int)Core.DBO.Static.Modules.BackOfficeDefault; }
        }
 
        /// <summary>

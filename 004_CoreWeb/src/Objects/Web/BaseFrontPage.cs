@@ -47,7 +47,7 @@ namespace Core.Web.Objects.Web
             string url = Config<Core.Web.Constants.UrlConstants>.Current.DefaultPage + Config<Core.Web.Constants.UrlConstants>.Current.PageExtension;
             // The current raw URL is URL-encoded so it can travel as one query value for the
             // return.
-            UrlParameters getParams = new UrlParameters(Config<Constants.UrlConstants>.Current.ReturnUrlParameterName, Server.UrlEncode(ApplicationInstance.Instance.FullRawUrl));
+            UrlParameters getParams = new UrlParameters(Config<norteNia.BLL.Constants.UrlConstants>.Current.ReturnUrlParameterName, Server.UrlEncode(ApplicationInstance.Instance.FullRawUrl));
 
             // Response.Redirect ends the request by default, so nothing after it runs.
             this.Response.Redirect(UrlProvider.BuildUrlWithParams(url, getParams));

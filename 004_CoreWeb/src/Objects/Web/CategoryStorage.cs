@@ -10,7 +10,6 @@ using norteNia.Core.Config;
 using norteNia.Core.Model;
 using norteNia.DAL.Model;
 using norteNia.Core;
-using norteNia.Core.Attributes;
 using Core.Web.Constants;
 
 

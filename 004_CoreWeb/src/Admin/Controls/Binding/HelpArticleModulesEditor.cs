@@ -27,8 +27,8 @@ namespace Core.Web.Admin.Controls.Binding
             List<int> listedIDs = new List<int> { 1 };
             ICriterion detail = Expression.In("ModuleID", listedIDs);
 
-            moduleHasHelpArticleOfTypeCriterions.Add(HelpArticleTypes.ListingHelp, list);
-            moduleHasHelpArticleOfTypeCriterions.Add(HelpArticleTypes.DetailViewerHelp, detail);
+            moduleHasHelpArticleOfTypeCriterions.Add(HelpArticleTypes.FAQ, list);
+            moduleHasHelpArticleOfTypeCriterions.Add(HelpArticleTypes.DoYouKnow, detail);
         }
         public override ICriterion RelatableItemsDefaultCondition
         {

@@ -22,11 +22,11 @@ using log4net.Core;
 using norteNia.DAL.Commands;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Categories;
-using norteNia.Core.LinqExtensions;
 using Core.BLL.Logging;
 using norteNia.Controls.Collections;
 using Core.Web.Objects;
 using norteNia.Core.Commands;
+using File = System.IO.File;
 
 namespace Core.Web.Admin.Controls.Editor
 {
@@ -235,7 +235,7 @@ namespace Core.Web.Admin.Controls.Editor
 				return;
 			}
 			
-			ModificationTypes modificationType = this.isEntityNewBeforeSave ? ModificationTypes.Addition : ModificationTypes.Update;
+			ModificationTypes modificationType = this.isEntityNewBeforeSave ? ModificationTypes.Creation : ModificationTypes.Update;
 			EntityLogger.Notify(this.Entity, modificationType);
 			this.FinishCategoryImageSaving();
 		}
@@ -321,7 +321,7 @@ namespace Core.Web.Admin.Controls.Editor
 			catch (Exception)
 			{
 				// Any copy failure is reported as an IO error and no media file record is created.
-				return new CommandResultInfo(CommandResults.IOError);
+				return new CommandResultInfo(CommandResults.Error);
 			}
 			
 			MediaFile mediaFile =
@@ -389,7 +389,7 @@ namespace Core.Web.Admin.Controls.Editor
 		{
 			// A new image is logged as added to a category; a replaced one as an update.
 			ModificationTypes modificationType = this.isImageNewBeforeSave ?
-				ModificationTypes.MediaAdditionToCategory :
+				ModificationTypes.FileUpload :
 				ModificationTypes.Update;
 			EntityLogger.Notify(this.Entity.Image, modificationType);
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using Core.BLL.Logging;
 using Core.DBO.Entity.Content;
-using Core.DBO.Query.Queries.Content;
 using Core.DBO.Static;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;
@@ -154,7 +153,7 @@ namespace Core.Web.Admin.Controls.Editor
 
             // Saves the modifications
             ModificationTypes modificationType = (isEntityNewBeforeSave
-                                                      ? ModificationTypes.Insert
+                                                      ? ModificationTypes.Creation
                                                       : ModificationTypes.Update);
 
             // Logs an insert or an update using the flag captured in EntitySavingHandler, since

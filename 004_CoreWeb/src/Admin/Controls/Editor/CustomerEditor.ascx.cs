@@ -2,22 +2,16 @@ using System;
 using System.Web;
 using System.Web.UI;
 using norteNia.Core.Logging;
-using norteNia.Core.Web.Server;
 using Core.DBO.Config.Customers;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Security;
 using Core.DBO.Service.Security;
 using Core.DBO.Static;
 using Core.Web.Constants;
-using Core.Web.Settings;
-using Core.Web.Web;
 using norteNia.BLL.Security.Static;
 using norteNia.BLL.Web;
-using norteNia.Controls.Containers.Pagination;
-using norteNia.Core.Validation.Validators.Type;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.DAL.Queries.Generator;
 using norteNia.Validation.Validators;
 using log4net.Core;
 using Core.Web.Objects;
@@ -28,8 +22,8 @@ using norteNia.Core.Config.Constants;
 using Core.Web.Constants;
 using Core.DBO.Service.Customers;
 
-using norteNia.Core.Validation.Validators;
 using norteNia.Core.Model;
+using Core.Web.Objects.Controls;
 
 namespace Core.Web.Admin.Controls.Editor
 {
@@ -83,7 +77,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.CheckOption(SiteOptions.AccountPaymentMethod);
+                return SiteOptionsCollection.Instance.CheckOption(SiteOptions.AccountPaymentEnabled);
             }
         }
 
@@ -95,8 +89,8 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.ContainsKey((int)SiteOptions.Address) &&
-                    SiteOptionsCollection.Instance[(int)SiteOptions.Address].EqualTo(SiteOptionValues.AsText);
+                return SiteOptionsCollection.Instance.ContainsKey((int)SiteOptions.AddressAsText) &&
+                    SiteOptionsCollection.Instance[(int)SiteOptions.AddressAsText].EqualTo(SiteOptionValues.Enabled);
             }
         }
 
@@ -290,7 +284,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             if (e == null || e.Item == null) return;
 
-            ModificationTypes eventType = isEntityNewBeforeSave ? ModificationTypes.Added : ModificationTypes.Edited;
+            ModificationTypes eventType = isEntityNewBeforeSave ? ModificationTypes.Creation : ModificationTypes.Update;
             Core.BLL.Logging.EntityLogger.Notify(e.Item, eventType);
         }
 

@@ -31,8 +31,8 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.ContainsKey((int)SiteOptions.Address) &&
-                    SiteOptionsCollection.Instance[(int)SiteOptions.Address].EqualTo(SiteOptionValues.AsText);
+                return SiteOptionsCollection.Instance.ContainsKey((int)SiteOptions.AddressAsText) &&
+                    SiteOptionsCollection.Instance[(int)SiteOptions.AddressAsText].EqualTo(SiteOptionValues.Enabled);
             }
         }
 
@@ -83,7 +83,7 @@ namespace Core.Web.Admin.Controls.Editor
             if(customer == null || Entity == null)
             {
                 ActionResult = new norteNia.Core.ActionResultDescriptor(
-                    norteNia.Core.ActionResults.Fail,
+                    norteNia.Core.ActionResults.Error,
                     string.Format(Config<norteNia.Core.Constants.Messages>.Current.SomeErrorMessageTemplate, GlobalSettingsCollection.Instance.SupportEmailValue));
                 return;
             }
@@ -102,7 +102,7 @@ namespace Core.Web.Admin.Controls.Editor
             {
                 Logger.Log(Level.Error, ex.Message);
                 ActionResult = new norteNia.Core.ActionResultDescriptor(
-                    norteNia.Core.ActionResults.Fail,
+                    norteNia.Core.ActionResults.Error,
                     string.Format(Config<norteNia.Core.Constants.Messages>.Current.SomeErrorMessageTemplate, GlobalSettingsCollection.Instance.SupportEmailValue));
             }
         }

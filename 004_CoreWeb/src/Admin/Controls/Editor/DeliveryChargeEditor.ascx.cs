@@ -123,7 +123,7 @@ namespace Core.Web.Admin.Controls.Editor
             this.DeliveryMethod.TextField = "Name";
             this.DeliveryMethod.OrderField = "Name";
 
-            this.DeliveryMethod.Condition = Expression.NotEqual("DeliveryMethodID", (int)DeliveryMethods.Weight); // We cannot create charges by weight
+            this.DeliveryMethod.Condition = Expression.NotEqual("DeliveryMethodID", (int)DeliveryMethods.Download); // We cannot create charges by weight
 
             this.IntervalRequiredValidator.ErrorMessage = Config<CustomValidatorMessagesConfig>.Current.DeliveryChargeSelectInterval;
             this.IntervalCrossValidator.ErrorMessage = Config<CustomValidatorMessagesConfig>.Current.DeliveryChargeCrossInterval;

@@ -53,7 +53,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             e.IsValid = true;
 
-            if (!(this.DiscountType.SelectedValue.Equals(((int) DiscountTypes.Percantage).ToString())))
+            if (!(this.DiscountType.SelectedValue.Equals(((int) DiscountTypes.Percent).ToString())))
             {
                 return;
             }

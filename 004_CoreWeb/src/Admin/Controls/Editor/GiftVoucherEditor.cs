@@ -8,11 +8,9 @@ using System.Web.UI.WebControls.WebParts;
 using Core.DBO.Entity.GiftVouchers;
 using Core.DBO.Static;
 using Core.Web.Objects.Controls;
-using Core.Web.Objects.WebPage;
 using norteNia.BLL.Controls;
 using norteNia.Core.IoC;
 using norteNia.Core.EventArguments;
-using norteNia.Validation.Extensions;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Commands;
 using Core.DBO.Entity.Products;
@@ -76,7 +74,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.DisplayFeaturedProducts);
+                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.FeaturedProductEnabled);
             }
         }
 
@@ -84,7 +82,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.EnableModuleOutOfStock);
+                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.OutOfStockEnabled);
             }
         }
 
@@ -100,7 +98,7 @@ namespace Core.Web.Admin.Controls.Editor
             {
                 // A voucher is a product of the gift voucher type with quantity 1 and a constant
                 // stock level, so it never runs out.
-                Entity.Product.ProductType = ProductTypeCollection.Instance[(int)ProductType.GiftVoucher];
+                Entity.Product.ProductType = ProductTypeCollection.Instance[(int)ProductTypes.GiftVoucher];
                 Entity.Product.Quantity = 1;
                 Entity.Product.ConstantStockLevel = true;
                 newVoucherSaved = true;

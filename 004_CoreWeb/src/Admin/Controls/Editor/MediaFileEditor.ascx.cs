@@ -59,7 +59,7 @@ namespace Core.Web.Admin.Controls.Editor
                 return;
             }
 
-            var modificationType = isEntityNewBeforeSave ? ModificationTypes.Insert : ModificationTypes.Modify;
+            var modificationType = isEntityNewBeforeSave ? ModificationTypes.Creation : ModificationTypes.Update;
 
             EntityLogger.Notify(this.Entity, modificationType);
         }

@@ -113,7 +113,7 @@ namespace Core.Web.Admin.Controls.Editor {
 
 					if (customer == null) {
 						var urlFactory = Global.AdminUrlFactory.CreateBuilder();
-						Response.Redirect(urlFactory.GetClientListingUrl(typeof (PaymentOrder)));
+						Response.Redirect(urlFactory.GetClientListingUrl(typeof (PaymentOrder), null));
 					}
 					else {
 						Entity.CustomerProfile = customer.CustomerProfile;
@@ -180,14 +180,14 @@ namespace Core.Web.Admin.Controls.Editor {
 			}
 			
 			// The new-or-edit snapshot is used because after saving the entity is no longer new.
-			var type = isEntityNewBeforeSave ? ModificationTypes.Add : ModificationTypes.Edit;
+			var type = isEntityNewBeforeSave ? ModificationTypes.Creation : ModificationTypes.Update;
 			EntityLogger.Notify(Entity, type);
 
 			// Once completed, the order leaves the editor for the read-only viewer. This runs
 			// after logging so the change is still recorded.
 			if (Entity.IsCompleted) {
 				var urlFactory = Global.AdminUrlFactory.CreateBuilder();
-				Response.Redirect(urlFactory.GetClientViewerUrl(typeof (PaymentOrder), Entity.PaymentOrderID.Value));
+				Response.Redirect(urlFactory.GetClientViewerUrl(typeof (PaymentOrder), Entity.PaymentOrderID.Value, null));
 			}
 		}
 

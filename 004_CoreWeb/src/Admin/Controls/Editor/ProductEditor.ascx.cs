@@ -7,9 +7,7 @@
  using norteNia.Controls.Utilities;
 
  using norteNia.Core.Config.Constants;
- using norteNia.Web.Controls;
  using Core.DBO.Entity.Products;
- using Core.DBO.Indexation;
  using Core.Web.Constants;
  using norteNia.Core.EventArguments;
  using Core.Web.Objects.Controls;
@@ -32,12 +30,12 @@
 
          protected static bool IsFeaturedEnabled
          {
-             get { return Core.DBO.Static.SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.Product_Featured); }
+             get { return Core.DBO.Static.SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.FeaturedProductEnabled); }
          }
 
          protected static bool IsOutOfStockEnabled
          {
-             get { return Core.DBO.Static.SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.Product_OutOfStock); }
+             get { return Core.DBO.Static.SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.OutOfStockEnabled); }
          }
 
          protected bool ProductModelTypeChoiceAvailable
@@ -265,8 +263,8 @@
             if (Entity != null)
             {
                 Core.DBO.Static.ModificationTypes modType = isEntityNewBeforeSave
-                    ? Core.DBO.Static.ModificationTypes.Create
-                    : Core.DBO.Static.ModificationTypes.Edit;
+                    ? Core.DBO.Static.ModificationTypes.Creation
+                    : Core.DBO.Static.ModificationTypes.Update;
 
                 Core.BLL.Logging.EntityLogger.Notify(Entity, modType);
             }

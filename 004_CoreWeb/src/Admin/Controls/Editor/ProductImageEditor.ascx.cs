@@ -107,8 +107,8 @@
              }
 
              ModificationTypes modType = isEntityNewBeforeSave
-                 ? ModificationTypes.Add
-                 : ModificationTypes.Edit;
+                 ? ModificationTypes.Creation
+                 : ModificationTypes.Update;
 
              EntityLogger.Notify(Entity, modType);
          }
@@ -182,7 +182,7 @@
              }
              catch (Exception)
              {
-                 return new CommandResultInfo(CommandResults.Failure);
+                 return new CommandResultInfo(CommandResults.Error);
              }
 
              MediaFile mediaFile = new MediaFile()

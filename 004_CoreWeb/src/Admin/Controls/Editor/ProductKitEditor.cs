@@ -8,11 +8,9 @@ using System.Web.UI.WebControls.WebParts;
 using Core.DBO.Entity.ProductKits;
 using Core.DBO.Static;
 using Core.Web.Objects.Controls;
-using Core.Web.Objects.WebPage;
 using norteNia.BLL.Controls;
 using norteNia.Core.IoC;
 using norteNia.Core.EventArguments;
-using norteNia.Validation.Extensions;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Commands;
 using Core.DBO.Entity.Products;
@@ -66,7 +64,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.DisplayFeaturedProducts);
+                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.FeaturedProductEnabled);
             }
         }
 
@@ -74,7 +72,7 @@ namespace Core.Web.Admin.Controls.Editor
         {
             get
             {
-                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.EnableModuleOutOfStock);
+                return SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.OutOfStockEnabled);
             }
         }
         #endregion
@@ -88,7 +86,7 @@ namespace Core.Web.Admin.Controls.Editor
             if (Entity != null && Entity.IsNew)
             {
                 // A kit is a product of the kit type with quantity 1 and a constant stock level.
-                Entity.Product.ProductType = ProductTypeCollection.Instance[(int)ProductType.ProductKit];
+                Entity.Product.ProductType = ProductTypeCollection.Instance[(int)ProductTypes.Kit];
                 Entity.Product.Quantity = 1;
                 Entity.Product.ConstantStockLevel = true;
             }

@@ -8,7 +8,6 @@ using norteNia.BLL.Web;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Commands;
-using norteNia.DAL.ListCommands;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.Validation.Validators;
 using Core.DBO.Entity.Security;

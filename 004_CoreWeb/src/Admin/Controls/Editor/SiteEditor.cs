@@ -12,7 +12,7 @@ namespace Core.Web.Admin.Controls.Editor
     /// <summary>
     /// Site settings editor; all behaviour comes from the base editor.
     /// </summary>
-    public class SiteEditor : BeanEditorControl<Site>
+    public class SiteEditor : BeanEditorControl<Core.DBO.Entity.SiteOptions.Site>
     {
     }
 }

@@ -6,6 +6,7 @@ using Core.Web.Objects.Controls;
 using Core.Web.Objects.Controls.Settings;
 using norteNia.Core.Commands;
 using norteNia.Controls.Inputs;
+using FieldView = Core.Web.Objects.Controls.FieldView;
 
 namespace Core.Web.Admin.Controls.FileUpload
 {
@@ -14,7 +15,7 @@ namespace Core.Web.Admin.Controls.FileUpload
     /// entity is held in session between postbacks so Save can write to the same object that was
     /// loaded.
     /// </summary>
-    public class FileSetting : global::FileUpload, ISettingControl, IRichInput
+    public class FileSetting : FileUpload, ISettingControl, IRichInput
 	{
 		protected HtmlTableCell fieldViewCell;
 

@@ -25,7 +25,7 @@ namespace Core.Web.Admin.Controls.FileUpload
         private string errorMessage = string.Empty;
         private string validationGroup = string.Empty;
         private PermissionTypes controlPermission;
-        private PermissionTypes minimalPermissionLevel = PermissionTypes.Read | PermissionTypes.Update;
+        private PermissionTypes minimalPermissionLevel = PermissionTypes.Write;
         private const bool displayErrors = false;
         protected SwfFileUpload Upload;
         protected FilesList Preview;

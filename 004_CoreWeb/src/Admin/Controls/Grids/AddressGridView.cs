@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Core.DBO.Entity.Regions;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.Controls.Collections;
-using Core.BLL.Common;
 using Core.DBO.Entity.Customers;
 using norteNia.Core.Config;
 using Core.Web.Constants;
@@ -34,7 +33,7 @@ namespace Core.Web.Admin.Controls.Grids
         {
             // Without a current customer that has an ID, nothing is deleted and an error is
             // returned.
-            Customer currentCustomer = Admin.Global.EntityStorage.GetBean<Customer>().CurrentItem;
+            Customer currentCustomer = Global.EntityStorage.GetBean<Customer>().CurrentItem;
             if (currentCustomer == null || !currentCustomer.CustomerID.HasValue)
                 return new CommandResultInfo(CommandResults.Error);
 

@@ -23,7 +23,7 @@ namespace Core.Web.Admin.Controls.Grids
             DefaultCondition = Expression.NotEqual("Account.AccountType.AuthorityLevel.AuthorityLevelID", 1);
             // The own-account filter is added only when a user is present on the request.
             if (Context.User != null)
-                DefaultCondition = Expression.And(DefaultCondition, Expression.NotEqual("Account.AccountID", BLL.SecurityController.CurrentUser.AccountID));
+                DefaultCondition = Expression.And(DefaultCondition, Expression.NotEqual("Account.AccountID", norteNia.BLL.Security.SecurityController.CurrentUser.AccountID));
         }
     }
 }

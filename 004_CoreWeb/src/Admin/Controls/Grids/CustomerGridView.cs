@@ -1,5 +1,4 @@
 using Core.DBO.Entity.Customers;
-using Core.BLL.Common;
 using norteNia.Core;
 using norteNia.Core.Commands;
 using norteNia.DAL.BusinessObjects;
@@ -9,9 +8,7 @@ using Core.Web.Constants;
 using Core.DBO.Service.Customers;
 using Core.DBO.Entity.Regions;
 using Core.DBO.Service.Regions;
-using Core.DBO.Entity.CustomerProfiles;
 using norteNia.Validation;
-using Core.BLL.Security;
 
 namespace Core.Web.Admin.Controls.Grids
 {

@@ -1,4 +1,3 @@
-using Core.BLL.Orders;
 using Core.DBO.Entity.Orders;
 using norteNia.BLL;
 using norteNia.Core;

@@ -20,7 +20,7 @@ namespace Core.Web.Admin.Controls.Grids
             {
                 itemGroup = new KeyValuePair<int?, string>(
                                 itemGroup.Key, 
-                               Config<UI.UI>.Current.OrderGroupListingUndefinedValue);
+                               Config<Constants.UI.UI>.Current.OrderGroupListingUndefinedValue);
             }
             return itemGroup;
         }

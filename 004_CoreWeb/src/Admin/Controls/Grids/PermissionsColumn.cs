@@ -5,13 +5,13 @@ using Core.Web.Constants;
 namespace Core.Web.Admin.Controls.Grids
 {
     /// <summary>
-    /// Permission column where a null value shows the name of the Inherit permission type.
+    /// Permission column where a null value shows "Inherit": the permission comes from the role.
     /// </summary>
     public class PermissionsColumn : NullDefaultGridColumn
     {
         public PermissionsColumn()
         {
-            DefaultValue = Core.DBO.Static.PermissionTypeCollection.Instance[(int)PermissionType.Inherit].Name;
+            DefaultValue = "Inherit";
         }
     }
 

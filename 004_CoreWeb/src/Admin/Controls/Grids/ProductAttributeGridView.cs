@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Core.DBO.Entity.Products;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.Core;
-using norteNia.Core.Collections;
 using norteNia.Core.Commands;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Config.Constants;
@@ -23,10 +22,10 @@ namespace Core.Web.Admin.Controls.Grids
             get
             {
                 Product product = null;
-                if(Admin.Global.EntityStorage.GetBean<Product>() != null)
+                if(Global.EntityStorage.GetBean<Product>() != null)
                 {
                     // Stays null when no product bean exists.
-                    product = Admin.Global.EntityStorage.GetBean<Product>().CurrentItem;
+                    product = Global.EntityStorage.GetBean<Product>().CurrentItem;
                 }
                 return product;
             }

@@ -19,7 +19,7 @@ namespace Core.Web.Admin.Controls.Grids
         /// are not seen.
         /// </summary>
         readonly string digitalTypeName = ProductTypeCollection.Instance[2].Name;
-        readonly bool productAttributesEnabled = SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributes); 
+        readonly bool productAttributesEnabled = SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributesEnabled); 
 
         public override KeyValuePair<int?, string> GetGroup(Product item)
         {
@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Controls.Grids
             {
                 itemGroup = new KeyValuePair<int?, string>(
                                 itemGroup.Key,
-                               Config<UI.UI>.Current.ProductGroupListingUndefinedValue);
+                               Config<Constants.UI.UI>.Current.ProductGroupListingUndefinedValue);
             }
 
             //Modify Items in ProductType grouping when product attributes are disabled as when product model type name is Digital it means that it should be delivered via file. In all the other cases it should be delivered by delivery services
@@ -38,7 +38,7 @@ namespace Core.Web.Admin.Controls.Grids
             {
                 // Only the label changes; the key is kept, so merged types still carry their own
                 // keys.
-                itemGroup = new KeyValuePair<int?, string>(itemGroup.Key, Config<UI.UI>.Current.DeliveredProductsModelTypeName);
+                itemGroup = new KeyValuePair<int?, string>(itemGroup.Key, Config<Constants.UI.UI>.Current.DeliveredProductsModelTypeName);
             }
             return itemGroup;
         }

@@ -5,7 +5,6 @@ namespace Core.Web.Admin.Controls.Grids
     using System.Collections;
 
     using norteNia.Controls;
-    using norteNia.Controls.DynamicControls;
     using norteNia.Controls.Collections;
 
     using norteNia.DAL.Queries;
@@ -14,10 +13,8 @@ namespace Core.Web.Admin.Controls.Grids
     using norteNia.DAL.MetaData;
 
     using Core.DBO.Entity.ProductKits;
-    using Core.DBO.Entity.ProductKits.MasterEntries;
     using Core.DBO.Entity.Categories;
 
-    using Core.Web.Common.Helpers;
     using Core.Web.Constants;
 
     /// <summary>

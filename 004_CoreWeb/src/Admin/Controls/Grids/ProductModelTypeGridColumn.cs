@@ -23,7 +23,7 @@ namespace Core.Web.Admin.Controls.Grids
         /// Read once when the column is created, as in the product group grid.
         /// </summary>
         readonly string digitalTypeName = ProductTypeCollection.Instance[2].Name;
-        readonly bool productAttributesEnabled = SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributes); 
+        readonly bool productAttributesEnabled = SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributesEnabled); 
 
         public override void RenderValue(IBusinessObject item, HtmlTextWriter writer, bool isActive)
         {
@@ -36,7 +36,7 @@ namespace Core.Web.Admin.Controls.Grids
             // label.
             if (!productAttributesEnabled && !product.ProductType.Name.Equals(digitalTypeName))
             {
-                writer.Write(Config<UI.UI>.Current.DeliveredProductsModelTypeName);
+                writer.Write(Config<Constants.UI.UI>.Current.DeliveredProductsModelTypeName);
                 return;
             }
             writer.Write(product.ProductType.Name);

@@ -2,7 +2,6 @@ using System;
 using norteNia.Controls;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.Core.Validation.Constraints;
 using Core.DBO.Entity.Attributes;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;

@@ -6,6 +6,7 @@ using norteNia.Core.Config.Constants;
 using norteNia.DAL.Queries.Orders;
 using Core.DBO.Entity.Regions;
 using Core.Web.Objects.Controls;
+using norteNia.DAL.BusinessObjects;
 
 namespace Core.Web.Admin.Controls.Listing
 {

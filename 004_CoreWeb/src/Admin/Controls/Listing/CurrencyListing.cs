@@ -24,7 +24,7 @@ namespace Core.Web.Admin.Controls.Listing
         {
             string description = resultInfo.Description;
             // Any unsuccessful result is shown as a failure with the manager's description.
-            norteNia.Core.ActionResults state = resultInfo.IsSuccess ? norteNia.Core.ActionResults.Success : norteNia.Core.ActionResults.Fail;
+            norteNia.Core.ActionResults state = resultInfo.IsSuccess ? norteNia.Core.ActionResults.Success : norteNia.Core.ActionResults.Error;
             norteNia.Core.ActionResultDescriptor result = new norteNia.Core.ActionResultDescriptor(state, description);
 
             return result;

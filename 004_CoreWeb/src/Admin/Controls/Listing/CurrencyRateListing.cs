@@ -21,7 +21,6 @@ namespace Core.Web.Admin.Controls.Listing
     using Core.Web.Objects.Controls;
     using Core.Web.Admin.PageElements;
 
-    using Core.Web.Common.Helpers;
     using norteNia.DAL.MetaData;
     using norteNia.Core.Config.Constants;
 
@@ -136,7 +135,7 @@ namespace Core.Web.Admin.Controls.Listing
         {
             string description = resultInfo.Description;
             // Any unsuccessful result is shown as a failure with the manager's own description.
-            norteNia.Core.ActionResults state = resultInfo.IsSuccess ? norteNia.Core.ActionResults.Success : norteNia.Core.ActionResults.Fail;
+            norteNia.Core.ActionResults state = resultInfo.IsSuccess ? norteNia.Core.ActionResults.Success : norteNia.Core.ActionResults.Error;
             norteNia.Core.ActionResultDescriptor result = new norteNia.Core.ActionResultDescriptor(state, description);
 
             return result;

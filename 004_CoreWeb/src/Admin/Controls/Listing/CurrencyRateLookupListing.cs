@@ -8,7 +8,7 @@ using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries;
 using norteNia.DAL.MetaData;
 using Core.Web.Constants;
-using Core.Web.Common.Helpers;
+using norteNia.Controls;
 using norteNia.Core.Config.Constants;
 
 namespace Core.Web.Admin.Controls.Listing

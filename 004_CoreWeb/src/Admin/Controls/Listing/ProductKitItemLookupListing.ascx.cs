@@ -8,7 +8,6 @@ namespace Core.Web.Admin.Controls.Listing {
     using Core.Web.Objects.Controls;
     using norteNia.BLL.Web;
     using norteNia.Controls;
-    using norteNia.Controls.DataBound;
     using norteNia.Controls.Inputs;
     using norteNia.Core;
     using norteNia.Core.Config.Constants;

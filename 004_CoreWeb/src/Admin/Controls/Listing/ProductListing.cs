@@ -74,7 +74,7 @@ namespace Core.Web.Admin.Controls.Listing
 			// Attribute filters are added only when attributes are enabled and listing filtering
 			// by attributes is switched on.
 			if (SiteOptionsCollection.Instance.IsProductAttributesEnabled &&
-						SiteOptionsCollection.Instance.CheckOption(SiteOptions.AttributesProductListingFiltering))
+						SiteOptionsCollection.Instance.CheckOption(SiteOptions.ShowAttributeFiltersOnProductListing))
 			{
 				AddAttributeValuesFilters();
 			}

@@ -4,7 +4,7 @@ using System.Web.UI;
 using Core.DBO.Entity.Products;
 using Core.Web.Objects.Controls;
 using norteNia.DAL.Queries.Expressions;
-using Core.Web.Common.Helpers;
+using norteNia.Controls;
 using Core.Web.Constants;
 using norteNia.Core.Config.Constants;
 

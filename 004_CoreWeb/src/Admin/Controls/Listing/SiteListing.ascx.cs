@@ -5,7 +5,7 @@ namespace Core.Web.Admin.Controls.Listing {
     /// <summary>
     /// Listing of sites with a search box.
     /// </summary>
-    public class SiteListing : CoreListingControl<Site> {
+    public class SiteListing : CoreListingControl<Core.DBO.Entity.SiteOptions.Site> {
         protected FilterTextBox SearchBox;
     }
 }

@@ -62,7 +62,7 @@ namespace Core.Web.Admin.Controls.Settings
 				// name.
 				Logger.LogException(exc, "Could not copy default front logo image.", "eCommerce.Web.Objects.Handlers");
 			}
-			var frontLogoSetting = GlobalSettingsCollection.Instance.GetSetting<string>(GlobalSettings.FrontLogo);
+			var frontLogoSetting = GlobalSettingsCollection.Instance.GetSetting<string>(GlobalSettings.Logo);
 			frontLogoSetting.Value = fileName;
 			frontLogoSetting.Save();
 			// Forces the field to rebind so that the restored logo is shown in this response.

@@ -12,6 +12,14 @@ namespace Core.Web.Admin.Controls.Settings
     public partial class GeneralSettings : BaseControl, IStatelessControl
     {
         /// <summary>
+        /// The running application as the holder of the debug flag; null when it has none.
+        /// </summary>
+        private IApplicationConfig ApplicationConfig
+        {
+            get { return ApplicationInstance as IApplicationConfig; }
+        }
+
+        /// <summary>
         /// Wires the Save and Cancel buttons to postback actions and registers their handlers in
         /// the same step, so each button's action name matches a registered handler.
         /// </summary>
@@ -32,14 +40,14 @@ namespace Core.Web.Admin.Controls.Settings
 
             // The checkbox is loaded from the application only on the first request; on postback
             // the posted value is kept so Save stores what the user ticked.
-            if (!IsPostBack && ApplicationInstance.Instance != null)
+            if (!IsPostBack && ApplicationConfig != null)
             {
-                IsDebugMode.Checked = ApplicationInstance.Instance.IsDebugMode;
+                IsDebugMode.Checked = ApplicationConfig.IsDebugMode;
             }
 
             // This runs on every load so the result set by a handler in this request is what gets
             // shown.
-            ActionResultView.ActionResultSource = ApplicationInstance.Instance.RequestActionResult;
+            ActionResultView.ActionResultSource = ApplicationInstance.RequestActionResult;
         }
 
         /// <summary>
@@ -48,9 +56,9 @@ namespace Core.Web.Admin.Controls.Settings
         /// </summary>
         protected virtual void SaveActionHandler(Dictionary<string, string> args)
         {
-            if (ApplicationInstance.Instance != null)
+            if (ApplicationConfig != null)
             {
-                ApplicationInstance.Instance.IsDebugMode = IsDebugMode.Checked;
+                ApplicationConfig.IsDebugMode = IsDebugMode.Checked;
             }
 
             base.ApplicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(
@@ -62,15 +70,15 @@ namespace Core.Web.Admin.Controls.Settings
         /// </summary>
         protected virtual void CancelActionHandler(Dictionary<string, string> args)
         {
-            if (ApplicationInstance.Instance != null)
+            if (ApplicationConfig != null)
             {
-                IsDebugMode.Checked = ApplicationInstance.Instance.IsDebugMode;
+                IsDebugMode.Checked = ApplicationConfig.IsDebugMode;
             }
         }
 
         public void ForceDataBind()
         {
-            IsDebugMode.Checked = ApplicationInstance.Instance.IsDebugMode;
+            IsDebugMode.Checked = ApplicationConfig.IsDebugMode;
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Core.Web.Admin.Controls.Settings
         {
             base.OnLoad(e);
 
-            ActionResultView.ActionResultSource = ApplicationInstance.Instance.RequestActionResult;
+            ActionResultView.ActionResultSource = ApplicationInstance.RequestActionResult;
 
             // The uploaders are bound on every load so their configured options apply on postback
             // as well.
@@ -113,13 +113,13 @@ namespace Core.Web.Admin.Controls.Settings
                 ExtractFilesFromUpload(frontEndStyleUpload, Server.MapPath(FrontFilesVirtualPath), true) &&
                 ExtractFilesFromUpload(backEndStyleUpload, Server.MapPath(AdminFilesVirtualPath), true))
             {
-                ApplicationInstance.Instance.RequestActionResult.ActionResult =
+                ApplicationInstance.RequestActionResult.ActionResult =
                     new ActionResultDescriptor(ActionResults.Success,
                     Config<norteNia.Core.Constants.Messages>.Current.SuccessfulMessage);
             }
             else
             {
-                ApplicationInstance.Instance.RequestActionResult.ActionResult =
+                ApplicationInstance.RequestActionResult.ActionResult =
                     new ActionResultDescriptor(ActionResults.Error,
                         string.Format(messages.SomeErrorMessageTemplate,
                         GlobalSettingsCollection.Instance.SupportEmailValue));

@@ -13,6 +13,7 @@ using norteNia.Core.Config.Constants;
 using Core.Web.Constants;
 using norteNia.Core.Validation;
 using norteNia.Core.Validation.Regex;
+using RegularExpressionValidator = norteNia.Validation.Validators.RegularExpressionValidator;
 
 namespace Core.Web.Admin.Controls.Setup
 {

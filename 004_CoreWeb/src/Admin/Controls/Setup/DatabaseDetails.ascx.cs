@@ -17,6 +17,7 @@ namespace Core.Web.Admin.Controls.Setup
 {
 	using Constants = norteNia.Core.Config.Constants;
 	using TextBox = Core.Web.Objects.Controls.TextBox;
+	using FieldView = Core.Web.Objects.Controls.FieldView;
 	using CustomValidator = norteNia.Controls.Inputs.CustomValidator;
 
 	/// <summary>
@@ -123,7 +124,7 @@ namespace Core.Web.Admin.Controls.Setup
 			Validate();
 			if (IsValid)
 			{
-				ApplicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Ok, Constants.Config<InstallationConfig>.Current.ConnectionStringSuccessMessage);
+				ApplicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Success, Constants.Config<InstallationConfig>.Current.ConnectionStringSuccessMessage);
 			}
 		}
 

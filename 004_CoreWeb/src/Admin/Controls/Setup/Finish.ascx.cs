@@ -66,7 +66,11 @@ namespace Core.Web.Admin.Controls.Setup
 				// The setup context is cleared before the redirect, because Redirect ends the
 				// response and later code would not run.
 				Core.Web.Objects.Setup.Context.Current = null;
-				Response.Redirect(UrlBuilder.AdminDefaulPage);
+				// The host must restart the application to leave setup mode (Global keeps it in static
+				// state); Mono restarts on a change of web.config only, and requests sent while it
+				// unloads get no answer, so the browser waits on a static page meanwhile.
+				System.IO.File.SetLastWriteTimeUtc(Server.MapPath("~/web.config"), DateTime.UtcNow);
+				Response.Redirect(ResolveUrl(Constants.Config<Core.Web.Constants.UrlConstants>.Current.AdminFilesVirtualPath + "setup-finished.html"));
 			}
 			else
 			{

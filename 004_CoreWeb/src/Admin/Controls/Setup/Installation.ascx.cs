@@ -216,7 +216,7 @@ namespace Core.Web.Admin.Controls.Setup
 
 				Previous.Enabled = true;
 				Next.Enabled = true;
-				ApplicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Ok, Constants.Config<Messages>.Current.InstallationSuccessMessage);
+				ApplicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Success, Constants.Config<Messages>.Current.InstallationSuccessMessage);
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace Core.Web.Admin.Controls.Setup
         {
             get
             {
-                return Config<UI>.Current.FtpDetailsStepTitle;
+                return Config<UI>.Current.SmtpDetailsStepTitle;
             }
         }
         

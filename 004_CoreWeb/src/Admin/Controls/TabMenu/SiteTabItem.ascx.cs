@@ -6,7 +6,7 @@ namespace Core.Web.Admin.Controls.TabMenu
     /// <summary>
     /// Класс определяет функционал вкладки сайта.
     /// </summary>
-    public class SiteTabItem : EntityTabItem<Site>
+    public class SiteTabItem : EntityTabItem<Core.DBO.Entity.SiteOptions.Site>
 	{
 	}
 }

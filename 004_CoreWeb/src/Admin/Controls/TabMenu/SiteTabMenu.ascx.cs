@@ -11,7 +11,7 @@ namespace Core.Web.Admin.Controls.TabMenu
     /// <summary>
     /// Site tab container taking its current item from the entity storage.
     /// </summary>
-    public class SiteTabContainer : EntityTabContainer<Site>
+    public class SiteTabContainer : EntityTabContainer<Core.DBO.Entity.SiteOptions.Site>
     {
 
     }

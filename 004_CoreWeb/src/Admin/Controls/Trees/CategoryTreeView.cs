@@ -3,16 +3,11 @@ namespace Core.Web.Admin.Controls.Trees
   using System.Web.UI.WebControls;
   using norteNia.Core.Utilities;
   using norteNia.BLL.Web;
-  using Core.DBO.Configurator;
   using Core.DBO.Entity.Categories;
-  using Core.DBO.Entity.Pricing;
-  using Core.DBO.Exceptions;
-  using Core.Web.Configurator;
   using Core.Web.Objects.Controls;
   using norteNia.Controls.Collections;
   using Core.Web.Constants;
   using norteNia.DAL.BusinessObjects;
-  using norteNia.BLL.Data;
   using norteNia.Core.Config.Constants;
 
   /// <summary>

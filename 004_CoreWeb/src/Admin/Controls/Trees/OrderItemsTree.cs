@@ -13,7 +13,6 @@ namespace Core.Web.Admin.Controls.Trees
   using Core.Web.Objects.Actions.Orders;
   using norteNia.Core.Config.Constants;
   using Core.Web.Constants.UI;
-  using Core.Web.Global;
   using norteNia.Core.EventArguments;
   using Core.DBO.Service.Orders;
   using norteNia.DAL.Queries.Expressions;

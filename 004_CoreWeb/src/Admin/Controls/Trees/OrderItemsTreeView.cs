@@ -4,16 +4,11 @@ namespace Core.Web.Admin.Controls.Trees
   using System.Collections.Generic;
   using norteNia.Core.Utilities;
   using norteNia.BLL.Web;
-  using Core.DBO.Configurator;
   using Core.DBO.Entity.Categories;
-  using Core.DBO.Entity.Pricing;
-  using Core.DBO.Exceptions;
-  using Core.Web.Configurator;
   using Core.Web.Objects.Controls;
   using norteNia.Controls.Collections;
   using Core.Web.Constants;
   using norteNia.DAL.BusinessObjects;
-  using norteNia.BLL.Data;
   using norteNia.DAL.Queries.Expressions;
   using norteNia.Controls.Renderers;
   using norteNia.Core.Commands;
@@ -46,7 +41,7 @@ namespace Core.Web.Admin.Controls.Trees
     /// </summary>
     public override CommandResultInfo DeleteSelectedItems()
     {
-      CommandResultInfo result = new CommandResultInfo(CommandResults.Undefined);
+      CommandResultInfo result = new CommandResultInfo(CommandResults.Error);
 
       foreach (KeyValuePair<int, IOrderItem> item in this.SelectedItems)
       {

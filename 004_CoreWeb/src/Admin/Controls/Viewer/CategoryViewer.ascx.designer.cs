@@ -19,6 +19,6 @@ namespace Core.Web.Admin.Controls.Viewer {
 		protected global::Core.Web.Objects.Controls.BooleanLabel EnabledLabel;
 		protected global::norteNia.Controls.CollapsableBox ImageBox;
 		protected global::System.Web.UI.WebControls.Label ImageFieldView;
-		protected global::Core.Web.Admin.Controls.Viewer.ProductImages CategoryImages;
+		protected global::Core.Web.Admin.Controls.ProductImages CategoryImages;
 	}
 }

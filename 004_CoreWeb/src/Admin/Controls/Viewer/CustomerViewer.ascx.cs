@@ -2,8 +2,6 @@ namespace Core.Web.Admin.Controls.Viewer {
 	using System;
 
 	using Core.DBO.Entity.Customers;
-	using Core.DBO.Presentation;
-	using Core.DBO.Service.Common;
 	using Core.DBO.Static;
 	using Core.Web.Admin.Controls.Binding.AttributeValues;
 	using Core.Web.Objects.Utility;
@@ -14,7 +12,7 @@ namespace Core.Web.Admin.Controls.Viewer {
 				// Balance needs a saved customer with an account and the site-wide balance option
 				// turned on.
 				bool isAvaliable = this.Entity != null && !this.Entity.IsNew && this.Entity.HasAccount;
-				bool allowedInSetting = SiteOptionsCollection.Instance.CheckOption(SiteOptions.IsBalanceAviable);
+				bool allowedInSetting = SiteOptionsCollection.Instance.CheckOption(SiteOptions.AccountPaymentEnabled);
 
 				return isAvaliable && allowedInSetting;
 			}

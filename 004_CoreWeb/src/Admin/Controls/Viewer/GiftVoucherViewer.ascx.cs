@@ -12,11 +12,11 @@ namespace Core.Web.Admin.Controls.Viewer {
 		/// Read from site options on every access, so changes apply without reloading this control.
 		/// </summary>
 		protected static bool IsFeaturedEnabled {
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.IsFeaturedAllowed); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedProductEnabled); }
 		}
 
 		protected static bool IsOutOfStockEnabled {
-			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.IsOutOfStockProductsEnabled); }
+			get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.OutOfStockEnabled); }
 		}
 
 		protected override void OnLoad(System.EventArgs e) {

@@ -5,66 +5,36 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
-using norteNia.Core.Components.ActionResults;
 using norteNia.Core.Utilities;
-using norteNia.ExtendedControls.List.Publish;
-using norteNia.ExtendedControls.Repeaters;
-using norteNia.ExtendedControls.Select;
-using norteNia.ExtendedControls.Tabs;
-using norteNia.Integration.PayPal.EMP;
-using norteNia.Integration.PayPal.WPP;
 using norteNia.Controls;
 using norteNia.Core;
 using norteNia.Core.Config.Constants;
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
 using norteNia.BLL.Payment;
-using norteNia.DAL.Query;
-using norteNia.DAL.Criterion;
-using norteNia.BLL.Web.Resources;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
-using Core.Web.Admin.Controls.Login;
 using Core.Web.Objects;
 using Core.Web.Objects.Upload;
-using Core.Web.Objects.Events;
 using Core.Web.Objects.Controls;
 
 using Core.DBO;
 using Core.DBO.Config.Products;
 using Core.DBO.Static;
 using Core.DBO.Entity.Media;
-using Core.DBO.Entity.SiteStructure;
 using Core.DBO.Entity.Subscriptions;
-using Core.DBO.Entity.News;
-using Core.DBO.Entity.ContentPages;
 using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Regions;
-using Core.DBO.Entity.LinkList;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Entity.Customers;
-using Core.DBO.Entity.Offers;
 using Core.DBO.Entity.Products;
-using Core.DBO.Entity.Misc;
 using Core.DBO.Entity.SiteOptions;
-using Core.DBO.Service.Static;
-using Core.DBO.Service.Misc;
 using Core.DBO.Service.Customers;
-using Core.DBO.Service.SiteStructure;
 using Core.DBO.Service.SiteOptions;
-using Core.DBO.Service.ContentPages;
-using Core.DBO.Service.News;
-using Core.DBO.Service.Mail;
 using Core.DBO.Service.Products;
-using Core.DBO.Service.LinkList;
 using Core.DBO.Service.Subscriptions;
 using Core.DBO.Service.Orders;
 using Core.DBO.Service.Media;
 using Core.DBO.Service.Regions;
+using Label = Core.Web.Objects.Controls.Label;
 
-using Core.Web.Admin.Controls.Binding.Upload;
 
 namespace Core.Web.Admin.Controls.Viewer
 {

@@ -6,22 +6,15 @@ using System.Web.UI.HtmlControls;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Web;
 
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
-using Core.Web.Admin.Controls.Menu;
 using Core.Web.Objects;
 using Core.Web.Objects.Controls;
 
 using Core.DBO;
-using Core.DBO.Security;
 using Core.DBO.Entity.Security;
 using Core.DBO.Service.Security;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {

@@ -5,18 +5,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Payment;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
 using norteNia.Controls;
 using norteNia.BLL.Payment;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Objects;
 using Core.Web.Objects.Controls;
 

@@ -4,24 +4,18 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
 using norteNia.Controls;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Objects;
 using Core.Web.Objects.Controls;
 
 using Core.DBO;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Service.Orders;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {

@@ -6,21 +6,14 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
 using norteNia.Core.Config.Constants;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.Controls.Editor;
 using Core.Web.Objects;
 using Core.Web.Objects.Upload;
-using Core.Web.Objects.Events;
 using Core.Web.Objects.Controls;
 
 using Core.DBO;
@@ -31,6 +24,7 @@ using Core.DBO.Config.Products;
 using Core.DBO.Static;
 using Core.DBO.Service.Media;
 using Core.DBO.Service.Products;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {
@@ -60,7 +54,7 @@ namespace Core.Web.Admin.Controls.Viewer
             this.ProductImages.Images = new List<IImage>(){ Entity };
             this.ProductImages.ImageDescriptor = ProductImageDescriptor.Instance;
             // The field caption comes from the product image configuration, not from the markup.
-            ImageFieldView.Text = Constants.Config<ProductImageConfig>.Current.Image;
+            ImageFieldView.Text = Config<ProductImageConfig>.Current.Image;
         }
     }
 }

@@ -4,16 +4,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
 using norteNia.Controls;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Objects;
 using Core.Web.Objects.Controls;
@@ -22,7 +16,6 @@ using Core.DBO;
 using Core.DBO.Entity.Security;
 using Core.DBO.Entity.ProductKits;
 using Core.DBO.Service.ProductKits;
-using Core.DBO.Service.Static;
 
 namespace Core.Web.Admin.Controls.Viewer
 {

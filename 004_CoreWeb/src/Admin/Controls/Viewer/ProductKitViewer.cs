@@ -5,18 +5,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
 using norteNia.Core.Config.Constants;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.Controls.Binding.Products;
 using Core.Web.Objects;
@@ -30,6 +23,8 @@ using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.ProductKits;
 using Core.DBO.Service.Products;
+using norteNia.Controls;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {
@@ -79,12 +74,12 @@ namespace Core.Web.Admin.Controls.Viewer
         /// </summary>
         protected static bool IsFeaturedEnabled
         {
-            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.Featured); }
+            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedProductEnabled); }
         }
 
         protected static bool IsOutOfStockEnabled
         {
-            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.Stock); }
+            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.OutOfStockEnabled); }
         }
 
         protected override void OnLoad( EventArgs e )
@@ -96,7 +91,7 @@ namespace Core.Web.Admin.Controls.Viewer
             this.ProductImagesListControl.Product = this.Entity.Product;
             // The caption comes from the kit configuration, so kits can label their categories
             // differently from products.
-            ProductCategoriesLabel.Text = Constants.Config<ProductKitConfig>.Current.RelatedCategories;
+            ProductCategoriesLabel.Text = Config<ProductKitConfig>.Current.RelatedCategories;
         }
     }
 }

@@ -5,18 +5,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
 using norteNia.Core.Config.Constants;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.Controls.Binding.Products;
 using Core.Web.Objects;
@@ -29,6 +22,8 @@ using Core.DBO.Static;
 using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Products;
 using Core.DBO.Service.Products;
+using norteNia.Controls;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {
@@ -95,12 +90,12 @@ namespace Core.Web.Admin.Controls.Viewer
         /// </summary>
         protected static bool IsFeaturedEnabled
         {
-            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.Featured); }
+            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.FeaturedProductEnabled); }
         }
 
         protected static bool IsOutOfStockEnabled
         {
-            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.Stock); }
+            get { return SiteOptionsCollection.Instance.CheckOption(SiteOptions.OutOfStockEnabled); }
         }
 
         /// <summary>
@@ -122,8 +117,8 @@ namespace Core.Web.Admin.Controls.Viewer
             this.ProductFilesListControl.Product = this.Entity;
             // The captions come from the product configuration instead of fixed text in the
             // markup.
-            ProductCategoriesLabel.Text = Constants.Config<ProductConfig>.Current.Categories;
-            ProductAttributesLabel.Text = Constants.Config<ProductConfig>.Current.Attributes;
+            ProductCategoriesLabel.Text = Config<ProductConfig>.Current.Categories;
+            ProductAttributesLabel.Text = Config<ProductConfig>.Current.Attributes;
         }
     }
 }

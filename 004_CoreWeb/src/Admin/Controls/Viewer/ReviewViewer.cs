@@ -5,17 +5,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 using norteNia.Core.Utilities;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Objects;
 using Core.Web.Objects.Controls;
 
@@ -24,6 +17,7 @@ using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Service.Customers;
 using Core.DBO.Service.Products;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {

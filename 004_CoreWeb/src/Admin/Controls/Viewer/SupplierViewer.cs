@@ -4,19 +4,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Lookup;
 using norteNia.BLL.Web;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 using norteNia.Controls;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Admin.Controls.Viewer;
-using Core.Web.Admin.Controls.Binding.Common;
 using Core.Web.Objects;
 using Core.Web.Objects.Controls;
 
@@ -27,6 +19,7 @@ using Core.DBO.Entity.Regions;
 using Core.DBO.Entity.Products;
 using Core.DBO.Config.Products;
 using Core.DBO.Service.Products;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {

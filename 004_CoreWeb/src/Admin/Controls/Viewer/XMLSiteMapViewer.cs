@@ -5,14 +5,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using norteNia.BLL.Controls;
-using norteNia.Core.Components.ActionResults;
 
-using norteNia.Controls.Paging;
-using norteNia.Web.UI.Core;
-using norteNia.BLL.Web.Resources;
 
-using Core.Web.Admin.Configuration;
-using Core.Web.Admin.Security;
 using Core.Web.Admin.Controls.Editor;
 using Core.Web.Admin.Controls.XMLSiteMap;
 using Core.Web.Admin.Controls.Viewer;
@@ -23,7 +17,7 @@ using Core.DBO;
 using Core.DBO.Entity.Security;
 using Core.DBO.Entity.SiteOptions;
 using Core.DBO.Service.SiteOptions;
-using Core.DBO.Service.Static;
+using Label = Core.Web.Objects.Controls.Label;
 
 namespace Core.Web.Admin.Controls.Viewer
 {
@@ -44,7 +38,7 @@ namespace Core.Web.Admin.Controls.Viewer
         protected Label FileName;
         protected FieldView MaxRecordsCountPerFileFieldView;
         protected Label MaxRecordsCountPerFile;
-        protected SiteMapExport SiteMapExport;
+        protected XMLSiteMap.SiteMapExport SiteMapExport;
 
         /// <summary>
         /// This work is done in init, not load, so the export control has its page type and data

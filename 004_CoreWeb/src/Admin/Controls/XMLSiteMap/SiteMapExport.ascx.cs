@@ -14,8 +14,6 @@ using Core.Web.Objects.SiteMapGeneration;
 using norteNia.Controls;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Entity.SiteOptions;
-using Core.DataMapping.EntityMappings;
-using norteNia.Core.Entity;
 using Core.DBO.Static;
 using norteNia.BLL.Web;
 using norteNia.Core;
@@ -308,17 +306,17 @@ namespace Core.Web.Admin.Controls.XMLSiteMap
             // sources.
             switch (SitemapPageTypeID)
             { 
-                case (int)SiteMapPageTypeEnum.ContentPage:
+                case (int)SiteMapPageTypes.ContentPages:
                     siteMapSources.Add(new ContentPageSiteMapGenerator());
                     CustomActionResult.Visible = false;
                 break;
 
-                case (int)SiteMapPageTypeEnum.Category:
+                case (int)SiteMapPageTypes.Categories:
                     siteMapSources.Add(new CategorySiteMapGenerator());
                     CustomActionResult.Visible = false;
                 break;
 
-                case (int)SiteMapPageTypeEnum.Product:
+                case (int)SiteMapPageTypes.Products:
                     siteMapSources.Add(new ProductSiteMapGenerator());
                     CustomActionResult.Visible = false;
                 break;

@@ -12,7 +12,6 @@ using norteNia.BLL.Controls;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.Controls.Tabs;
 using norteNia.Core.Config.Constants;
-using norteNia.Controls.Settings;
 using norteNia.BLL.Web;
 using Core.Web.Admin.Controls.Editor;
 using Core.Web.Admin.Controls.TabMenu;
@@ -38,7 +37,7 @@ namespace Core.Web.Admin.Pages.AddressPages
         {
             get
             {
-                return (int)Modules.Addresses;
+                return (int)Modules.DeliveryAddressManagement;
             }
         }
         
@@ -87,7 +86,7 @@ namespace Core.Web.Admin.Pages.AddressPages
 			base.OnLoad(e);
 			
 			// Addresses are shown under the Customers menu entry, not under their own module.
-			MenuAssistant.Instance.SetModule(this, Modules.Customers);
+			MenuAssistant.Instance.SetModule(this, Modules.CustomerManagement);
 		}
     }
 }

@@ -13,6 +13,7 @@ using norteNia.BLL.Web.UrlBuilding;
 using Core.Web.Objects.Actions;
 using norteNia.BLL.Web;
 using Core.Web.Admin.Controls;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.AddressPages
 {
@@ -34,7 +35,7 @@ namespace Core.Web.Admin.Pages.AddressPages
 		{
 			get
 			{
-				return (int)Modules.Addresses;
+				return (int)Modules.DeliveryAddressManagement;
 			}
 		}
 
@@ -99,9 +100,9 @@ namespace Core.Web.Admin.Pages.AddressPages
 			base.OnLoad(e);
 
 			// The page is highlighted under the Customers menu.
-			MenuAssistant.Instance.SetModule(this, Modules.Customers);
+			MenuAssistant.Instance.SetModule(this, Modules.CustomerManagement);
 			// Check boxes for selecting and deleting appear only for permissions above read.
-			Listing.ShowCheckBoxColumn = PagePermissions > AdminPermissions.Read;
+			Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
 		}
     }
 }

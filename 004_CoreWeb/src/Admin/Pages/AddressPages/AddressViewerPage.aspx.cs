@@ -32,7 +32,7 @@ namespace Core.Web.Admin.Pages.AddressPages
 		{
 			get
 			{
-				return (int)Modules.Addresses;
+				return (int)Modules.DeliveryAddressManagement;
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace Core.Web.Admin.Pages.AddressPages
 			base.OnLoad(e);
 			
 			// Shown under the Customers menu.
-			MenuAssistant.Instance.SetModule(this, Modules.Customers);
+			MenuAssistant.Instance.SetModule(this, Modules.CustomerManagement);
 		}
     }
 }

@@ -16,7 +16,7 @@ using norteNia.Controls.Tabs;
 using norteNia.Core.EventArguments;
 using norteNia.BLL.Web;
 using norteNia.Core.Logging;
-using norteNia.Core.Utilities.Security;
+using norteNia.BLL.Security.Static;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.Core.Config.Constants;
@@ -47,7 +47,7 @@ namespace Core.Web.Admin.Pages.AdministratorPages
         {
             get
             {
-                return (int)Modules.Administrators;
+                return (int)Modules.AdministratorManagement;
             }
         }
 
@@ -77,7 +77,7 @@ namespace Core.Web.Admin.Pages.AdministratorPages
 
                 // Only accounts whose authority level is Admin count toward the limit.
                 int administratorsCountInTheStorage = Factory<Administrator>.Current.GetCount(Expression.Equal("Account.AccountType.AuthorityLevel.AuthorityLevelID",
-                    (int)AuthorityLevels.Admin));
+                    (int)AuthorityLevels.Administrator));
 
                 // With a limit of 3 and 3 stored, creation is refused; with 2 stored it proceeds.
                 if (administratorsCountInTheStorage >= administratorsCount)

@@ -9,12 +9,12 @@ using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.BLL.Web;
-using norteNia.BLL.Web.ViewStates;
 using norteNia.Core.Config.Constants;
 using Core.Web.Constants;
 using Core.Web.Objects.Actions.Administrators;
 using Core.Web.Admin.Controls;
 using Core.Web.Objects.Actions;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.AdministratorPages
 {
@@ -35,7 +35,7 @@ namespace Core.Web.Admin.Pages.AdministratorPages
         {
             get
             {
-                return (int)Modules.Administrators;
+                return (int)Modules.AdministratorManagement;
             }
         }
 
@@ -44,7 +44,7 @@ namespace Core.Web.Admin.Pages.AdministratorPages
             base.OnLoad(e);
 
             // Selection check boxes appear only above read permission.
-            Listing.ShowCheckBoxColumn = PagePermissions > AdminPermissions.Read;
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.AdministratorPages
         {
             get
             {
-                return (int)Modules.Administrators;
+                return (int)Modules.AdministratorManagement;
             }
         }
     }

@@ -8,6 +8,7 @@ using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.BLL.Web;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.AdvertisementSourcePages
 {
@@ -28,7 +29,7 @@ namespace Core.Web.Admin.Pages.AdvertisementSourcePages
         {
             get
             {
-                return (int)Modules.AdvertisementSources;
+                return (int)Modules.AdvertisementSourceManagement;
             }
         }
 
@@ -37,7 +38,7 @@ namespace Core.Web.Admin.Pages.AdvertisementSourcePages
             base.OnLoad(e);
 
             // Selection check boxes appear only when permissions exceed read.
-            Listing.ShowCheckBoxColumn = PagePermissions > AdminPermissions.Read;
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
         }        
     }
 }

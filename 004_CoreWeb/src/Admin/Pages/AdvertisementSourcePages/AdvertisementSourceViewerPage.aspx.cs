@@ -28,7 +28,7 @@ namespace Core.Web.Admin.Pages.AdvertisementSourcePages
         {
             get
             {
-                return (int)Modules.AdvertisementSources;
+                return (int)Modules.AdvertisementSourceManagement;
             }
         }
     }

@@ -11,6 +11,7 @@ using norteNia.Core.EventArguments;
 using Core.Web.Objects.Actions;
 using norteNia.BLL.Web;
 using Attribute = Core.DBO.Entity.Attributes.Attribute;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.AttributePages
 {
@@ -32,7 +33,7 @@ namespace Core.Web.Admin.Pages.AttributePages
         {
             get
             {
-                return (int)Modules.Attributes;
+                return (int)Modules.AttributeManagement;
             }
         }
 
@@ -69,7 +70,7 @@ namespace Core.Web.Admin.Pages.AttributePages
             base.OnLoad(e);
 
             // Permissions are compared as integers; check boxes appear only above read.
-            Listing.ShowCheckBoxColumn = (int)PagePermissions > (int)AdminPermissions.Read;
+            Listing.ShowCheckBoxColumn = (int)PagePermissions > (int)PermissionTypes.Read;
         }        
     }
 }

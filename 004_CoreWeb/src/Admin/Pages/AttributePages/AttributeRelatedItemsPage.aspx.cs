@@ -92,7 +92,7 @@ namespace Core.Web.Admin.Pages.AttributePages
         {
             get
             {
-                return (int)DBO.Static.Modules.Attributes;
+                return (int)DBO.Static.Modules.AttributeManagement;
             }
         }
 

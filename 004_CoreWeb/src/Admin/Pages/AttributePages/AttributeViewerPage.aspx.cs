@@ -13,8 +13,6 @@ namespace Core.Web.Admin.Pages.AttributePages
     using Core.Web.Constants;
     using Core.Web.Objects.Actions.Attributes;
     using Core.Web.Objects.Controls;
-    using Core.Web.Objects.Controls.TabMenu;
-    using Core.Web.Objects.EntityUrls.Config;
     using Core.Web.Objects.Utility;
     using Core.Web.Objects.Web;
 
@@ -63,7 +61,7 @@ namespace Core.Web.Admin.Pages.AttributePages
         {
             get
             {
-                return (int)DBO.Static.Modules.Attributes;
+                return (int)DBO.Static.Modules.AttributeManagement;
             }
         }
 

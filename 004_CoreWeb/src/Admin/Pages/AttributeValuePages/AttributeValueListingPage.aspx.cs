@@ -15,6 +15,7 @@ namespace Core.Web.Admin.Pages.AttributeValuePages
     using System.Collections.Generic;
     using System;
     using Attribute = Core.DBO.Entity.Attributes.Attribute;
+    using norteNia.Core.Security;
 
     public partial class AttributeValueListingPage : CoreListingPage<AttributeValue>
     {
@@ -37,7 +38,7 @@ namespace Core.Web.Admin.Pages.AttributeValuePages
         {
             get
             {
-                return (int)Core.DBO.Static.Modules.AttributeValues;
+                return (int)Core.DBO.Static.Modules.AttributeValuesManagement;
             }
         } // ModuleID
 
@@ -127,7 +128,7 @@ namespace Core.Web.Admin.Pages.AttributeValuePages
 
             // The Attributes menu is highlighted instead of this page's own AttributeValues
             // module, so values show up under their parent section.
-            MenuAssistant.Instance.SetModule(this, Core.DBO.Static.Modules.Attributes);
+            MenuAssistant.Instance.SetModule(this, Core.DBO.Static.Modules.AttributeManagement);
 
             // Row checkboxes, which are used for bulk delete, appear only when the user has more
             // than read permission.

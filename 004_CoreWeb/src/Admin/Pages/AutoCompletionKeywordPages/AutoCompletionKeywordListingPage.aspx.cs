@@ -5,6 +5,7 @@ namespace Core.Web.Admin.Pages.AutoCompletionKeywordPages
     using Core.Web.Objects.Controls;
     using Core.Web.Objects.Actions;
     using System;
+    using norteNia.Core.Security;
 
     public partial class AutoCompletionKeywordListingPage : CoreListingPage<DBO.Entity.AutoCompletionKeywords.AutoCompletionKeyword>
     {
@@ -23,7 +24,7 @@ namespace Core.Web.Admin.Pages.AutoCompletionKeywordPages
         {
             get
             {
-                return (int)DBO.Static.Modules.AutoCompletionKeywords;
+                return (int)DBO.Static.Modules.AutocompleteKeywordsManagement;
             }
         } // ModuleID
 
@@ -61,7 +62,7 @@ namespace Core.Web.Admin.Pages.AutoCompletionKeywordPages
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > norteNia.BLL.Security.PermissionTypes.Read;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         } // OnLoad
 
         #endregion

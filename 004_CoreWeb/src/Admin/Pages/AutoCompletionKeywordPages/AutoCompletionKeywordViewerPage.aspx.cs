@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.AutoCompletionKeywordPages
         {
             get
             {
-                return (int)DBO.Static.Modules.AutoCompletionKeywords;
+                return (int)DBO.Static.Modules.AutocompleteKeywordsManagement;
             }
         }
 

@@ -7,7 +7,6 @@ namespace Core.Web.Admin.Pages.CategoryPages
     using Core.Web.Objects.Actions;
     using Core.Web.Objects.Actions.Categories;
     using Core.Web.Objects.Controls;
-    using Core.Web.Objects.Controls.TabMenu;
     using System;
     using norteNia.BLL.Controls;
     using norteNia.BLL.Security;
@@ -31,7 +30,7 @@ namespace Core.Web.Admin.Pages.CategoryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Categories;
+                return (int)DBO.Static.Modules.CategoryManagement;
             }
         } // ModuleID
 

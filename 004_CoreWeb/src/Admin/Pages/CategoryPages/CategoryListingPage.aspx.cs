@@ -16,6 +16,7 @@ namespace Core.Web.Admin.Pages.CategoryPages
     using norteNia.BLL.Web.UrlBuilding;
     using norteNia.Core.Config.Constants;
     using Core.DBO;
+    using norteNia.Core.Security;
 
     public partial class CategoryListingPage : CoreListingPage<Category>
     {
@@ -38,7 +39,7 @@ namespace Core.Web.Admin.Pages.CategoryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Categories;
+                return (int)DBO.Static.Modules.CategoryManagement;
             }
         } // ModuleID
 

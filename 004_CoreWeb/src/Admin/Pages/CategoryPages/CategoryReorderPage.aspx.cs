@@ -27,7 +27,7 @@ namespace Core.Web.Admin.Pages.CategoryPages
             {
                 List<BreadCrumbsItem> path = new List<BreadCrumbsItem>();
 
-                IModule tabModule = SecurityController.ModuleService.GetModule((int)DBO.Static.Modules.Catalogue);
+                IModule tabModule = SecurityController.ModuleService.GetModule((int)DBO.Static.Modules.BackOfficeDefault);
                 path.Add(new BreadCrumbsItem(tabModule.Title, UrlBuilder.AdminDefaulPage));
 
                 IModule module = SecurityController.ModuleService.GetModule(this.ModuleID);
@@ -46,7 +46,7 @@ namespace Core.Web.Admin.Pages.CategoryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Categories;
+                return (int)DBO.Static.Modules.CategoryManagement;
             }
         }
 

@@ -9,7 +9,6 @@ namespace Core.Web.Admin.Pages.CategoryPages
     using Core.Web.Admin.PageElements;
     using Core.Web.Objects.Actions;
     using Core.Web.Objects.Controls;
-    using Core.Web.Objects.Controls.TabMenu;
     using Core.Web.Objects.EntityUrls.Config;
 
     public partial class CategoryViewerPage : CoreViewerPage<Category>
@@ -50,7 +49,7 @@ namespace Core.Web.Admin.Pages.CategoryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Categories;
+                return (int)DBO.Static.Modules.CategoryManagement;
             }
         }
 

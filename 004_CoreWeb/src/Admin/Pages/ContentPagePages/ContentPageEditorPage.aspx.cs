@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.ContentPagePages
         {
             get
             {
-                return (int)DBO.Static.Modules.ContentPages;
+                return (int)DBO.Static.Modules.ContentPageManagement;
             }
         } // ModuleID
 

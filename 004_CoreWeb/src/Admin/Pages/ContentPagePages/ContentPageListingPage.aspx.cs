@@ -5,6 +5,7 @@ namespace Core.Web.Admin.Pages.ContentPagePages
     using Core.Web.Admin.Controls.Listing;
     using Core.Web.Admin.Controls.Trees;
     using System;
+    using norteNia.Core.Security;
 
     public partial class ContentPageListingPage : Core.Web.Objects.Controls.CoreListingPage<DBO.Entity.Content.ContentPage>
     {
@@ -23,7 +24,7 @@ namespace Core.Web.Admin.Pages.ContentPagePages
         {
             get
             {
-                return (int)DBO.Static.Modules.ContentPages;
+                return (int)DBO.Static.Modules.ContentPageManagement;
             }
         } // ModuleID
 
@@ -48,7 +49,7 @@ namespace Core.Web.Admin.Pages.ContentPagePages
         {
             base.OnLoad(e);
             // Checkboxes are shown only to users with more than read permission.
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > norteNia.BLL.Security.PermissionTypes.Read;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         } // OnLoad
 
         #endregion

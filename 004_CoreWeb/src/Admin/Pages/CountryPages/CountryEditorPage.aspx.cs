@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.CountryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Countries;
+                return (int)DBO.Static.Modules.CountryManagement;
             }
         } // ModuleID
 

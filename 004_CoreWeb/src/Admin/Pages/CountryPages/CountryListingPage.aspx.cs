@@ -4,6 +4,7 @@ namespace Core.Web.Admin.Pages.CountryPages
     using Core.Web.Admin.Controls.Listing;
     using Core.Web.Objects.Controls;
     using System;
+    using norteNia.Core.Security;
 
     public partial class CountryListingPage : CoreListingPage<DBO.Entity.Regions.Country>
     {
@@ -25,7 +26,7 @@ namespace Core.Web.Admin.Pages.CountryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Countries;
+                return (int)DBO.Static.Modules.CountryManagement;
             }
         } // ModuleID
 
@@ -37,7 +38,7 @@ namespace Core.Web.Admin.Pages.CountryPages
         {
             base.OnLoad(e);
             // Checkboxes are shown only to users with more than read permission.
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > norteNia.BLL.Security.PermissionTypes.Read;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         } // OnLoad
 
         #endregion

@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.CountryPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Countries;
+                return (int)DBO.Static.Modules.CountryManagement;
             }
         }
 

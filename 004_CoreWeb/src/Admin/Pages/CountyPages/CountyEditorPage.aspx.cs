@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.CountyPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Counties;
+                return (int)DBO.Static.Modules.CountyManagement;
             }
         } // ModuleID
 

@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.CountyPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Counties;
+                return (int)DBO.Static.Modules.CountyManagement;
             }
         }
 

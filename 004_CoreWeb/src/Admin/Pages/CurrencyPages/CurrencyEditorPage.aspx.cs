@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.CurrencyPages
         {
             get
             {
-                return (int)DBO.Static.Modules.Currencies;
+                return (int)DBO.Static.Modules.CurrencyManagement;
             }
         } // ModuleID
 

@@ -6,6 +6,7 @@ using Core.Web.Objects.Controls;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Security.DTO.Menu;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.CurrencyPages
 {
@@ -33,7 +34,7 @@ namespace Core.Web.Admin.Pages.CurrencyPages
 
             // Only users with more than view permission get row checkboxes, since the selection
             // feeds editing actions.
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > ItemPermission.View;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
 		}
 
         protected override void AddActionButtons()

@@ -1,18 +1,15 @@
 using System;
 using Core.Web.Admin.Controls.Binding.Customers;
 using Core.DBO.Static;
-using Core.Web.Admin.Controls.Editor.TabEditorAddons.Customer;
 using Core.Web.Admin.Controls.TabMenu;
 using Core.Web.Objects.Actions.Customers;
 using Core.Web.Objects.Controls;
-using Core.Web.Admin.Controls.Viewer.TabEditorAddons.Customer;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
 using norteNia.Core.EventArguments;
 using norteNia.Controls.Tabs;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Customers;
-using norteNia.Controls.Toolbars;
 
 namespace Core.Web.Admin.Pages.CustomerPages
 {
@@ -81,8 +78,8 @@ namespace Core.Web.Admin.Pages.CustomerPages
         /// </summary>
         private void SetTabs()
         {
-            this.SetTab(DiscountCodeTab, SiteOptionsCollection.Instance.CheckOption(SiteOptions.UseDiscountCodes));
-            this.SetTab(AttributesTab, SiteOptionsCollection.Instance.CheckOption(SiteOptions.UseCustomerAttributes));
+            this.SetTab(DiscountCodeTab, SiteOptionsCollection.Instance.CheckOption(SiteOptions.CustomerDiscountEnabled));
+            this.SetTab(AttributesTab, SiteOptionsCollection.Instance.CheckOption(SiteOptions.CustomerAttributesEnabled));
         }
 
         /// <summary>

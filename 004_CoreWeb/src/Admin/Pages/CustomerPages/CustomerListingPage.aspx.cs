@@ -1,13 +1,13 @@
 using System;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Static;
-using Core.Web.Admin.Controls.Actions.Customers;
 using Core.Web.Admin.Controls.Listing;
 using Core.Web.Objects.Actions.Customers;
 using Core.Web.Objects.Controls;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Security.DTO.Menu;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.CustomerPages
 {
@@ -81,7 +81,7 @@ namespace Core.Web.Admin.Pages.CustomerPages
             base.OnLoad(e);
 
             var hasExporting = SiteOptionsCollection.Instance.IsCustomerExportEnabled;
-            var hasAdmin = this.PagePermissions > ItemPermission.View;
+            var hasAdmin = this.PagePermissions > PermissionTypes.Read;
 
             if (IsUseEmailAsLoginEnabled)
             {

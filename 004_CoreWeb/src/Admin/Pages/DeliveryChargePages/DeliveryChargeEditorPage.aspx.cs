@@ -5,7 +5,6 @@ using Core.Web.Admin.Controls.TabMenu;
 using norteNia.BLL.Controls;
 using norteNia.Core.Config.Constants;
 using System;
-using norteNia.Controls.Toolbars;
 
 namespace Core.Web.Admin.Pages.DeliveryChargePages
 {

@@ -4,7 +4,7 @@ using Core.Web.Objects.Controls;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Security.DTO.Menu;
 using System;
-using Core.Web.Admin.Controls.Actions.Products;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.DeliveryChargePages
 {
@@ -35,7 +35,7 @@ namespace Core.Web.Admin.Pages.DeliveryChargePages
 			base.OnLoad(e);
 
             // Same rule as the other listing pages.
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > ItemPermission.View;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
 
 		#endregion

@@ -8,7 +8,6 @@ using norteNia.Controls.Tabs;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.EventArguments;
 using norteNia.BLL.Controls;
-using norteNia.Controls.Toolbars;
 
 namespace Core.Web.Admin.Pages.DiscountCodePages
 {

@@ -4,7 +4,7 @@ using Core.Web.Objects.Controls;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Security.DTO.Menu;
 using System;
-using Core.Web.Admin.Controls.Actions.Products;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.DiscountCodePages
 {
@@ -34,7 +34,7 @@ namespace Core.Web.Admin.Pages.DiscountCodePages
 		{
 			base.OnLoad(e);
 
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > ItemPermission.View;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
 
 		#endregion

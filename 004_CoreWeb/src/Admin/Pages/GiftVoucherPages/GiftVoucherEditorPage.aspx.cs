@@ -8,7 +8,6 @@ using Core.DBO.Entity.Products;
 using Core.DBO.Config.GiftVouchers;
 using norteNia.BLL.Controls;
 using norteNia.Core.Config.Constants;
-using norteNia.Controls.Toolbars;
 
 namespace Core.Web.Admin.Pages.GiftVoucherPages
 {

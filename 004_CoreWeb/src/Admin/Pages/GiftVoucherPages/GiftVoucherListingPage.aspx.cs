@@ -1,6 +1,5 @@
 using Core.DBO.Entity.GiftVouchers;
 using Core.Web.Admin.Controls.Listing;
-using Core.Web.Admin.Controls.Actions.GiftVouchers;
 using norteNia.BLL.Controls;
 
 namespace Core.Web.Admin.Pages.GiftVoucherPages

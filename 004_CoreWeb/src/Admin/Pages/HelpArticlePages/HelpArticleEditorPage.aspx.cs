@@ -2,14 +2,13 @@ using System;
 using Core.Web.Admin.Controls.Editor;
 using Core.Web.Admin.Controls.TabMenu;
 using Core.DBO.Entity.Helps;
-using Core.DBO.HelpArticles;
+using Core.DBO.Static;
 using Core.DBO.Config.Helps;
 using norteNia.Controls.Tabs;
 using norteNia.Core.EventArguments;
 using norteNia.DAL.Commands;
 using norteNia.Core.Config.Constants;
 using norteNia.BLL.Controls;
-using norteNia.Controls.Toolbars;
 
 namespace Core.Web.Admin.Pages.HelpArticlePages
 {
@@ -107,7 +106,7 @@ namespace Core.Web.Admin.Pages.HelpArticlePages
             var shouldDisableModulesTab = (this.CurrentItem == null) ||
                                           (this.CurrentItem.HelpArticleType == null) ||
                                           (UrlContext.PageType == norteNia.BLL.Web.UrlBuilding.PageType.Edit) &&
-                                          (this.CurrentItem.HelpArticleType.HelpArticleTypeID == (int)HelpArticleTypes.Auto);
+                                          (this.CurrentItem.HelpArticleType.HelpArticleTypeID == (int)HelpArticleTypes.DoYouKnow);
             return shouldDisableModulesTab;
         }
 

@@ -3,6 +3,7 @@ using Core.DBO.Entity.Helps;
 using Core.Web.Admin.Controls.Listing;
 using Core.Web.Objects.Controls;
 using norteNia.BLL.Controls;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.HelpArticlePages
 {
@@ -34,7 +35,7 @@ namespace Core.Web.Admin.Pages.HelpArticlePages
             base.OnLoad(e);
 
             // Checkboxes need more than view permission.
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > norteNia.BLL.Security.DTO.Menu.ItemPermission.View;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
 
         #endregion

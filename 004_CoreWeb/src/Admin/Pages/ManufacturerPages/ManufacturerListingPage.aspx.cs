@@ -4,6 +4,7 @@ using Core.Web.Objects.Controls;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Security.DTO.Menu;
 using System;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.ManufacturerPages
 {
@@ -30,7 +31,7 @@ namespace Core.Web.Admin.Pages.ManufacturerPages
 		{
 			base.OnLoad(e);
 
-            this.Listing.ShowCheckBoxColumn = this.PagePermissions > ItemPermission.View;
+            this.Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
 
 		#endregion

@@ -1,6 +1,7 @@
 using Core.DBO.Entity.Media;
 using Core.Web.Objects.Controls;
 using norteNia.BLL.Controls;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.MediaCategoryPages
 {
@@ -37,7 +38,7 @@ namespace Core.Web.Admin.Pages.MediaCategoryPages
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            Listing.ShowCheckBoxColumn = PagePermissions > norteNia.Security.GeneralPermissions.Viewing;
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
         }
     }
 }

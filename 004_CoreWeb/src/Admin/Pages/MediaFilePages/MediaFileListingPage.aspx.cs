@@ -9,6 +9,7 @@ using Core.Web.Objects.Controls;
 using norteNia.BLL.Controls;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.EventArguments;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.MediaFilePages
 {
@@ -92,7 +93,7 @@ namespace Core.Web.Admin.Pages.MediaFilePages
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            Listing.ShowCheckBoxColumn = PagePermissions > norteNia.Security.GeneralPermissions.Viewing;
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
             MediaFileTree.ShowCheckBoxColumn = Listing.ShowCheckBoxColumn;
         }
 

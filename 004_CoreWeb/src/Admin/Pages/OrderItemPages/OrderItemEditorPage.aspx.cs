@@ -81,7 +81,7 @@ namespace Core.Web.Admin.Pages.OrderItemPages
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            MenuAssistant.Instance.SetModule(this, Modules.Orders);
+            MenuAssistant.Instance.SetModule(this, Modules.OrderManagement);
         }
 
         /// <summary>

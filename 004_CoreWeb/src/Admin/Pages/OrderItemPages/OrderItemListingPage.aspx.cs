@@ -7,7 +7,7 @@ using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Web.UrlBuilding;
-using norteNia.Security;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.OrderItemPages
 {
@@ -101,8 +101,8 @@ namespace Core.Web.Admin.Pages.OrderItemPages
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            MenuAssistant.Instance.SetModule(this, Modules.Orders);
-            Listing.ShowCheckBoxColumn = PagePermissions > GeneralPermissions.Viewing;
+            MenuAssistant.Instance.SetModule(this, Modules.OrderManagement);
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
         }
     }
 }

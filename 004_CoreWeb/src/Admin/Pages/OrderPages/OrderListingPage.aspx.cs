@@ -13,6 +13,7 @@ using norteNia.BLL.Controls;
 using norteNia.Core.Config.Constants;
 
 using Config = norteNia.Core.Config.Constants.Config<Core.DBO.Config.Orders.PaymentOrderConfig>;
+using norteNia.Core.Security;
 
 
 namespace Core.Web.Admin.Pages.OrderPages
@@ -48,7 +49,7 @@ namespace Core.Web.Admin.Pages.OrderPages
 
             // The checkbox column drives bulk delete, so it is shown only to users with more than
             // read-only rights on this module.
-            Listing.ShowCheckBoxColumn = PagePermissions > PermissionsLevel.ReadOnly;
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
         }
 
         /// <summary>
@@ -65,7 +66,7 @@ namespace Core.Web.Admin.Pages.OrderPages
         {
             // The New button is offered only when the site allows several customers; otherwise
             // only Delete is shown.
-            if (SiteOptionsCollection.Instance.CheckOption(SiteOptions.SeveralCustomers))
+            if (SiteOptionsCollection.Instance.CheckOption(SiteOptions.CustomerProfileEnabled))
             {
                 AddNewButton();
             }

@@ -9,6 +9,7 @@ using Core.Web.Objects.Utility;
 using norteNia.BLL.Controls;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.Core.EventArguments;
+using norteNia.Core.Security;
 
 
 namespace Core.Web.Admin.Pages.PermissionsPages
@@ -57,7 +58,7 @@ namespace Core.Web.Admin.Pages.PermissionsPages
 			base.OnLoad(e);
 
 			// Checkboxes appear only for users with more than read-only rights on this module.
-			Listing.ShowCheckBoxColumn = PagePermissions > PermissionsLevel.ReadOnly;
+			Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
 		}
 
 		/// <summary>
@@ -66,13 +67,13 @@ namespace Core.Web.Admin.Pages.PermissionsPages
 		/// </summary>
 		private void RolePermissionsEditingHandler(object sender, EventArgs<int> e)
 		{
-			string newUrl = UrlBuilder.GetRolePermissionsEditorUrl(e.Item);
+			string newUrl = Core.Web.Objects.Utility.UrlBuilder.GetRolePermissionsEditorUrl(e.Item);
 			GoToPage(newUrl);
 		}
 
 		private void AccountPermissionsEditingHandler(object sender, EventArgs<int> e)
 		{
-            string newUrl = UrlBuilder.GetAccountPermissionsEditorUrl(e.Item);
+            string newUrl = Core.Web.Objects.Utility.UrlBuilder.GetAccountPermissionsEditorUrl(e.Item);
             GoToPage(newUrl);
 		}
 

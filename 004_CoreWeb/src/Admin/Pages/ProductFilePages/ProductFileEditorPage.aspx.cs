@@ -5,7 +5,6 @@ using Core.DBO.Entity.Products;
 using Core.DBO.Static;
 
 using Core.Web.Admin.PageElements;
-using Core.Web.Constants.ContextQueries;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;
 
@@ -78,7 +77,7 @@ namespace Core.Web.Admin.Pages.ProductFilePages
 		protected override void OnLoad(System.EventArgs e)
 		{
 			base.OnLoad(e);
-			MenuAssistant.Instance.SetModule(this, Modules.Products);
+			MenuAssistant.Instance.SetModule(this, Modules.ProductManagement);
 		}
 
         #endregion

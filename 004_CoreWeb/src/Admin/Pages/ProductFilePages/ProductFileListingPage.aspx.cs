@@ -6,13 +6,13 @@ using Core.DBO.Static;
 
 using Core.Web.Admin.Controls;
 using Core.Web.Admin.Controls.Listing;
-using Core.Web.Constants.ContextQueries;
 using Core.Web.Objects.Actions;
 using Core.Web.Objects.Actions.ProductFiles;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;
 
 using norteNia.BLL.Controls;
+using norteNia.Core.Security;
 
 
 namespace Core.Web.Admin.Pages.ProductFilePages
@@ -99,11 +99,11 @@ namespace Core.Web.Admin.Pages.ProductFilePages
 		protected override void OnLoad(System.EventArgs e)
 		{
 			base.OnLoad(e);
-			MenuAssistant.Instance.SetModule(this, Modules.Products);
+			MenuAssistant.Instance.SetModule(this, Modules.ProductManagement);
 
             // Checkboxes are used for bulk delete, so they are shown only to users with more than
             // read-only rights.
-            Listing.ShowCheckBoxColumn = PagePermissions > Core.Web.Constants.PermissionsLevel.ReadOnly;
+            Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
 		}
 
         #endregion

@@ -6,7 +6,6 @@ using Core.DBO.Static;
 
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.PageElements;
-using Core.Web.Constants.ContextQueries;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;
 
@@ -77,7 +76,7 @@ namespace Core.Web.Admin.Pages.ProductFilePages
 		protected override void OnLoad(System.EventArgs e)
 		{
 			base.OnLoad(e);
-			MenuAssistant.Instance.SetModule(this, Modules.Products);
+			MenuAssistant.Instance.SetModule(this, Modules.ProductManagement);
 		}
 		
 		#endregion

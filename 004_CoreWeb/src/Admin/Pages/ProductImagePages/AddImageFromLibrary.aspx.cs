@@ -92,7 +92,7 @@ namespace Core.Web.Admin.Pages.ProductImagePages
 		{
 			base.OnLoad(e);
 
-			MenuAssistant.Instance.SetModule(this, Modules.Media);
+			MenuAssistant.Instance.SetModule(this, Modules.MediaFileManagement);
 		}
 
 		#endregion

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using norteNia.BLL;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.BLL.Actions;
-using norteNia.BLL.Actions.EditActions;
 using norteNia.BLL.Controls;
-using norteNia.Controls.Listing;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Logging;
-using norteNia.Core.Utility;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Constants;
 using norteNia.BLL.Web;
@@ -29,9 +26,7 @@ using Core.Web.Admin.Controls.TabMenu;
 using Core.Web.Objects;
 using Core.Web.Objects.EntityUrls;
 using Core.Web.Objects.EntityUrls.Config;
-using Config = norteNia.Core.Config.Constants.Config;
 
-using DataAccess = norteNia.DAL.DataAccess;
 
 namespace Core.Web.Admin.Pages.ProductImagePages
 {
@@ -154,7 +149,7 @@ namespace Core.Web.Admin.Pages.ProductImagePages
 		protected override void OnLoad(System.EventArgs e)
 		{
 			base.OnLoad(e);
-			MenuAssistant.Instance.SetModule(this, Modules.Products);
+			MenuAssistant.Instance.SetModule(this, Modules.ProductManagement);
 		}
 	}
 }

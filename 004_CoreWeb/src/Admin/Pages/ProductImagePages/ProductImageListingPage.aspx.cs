@@ -4,7 +4,6 @@ using norteNia.BLL;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.BLL.Controls;
 using norteNia.Core.Logging;
-using norteNia.Core.Utility;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Validation;
 
@@ -22,7 +21,7 @@ using Core.Web.Objects.Controls;
 using Core.Web.Objects.EntityUrls;
 using Core.Web.Objects.EntityUrls.Config;
 using Core.Web.Objects.Utility;
-using Config = norteNia.Core.Config.Constants.Config;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.ProductImagePages
 {
@@ -134,11 +133,11 @@ namespace Core.Web.Admin.Pages.ProductImagePages
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			MenuAssistant.Instance.SetModule(this, Modules.Products);
+			MenuAssistant.Instance.SetModule(this, Modules.ProductManagement);
 
 			// Row checkboxes feed the delete action, so only users with more than viewer
 			// permission see them.
-			Listing.ShowCheckBoxColumn = PagePermissions > PermissionsEnum.Viewer;
+			Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
 		}
 	}
 }

@@ -14,7 +14,6 @@ using Core.Web;
 using Core.Web.Admin.Controls;
 using Core.Web.Objects;
 using Core.Web.Objects.Actions;
-using Core.Web.Objects.Actions.EditActions;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Utility;
 
@@ -102,7 +101,7 @@ namespace Core.Web.Admin.Pages.ProductImagePages
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			MenuAssistant.Instance.SetModule(this, Modules.Products);
+			MenuAssistant.Instance.SetModule(this, Modules.ProductManagement);
 		}
 	}
 }

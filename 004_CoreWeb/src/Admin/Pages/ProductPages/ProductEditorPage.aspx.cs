@@ -37,7 +37,7 @@ namespace Core.Web.Admin.Pages.ProductPages
 		{
 			get
 			{
-				return (int)Modules.Products;
+				return (int)Modules.ProductManagement;
 			}
 		}
 		

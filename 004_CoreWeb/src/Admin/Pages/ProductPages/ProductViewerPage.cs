@@ -4,47 +4,25 @@ using Core.DBO;
 using Core.DBO.Config.Customers;
 using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.Categories;
-using Core.DBO.Entity.Customers.Filter;
-using Core.DBO.Entity.Files;
 using Core.DBO.Entity.Products;
-using Core.DBO.Entity.Products.ProductImagesModule.Images.Library;
 using Core.DBO.Entity.Security;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.TabMenu;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.PageElements;
 using Core.Web.Admin.Pages.ProductPages;
-using Core.Web.Admin.Pages.ProductPages.Files.Actions;
-using Core.Web.Admin.Pages.ProductPages.Images.Actions;
-using Core.Web.Admin.Pages.Products.Actions;
 using Core.Web.Objects.Actions;
 using Core.Web.Objects.Actions.ProductFiles;
 using Core.Web.Objects.Actions.ProductImages;
 using Core.Web.Objects.Actions.Products;
-using Core.Web.Objects.Config.Entities.Customers;
-using Core.Web.Objects.Config.Entities.PaymentMethod;
-using Core.Web.Objects.Config.Entities.Products;
-using Core.Web.Objects.Config.Entities.Reviews;
-using Core.Web.Objects.Config.Entities.Settings;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.EntityUrls.Config;
 using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Configuration.Controls.Viewer;
 using norteNia.BLL.Web;
 using norteNia.BLL.Web.UrlBuilding;
-using norteNia.Controls.Menu;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Extensions;
-using norteNia.Core.Factories;
-using norteNia.Core.Logs;
-using norteNia.Core.Objects;
-using norteNia.Core.RepositoryLocator;
-using norteNia.Core.Representations;
-using norteNia.Core.Security.Cryptography;
-using norteNia.Core.Settings;
-using norteNia.Core.Utils;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Integration.Lucene;
 using norteNia.Validation;
@@ -68,7 +46,7 @@ namespace Core.Web.Admin.Pages.ProductPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Products; }
+            get { return (int)Modules.ProductManagement; }
         }
 
         #region Buttons

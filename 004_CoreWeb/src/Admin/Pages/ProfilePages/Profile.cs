@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI;
 using Core.DBO;
-using Core.DBO.Entity.Effectors;
-using Core.DBO.Entity.Favorites;
 using Core.DBO.Entity.Security;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.Editor;
-using Core.Web.Admin.Controls.ModeMenu;
 using Core.Web.Admin.Controls.Settings;
 using Core.Web.Admin.Controls.TabMenu;
-using Core.Web.Admin.PageElements.Toolbar.Buttons;
-using Core.Web.Admin.Pages.ProfilePages.Actions;
 using Core.Web.Admin.Pages.ReviewPages;
 using Core.Web.Objects.Actions;
-using Core.Web.Objects.Assistants;
-using Core.Web.Objects.Config.Auth;
-using Core.Web.Objects.Config.Products;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.EntityUrls.Config;
 using Core.Web.Objects.Utility;
@@ -25,22 +17,10 @@ using norteNia.BLL.Controls;
 using norteNia.BLL.Security;
 using norteNia.BLL.Web;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Extensions;
-using norteNia.Core.Logs;
-using norteNia.Core.Objects;
-using norteNia.Core.RepositoryLocator;
-using norteNia.Core.Security.Cryptography;
-using norteNia.Core.Settings;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
-using norteNia.DAL.SqlExecutors.Mappers.Parameters;
-using norteNia.DAL.SqlExecutors.SqlExecutor;
-using norteNia.DAL.SqlExecutors.Versions.MSSQL;
-using norteNia.DAL.SqlExecutors.Wrappers.MSSQL;
 using Core.Web.Constants.UI;
-using norteNia.BLL.Controls.Configuration.Controls.Viewer;
 using norteNia.BLL.Web.UrlBuilding;
-using Core.DBO.Entity.Countries;
 using norteNia.Core.EventArguments;
 
 namespace Core.Web.Admin.Pages.ProfilePages
@@ -108,7 +88,7 @@ namespace Core.Web.Admin.Pages.ProfilePages
         {
             get
             {
-                return (int)Modules.Profile;
+                return (int)Modules.AdministratorProfile;
             }
         }
 

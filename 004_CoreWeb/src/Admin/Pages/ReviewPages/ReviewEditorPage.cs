@@ -3,30 +3,22 @@ using Core.DBO.Entity.Customers;
 using Core.Web.Admin.Controls.Editor;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Customers;
-using Core.DBO.Entity.Customers.Filter;
 using Core.Web.Admin.Controls.TabMenu;
 using norteNia.BLL.Controls;
-using Core.DBO.Entity.Locales;
 using Core.DBO.Entity.Security;
 using Core.DBO.Static;
-using Core.Web.Admin.Controls.Configuration.Tabs;
 using Core.Web.Admin.Controls.Listing;
-using Core.Web.Admin.Controls.Search;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.PageElements;
-using Core.Web.Objects.Controls.Validation;
 using Core.Web.Objects.Utility;
 using norteNia.BLL.Ajax;
-using norteNia.BLL.Controls.Configuration.Controls.Viewer;
 using norteNia.BLL.Web;
 using norteNia.Controls.Tabs;
 using System;
-using Core.Web.Objects.Config.Entities.Customers;
 using Core.Web.Objects.Actions;
 using norteNia.BLL.Web.UrlBuilding;
-using Core.Web.Objects.EntityUrls.Config;
-using norteNia.Core.Factories;
 using Core.Web.Objects.Web;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.ReviewPages
 {
@@ -54,7 +46,7 @@ namespace Core.Web.Admin.Pages.ReviewPages
 
 		public override int ModuleID
 		{
-			get { return (int)DBO.Static.Modules.Reviews; }
+			get { return (int)DBO.Static.Modules.CustomerReviewManagement; }
 		}
 	}
 
@@ -73,7 +65,7 @@ namespace Core.Web.Admin.Pages.ReviewPages
 
 		public override int ModuleID
 		{
-			get { return (int)DBO.Static.Modules.Reviews; }
+			get { return (int)DBO.Static.Modules.CustomerReviewManagement; }
 		}
 
         protected override void OnLoad(EventArgs e)
@@ -81,7 +73,7 @@ namespace Core.Web.Admin.Pages.ReviewPages
             base.OnLoad(e);
             // This relies on the numeric order of Permissions: any level greater than Read turns
             // on the checkbox column.
-            Listing.ShowCheckBoxColumn = (int)PagePermissions > (int)Permissions.Read;
+            Listing.ShowCheckBoxColumn = (int)PagePermissions > (int)PermissionTypes.Read;
         }
     }
 
@@ -101,7 +93,7 @@ namespace Core.Web.Admin.Pages.ReviewPages
 
         public override int ModuleID
         {
-            get { return (int)DBO.Static.Modules.Reviews; }
+            get { return (int)DBO.Static.Modules.CustomerReviewManagement; }
         }
     }
 }

@@ -1,18 +1,14 @@
 using System;
 using Core.DBO;
-using Core.DBO.Entity.Effectors;
 using Core.DBO.Entity.Security;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.Binding.Role;
 using Core.Web.Admin.Controls.Listing;
-using Core.Web.Admin.Controls.Search;
 using Core.Web.Admin.Controls.TabMenu;
 using Core.Web.Admin.PageElements;
 using Core.Web.Admin.Pages.RolePages;
-using Core.Web.Admin.Pages.RolePages.Actions;
 using Core.Web.Objects.Actions;
 using Core.Web.Objects.Controls;
-using Core.Web.Objects.EntityUrls.Config;
 using Core.Web.Objects.Utility;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
@@ -20,8 +16,7 @@ using norteNia.BLL.Web;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.EventArguments;
-using Core.Web.Objects.Controls.Validation;
-using Core.Web.Admin.Pages.ProductPages.Actions;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.RolePages
 {
@@ -47,7 +42,7 @@ namespace Core.Web.Admin.Pages.RolePages
 
 		public override int ModuleID
 		{
-			get { return (int)Modules.Roles; }
+			get { return (int)Modules.RoleManagement; }
 		}
 
 		/// <summary>
@@ -92,14 +87,14 @@ namespace Core.Web.Admin.Pages.RolePages
 
 		public override int ModuleID
 		{
-			get { return (int)Modules.Roles; }
+			get { return (int)Modules.RoleManagement; }
 		}
 
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
 			// Checkboxes are shown only for permission levels above Read, by numeric comparison.
-			Listing.ShowCheckBoxColumn = (int)PagePermissions > (int)Permissions.Read;
+			Listing.ShowCheckBoxColumn = (int)PagePermissions > (int)PermissionTypes.Read;
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Core.DBO.Entity.Settings;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.Settings;
 using Core.Web.Admin.Controls.TabMenu;
@@ -10,19 +9,12 @@ using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Validators;
 using norteNia.BLL.Web;
 using norteNia.Controls.Tabs;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.EventArguments;
-using norteNia.Core.Settings;
-using norteNia.Validation.Settings.Store;
 using Core.Web.Constants;
-using Core.Web.Admin.Controls.Binding.List;
 using System.Web.UI.WebControls;
-using norteNia.Validation.Rules;
-using norteNia.Validation.Settings.Rule;
-using norteNia.Validation.Controls;
 
 namespace Core.Web.Admin.Pages.Settings
 {
@@ -51,7 +43,7 @@ namespace Core.Web.Admin.Pages.Settings
 
 		public override int ModuleID
 		{
-			get { return (int)Modules.SiteSettings; }
+			get { return (int)Modules.CommonSettingManagement; }
 		}
 
 		public List<BreadCrumbsItem> Path
@@ -59,7 +51,7 @@ namespace Core.Web.Admin.Pages.Settings
 			get
 			{
 				// Built anew on every access, not cached.
-				return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.SiteSettings); ;
+				return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.CommonSettingManagement); ;
 			}
 		}
 

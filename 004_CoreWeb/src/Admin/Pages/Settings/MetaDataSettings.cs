@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Core.DBO.Entity.Settings;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.TabMenu;
 using Core.Web.Admin.Pages.Settings;
@@ -10,12 +9,9 @@ using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Validators;
 using norteNia.BLL.Web;
 using norteNia.Controls.Tabs;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Settings;
-using norteNia.Validation.Settings.Store;
 using Core.Web.Admin.Controls.Settings;
 using Core.Web.Constants;
 
@@ -40,7 +36,7 @@ namespace Core.Web.Admin.Pages.Settings
 
         public override int ModuleID
         {
-            get { return (int)Modules.MetaData; }
+            get { return (int)Modules.MetaDataSettingsManagement; }
         }
 
         public List<BreadCrumbsItem> Path
@@ -48,7 +44,7 @@ namespace Core.Web.Admin.Pages.Settings
             get
             {
                 // Breadcrumbs are built on each access from the MetaData module.
-                return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.MetaData); ;
+                return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.MetaDataSettingsManagement); ;
             }
         }
 

@@ -32,13 +32,13 @@ namespace Core.Web.Admin.Pages.Settings
 
 		public override int ModuleID
 		{
-			get { return (int)Modules.PaymentSettings; }
+			get { return (int)Modules.PaymentSettingsManagement; }
 		}
 
 		public List<BreadCrumbsItem> Path
 		{
 			// The breadcrumb trail is derived from the PaymentSettings module.
-			get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.PaymentSettings); }
+			get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.PaymentSettingsManagement); }
 		}
 	}
 }

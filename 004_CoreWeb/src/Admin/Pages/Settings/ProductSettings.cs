@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Core.DBO.Entity.Settings;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.Settings;
 using Core.Web.Admin.Controls.TabMenu;
@@ -7,15 +6,10 @@ using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;
 using norteNia.BLL.Ajax;
 using norteNia.BLL.Controls;
-using norteNia.BLL.Controls.Validators;
 using norteNia.Controls.Tabs;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.Settings;
 using Core.Web.Constants;
 using System.Web.UI.WebControls;
-using norteNia.Core.Utils;
-using norteNia.Validation.Settings.Rule;
-using norteNia.Validation.Settings.Store;
 
 namespace Core.Web.Admin.Pages.Settings
 {
@@ -31,12 +25,12 @@ namespace Core.Web.Admin.Pages.Settings
 
 		public override int ModuleID
 		{
-			get { return (int)Modules.ProductSettings; }
+			get { return (int)Modules.ProductSettingManagement; }
 		}
 
 		public List<BreadCrumbsItem> Path
 		{
-			get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.ProductSettings); }
+			get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.ProductSettingManagement); }
 		}
 
         /// <summary>

@@ -23,12 +23,12 @@ namespace Core.Web.Admin.Pages.Settings
 
         public override int ModuleID
         {
-            get { return (int)Modules.StyleSettings; }
+            get { return (int)Modules.StyleSettingManagement; }
         }
 
         public List<BreadCrumbsItem> Path
         {
-            get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.StyleSettings); }
+            get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.StyleSettingManagement); }
         }
 
         /// <summary>

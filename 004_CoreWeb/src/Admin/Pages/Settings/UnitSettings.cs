@@ -4,9 +4,7 @@ using Core.DBO.Static;
 using Core.Web.Admin.Controls;
 using Core.Web.Admin.Controls.Settings.Listing;
 using Core.Web.Objects.Actions;
-using Core.Web.Objects.Assistants;
 using Core.Web.Objects.Controls;
-using Core.Web.Objects.EntityUrls.Config;
 using Core.Web.Objects.Utility;
 using Core.Web.Objects.Web;
 using norteNia.BLL.Ajax;
@@ -46,7 +44,7 @@ namespace Core.Web.Admin.Pages.Settings
 
 		public override int ModuleID
 		{
-			get { return (int)Modules.Unit; }
+			get { return (int)Modules.UnitSettingManagement; }
 		}
 
 		/// <summary>
@@ -59,7 +57,7 @@ namespace Core.Web.Admin.Pages.Settings
 
 		public List<BreadCrumbsItem> Path
 		{
-			get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.Unit); }
+			get { return BreadCrumbsBuilder.BuildBreadCrumbs(Modules.UnitSettingManagement); }
 		}
 
 		protected override void OnInit(System.EventArgs e)

@@ -35,7 +35,7 @@ namespace Core.Web.Admin.Pages.SiteOptionPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Option; }
+            get { return (int)Modules.SiteOptionsManagement; }
         }
 
         protected override void AddActionButtons()
@@ -75,7 +75,7 @@ namespace Core.Web.Admin.Pages.SiteOptionPages
         {
             base.OnLoad(e);
             // Highlights the SiteOptions menu entry even though ModuleID is Option.
-            MenuAssistant.Instance.SetModule(this, Modules.SiteOptions);
+            MenuAssistant.Instance.SetModule(this, Modules.SiteOptionsManagement);
         }
 
         #endregion

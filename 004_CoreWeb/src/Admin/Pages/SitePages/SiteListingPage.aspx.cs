@@ -16,7 +16,7 @@ namespace Core.Web.Admin.Pages.SitePages
     /// Admin listing of sites; all behaviour comes from the base listing page, this class only
     /// wires the listing control and module.
     /// </summary>
-    public class SiteListingPage : CoreListingPage<Site>
+    public class SiteListingPage : CoreListingPage<Core.DBO.Entity.SiteOptions.Site>
     {
         protected global::norteNia.BLL.Ajax.UpdatePanel ProductListingUpdatePanel;
         protected global::Core.Web.Admin.Controls.Listing.SiteListing SiteListing;
@@ -25,7 +25,7 @@ namespace Core.Web.Admin.Pages.SitePages
         /// The base page drives loading, paging and actions through this control, so it must return
         /// the same instance declared in the markup.
         /// </summary>
-        protected override norteNia.BLL.Controls.ICollectionEditorControl<Site> Listing
+        protected override norteNia.BLL.Controls.ICollectionEditorControl<Core.DBO.Entity.SiteOptions.Site> Listing
         {
             get { return SiteListing; }
         }
@@ -36,7 +36,7 @@ namespace Core.Web.Admin.Pages.SitePages
         /// </summary>
         public override int ModuleID
         {
-            get { return (int)Modules.Site; }
+            get { return (int)Modules.SiteManagement; }
         }
     }
 }

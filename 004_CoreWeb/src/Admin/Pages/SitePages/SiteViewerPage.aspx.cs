@@ -14,7 +14,7 @@ namespace Core.Web.Admin.Pages.SitePages
     /// Read-only admin view of one site; the base viewer page loads the entity and this class only
     /// supplies the control and module.
     /// </summary>
-    public class SiteViewerPage : CoreViewerPage<Site>
+    public class SiteViewerPage : CoreViewerPage<Core.DBO.Entity.SiteOptions.Site>
     {
         protected global::norteNia.BLL.Ajax.UpdatePanel ProductViewerUpdatePanel;
         protected global::Core.Web.Admin.PageElements.HelpButton HelpButton;
@@ -24,7 +24,7 @@ namespace Core.Web.Admin.Pages.SitePages
         /// Returned control must be the one in the markup, otherwise the base page binds the loaded
         /// site to nothing.
         /// </summary>
-        protected override norteNia.BLL.Controls.IViewerControl<Site> Viewer
+        protected override norteNia.BLL.Controls.IViewerControl<Core.DBO.Entity.SiteOptions.Site> Viewer
         {
             get { return SiteViewer; }
         }
@@ -34,7 +34,7 @@ namespace Core.Web.Admin.Pages.SitePages
         /// </summary>
         public override int ModuleID
         {
-            get { return (int)Modules.Site; }
+            get { return (int)Modules.SiteManagement; }
         }
     }
 }

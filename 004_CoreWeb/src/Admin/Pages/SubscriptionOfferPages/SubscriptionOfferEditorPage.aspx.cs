@@ -8,18 +8,13 @@ using System.Web.UI.WebControls.WebParts;
 using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Editor;
 using Core.DBO.Entity;
-using Core.Web.Admin.Controls.Lister;
 using Core.Web.Objects.Actions;
-using Core.Web.Objects.Controls.Viewer;
 using Core.DBO;
 using Core.Web.Admin.Controls;
-using Core.Web.Admin.Controls.Elements;
 using Core.DBO.Static;
 using norteNia.BLL.Controls;
-using norteNia.Core.Exceptions.UI;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Subscriptions;
-using Core.Web.Objects.ErrorHandling;
 using Core.DBO.Config.Subscriptions;
 using norteNia.Core.Config.Constants;
 
@@ -43,7 +38,7 @@ namespace Core.Web.Admin.Pages.SubscriptionOfferPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Offers; }
+            get { return (int)Modules.SubscriptionOfferManagement; }
         }
 
         /// <summary>
@@ -92,7 +87,7 @@ namespace Core.Web.Admin.Pages.SubscriptionOfferPages
         {
             base.OnLoad(e);
 
-            MenuAssistant.Instance.SetModule(this, Modules.SubscriptionsManagement);
+            MenuAssistant.Instance.SetModule(this, Modules.SubscriptionManagement);
         }
 
         /// <summary>

@@ -12,9 +12,9 @@ using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Subscriptions;
-using Core.Web.Objects.ErrorHandling;
 using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Subscriptions;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.SubscriptionOfferPages
 {
@@ -34,7 +34,7 @@ namespace Core.Web.Admin.Pages.SubscriptionOfferPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Offers; }
+            get { return (int)Modules.SubscriptionOfferManagement; }
         }
 
         /// <summary>
@@ -102,10 +102,10 @@ namespace Core.Web.Admin.Pages.SubscriptionOfferPages
         {
             base.OnLoad(e);
 
-            MenuAssistant.Instance.SetModule(this, Modules.SubscriptionsManagement);
+            MenuAssistant.Instance.SetModule(this, Modules.SubscriptionManagement);
             // Checkboxes only for permissions above View, so read-only users get no row selection
             // for delete.
-            Listing.ShowCheckBoxColumn = this.PagePermissions > PagePermissions.View;
+            Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
     }
 }

@@ -9,12 +9,10 @@ using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Viewer;
 using Core.DBO.Entity;
 using Core.DBO;
-using Core.Web.Admin.Core;
 using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Subscriptions;
-using Core.Web.Objects.ErrorHandling;
 
 namespace Core.Web.Admin.Pages.SubscriptionOfferPages
 {
@@ -34,7 +32,7 @@ namespace Core.Web.Admin.Pages.SubscriptionOfferPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Offers; }
+            get { return (int)Modules.SubscriptionOfferManagement; }
         }
 
         /// <summary>
@@ -74,7 +72,7 @@ namespace Core.Web.Admin.Pages.SubscriptionOfferPages
         {
             base.OnLoad(e);
 
-            MenuAssistant.Instance.SetModule(this, Modules.SubscriptionsManagement);
+            MenuAssistant.Instance.SetModule(this, Modules.SubscriptionManagement);
         }
     }
 }

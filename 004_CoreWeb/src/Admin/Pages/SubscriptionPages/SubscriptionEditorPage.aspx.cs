@@ -7,26 +7,19 @@ using System.Web.UI.WebControls.WebParts;
 using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Editor;
 using Core.DBO.Entity;
-using Core.Web.Admin.Controls.Lister;
 using Core.Web.Objects.Actions;
-using Core.Web.Objects.Controls.Viewer;
 using Core.DBO;
 using Core.Web.Admin.Controls;
-using Core.Web.Admin.Controls.Elements;
 using Core.DBO.Static;
 using norteNia.BLL.Controls;
-using norteNia.Core.Exceptions.UI;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Subscriptions;
-using Core.Web.Objects.ErrorHandling;
 using Core.Web.Admin.Controls.Binding.Subscriptions;
 using Core.DBO.Config.Subscriptions;
 using norteNia.Core.Config.Constants;
 using Core.Web.Admin.PageElements;
-using Core.Web.Admin.Artifacts.Resources;
 using Core.Web.Objects.Actions.Offers;
-using Core.Web.Admin.Controls.Tabs;
 using Core.Web.Objects.Actions.Customers;
 
 namespace Core.Web.Admin.Pages.SubscriptionPages
@@ -57,7 +50,7 @@ namespace Core.Web.Admin.Pages.SubscriptionPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Subscriptions; }
+            get { return (int)Modules.SubscriptionManagement; }
         }
 
         /// <summary>
@@ -104,7 +97,7 @@ namespace Core.Web.Admin.Pages.SubscriptionPages
             if (e.Item.Customer != null && e.Item.Customer.CustomerID != null)
             {
                 this.Response.Redirect(this.UrlBuilder.GetClientViewerUrl(typeof(Customer), 
-                    e.Item.Customer.CustomerID.Value));
+                    e.Item.Customer.CustomerID.Value, null));
             }
         }
     }

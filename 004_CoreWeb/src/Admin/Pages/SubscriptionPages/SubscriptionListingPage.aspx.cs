@@ -8,11 +8,11 @@ using System.Web.UI.WebControls.WebParts;
 using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Listing;
 using Core.DBO.Entity;
-using Core.Web.Objects.Core;
 using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Subscriptions;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.SubscriptionPages
 {
@@ -31,14 +31,14 @@ namespace Core.Web.Admin.Pages.SubscriptionPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Subscriptions; }
+            get { return (int)Modules.SubscriptionManagement; }
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             // Checkboxes are shown only for permissions above View.
-            Listing.ShowCheckBoxColumn = this.PagePermissions > PagePermissions.View;
+            Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
     }
 }

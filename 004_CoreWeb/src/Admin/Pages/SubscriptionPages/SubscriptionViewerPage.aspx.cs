@@ -7,19 +7,16 @@ using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Viewer;
 using Core.DBO.Entity;
 using Core.DBO;
-using Core.Web.Admin.Core;
 using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
 using Core.Web.Admin.Controls.Listing;
 using Core.DBO.Entity.Subscriptions;
 using Core.Web.Admin.Controls.Binding.Subscriptions;
-using Core.Web.Admin.Controls.Elements;
 using Core.DBO.Config.Subscriptions;
 using norteNia.Core.Config.Constants;
 using System.Web.UI.WebControls;
 using Core.Web.Admin.PageElements;
-using Core.Web.Admin.Artifacts.Resources;
 using Core.Web.Objects.Actions.Offers;
 
 namespace Core.Web.Admin.Pages.SubscriptionPages
@@ -40,7 +37,7 @@ namespace Core.Web.Admin.Pages.SubscriptionPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Subscriptions; }
+            get { return (int)Modules.SubscriptionManagement; }
         }
 
         /// <summary>

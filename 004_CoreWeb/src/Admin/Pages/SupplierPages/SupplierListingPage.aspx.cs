@@ -11,6 +11,7 @@ using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Products;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.SupplierPages
 {
@@ -29,7 +30,7 @@ namespace Core.Web.Admin.Pages.SupplierPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Supplier; }
+            get { return (int)Modules.SupplierManagement; }
         }
 
         protected override void OnLoad(EventArgs e)
@@ -37,7 +38,7 @@ namespace Core.Web.Admin.Pages.SupplierPages
             base.OnLoad(e);
 
             // Users with only View permission get no checkbox column.
-            Listing.ShowCheckBoxColumn = this.PagePermissions > PagePermissions.View;
+            Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
     }
 }

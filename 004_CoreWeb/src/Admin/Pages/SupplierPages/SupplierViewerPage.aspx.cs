@@ -7,7 +7,6 @@ using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Viewer;
 using Core.DBO.Entity;
 using Core.DBO;
-using Core.Web.Admin.Core;
 using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
@@ -34,7 +33,7 @@ namespace Core.Web.Admin.Pages.SupplierPages
         /// </summary>
         public override int ModuleID
         {
-            get { return (int)Modules.Supplier; }
+            get { return (int)Modules.SupplierManagement; }
         }
     }
 }

@@ -7,20 +7,15 @@ using System.Web.UI.WebControls.WebParts;
 using Core.Web.Objects.Controls;
 using Core.Web.Admin.Controls.Editor;
 using Core.DBO.Entity;
-using Core.Web.Admin.Controls.Lister;
 using Core.Web.Objects.Actions;
-using Core.Web.Objects.Controls.Viewer;
 using Core.DBO;
 using Core.Web.Admin.Controls;
-using Core.Web.Admin.Controls.Elements;
 using Core.DBO.Static;
 using norteNia.BLL.Controls;
-using norteNia.Core.Exceptions.UI;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Regions;
 using Core.DBO.Config.Regions;
 using norteNia.Core.Config.Constants;
-using Core.Web.Objects.ErrorHandling;
 
 namespace Core.Web.Admin.Pages.TownPages
 {
@@ -41,7 +36,7 @@ namespace Core.Web.Admin.Pages.TownPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Regions; }
+            get { return (int)Modules.TownManagement; }
         }
 
         /// <summary>

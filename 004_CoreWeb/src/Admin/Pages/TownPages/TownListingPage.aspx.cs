@@ -11,6 +11,7 @@ using Core.Web.Objects.Actions;
 using Core.DBO.Static;
 using Core.Web.Objects.Utility;
 using Core.DBO.Entity.Regions;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.TownPages
 {
@@ -29,14 +30,14 @@ namespace Core.Web.Admin.Pages.TownPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.Regions; }
+            get { return (int)Modules.TownManagement; }
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             // Checkbox column only for permissions above View.
-            Listing.ShowCheckBoxColumn = this.PagePermissions > PagePermissions.View;
+            Listing.ShowCheckBoxColumn = this.PagePermissions > PermissionTypes.Read;
         }
     }
 }

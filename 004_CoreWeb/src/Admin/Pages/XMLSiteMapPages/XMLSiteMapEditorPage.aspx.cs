@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.XMLSiteMapPages
 
         public override int ModuleID
         {
-            get { return (int)Modules.XMLSiteMap; }
+            get { return (int)Modules.XMLSitemapManagement; }
         }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using norteNia.Core.Config.Constants;
-using norteNia.DAL.Entity;
+using Core.DBO.Static;
 using Core.DBO.Config.SiteOptions;
 using Core.Web.Admin.Controls.Listing;
 using Core.Web.Objects.Controls;
+using norteNia.Core.Security;
 
 namespace Core.Web.Admin.Pages.XMLSiteMapPages
 {
@@ -39,7 +40,7 @@ namespace Core.Web.Admin.Pages.XMLSiteMapPages
 		/// </summary>
 		public override int ModuleID
 		{
-			get { return (int)Modules.XMLSiteMap; }
+			get { return (int)Modules.XMLSitemapManagement; }
 		}
 
 		/// <summary>
@@ -50,7 +51,7 @@ namespace Core.Web.Admin.Pages.XMLSiteMapPages
 		{
 			base.OnLoad(e);
 			// Users with no more than read-only access get the listing without a checkbox column.
-			Listing.ShowCheckBoxColumn = PagePermissions > PageAccessLevel.ReadOnly;
+			Listing.ShowCheckBoxColumn = PagePermissions > PermissionTypes.Read;
 			
 			// Configurable
 			PageTypesTab.Title = Config<SiteMapPageTypeConfig>.Current.PageTypesTabTitle;

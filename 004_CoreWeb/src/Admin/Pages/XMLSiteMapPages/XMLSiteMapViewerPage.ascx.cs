@@ -1,6 +1,6 @@
 using System;
 using norteNia.Core.Config.Constants;
-using norteNia.DAL.Entity;
+using Core.DBO.Static;
 using Core.Web.Admin.Controls.Viewer;
 using Core.Web.Admin.PageElements;
 using Core.Web.Objects.Controls;
@@ -40,7 +40,7 @@ namespace Core.Web.Admin.Pages.XMLSiteMapPages
 		{
 			// Uses the same module ID as the listing page, so both pages belong to the XMLSiteMap
 			// module.
-			get { return (int)Modules.XMLSiteMap; }
+			get { return (int)Modules.XMLSitemapManagement; }
 		}
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI;
 
-using Core.DBO.Entity.Time;
-using Core.DBO.Service.Time;
 using Core.Web.Objects.Upload;
 using Core.Web.Objects.Presentation;
 

@@ -1,7 +1,6 @@
 namespace Core.Web.Controls.SearchResult.SearchResultRepeaterItems
 {
     using Core.BLL.Searching.SearchResults;
-    using Core.DBO.Common.Interfaces;
     using Core.DBO.Entity.Products;
     using Core.DBO.Service.Products;
     using Core.Web.Objects.Controls;
@@ -14,7 +13,6 @@ namespace Core.Web.Controls.SearchResult.SearchResultRepeaterItems
     using norteNia.Controls.Utilities;
     using System.Web.UI.HtmlControls;
     using norteNia.Controls;
-    using Core.Web.Constants.JS;
     using Core.Web.Constants.UI;
 
     using UI = norteNia.Core.Config.Constants.Config<Core.Web.Constants.UI.UI>;

@@ -3,7 +3,6 @@ namespace Core.Web.Controls.SearchResult.SearchResultRepeaterItems
     using Core.BLL.Searching.SearchResults;
     using Core.DBO.Entity;
     using Core.Web.Objects.Controls;
-    using Core.Web.Objects.Controls.ProductCategoryPage;
     using Core.Web.Constants.UI;
 
     using UI = norteNia.Core.Config.Constants.Config<Core.Web.Constants.UI.UI>;

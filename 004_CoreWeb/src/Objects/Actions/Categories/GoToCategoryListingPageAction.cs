@@ -1,6 +1,5 @@
 using System.Web;
 using Core.Web.Admin;
-using Core.Web.Admin.Management;
 using norteNia.BLL.Actions;
 using norteNia.BLL.Web;
 using norteNia.BLL.Web.UrlBuilding;
@@ -26,7 +25,7 @@ namespace Core.Web.Objects.Actions.Categories
 		}
 		public override void DoAction()
 		{
-			IEntityUrlBuilder builder = Admin.Global.AdminUrlFactory.CreateBuilder();
+			IEntityUrlBuilder builder = Global.AdminUrlFactory.CreateBuilder();
 			// A null parent list yields the top-level category listing.
 			string url = builder.GetClientListingUrl(typeof(Category), null);
 			// Response.Redirect ends the current request by default.

@@ -8,6 +8,7 @@ using norteNia.DAL.BusinessObjects;
 using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Customers;
 using Core.Web.Constants.UI;
+using Core.Web.Constants;
 
 namespace Core.Web.Objects.Actions.Categories
 {
@@ -26,7 +27,7 @@ namespace Core.Web.Objects.Actions.Categories
 		{
 		
 			// The category on show becomes the parent of the new one.
-			Category parent = Admin.Global.EntityStorage.GetBean<Category>().CurrentItem;
+			Category parent = Global.EntityStorage.GetBean<Category>().CurrentItem;
 			// The parent goes into session, not into the URL, so the new-category page must read
 			// it from there.
 			HttpContext.Current.Session[Config<SessionKeys>.Current.ParentCategory] = parent;

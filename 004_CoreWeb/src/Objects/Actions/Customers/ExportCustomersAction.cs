@@ -29,7 +29,7 @@ namespace Core.Web.Objects.Actions.Customers
 			get
 			{
 				// Also needs the site option to be on, beyond the base checks.
-				return base.Enabled && SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.AllowROPOSAccess);
+				return base.Enabled && SiteOptionsCollection.Instance.CheckOption(Core.DBO.Static.SiteOptions.CustomerExportEnabled);
 			}
 		}
 		public override void DoAction()
@@ -38,11 +38,11 @@ namespace Core.Web.Objects.Actions.Customers
 			if(Collection.CurrentItems.Count > 0)
 			{
 				ICriterion condition = GetCondition();
-				string script = string.Format(Config<JSConstants>.Current.DocumentLocationPattern,UrlBuilder.CustomerExportUrl);
+				string script = string.Format(Config<norteNia.Controls.Constants.JSConstants>.Current.DocumentLocationPattern,UrlBuilder.CustomerExportUrl);
 				// The condition is stored in session before the script is registered, because the
 				// export page reads it when the browser follows the script.
-				HttpContext.Current.Session[Config<SessionKeys>.Current.ExportCustomerCondition] = condition;
-				customerScriptManager.RegisterStartUpScript(Config<JSConstants>.Current.ExportScriptName, script);
+				HttpContext.Current.Session[Config<Core.Web.Constants.SessionKeys>.Current.ExportCustomerCondition] = condition;
+				customerScriptManager.RegisterStartUpScript(Config<Core.Web.Constants.JSConstants>.Current.ExportScriptName, script);
 			}
 		}
 		private ICriterion GetCondition()

@@ -50,7 +50,7 @@ namespace Core.Web.Objects.Actions.Orders
             }
             else
             {
-                result.Result = CommandResults.Fail;
+                result.Result = CommandResults.Error;
                 // This fixed English text is not drawn from the UI resources like the other texts.
                 result.Description = "Order is not defined.";
             }

@@ -1,9 +1,8 @@
 using Core.DBO.Entity.Orders;
 using norteNia.Core.Config;
+using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Orders;
 using Core.DBO.Static;
-using Core.DBO.Service.Static;
-using Core.DBO.Constants;
 
 namespace Core.Web.Objects.Actions.Orders
 {

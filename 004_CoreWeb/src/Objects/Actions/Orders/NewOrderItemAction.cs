@@ -1,9 +1,9 @@
 using norteNia.Core.Config;
+using norteNia.Core.Config.Constants;
 using Core.DBO.Config.Orders;
 using Core.DBO.Entity.Orders;
 using Core.DBO.Service.Orders;
 using norteNia.DAL.BusinessObjects;
-using Core.DBO.Entity.Catalog;
 using norteNia.BLL.Web;
 
 namespace Core.Web.Objects.Actions.Orders

@@ -25,7 +25,7 @@ namespace Core.Web.Objects.Actions.Other
 			// string.Format with no arguments returns the template unchanged. Any braces in it
 			// must be valid format syntax or this throws.
 			this.ActionDescription.ConfirmationMessage = string.Format(Config<Messages>.Current.DeleteConfirmationMessage);
-			this.MinimalPermissionLevel = PermissionTypes.Moderator;
+			this.MinimalPermissionLevel = PermissionTypes.Write;
 		}
 
 		// need confirmation because it's an irreversible action.

@@ -13,7 +13,7 @@ namespace Core.Web.Objects.Actions.Permissions
 			: base(editor)
 		{
 			// The listing URL is worked out once, when the action is constructed.
-			string manageUrl = Global.AdminUrlFactory.CreateBuilder().GetClientListingUrl(typeof(Core.DBO.Entity.Security.Permissions));
+			string manageUrl = Global.AdminUrlFactory.CreateBuilder().GetClientListingUrl(typeof(Core.DBO.Entity.Security.Permissions), null);
 			this.RedirectionUrl = manageUrl;
 		}
 	}

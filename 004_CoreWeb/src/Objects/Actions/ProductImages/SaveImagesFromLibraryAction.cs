@@ -36,7 +36,7 @@ namespace Core.Web.Objects.Actions.ProductImages
 			this.applicationInstance = applicationInstance;
 			this.server = server;
 			this.product = product;
-			this.MinimalPermissionLevel = PermissionTypes.Moderator;
+			this.MinimalPermissionLevel = PermissionTypes.Write;
 		}
 
 		public override void DoAction()
@@ -57,19 +57,19 @@ namespace Core.Web.Objects.Actions.ProductImages
 				{
 					// Outcomes go to the request's action result instead of a redirect, so the
 					// current page shows the message.
-					this.applicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.InformationMessage, this.GetSuccessMessage());
+					this.applicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Information, this.GetSuccessMessage());
 				}
 				else
 				{
 					this.LogError(result);
 
-					this.applicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.ErrorMessage, this.GetErrorMessage());
+					this.applicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Error, this.GetErrorMessage());
 				}
 			}
 			else
 			{
 				// Pressing save with nothing selected reports a required-field error.
-				this.applicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.ErrorMessage, this.GetRequiredMessage());
+				this.applicationInstance.RequestActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Error, this.GetRequiredMessage());
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace Core.Web.Objects.Actions.Products
 
 		public override void DoAction()
 		{
-			ProductDuplication.DuplicateProductResult duplicateResult = ProductService.Instance.Duplicate(CurrentProduct, ProductImageDescriptor.Instance);
+			Core.DBO.Service.Products.ProductDuplication.DuplicateProductResult duplicateResult = ProductService.Instance.Duplicate(CurrentProduct, ProductImageDescriptor.Instance);
 
 			if (duplicateResult.IsSuccess)
 			{
@@ -55,7 +55,7 @@ namespace Core.Web.Objects.Actions.Products
 				// redirect below; the failure message stays in request scope because the page does
 				// not change.
 				ApplicationInstance.Instance.SessionActionResult.ActionResult = new ActionResultDescriptor(ActionResults.Success, Config<Messages>.Current.SuccessfulDuplicationMessage);
-				string editPageUrl = UrlBuilder.GetClientEditorUrl(typeof(Product), duplicateResult.Duplicate.ProductID.NullSafe());
+				string editPageUrl = UrlBuilder.GetClientEditorUrl(typeof(Product), duplicateResult.Duplicate.ProductID.NullSafe(), null);
 				Controller.GoToPage(editPageUrl);
 			}
 			else

@@ -16,7 +16,7 @@ namespace Core.Web.Objects.Controls.InputColumns
 		/// Creates new instance of specialized TextBox control.
 		/// </summary>
 		/// <returns>Value of TextBox control.</returns>
-		public override TextBox CreateTextBox()
+		public override norteNia.Controls.Inputs.TextBox CreateTextBox()
 		{
 			// Returns this project's TextBox type rather than the framework default.
 			return new TextBox();

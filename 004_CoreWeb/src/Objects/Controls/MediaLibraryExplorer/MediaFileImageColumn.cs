@@ -3,7 +3,6 @@ using System.Web.UI;
 using norteNia.Controls;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Config.Constants;
-using norteNia.Core.ExceptionHandling;
 using norteNia.Core.Utilities;
 using Core.DBO.Entity.Media;
 using norteNia.Controls.Collections.GridColumns;

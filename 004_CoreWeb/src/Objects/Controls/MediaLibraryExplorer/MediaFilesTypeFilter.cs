@@ -185,7 +185,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
-			CssClass = Config<CssConstants>.Current.AdminFilterDropDownListClass;
+			CssClass = Config<Core.Web.Constants.CssConstants>.Current.AdminFilterDropDownListClass;
 		}
 
 		protected override void OnLoad(EventArgs e)

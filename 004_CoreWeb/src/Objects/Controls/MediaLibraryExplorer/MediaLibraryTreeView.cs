@@ -17,10 +17,6 @@ using norteNia.Core.Commands;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.EventArguments;
 using norteNia.Core.Security;
-using norteNia.Core.UIMetaData;
-using norteNia.Core.UIMetaData.Constants;
-using norteNia.Core.UIMetaData.UITerms;
-using norteNia.Core.UIMetaData.UITerms.Constants;
 using norteNia.Core.Validation;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.MetaData;
@@ -43,8 +39,8 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 		private readonly List<MediaFile> selectedFiles = new List<MediaFile>();
 		private List<ActionColumn> actionColumns = new List<ActionColumn>();
 		private bool showActionColumns = true;
-		private PermissionTypes controlPermission = PermissionTypes.AllowForSelected;
-		private PermissionTypes minimalPermissionLevel = PermissionTypes.AllowForSelected;
+		private PermissionTypes controlPermission = PermissionTypes.Write;
+		private PermissionTypes minimalPermissionLevel = PermissionTypes.Write;
 		private bool showCheckBoxColumn = true;
 
 		#endregion
@@ -549,7 +545,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 		}
 
 		public GridRowMode GetRowMode(int? id) {
-			return GridRowMode.Display;
+			return GridRowMode.View;
 		}
 
 		#endregion
@@ -570,7 +566,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 		/// </summary>
 		public CommandResultInfo Delete(int? id) {
 			if (!id.HasValue) {
-				return new CommandResultInfo(CommandResults.Failed);
+				return new CommandResultInfo(CommandResults.Error);
 			}
 
 			MediaLibraryNode node = TreeModel.FindTreeNode(id.Value);
@@ -578,7 +574,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 			// A node that carries neither a file nor a category cannot be deleted, so it fails
 			// here.
 			if (node == null || (node.File == null && node.Category == null)) {
-				return new CommandResultInfo(CommandResults.Failed);
+				return new CommandResultInfo(CommandResults.Error);
 			}
 
 			SelectedItems.Clear();
@@ -669,15 +665,15 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 			// An empty selection fails with the "required check" message without touching the data
 			// sources.
 			if (SelectedItems.Count <= 0) {
-				actionResult = new ActionResultDescriptor(ActionResults.Fail, messages.RequiredCheckMessage);
+				actionResult = new ActionResultDescriptor(ActionResults.Error, messages.RequiredCheckMessage);
 
-				return new CommandResultInfo(CommandResults.Failed);
+				return new CommandResultInfo(CommandResults.Error);
 			}
 
 			CommandResultInfo deleteSelectedFilesResult = DeleteSelectedFiles();
 
 			if (!deleteSelectedFilesResult.IsSuccess) {
-				actionResult = new ActionResultDescriptor(ActionResults.Fail, messages.DeleteErrorMessage);
+				actionResult = new ActionResultDescriptor(ActionResults.Error, messages.DeleteErrorMessage);
 
 				return deleteSelectedFilesResult;
 			}
@@ -685,7 +681,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 			CommandResultInfo deleteSelectedCategoriesResult = DeleteSelectedCategories();
 
 			if (!deleteSelectedCategoriesResult.IsSuccess) {
-				actionResult = new ActionResultDescriptor(ActionResults.Fail, messages.DeleteErrorMessage);
+				actionResult = new ActionResultDescriptor(ActionResults.Error, messages.DeleteErrorMessage);
 
 				return deleteSelectedCategoriesResult;
 			}

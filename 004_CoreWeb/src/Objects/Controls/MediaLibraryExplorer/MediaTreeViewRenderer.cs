@@ -8,8 +8,6 @@ using norteNia.Core.Config.Constants;
 using norteNia.Core.Utilities;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.BusinessObjects.Expand;
-using norteNia.DAL.Queries.OrderFields;
 using norteNia.Controls;
 using Core.DBO.Entity.Media;
 using System.Runtime.CompilerServices;

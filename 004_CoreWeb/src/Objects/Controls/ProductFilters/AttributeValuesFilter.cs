@@ -6,13 +6,9 @@ using norteNia.Controls;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Utilities;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.BusinessObjects.Expand;
 using norteNia.DAL.Queries.Expressions;
 using ctrlInterface=norteNia.Controls.Interface;
-using norteNia.Data;
-using norteNia.BLL.Controls.Session;
 using Core.Web.Constants;
-using norteNia.BLL.Web.URLProviders;
 
 namespace Core.Web.Objects.Controls.ProductFilters
 {

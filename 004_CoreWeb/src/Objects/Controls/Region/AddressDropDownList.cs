@@ -2,8 +2,6 @@ using System;
 using System.Web.UI.WebControls;
 using norteNia.BLL.Address;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.BusinessObjects.Expand;
-using norteNia.DAL.Queries.OrderFields;
 using norteNia.Controls.Inputs;
 using norteNia.Controls;
 

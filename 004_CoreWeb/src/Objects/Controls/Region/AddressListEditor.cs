@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using Core.Web.Constants;
-using norteNia.PostcodeAWIntegration.Remote;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Queries.Expressions;
 using norteNia.Validation.Validators;

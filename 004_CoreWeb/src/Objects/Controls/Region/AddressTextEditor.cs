@@ -1,5 +1,4 @@
 using norteNia.PostcodeAWIntegration;
-using norteNia.PostcodeAWIntegration.Remote;
 using norteNia.BLL.Address;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Validation;

@@ -6,7 +6,7 @@ namespace Core.Web.Objects.Controls.Settings
     using Core.DBO.Entity.SiteOptions;
     using Core.DBO.Static;
 
-    public class DropDownIntSetting : Web.Admin.Controls.CustomIntDropDownList, ISettingControl
+    public class DropDownIntSetting : Core.Web.Admin.Controls.CustomIntDropDownList, ISettingControl
     {
         #region Properties
 

@@ -2,13 +2,8 @@ using System;
 using System.Web.Compilation;
 using norteNia.Controls.Inputs;
 using norteNia.DAL.BusinessObjects;
-using norteNia.DAL.Entity;
-using norteNia.DAL.Repositories.Criterion;
-using norteNia.Core.Collections;
 using norteNia.Core.Commands;
-using norteNia.Validation.Rules;
 using Core.DBO.Static;
-using Core.DBO.Entity.Static;
 using Core.DBO.Entity.Regions;
 using Core.DBO.Service.Regions;
 using Core.Web;
@@ -93,7 +88,7 @@ namespace Core.Web.Objects.Controls.Settings
             else
             {
                 return new CommandResultInfo(
-                    CommandResults.Fail,
+                    CommandResults.Error,
                     String.Format(Config<norteNia.Core.Constants.Messages>.Current.SomeErrorMessageTemplate,
                     Core.DBO.Static.GlobalSettingsCollection.Instance.AdminEmail.Value));
             }

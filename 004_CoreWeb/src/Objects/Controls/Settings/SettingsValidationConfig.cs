@@ -5,15 +5,12 @@ using norteNia.Controls;
 using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Constants.Providers;
-using norteNia.Core.Config.PropertyTemplates;
 using norteNia.Validation.Validators;
 using norteNia.Core.Validation.Regex;
 using norteNia.Core.Constants;
 using norteNia.Core.Utilities;
 using Core.DBO.Entity.Categories;
-using Core.DBO.Service.Sort;
 using Core.DBO.Service.Regions;
-using Core.DBO.Service.Images;
 using Core.DBO.Static;
 
 namespace Core.Web.Objects.Controls.Settings
@@ -76,52 +73,39 @@ namespace Core.Web.Objects.Controls.Settings
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.SendFromEmail,
+                    GlobalSettings.CompanyName,
                     new RequiredValidator (),
                     new StringMaxLengthValidator (500)
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.LogoPath,
+                    GlobalSettings.Logo,
                     new RequiredValidator (),
                     new StringMaxLengthValidator (500)
                 ),
 
                 new SettingValidators (
-                     GlobalSettings.DiscoveryProFromAddress,
+                     GlobalSettings.StoreName,
                      new RequiredValidator (),
                      new StringMaxLengthValidator (500)
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.MailingListUniquePageEmail,
+                    GlobalSettings.SupportEmail,
                     new RequiredValidator (),
                     new StringMaxLengthValidator (500),
                     new RegularExpressionValidator (RegexTemplates.Email)
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.FromEmailAddress,
+                    GlobalSettings.ContactEmail,
                     new RequiredValidator (),
                     new StringMaxLengthValidator (500),
                     new RegularExpressionValidator (RegexTemplates.Email)
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.ToEmailAddress,
-                    new RequiredValidator (),
-                    new StringMaxLengthValidator (500),
-                    new RegularExpressionValidator (RegexTemplates.Email)
-                ),
-
-                new SettingValidators (
-                     GlobalSettings.ReviewEmailAddress,
-                     new RequiredValidator (),
-                     new RegularExpressionValidator (RegexTemplates.EmailAddressList)
-                ),
-
-                new SettingValidators (
-                    GlobalSettings.MaxGridPage,
+                    GlobalSettings.DefaultItemsPerPage,
                     new RequiredValidator (),
                     new RegularExpressionValidator (RegexTemplates.UnlimitedText),
                     new MinValueValidator<int>(1),
@@ -129,7 +113,7 @@ namespace Core.Web.Objects.Controls.Settings
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.MaxAdminImageWidth,
+                    GlobalSettings.ProductImageMaxWidth,
                     new RequiredValidator (),
                     new RegularExpressionValidator (RegexTemplates.UnlimitedText),
                     new MinValueValidator<int> (16),
@@ -137,7 +121,7 @@ namespace Core.Web.Objects.Controls.Settings
                 ),
                 
                 new SettingValidators (
-                    GlobalSettings.MaxAdminImageHeight,
+                    GlobalSettings.ProductImageMaxHeight,
                     new RequiredValidator (),
                     new RegularExpressionValidator (RegexTemplates.UnlimitedText),
                     new MinValueValidator<int> (16),
@@ -145,7 +129,7 @@ namespace Core.Web.Objects.Controls.Settings
                 ),
                 
                 new SettingValidators (
-                    GlobalSettings.MaxPreviewImageWidth,
+                    GlobalSettings.CategoryImageMaxWidth,
                     new RequiredValidator (),
                     new RegularExpressionValidator (RegexTemplates.UnlimitedText),
                     new MinValueValidator<int> (16),
@@ -153,7 +137,7 @@ namespace Core.Web.Objects.Controls.Settings
                 ),
 
                 new SettingValidators (
-                    GlobalSettings.MaxPreviewImageHeight,
+                    GlobalSettings.CategoryImageMaxHeight,
                     new RequiredValidator (),
                     new RegularExpressionValidator (RegexTemplates.UnlimitedText),
                     new MinValueValidator<int> (16),
@@ -161,19 +145,13 @@ namespace Core.Web.Objects.Controls.Settings
                 ),
 
                 new SettingValidators (
-                   GlobalSettings.RobotsMetaContent,
+                   GlobalSettings.CategoryMetaTitle,
                    new RequiredValidator (),
                    new RegularExpressionValidator (RegexTemplates.UnlimitedText)
                 ),
 
                 new SettingValidators (
-                   GlobalSettings.CategoryPageTitleFormat,
-                   new RequiredValidator (),
-                   new RegularExpressionValidator (RegexTemplates.UnlimitedText)
-                ),
-
-                new SettingValidators (
-                   GlobalSettings.ProductPageTitleFormat,
+                   GlobalSettings.ProductMetaTitle,
                    new RequiredValidator (),
                    new RegularExpressionValidator (RegexTemplates.UnlimitedText)
                 )

@@ -7,9 +7,9 @@ namespace Core.Web.Objects.Shopping.ProductKits
 	using norteNia.Core.Config;
 	using norteNia.Core.Extension;
 	using norteNia.Core.Utilities;
-	using Core.DAO.Entity.Catalog.ProductKits;
 	using Core.DBO.Entity.ProductKits;
 	using norteNia.DAL.BusinessObjects;
+	using norteNia.Core.Config.Constants;
 
 	#endregion
 

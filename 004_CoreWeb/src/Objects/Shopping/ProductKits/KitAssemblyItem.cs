@@ -5,23 +5,16 @@ namespace Core.Web.Objects.Shopping.ProductKits
 	using System;
 	using System.Collections.Generic;
 	using norteNia.BLL.Payment;
-	using norteNia.Core.Cache;
 	using norteNia.Core.Commands;
 	using norteNia.Core.Config;
 	using norteNia.Core.Constants;
 	using norteNia.Core.Model;
-	using Core.DAO.Entity.Catalog.Products;
-	using Core.DAO.Entity.Catalog.ProductKits;
 	using Core.DBO.Entity.Categories;
 	using Core.DBO.Entity.ProductKits;
 	using Core.DBO.Entity.Products;
-	using Core.DBO.Entity.Shopping;
-	using Core.Facade.IntegrationFacade;
-	using norteNia.DAL.Helpers;
 	using norteNia.Core.Utilities;
 	using norteNia.Core.Extension;
 	using norteNia.DAL.BusinessObjects;
-	using norteNia.Core.Commands.Results;
 
 	#endregion
 

@@ -49,7 +49,7 @@ namespace Core.Web.Admin.Controls.Binding.AttributeValues
 
       // When the multi-value option is off, the control stays empty: no buttons, no attribute
       // controls and no result view wiring.
-      if (SiteOptionsCollection.Instance.CheckOption(SiteOptions.MultiAttributeValues) == false)
+      if (SiteOptionsCollection.Instance.CheckOption(SiteOptions.CustomerAttributesEnabled) == false)
         {
         return;
         }

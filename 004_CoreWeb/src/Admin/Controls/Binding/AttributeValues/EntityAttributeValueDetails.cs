@@ -392,7 +392,7 @@ namespace Core.Web.Admin.Controls.Binding.AttributeValues
             // point to it.
             if (Entity == null || Entity.PrimaryKeyValue == null)
             {
-                return new norteNia.Core.Commands.CommandResultInfo(norteNia.Core.Commands.CommandResults.Failure);
+                return new norteNia.Core.Commands.CommandResultInfo(norteNia.Core.Commands.CommandResults.Error);
             }
 
             norteNia.Core.Commands.CommandResultInfo result = new norteNia.Core.Commands.CommandResultInfo();

@@ -6,8 +6,6 @@ using Core.Web.Objects.Actions;
 using Core.Web.Objects.Actions.Currencies;
 using Core.Web.Objects.Controls;
 using norteNia.BLL.Actions;
-using norteNia.BLL.Actions.Messages;
-using norteNia.BLL.Actions.References;
 using norteNia.BLL.Controls;
 using norteNia.Controls;
 using norteNia.Core.Config.Constants;

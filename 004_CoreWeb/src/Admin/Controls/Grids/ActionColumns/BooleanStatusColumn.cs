@@ -3,7 +3,6 @@ using System.Web.UI;
 using norteNia.Controls;
 using norteNia.Controls.Collections;
 using norteNia.Controls.Collections.GridColumns;
-using norteNia.Controls.Helpers;
 using norteNia.Core.Commands;
 using norteNia.Core.Utilities;
 using norteNia.DAL.BusinessObjects;
@@ -68,7 +67,7 @@ namespace Core.Web.Admin.Controls.Grids.ActionColumns
         {
             // Rows being edited or inserted are left alone, so a toggle cannot save over unsaved
             // input.
-            if (RowCollection.GetRowMode(id) != GridRowMode.Default)
+            if (RowCollection.GetRowMode(id) != GridRowMode.View)
                 return;
             // The item is reloaded by id, so the toggle works on the stored state, not the grid's
             // copy.

@@ -1,5 +1,4 @@
 using norteNia.Controls;
-using Core.DBO.Service.Roles;
 using Core.DBO.Entity.Security;
 using norteNia.Controls.Collections.GridColumns;
 using norteNia.DAL.BusinessObjects;

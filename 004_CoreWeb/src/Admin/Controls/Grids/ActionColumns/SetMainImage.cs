@@ -5,6 +5,7 @@ using norteNia.DAL.BusinessObjects;
 using Core.Web.Constants;
 using norteNia.Core.Config.Constants;
 using norteNia.Controls.Constants;
+using Actions = Core.Web.Constants.Actions;
 
 
 namespace Core.Web.Admin.Controls.Grids.ActionColumns

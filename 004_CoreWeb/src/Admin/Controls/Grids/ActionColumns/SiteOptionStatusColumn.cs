@@ -1,5 +1,4 @@
 using norteNia.Controls.Collections.GridColumns;
-using norteNia.Controls.Collections.GridColumns.Actions.BooleanActionColumn;
 using Core.DBO.Entity.SiteOptions;
 using Core.DBO.Static;
 using Core.DBO.Service.SiteOptions;

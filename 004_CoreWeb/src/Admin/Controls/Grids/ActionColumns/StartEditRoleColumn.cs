@@ -2,7 +2,6 @@ using norteNia.Controls;
 using norteNia.Controls.Collections.GridColumns;
 using Core.DBO.Entity.Security;
 using norteNia.DAL.BusinessObjects;
-using Core.DBO.Service.Roles;
 using Core.Web.Objects.Controls;
 using Core.Web.Constants;
 

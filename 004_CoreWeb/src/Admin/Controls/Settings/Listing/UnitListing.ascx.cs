@@ -2,8 +2,6 @@ using norteNia.Controls;
 using Core.Web.Admin.Controls.Grids;
 using Core.DBO.Static;
 using Core.DBO.Entity.Units;
-using norteNia.UI.ListingEx;
-using norteNia.UI.ListingEx.Listings;
 using Core.Web.Objects.Controls;
 
 namespace Core.Web.Admin.Controls.Settings.Listing

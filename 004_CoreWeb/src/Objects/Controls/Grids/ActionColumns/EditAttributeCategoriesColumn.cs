@@ -15,12 +15,12 @@ namespace Core.Web.Objects.Controls.Grids.ActionColumns
     {
         public override string ActionTemplate
         {
-            get { return Config<Actions>.Current.EditRelatedCategoriesActionTemplate; }
+            get { return Config<Core.Web.Constants.Actions>.Current.EditRelatedCategoriesActionTemplate; }
         }
 
         public override string ActionPattern
         {
-            get { return Config<Actions>.Current.EditRelatedCategoriesActionPattern; }
+            get { return Config<Core.Web.Constants.Actions>.Current.EditRelatedCategoriesActionPattern; }
         }
 
         public EditAttributeCategoriesColumn()
@@ -29,7 +29,7 @@ namespace Core.Web.Objects.Controls.Grids.ActionColumns
             ToolTip = Config<Core.Web.Constants.UI.ActionsUI>.Current.EditAttributeRelatedCategoriesActionDescription;
 
             // Needs at least edit permission.
-            MinimalPermissionLevel = PermissionTypes.Edit;
+            MinimalPermissionLevel = PermissionTypes.Write;
         }
 
         public override void ColumnClickHandler(int id)
