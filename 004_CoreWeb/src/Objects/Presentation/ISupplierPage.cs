@@ -1,0 +1,12 @@
+using Core.DBO.Entity.Products;
+
+namespace Core.Web.Objects.Presentation
+{
+    /// <summary>
+    /// Page that shows the products of one supplier.
+    /// </summary>
+    public interface ISupplierPage
+    {
+        Supplier CurrentSupplier { get; }
+    }
+}
