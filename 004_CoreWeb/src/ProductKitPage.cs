@@ -242,6 +242,13 @@ namespace Core.Web
                 // is already false.
                 isInWishList = WishItemService.Instance.IsInWishList(CurrentCustomer, CurrentProduct);
             }
+
+            // The master's related products area lists the products related to this one.
+            Site site = Master as Site;
+            if (site != null)
+            {
+                site.RelatedProductsArea.DataBind();
+            }
         }
 
         #region constructor methods

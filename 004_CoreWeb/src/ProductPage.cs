@@ -145,6 +145,13 @@ namespace Core.Web
             {
                 isInWishList = WishItemService.Instance.IsInWishList(CurrentCustomer, CurrentProduct);
             }
+
+            // The master's related products area lists the products related to this one.
+            Site site = Master as Site;
+            if (site != null)
+            {
+                site.RelatedProductsArea.DataBind();
+            }
         }
 
         private Product GetCurrentProduct()

@@ -21,7 +21,3 @@ Core.Web.setFieldValue = function (id, value) {
         field.value = value;
     }
 };
-
-if (typeof (Sys) !== 'undefined') {
-    Sys.Application.notifyScriptLoaded();
-}

@@ -1,0 +1,16 @@
+<%@ Control Language="C#" Inherits="Core.Web.Controls.Products.ProductRepeater" %>
+<asp:Repeater ID="Items" runat="server" OnItemDataBound="ProductDataBoundHandler">
+    <HeaderTemplate><ul class="ProductListing"></HeaderTemplate>
+    <ItemTemplate>
+        <li class="Product">
+            <a id="ImageLink" runat="server" class="Image"><img id="Image" runat="server" /></a>
+            <h3 class="Title"><a id="TitleLink" runat="server"></a></h3>
+            <div id="Summary" runat="server" class="Summary"></div>
+            <div class="BuyAndPrice">
+                <span id="Price" runat="server" class="Price"></span>
+                <span id="BuyArea" runat="server" class="Buy" visible="false"><a id="BuyLink" runat="server"></a></span>
+            </div>
+        </li>
+    </ItemTemplate>
+    <FooterTemplate></ul></FooterTemplate>
+</asp:Repeater>

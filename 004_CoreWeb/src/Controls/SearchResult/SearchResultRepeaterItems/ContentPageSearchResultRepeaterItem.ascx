@@ -1,0 +1,7 @@
+<%@ Control Language="C#" Inherits="Core.Web.Controls.SearchResult.SearchResultRepeaterItems.SearchResultRepeaterItem" %>
+<%@ Import Namespace="Core.Web.Objects.Utility" %>
+<li class="SearchResult ContentPage">
+    <h3 class="Title"><a href="<%= UrlBuilder.GetContentPageUrl(Document.Item.Url) %>"><%= HttpUtility.HtmlEncode(Document.Item.Title) %></a></h3>
+    <span class="Relevance"><%= GetRelevance(Document.IsFeatured, Document.PercentRelevance) %></span>
+    <div class="Summary"><%= norteNia.Core.Utilities.TextUtility.FormatText(Document.Item.ShortDescription, 20) %></div>
+</li>
