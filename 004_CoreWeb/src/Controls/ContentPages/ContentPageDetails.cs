@@ -1,9 +1,11 @@
+using System.Web;
 using System.Web.UI;
 using Core.DBO.Entity.Content;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Presentation;
 using norteNia.BLL.Utilities;
+using norteNia.BLL.Web;
 using norteNia.Core.Config.Constants;
 
 namespace Core.Web.Controls.ContentPages
@@ -32,6 +34,28 @@ namespace Core.Web.Controls.ContentPages
 				return contentPage;
 			}
 			set { contentPage = value; }
+		}
+		#endregion
+
+		#region Overriden Methods
+
+		/// <summary>
+		/// An unknown address is a missing page; a found page gives the hosting page its metadata.
+		/// </summary>
+		protected override void OnLoad(System.EventArgs e)
+		{
+			base.OnLoad(e);
+			if (ContentPage == null)
+				throw new HttpException(404, "Content page can not be found.");
+
+			var metaPage = Page as IMetaPage;
+			if (metaPage != null)
+			{
+				metaPage.Metadata.Title = string.IsNullOrEmpty(ContentPage.MetaTitle) ? ContentPage.Title : ContentPage.MetaTitle;
+				metaPage.Metadata.Name = metaPage.Metadata.Title;
+				metaPage.Metadata.Description = ContentPage.MetaDescription;
+				metaPage.Metadata.Keywords = ContentPage.MetaKeywords;
+			}
 		}
 		#endregion
 

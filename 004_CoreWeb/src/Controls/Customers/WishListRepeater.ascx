@@ -17,3 +17,4 @@
     </ItemTemplate>
     <FooterTemplate></ul></FooterTemplate>
 </asp:Repeater>
+<script type="text/javascript" src="<%= norteNia.BLL.Utilities.UrlProvider.BaseUrl %>Files/js/Core.Web.Catalogue.js"></script>

@@ -18,3 +18,4 @@
     </ul>
     <products:DefaultLinkPaginator ID="BottomPaginator" runat="server" />
 </div>
+<script type="text/javascript" src="<%= norteNia.BLL.Utilities.UrlProvider.BaseUrl %>Files/js/Core.Web.Catalogue.js"></script>

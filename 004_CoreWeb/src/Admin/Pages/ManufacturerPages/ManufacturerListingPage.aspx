@@ -1,8 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.ManufacturerPages.ManufacturerListingPage" %>
-<%@ Register TagPrefix="nbll" Namespace="norteNia.BLL.Ajax" Assembly="norteNia.BLL" %>
 <%@ Register TagPrefix="admin" TagName="HorizontalToolbar" Src="~/Admin/Controls/HorizontalToolbar.ascx" %>
+<%@ Register TagPrefix="nbll" Namespace="norteNia.BLL.Ajax" Assembly="norteNia.BLL" %>
 <%@ Register TagPrefix="admin" TagName="ManufacturerListing" Src="~/Admin/Controls/Listing/ManufacturerListing.ascx" %>
-<asp:Content ID="ListingContent" ContentPlaceHolderID="Content" runat="server">
+<asp:Content ID="PageContent" ContentPlaceHolderID="Content" runat="server">
     <nbll:UpdatePanel ID="ManufacturerListingUpdatePanel" runat="server">
         <ContentTemplate>
             <admin:HorizontalToolbar ID="TopToolbar" runat="server" />

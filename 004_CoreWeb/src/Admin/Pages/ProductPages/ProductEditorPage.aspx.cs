@@ -96,7 +96,7 @@ namespace Core.Web.Admin.Pages.ProductPages
 		private void InitializeDisplayNames()
 		{
 			DetailsTab.Title = Config<ProductConfig>.Current.DetailsTabTitle;
-			AttributesTab.Title = Config<ProductConfig>.Current.RelatedAttributesTabTitle;
+			RelatedAttributesTab.Title = Config<ProductConfig>.Current.RelatedAttributesTabTitle;
 			RelatedCategoriesTab.Title = Config<ProductConfig>.Current.RelatedCategoriesTabTitle;
 			RelatedProductsTab.Title = Config<ProductConfig>.Current.RelatedProductsTabTitle;
 		}

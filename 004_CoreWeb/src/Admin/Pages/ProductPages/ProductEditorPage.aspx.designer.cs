@@ -24,9 +24,9 @@ namespace Core.Web.Admin.Pages.ProductPages {
         protected global::Core.Web.Admin.Controls.Editor.ProductEditor ProductEditor;
         
         /// <summary>
-        /// AttributesTab control.
+        /// RelatedAttributesTab control.
         /// </summary>
-        protected global::Core.Web.Admin.Controls.TabMenu.ProductTabItem AttributesTab;
+        protected global::Core.Web.Admin.Controls.TabMenu.ProductTabItem RelatedAttributesTab;
         
         /// <summary>
         /// RelatedAttributes control.

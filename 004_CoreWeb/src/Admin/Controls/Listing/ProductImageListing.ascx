@@ -1,0 +1,28 @@
+<%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Listing.ProductImageListing" %>
+<%@ Register TagPrefix="admin" TagName="ActionResultView" Src="~/Admin/PageElements/ActionResultView.ascx" %>
+<%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
+<%@ Register TagPrefix="grids" Namespace="Core.Web.Admin.Controls.Grids" Assembly="Core.Web" %>
+<%@ Register TagPrefix="ac" Namespace="Core.Web.Admin.Controls.Grids.ActionColumns" Assembly="Core.Web" %>
+<%@ Register TagPrefix="nf" Namespace="norteNia.Controls.Filters" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="ncol" Namespace="norteNia.Controls.Collections" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="gc" Namespace="norteNia.Controls.Collections.GridColumns" Assembly="norteNia.Controls" %>
+<admin:ActionResultView ID="CustomActionResult" runat="server" />
+<nf:FiltersArea ID="Filters" runat="server">
+    <Filters>
+        <core:FilterTextBox ID="SearchBox" runat="server" />
+    </Filters>
+</nf:FiltersArea>
+<grids:ProductImageGridView ID="Grid" runat="server" OnDataRetriving="DataRetrievingHandler">
+    <Columns>
+        <gc:GridColumn Header="Title" PropertyName="Title" Width="50" />
+        <gc:GridColumn Header="File name" PropertyName="FileName" Width="50" />
+    </Columns>
+    <ActionColumns>
+        <ac:SetMainImage />
+    </ActionColumns>
+</grids:ProductImageGridView>
+<div class="listing-footer">
+    <ncol:ItemsCounter ID="ItemsCounter" runat="server" />
+    <ncol:Paginator ID="GridPaginator" runat="server" />
+    <ncol:PageSizeChanger ID="PageSize" runat="server" />
+</div>

@@ -1,0 +1,36 @@
+<%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Listing.RoleListing" %>
+<%@ Register TagPrefix="admin" TagName="ActionResultView" Src="~/Admin/PageElements/ActionResultView.ascx" %>
+<%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
+<%@ Register TagPrefix="grids" Namespace="Core.Web.Admin.Controls.Grids" Assembly="Core.Web" %>
+<%@ Register TagPrefix="nf" Namespace="norteNia.Controls.Filters" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="ncol" Namespace="norteNia.Controls.Collections" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="gc" Namespace="norteNia.Controls.Collections.GridColumns" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="ac" Namespace="Core.Web.Admin.Controls.Grids.ActionColumns" Assembly="Core.Web" %>
+<%@ Register TagPrefix="oci" Namespace="Core.Web.Objects.Controls.InputColumns" Assembly="Core.Web" %>
+<admin:ActionResultView ID="CustomActionResult" runat="server" />
+<nf:FiltersArea ID="Filters" runat="server">
+    <Filters>
+        <core:FilterTextBox ID="SearchBox" runat="server" />
+    </Filters>
+</nf:FiltersArea>
+<grids:RoleGridView ID="Grid" runat="server">
+    <Columns>
+        <gc:GridColumn Header="Name" PropertyName="Name" Width="250" />
+        <gc:GridColumn Header="Authority level" PropertyName="AuthorityLevel.Name" Width="200" />
+    </Columns>
+    <InputRow>
+        <oci:TextBoxColumn PropertyName="Name" />
+    </InputRow>
+    <ActionColumns>
+        <ac:StartEditRoleColumn />
+        <gc:SaveActionColumn />
+        <gc:CancelActionColumn />
+        <ac:DeleteRoleColumn />
+        <gc:DetailsActionColumn />
+    </ActionColumns>
+</grids:RoleGridView>
+<div class="listing-footer">
+    <ncol:ItemsCounter ID="ItemsCounter" runat="server" />
+    <ncol:Paginator ID="GridPaginator" runat="server" />
+    <ncol:PageSizeChanger ID="PageSize" runat="server" />
+</div>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="Core.Web.Admin.PageElements.HelpButton" %>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.SubscriptionOfferPages.SubscriptionOfferListingPage" %>
+<%@ Register TagPrefix="admin" TagName="HorizontalToolbar" Src="~/Admin/Controls/HorizontalToolbar.ascx" %>
+<%@ Register TagPrefix="admin" TagName="VerticalToolbar" Src="~/Admin/Controls/VerticalToolbar.ascx" %>
+<%@ Register TagPrefix="admin" TagName="SubscriptionOfferListing" Src="~/Admin/Controls/Listing/SubscriptionOfferListing.ascx" %>
+<%@ Register TagPrefix="nbll" Namespace="norteNia.BLL.Ajax" Assembly="norteNia.BLL" %>
+<asp:Content ID="PageContent" ContentPlaceHolderID="Content" runat="server">
+    <nbll:UpdatePanel ID="SubscriptionOfferListingUpdatePanel" runat="server">
+        <ContentTemplate>
+            <div class="details-page">
+                <admin:HorizontalToolbar ID="TopToolbar" runat="server" />
+                <admin:SubscriptionOfferListing ID="SubscriptionOfferListing" runat="server" />
+                <admin:HorizontalToolbar ID="BottomToolbar" runat="server" />
+                <admin:VerticalToolbar ID="VerticalToolbar" runat="server" />
+            </div>
+        </ContentTemplate>
+    </nbll:UpdatePanel>
+</asp:Content>
