@@ -57,6 +57,9 @@ namespace Core.Web
         {
             // A missing query parameter yields an empty string, which is still parsed.
             var requestQuery = RequestParamParser.InGet(Config<UrlConstants>.Current.QueryRequestParam, string.Empty);
+            // The web server's rewrite passes the separator on escaped, so it arrives undecoded;
+            // as a space it splits the items as a decoded one does.
+            requestQuery = requestQuery.Replace(Config<UrlConstants>.Current.UrlItemsSeparator, " ");
             var urls = UrlBuilder.ParseProductUrls(requestQuery);
 
             return urls;

@@ -74,7 +74,7 @@ namespace Core.Web
                 // is tried again on the next access.
                 if (backEndResourceManager == null && HttpContext.Current != null)
                 {
-                    backEndResourceManager = new ResourcesManager(HttpContext.Current.Server.MapPath("~/admin/Files/ResourcesConfig.xml"));
+                    backEndResourceManager = new ResourcesManager(HttpContext.Current.Server.MapPath("~/Admin/Files/ResourcesConfig.xml"));
                 }
 
                 return backEndResourceManager;
@@ -338,16 +338,17 @@ namespace Core.Web
                 }
 
             }
-            else
-            {
-                // Payment setup reads site options, so it only runs outside setup mode.
-                InitializePaymentHandler();
-            }
 
             // Runs after the setup check so that setup requests skip the connection.
             if (DatabaseRequired)
             {
                 Database.Current.Connect();
+            }
+
+            if (!isSetupMode)
+            {
+                // Payment setup reads site options, so it only runs outside setup mode, once connected.
+                InitializePaymentHandler();
             }
         }
 

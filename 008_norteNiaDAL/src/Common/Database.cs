@@ -37,7 +37,9 @@ namespace norteNia.DAL.Common
             get
             {
                 HttpContext context = HttpContext.Current;
-                if (context == null)
+                // A thread of its own (e.g. the setup's installer) keeps its own instance even
+                // where it sees the request's context, whose end closes the request's connection.
+                if (context == null || !System.Threading.Thread.CurrentThread.IsThreadPoolThread)
                 {
                     return threadCurrent ?? (threadCurrent = new Database());
                 }

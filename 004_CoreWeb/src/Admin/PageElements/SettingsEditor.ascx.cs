@@ -30,7 +30,7 @@ namespace Core.Web.Admin.PageElements
         /// settings are never added.
         /// </summary>
         private readonly List<KeyValuePair<IAttributeAccessor, ISettingControl>> lines = new List<KeyValuePair<IAttributeAccessor, ISettingControl>>();
-        private List<ISettingControl> settings;
+        private List<ISettingControl> settings = new List<ISettingControl>();
 
         #endregion
 
@@ -81,6 +81,8 @@ namespace Core.Web.Admin.PageElements
         protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
+            // The markup fills Settings through its getter, so the rows are built here.
+            BuildSettingsControls();
 
             Save.Action = GetPostBackEventReference(actions.Submit);
             Cancel.Action = GetPostBackEventReference(actions.Cancel);

@@ -1,0 +1,23 @@
+<%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Viewer.CountyViewer" %>
+<%@ Register TagPrefix="admin" TagName="ValidationSummary" Src="~/Admin/PageElements/ValidationSummary.ascx" %>
+<%@ Register TagPrefix="admin" TagName="ActionResultView" Src="~/Admin/PageElements/ActionResultView.ascx" %>
+<%@ Register TagPrefix="admin" TagName="HorizontalButtonsPanel" Src="~/Admin/Controls/HorizontalButtonsPanel.ascx" %>
+<%@ Register TagPrefix="nc" Namespace="norteNia.Controls" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
+<div class="viewer">
+    <nc:CollapsableBox ID="Messages" runat="server">
+        <Body>
+            <admin:ValidationSummary ID="Errors" runat="server" />
+            <admin:ActionResultView ID="CustomActionResult" runat="server" />
+        </Body>
+    </nc:CollapsableBox>
+    <div class="<%= GetRegionCSSClass(NameLabel) %>">
+        <core:FieldView ID="NameFieldView" runat="server" InputToDisplayID="NameLabel" />
+        <core:Label ID="NameLabel" runat="server" Template-PropertyName="Name" />
+    </div>
+    <div class="<%= GetRegionCSSClass(CountryLabel) %>">
+        <core:FieldView ID="CountryFieldView" runat="server" InputToDisplayID="CountryLabel" />
+        <core:Label ID="CountryLabel" runat="server" Template-PropertyName="Country.Name" />
+    </div>
+    <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
+</div>
