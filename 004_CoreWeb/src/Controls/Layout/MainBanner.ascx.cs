@@ -43,30 +43,35 @@ namespace Core.Web.Controls.Layout
         /// <param name="writer">The <see cref="T:System.Web.UI.HtmlTextWriter"></see> that receives the rendered content.</param>
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            // The markup below is written with WriteBeginTag, which leaves each tag open, and no
-            // closing ">" is written afterwards. The attributes therefore follow the tag name
-            // directly, and the output depends on how the browser recovers.
+            // WriteBeginTag leaves each tag open, so its closing ">" is written after the tag's
+            // attributes.
             writer.BeginRender();
 
             writer.WriteBeginTag("ul");
+            writer.Write(HtmlTextWriter.TagRightChar);
 
             writer.WriteBeginTag("li");
+            writer.Write(HtmlTextWriter.TagRightChar);
 
             writer.WriteBeginTag("a");
             writer.WriteAttribute("rel", "external");
             // rel="external" marks the banner link as pointing outside this site.
             writer.WriteAttribute("href", Config<UrlConstants>.Current.CoreFrameworksSiteUrl);
+            writer.Write(HtmlTextWriter.TagRightChar);
 
             writer.WriteBeginTag("span");
             writer.WriteAttribute("class", "imgBox");
+            writer.Write(HtmlTextWriter.TagRightChar);
 
             writer.WriteBeginTag("span");
             writer.WriteAttribute("class", "Image");
+            writer.Write(HtmlTextWriter.TagRightChar);
 
             writer.WriteBeginTag("img");
             // The image path is built from the application root, so it resolves no matter which
             // page hosts the banner.
             writer.WriteAttribute("src", BaseApplication.ApplicationPath + "Files/pictures/Fillers.Footer.Banners-03.png");
+            writer.Write(HtmlTextWriter.TagRightChar);
             writer.WriteEndTag("img");
 
             writer.WriteEndTag("span");

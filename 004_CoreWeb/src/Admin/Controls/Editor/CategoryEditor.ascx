@@ -20,7 +20,7 @@
     </div>
     <div class="<%= GetRegionCSSClass(ParentCategory) %>">
         <core:FieldView ID="ParentCategoryFieldView" runat="server" InputToDisplayID="ParentCategory" />
-        <trees:CategoryParentList ID="ParentCategory" runat="server" ExtendedTemplate-PropertyName="ParentCategory" />
+        <trees:CategoryParentList ID="ParentCategory" runat="server" Template-PropertyName="ParentCategory" />
     </div>
     <div class="<%= GetRegionCSSClass(UrlField) %>">
         <core:FieldView ID="UrlFieldView" runat="server" InputToDisplayID="UrlField" />
@@ -63,7 +63,7 @@
         </div>
         <div class="<%= GetRegionCSSClass(MediaCategoryField) %>">
             <core:FieldView ID="MediaCategoryFieldView" runat="server" InputToDisplayID="MediaCategoryField" />
-            <trees:MediaCategoryParentList ID="MediaCategoryField" runat="server" ExtendedTemplate-IsForSave="false" />
+            <trees:MediaCategoryParentList ID="MediaCategoryField" runat="server" Template-IsForSave="false" />
         </div>
         </Body>
     </nc:CollapsableBox>

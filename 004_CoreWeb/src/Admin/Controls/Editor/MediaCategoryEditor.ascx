@@ -18,7 +18,7 @@
     </div>
     <div class="<%= GetRegionCSSClass(ParentCategoryField) %>">
         <core:FieldView ID="ParentFieldView" runat="server" InputToDisplayID="ParentCategoryField" />
-        <trees:MediaCategoryParentList ID="ParentCategoryField" runat="server" ExtendedTemplate-PropertyName="Parent" />
+        <trees:MediaCategoryParentList ID="ParentCategoryField" runat="server" Template-PropertyName="Parent" />
     </div>
     <div class="<%= GetRegionCSSClass(CategoryTypeField) %>">
         <core:FieldView ID="CategoryTypeFieldView" runat="server" InputToDisplayID="CategoryTypeField" />

@@ -32,7 +32,7 @@
     </div>
     <div class="<%= GetRegionCSSClass(CategoryField) %>">
         <core:FieldView ID="CategoryFieldView" runat="server" InputToDisplayID="CategoryField" />
-        <trees:MediaCategoryParentList ID="CategoryField" runat="server" ExtendedTemplate-IsForSave="false" />
+        <trees:MediaCategoryParentList ID="CategoryField" runat="server" Template-IsForSave="false" />
     </div>
     <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
 </div>

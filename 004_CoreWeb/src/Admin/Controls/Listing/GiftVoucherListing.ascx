@@ -13,9 +13,10 @@
 </nf:FiltersArea>
 <grids:GiftVoucherGridView ID="Grid" runat="server">
     <Columns>
-        <gc:GridColumn Header="Title" PropertyName="Title" Width="250" />
-        <gc:GridColumn Header="Reference" PropertyName="Reference" Width="120" />
-        <gc:MoneyGridColumn Header="Price" PropertyName="Price" Width="100" />
+        <gc:GridColumn Header="Title" PropertyName="Product.Title" Width="250" />
+        <gc:GridColumn Header="Reference" PropertyName="Product.Reference" Width="120" />
+        <gc:MoneyGridColumn Header="Price" PropertyName="Product.Price" Width="100" />
+        <gc:BinaryGridColumn Header="Enabled" PropertyName="Enabled" Width="80" TrueValue="Yes" FalseValue="No" />
     </Columns>
     <ActionColumns>
         <gc:DetailsActionColumn />

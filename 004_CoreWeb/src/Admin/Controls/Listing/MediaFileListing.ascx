@@ -10,8 +10,8 @@
 <nf:FiltersArea ID="Filters" runat="server">
     <Filters>
         <core:FilterTextBox ID="SearchBox" runat="server" />
-        <mle:MediaFilesCategoryFilter ID="CategoryFilter" runat="server" />
-        <mle:MediaFilesTypeFilter ID="MediaFilesTypesFilter" runat="server" />
+        <mle:MediaFilesCategoryFilter ID="CategoryFilter" runat="server" TextField="Title" Title="Category" />
+        <mle:MediaFilesTypeFilter ID="MediaFilesTypesFilter" runat="server" Title="File type" />
     </Filters>
 </nf:FiltersArea>
 <grids:MediaFileGridView ID="Grid" runat="server">

@@ -13,9 +13,9 @@
 </nf:FiltersArea>
 <grids:SubscriptionOfferGridView ID="Grid" runat="server" OnDataRetriving="DataRetrivingHandler">
     <Columns>
-        <gc:GridColumn Header="Title" PropertyName="Title" Width="250" />
+        <gc:GridColumn Header="Title" PropertyName="Product.Title" Width="250" />
         <gc:GridColumn Header="Length" PropertyName="Length" Width="80" />
-        <gc:MoneyGridColumn Header="Price" PropertyName="Price" Width="100" />
+        <gc:MoneyGridColumn Header="Price" PropertyName="Product.Price" Width="100" />
     </Columns>
     <ActionColumns>
         <gc:DetailsActionColumn />

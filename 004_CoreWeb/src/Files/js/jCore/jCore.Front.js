@@ -38,13 +38,19 @@
     };
 
     // $(block).collapsableBlock(area, controller, controllerText, stateField, options): a click on the
-    // controller shows or hides the area and keeps the state in the hidden field.
+    // controller shows or hides the area (inside the block, or else the element right after it) and
+    // keeps the state in the hidden field.
     $.fn.collapsableBlock = function (area, controller, controllerText, stateField, options) {
         return this.each(function () {
             var block = $(this);
+            var content = block.find(area).first();
+            if (content.length === 0) {
+                content = block.next(area);
+            }
+            content.toggle($(stateField).val() === 'true');
             block.find(controller).first().css('cursor', 'pointer').click(function () {
                 var expanded = $(stateField).val() !== 'true';
-                block.find(area).first().toggle(expanded);
+                content.toggle(expanded);
                 block.toggleClass(options.expandedClass, expanded);
                 $(controllerText).text(expanded ? options.expandedText : options.collapsedText);
                 $(stateField).val(expanded ? 'true' : 'false');

@@ -1,0 +1,25 @@
+<%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Listing.ProductOrderItemsLookupListing" %>
+<%@ Register TagPrefix="admin" TagName="ActionResultView" Src="~/Admin/PageElements/ActionResultView.ascx" %>
+<%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
+<%@ Register TagPrefix="grids" Namespace="Core.Web.Admin.Controls.Grids" Assembly="Core.Web" %>
+<%@ Register TagPrefix="nf" Namespace="norteNia.Controls.Filters" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="ncol" Namespace="norteNia.Controls.Collections" Assembly="norteNia.Controls" %>
+<%@ Register TagPrefix="gc" Namespace="norteNia.Controls.Collections.GridColumns" Assembly="norteNia.Controls" %>
+<admin:ActionResultView ID="CustomActionResult" runat="server" />
+<nf:FiltersArea ID="Filters" runat="server">
+    <Filters>
+        <core:FilterTextBox ID="SearchBox" runat="server" />
+    </Filters>
+</nf:FiltersArea>
+<grids:ProductGridView ID="Grid" runat="server">
+    <Columns>
+        <gc:GridColumn Header="Title" PropertyName="Title" Width="250" />
+        <gc:GridColumn Header="Reference" PropertyName="Reference" Width="100" />
+        <gc:MoneyGridColumn Header="Price" PropertyName="Price" Width="80" />
+    </Columns>
+</grids:ProductGridView>
+<div class="listing-footer">
+    <ncol:ItemsCounter ID="ItemsCounter" runat="server" />
+    <ncol:Paginator ID="GridPaginator" runat="server" />
+    <ncol:PageSizeChanger ID="PageSize" runat="server" />
+</div>
