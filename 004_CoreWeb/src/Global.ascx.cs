@@ -304,6 +304,9 @@ namespace Core.Web
                 });
             container.RegisterType<Core.BLL.Searching.ISimpleEntitySearcher, Core.BLL.Searching.Searchers.LuceneEntitiesSearcher>();
             container.RegisterType<IGoogleCheckoutRequestBuilder, UKGoogleCheckoutRequestBuilder>();
+            // The products being compared belong to the visitor's session.
+            container.RegisterFactory<Core.BLL.Comparing.ProductCompareRequest>(c => SessionInstance<Core.BLL.Comparing.ProductCompareRequest>());
+            container.RegisterFactory<Core.BLL.Comparing.ProductCompareSummary>(c => SessionInstance<Core.BLL.Comparing.ProductCompareSummary>());
 
             // Named, so that ResolveAll gives every listener.
             container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.CategoryDatabaseLogger>("Category");
@@ -313,6 +316,18 @@ namespace Core.Web
             container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.PaymentOrderDatabaseLogger>("PaymentOrder");
             container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.ProductDatabaseLogger>("Product");
             container.RegisterType<Core.BLL.Logging.IEntityChangeListener, Core.BLL.Logging.Loggers.ProductImageDatabaseLogger>("ProductImage");
+        }
+
+        private static T SessionInstance<T>() where T : class, new()
+        {
+            System.Web.SessionState.HttpSessionState session = HttpContext.Current.Session;
+            T instance = session[typeof(T).FullName] as T;
+            if (instance == null)
+            {
+                instance = new T();
+                session[typeof(T).FullName] = instance;
+            }
+            return instance;
         }
 
         protected override void Application_BeginRequest(object sender, EventArgs e)

@@ -35,6 +35,8 @@ namespace Core.Web.Tests
         {
             IndexPath.IndexDirectoryName = "index-" + Guid.NewGuid().ToString("N");
             Global.RegisterTypes(IoC.Container);
+            // The index folder is fixed on first use, here before the working directory moves.
+            IndexPath.Initialize();
         }
 
         private readonly string bin = AppDomain.CurrentDomain.BaseDirectory;

@@ -14,7 +14,7 @@ namespace Core.Web.Services
 	/// <summary>
 	/// Represents the HTTP handler functionality for the Compare in AJAX calls.
 	/// </summary>
-	public class CompareService : HttpService
+	public class CompareService : HttpService, System.Web.SessionState.IRequiresSessionState
 	{
 		#region Constants
 

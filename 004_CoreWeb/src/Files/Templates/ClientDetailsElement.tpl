@@ -1,0 +1,1 @@
+<tr><td>#ElementTitle#:</td><td>#ElementValue#</td></tr>

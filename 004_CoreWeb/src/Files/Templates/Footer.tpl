@@ -1,0 +1,5 @@
+<hr />
+<p>#CompanyAddress#</p>
+<p>#CompanyName#. #AllRightsReserved#</p>
+</body>
+</html>
