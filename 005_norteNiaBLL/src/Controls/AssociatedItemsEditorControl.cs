@@ -34,7 +34,11 @@ namespace norteNia.BLL.Controls
         : AssociatedItemsControl<MainEntityType, RelatedEntityType, BindingEntityType>, IActionResultSource, IEditablePlaceHolder<MainEntityType> where MainEntityType : class, IBusinessObject, new()
         where RelatedEntityType : class, IBusinessObject, new() where BindingEntityType : class, IBusinessObject, new() 
     {
-        protected ICollectionEditorControl<RelatedEntityType> RelatableItems;
+        // Found by ID: the markup's control has its own type, which a field of interface type cannot hold.
+        protected ICollectionEditorControl<RelatedEntityType> RelatableItems
+        {
+            get { return FindControl("RelatableItems") as ICollectionEditorControl<RelatedEntityType>; }
+        }
         protected ActionResultView actionResultViewControl;
         protected ActionResultDescriptor actionResult;
 

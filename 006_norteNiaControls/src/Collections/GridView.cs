@@ -37,6 +37,7 @@ namespace norteNia.Controls.Collections
         private List<GridColumn> columns;
         private List<ActionColumn> actionColumns;
         private readonly Dictionary<string, InputColumn> inputRowMap;
+        private List<InputColumn> inputRow = new List<InputColumn>();
 
         private IList<IColumn> selectColumns;
         private readonly Set<string> selectColumnsProperties;
@@ -173,8 +174,10 @@ namespace norteNia.Controls.Collections
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public List<InputColumn> InputRow
         {
+            get { return inputRow; }
             set
             {
+                inputRow = value;
                 foreach (var inputColumn in value)
                 {
                     // ViewPropertyName must be unique within the input row, because it keys the
@@ -930,6 +933,10 @@ namespace norteNia.Controls.Collections
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
+            // The markup parser fills the lists through the getters only, so the setters' work is done here.
+            Columns = columns;
+            ActionColumns = actionColumns;
+            InputRow = inputRow;
             this.ItemClicked += ItemActivateHandler;
             this.RowModeChanged += RowModeChangedHandler;
 

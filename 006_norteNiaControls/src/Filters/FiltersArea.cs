@@ -175,6 +175,8 @@ namespace norteNia.Controls.Filters
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
+            // The markup parser fills the list through the getter only, so the setter's work is done here.
+            Filters = filters;
             AddHandler(actions.Search, SearchHandler);
             AddHandler(actions.Clear, ClearHandler);
             // The state field name is built from AdvancedButtonID, for example
@@ -296,7 +298,7 @@ namespace norteNia.Controls.Filters
         /// <summary>
         /// Contains a list with filtering controls
         /// </summary>
-        private List<IFilterControl> filters;
+        private List<IFilterControl> filters = new List<IFilterControl>();
 
         /// <summary>
         /// Contains a current filtered control

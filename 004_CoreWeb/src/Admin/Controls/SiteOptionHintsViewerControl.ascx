@@ -1,10 +1,7 @@
 <%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.SiteOptionHintsViewerControl" %>
 <div class="site-option-hints">
     <% foreach (var hint in SiteOptionHintsList) { %>
-    <div class="site-option-hint">
-        <h3><%= HttpUtility.HtmlEncode(hint.Title) %></h3>
-        <p><%= HttpUtility.HtmlEncode(hint.ShortDescription) %></p>
-        <div><%= hint.Content %></div>
-    </div>
+    <h4><%= HttpUtility.HtmlEncode(hint.Title) %></h4>
+    <p><%= HttpUtility.HtmlEncode(hint.ShortDescription) %></p>
     <% } %>
 </div>

@@ -76,7 +76,7 @@ namespace Core.Web.Controls.Customers
 		#region BiilingAddress
 
 		protected FieldView PostcodeFieldView;
-		protected TextBox PostcodeField;
+		protected PostcodeLookup PostcodeField;
 		protected FieldView CompanyFieldView;
 		protected TextBox CompanyField;
 		protected FieldView AddressFieldView;
@@ -192,6 +192,7 @@ namespace Core.Web.Controls.Customers
 			this.AddressLists.IsForSave = !IsAddressAsText;
 			this.AddressFields.Visible = IsAddressAsText;
 			this.AddressFields.Template.IsForSave = IsAddressAsText;
+			InitializePostcode();
 
 			this.TitleField.Factory = Factory<Title>.Current;
 			this.TitleField.OrderField = "TitleID";
@@ -275,6 +276,20 @@ namespace Core.Web.Controls.Customers
 			}
 		}
 		#endregion
+
+		/// <summary>
+		/// The postcode look-up fills the billing address lines and town.
+		/// </summary>
+		private void InitializePostcode()
+		{
+			this.PostcodeField.UseAddressService = SiteOptionsCollection.Instance.IsAddressServiceEnabled;
+			this.PostcodeField.Renderer = new Objects.Controls.Renderers.PostcodeLookupFrontRenderer();
+			this.PostcodeField.RelatedControls.Add(this.AddressLists);
+			this.PostcodeField.RelatedControls.Add(this.AddressFields);
+			this.PostcodeField.RelatedControls.Add(this.AddressField);
+			this.PostcodeField.RelatedControls.Add(this.Address2Field);
+			this.PostcodeFieldView.InputToDisplay = this.PostcodeField.PostcodeBox;
+		}
 
 		private void InitializeSectionNames()
 		{

@@ -172,6 +172,7 @@ namespace Core.Web.Controls.Customers
 
             InitDropDowns();
             InitAddressVisibility();
+            InitializePostcode();
 
             // On a postback the delivery editor restores its own state, so it is loaded from the
             // customer only on the first request.
@@ -236,6 +237,20 @@ namespace Core.Web.Controls.Customers
             AddressLists.IsForSave = !IsAddressAsText;
             AddressFields.Visible = IsAddressAsText;
             AddressFields.Template.IsForSave = IsAddressAsText;
+        }
+
+        /// <summary>
+        /// The postcode look-up fills the billing address lines and town.
+        /// </summary>
+        private void InitializePostcode()
+        {
+            PostcodeField.UseAddressService = SiteOptionsCollection.Instance.IsAddressServiceEnabled;
+            PostcodeField.Renderer = new Objects.Controls.Renderers.PostcodeLookupFrontRenderer();
+            PostcodeField.RelatedControls.Add( AddressLists );
+            PostcodeField.RelatedControls.Add( AddressFields );
+            PostcodeField.RelatedControls.Add( AddressField );
+            PostcodeField.RelatedControls.Add( Address2Field );
+            PostcodeFieldView.InputToDisplay = PostcodeField.PostcodeBox;
         }
 
         private void InitDropDowns()

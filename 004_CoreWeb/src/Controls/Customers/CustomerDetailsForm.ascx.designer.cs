@@ -32,7 +32,7 @@ namespace Core.Web.Controls.Customers
         protected global::Core.Web.Objects.Controls.DropDownList CurrencyField;
         protected global::Core.Web.Controls.Common.CollapsableBlock BiilingAddressBlock;
         protected global::Core.Web.Objects.Controls.FieldView PostcodeFieldView;
-        protected global::Core.Web.Objects.Controls.TextBox PostcodeField;
+        protected global::Core.Web.Objects.Controls.PostcodeLookup PostcodeField;
         protected global::Core.Web.Objects.Controls.FieldView CompanyFieldView;
         protected global::Core.Web.Objects.Controls.TextBox CompanyField;
         protected global::Core.Web.Objects.Controls.FieldView AddressFieldView;

@@ -33,6 +33,22 @@ namespace Core.Web.Controls.Customers
             AddressLists.IsForSave = !IsAddressAsText;
             AddressFields.Visible = IsAddressAsText;
             AddressFields.Template.IsForSave = IsAddressAsText;
+
+            InitializePostcode();
+        }
+
+        /// <summary>
+        /// The postcode look-up fills the address lines and the town of this editor.
+        /// </summary>
+        private void InitializePostcode()
+        {
+            PostcodeField.UseAddressService = SiteOptionsCollection.Instance.IsAddressServiceEnabled;
+            PostcodeField.Renderer = new Objects.Controls.Renderers.PostcodeLookupFrontRenderer();
+            PostcodeField.RelatedControls.Add( AddressLists );
+            PostcodeField.RelatedControls.Add( AddressFields );
+            PostcodeField.RelatedControls.Add( AddressField );
+            PostcodeField.RelatedControls.Add( Address2Field );
+            PostcodeFieldView.InputToDisplay = PostcodeField.PostcodeBox;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Core.Web.Objects.Controls
     /// <summary>
     /// Backing store for the action result view control.
     /// </summary>
-    protected IActionResultView CustomActionResult;
+    protected Admin.PageElements.ActionResultView CustomActionResult;
 
     /// <summary>
     /// Backing store for the buttons panel.

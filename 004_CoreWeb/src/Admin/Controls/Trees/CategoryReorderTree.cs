@@ -20,10 +20,10 @@ namespace Core.Web.Admin.Controls.Trees
       base.OnInit(e);
 
       // The jQuery UI core script is added before sortable, which is added after it.
-      ScriptReference jUICore = new ScriptReference("~/Files/js/ui.core.js");
+      ScriptReference jUICore = new ScriptReference(BaseApplication.ApplicationPath + "Files/js/ui.core.js");
       ScriptManager.GetCurrent(this.Page).Scripts.Add(jUICore);
 
-      ScriptReference jUISortable = new ScriptReference("~/Files/js/ui.sortable.js");
+      ScriptReference jUISortable = new ScriptReference(BaseApplication.ApplicationPath + "Files/js/ui.sortable.js");
       ScriptManager.GetCurrent(this.Page).Scripts.Add(jUISortable);
 
       this.CategoryTree.ImageDirectory = BaseApplication.ApplicationPath + "admin/Files/images/tree/";

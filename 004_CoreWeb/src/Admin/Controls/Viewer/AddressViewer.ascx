@@ -25,15 +25,15 @@
     </div>
     <div class="<%= GetRegionCSSClass(TownNameLabel) %>">
         <core:FieldView ID="TownNameFieldView" runat="server" InputToDisplayID="TownNameLabel" />
-        <core:Label ID="TownNameLabel" runat="server" Template-PropertyName="Town.Name" />
+        <core:Label ID="TownNameLabel" runat="server" Template-PropertyName="Town.Name" Template-DisplayName="Town" />
     </div>
     <div class="<%= GetRegionCSSClass(CountyNameLabel) %>">
         <core:FieldView ID="CountyNameFieldView" runat="server" InputToDisplayID="CountyNameLabel" />
-        <core:Label ID="CountyNameLabel" runat="server" Template-PropertyName="Town.County.Name" />
+        <core:Label ID="CountyNameLabel" runat="server" Template-PropertyName="Town.County.Name" Template-DisplayName="County" />
     </div>
     <div class="<%= GetRegionCSSClass(CountryNameLabel) %>">
         <core:FieldView ID="CountryNameFieldView" runat="server" InputToDisplayID="CountryNameLabel" />
-        <core:Label ID="CountryNameLabel" runat="server" Template-PropertyName="Town.County.Country.Name" />
+        <core:Label ID="CountryNameLabel" runat="server" Template-PropertyName="Town.County.Country.Name" Template-DisplayName="Country" />
     </div>
     <div class="input-region">
         <asp:Label ID="IsMainFieldView" runat="server" Text="Main address:" />

@@ -73,7 +73,7 @@
     </div>
     <div class="<%= GetRegionCSSClass(CurrencyField) %>">
         <core:FieldView ID="CurrencyFieldView" runat="server" InputToDisplayID="CurrencyField" />
-        <core:Label ID="CurrencyField" runat="server" Template-PropertyName="CustomerProfile.Currency.Name" />
+        <core:Label ID="CurrencyField" runat="server" Template-PropertyName="CustomerProfile.Currency.Name" Template-DisplayName="Currency" />
     </div>
     <div class="<%= GetRegionCSSClass(NotesFiled) %>">
         <core:FieldView ID="NotesFiledView" runat="server" InputToDisplayID="NotesFiled" />

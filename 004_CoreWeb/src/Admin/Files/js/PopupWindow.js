@@ -1,21 +1,30 @@
 // Client side of the admin popup (Admin/Controls/Popup/CustomPopup.ascx): the control's start-up
 // script creates "<ClientID>PopupWindow = new PopupWindow(popupID, parentFieldID, contentID, width,
 // height)"; ShowHideReference calls showHide(), which opens the window in the middle of the page
-// or closes it.
+// or closes it. Whether a window is open is kept per popup, so a partial update that renders the
+// popup again (hidden) keeps it as the user left it.
 function PopupWindow(popupID, parentFieldID, contentID, width, height) {
     this.popupID = popupID;
     this.parentFieldID = parentFieldID;
     this.contentID = contentID;
     this.width = width;
     this.height = height;
+    this.apply();
 }
 
+PopupWindow.openWindows = {};
+
 PopupWindow.prototype.showHide = function () {
+    PopupWindow.openWindows[this.popupID] = !PopupWindow.openWindows[this.popupID];
+    this.apply();
+};
+
+PopupWindow.prototype.apply = function () {
     var popup = document.getElementById(this.popupID);
     if (!popup) {
         return;
     }
-    if (popup.style.display !== 'none') {
+    if (!PopupWindow.openWindows[this.popupID]) {
         popup.style.display = 'none';
         return;
     }

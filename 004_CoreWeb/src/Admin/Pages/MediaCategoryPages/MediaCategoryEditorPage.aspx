@@ -17,7 +17,7 @@
                                 <admin:MediaCategoryEditor ID="MediaCategoryEditor" runat="server" />
                             </InnerContent>
                         </tabs:MediaCategoryTabItem>
-                        <tabs:MediaCategoryTabItem ID="MediaFilesTab" runat="server">
+                        <tabs:MediaCategoryTabItem ID="MediaCategoryFilesTab" runat="server">
                             <InnerContent>
                                 <admin:MediaCategoryFilesEditor ID="MediaCategoryFilesEditor" runat="server" />
                             </InnerContent>

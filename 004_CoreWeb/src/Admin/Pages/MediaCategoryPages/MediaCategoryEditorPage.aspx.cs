@@ -42,7 +42,7 @@ namespace Core.Web.Admin.Pages.MediaCategoryPages
             base.OnInit(e);
             MediaCategoryConfig config = Config<MediaCategoryConfig>.Current;
             DetailsTab.Title = config.DetailsTabTitle;
-            MediaFilesTab.Title = config.CategoryFilesTabTitle;
+            MediaCategoryFilesTab.Title = config.CategoryFilesTabTitle;
         }
     }
 }

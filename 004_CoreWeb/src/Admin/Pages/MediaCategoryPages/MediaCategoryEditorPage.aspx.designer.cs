@@ -10,7 +10,7 @@ namespace Core.Web.Admin.Pages.MediaCategoryPages
 
         protected global::Core.Web.Admin.Controls.Editor.MediaCategoryEditor MediaCategoryEditor;
 
-        protected global::Core.Web.Admin.Controls.TabMenu.MediaCategoryTabItem MediaFilesTab;
+        protected global::Core.Web.Admin.Controls.TabMenu.MediaCategoryTabItem MediaCategoryFilesTab;
 
         protected global::Core.Web.Admin.Controls.Binding.MediaFiles.MediaCategoryFilesEditor MediaCategoryFilesEditor;
     }

@@ -17,7 +17,7 @@
                                 <admin:MediaFileEditor ID="MediaFileEditor" runat="server" />
                             </InnerContent>
                         </tabs:MediaFileTabItem>
-                        <tabs:MediaFileTabItem ID="MediaCategoriesTab" runat="server">
+                        <tabs:MediaFileTabItem ID="MediaFileCategoriesTab" runat="server">
                             <InnerContent>
                                 <admin:MediaFileCategoriesEditor ID="MediaFileCategories" runat="server" />
                             </InnerContent>

@@ -40,7 +40,7 @@ namespace Core.Web.Admin.Pages.MediaFilePages
             base.OnInit(e);
             MediaFileConfig config = Config<MediaFileConfig>.Current;
             DetailsTab.Title = config.DetailsTabTitle;
-            MediaCategoriesTab.Title = config.MediaCategoriesTabTitle;
+            MediaFileCategoriesTab.Title = config.MediaCategoriesTabTitle;
         }
     }
 }

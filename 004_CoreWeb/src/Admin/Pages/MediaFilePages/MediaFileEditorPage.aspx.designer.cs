@@ -10,7 +10,7 @@ namespace Core.Web.Admin.Pages.MediaFilePages
 
         protected global::Core.Web.Admin.Controls.Editor.MediaFileEditor MediaFileEditor;
 
-        protected global::Core.Web.Admin.Controls.TabMenu.MediaFileTabItem MediaCategoriesTab;
+        protected global::Core.Web.Admin.Controls.TabMenu.MediaFileTabItem MediaFileCategoriesTab;
 
         protected global::Core.Web.Admin.Controls.Binding.MediaFiles.MediaFileCategoriesEditor MediaFileCategories;
     }

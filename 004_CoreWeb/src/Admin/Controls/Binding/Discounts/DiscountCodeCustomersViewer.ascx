@@ -1,3 +1,3 @@
 <%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Binding.Discounts.DiscountCodeCustomersViewer" %>
 <%@ Register TagPrefix="cl" Namespace="Core.Web.Admin.Controls.CollectionLabels" Assembly="Core.Web" %>
-<cl:CustomersLabel ID="RelatableItems" runat="server" PropertyName="CustomerProfile.FullName" />
+<cl:CustomersLabel ID="RelatableItems" runat="server" PropertyName="Account.Email" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Core.Web.Controls.Basket.GoogleCheckoutButton" %>
+<a href="javascript:void(0);" onclick="<%= PostbackReference %> return false;" class="<%= CssClass %>" title="<%= HttpUtility.HtmlAttributeEncode(norteNia.Core.Config.Constants.Config<Core.Web.Constants.UI.UI>.Current.GoogleCheckoutButtonTitle) %>"><img src="<%= ImageUrl %>" alt="<%= HttpUtility.HtmlAttributeEncode(norteNia.Core.Config.Constants.Config<Core.Web.Constants.UI.UI>.Current.GoogleCheckoutButtonTitle) %>" /></a>
