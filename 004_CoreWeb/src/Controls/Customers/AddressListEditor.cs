@@ -187,6 +187,18 @@ namespace Core.Web.Controls.Customers
 			this.CountryList.AutoPostBack = true;
 			this.CountyList.SelectedIndexChanged += County_SelectedIndexChanged;
 			this.CountyList.AutoPostBack = true;
+			// The postcode look-up fills country, county and town, the town last.
+			((AddressDropDownList)this.TownField).Filled += Address_Filled;
+		}
+
+		/// <summary>
+		/// Lists the filled country's counties and the county's towns, with the filled values
+		/// selected.
+		/// </summary>
+		private void Address_Filled(object sender, EventArgs e)
+		{
+			CountryList.ForceDataBind();
+			Country_SelectedIndexChanged(sender, e);
 		}
 	}
 }

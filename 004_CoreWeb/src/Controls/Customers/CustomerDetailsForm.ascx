@@ -1,95 +1,104 @@
 <%@ Control Language="C#" Inherits="Core.Web.Controls.Customers.CustomerDetailsForm" %>
-<%@ Register TagPrefix="common" TagName="PopupValidationSummary" Src="~/Controls/Common/PopupValidationSummary.ascx" %>
 <%@ Register TagPrefix="common" TagName="CollapsableBlock" Src="~/Controls/Common/CollapsableBlock.ascx" %>
+<%@ Register TagPrefix="common" TagName="PopupValidationSummary" Src="~/Controls/Common/PopupValidationSummary.ascx" %>
+<%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
+<%@ Register TagPrefix="region" Namespace="Core.Web.Objects.Controls.Region" Assembly="Core.Web" %>
 <%@ Register TagPrefix="customers" TagName="AddressTextEditor" Src="~/Controls/Customers/AddressTextEditor.ascx" %>
 <%@ Register TagPrefix="customers" TagName="AddressListEditor" Src="~/Controls/Customers/AddressListEditor.ascx" %>
 <%@ Register TagPrefix="customers" TagName="DeliveryAddressEditor" Src="~/Controls/Customers/DeliveryAddressEditor.ascx" %>
-<%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
-<%@ Register TagPrefix="region" Namespace="Core.Web.Objects.Controls.Region" Assembly="Core.Web" %>
 <div id="<%= ClientID %>" class="CustomerDetailsForm">
     <common:PopupValidationSummary ID="PopupSummary" runat="server" SeeInContainers="true" />
-    <common:CollapsableBlock ID="PersonalDetailsBlock" runat="server" />
-    <div class="PersonalDetails ExpandedData">
-        <div class="<%= GetRegionCSSClass(TitleField) %>">
-            <core:FieldView ID="TitleFieldView" runat="server" InputToDisplayID="TitleField" />
-            <core:DropDownList ID="TitleField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Title" />
-        </div>
-        <div class="<%= GetRegionCSSClass(FirstNameField) %>">
-            <core:FieldView ID="FirstNameFieldView" runat="server" InputToDisplayID="FirstNameField" />
-            <core:TextBox ID="FirstNameField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.FirstName" />
-        </div>
-        <div class="<%= GetRegionCSSClass(LastNameField) %>">
-            <core:FieldView ID="LastNameFieldView" runat="server" InputToDisplayID="LastNameField" />
-            <core:TextBox ID="LastNameField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.LastName" />
-        </div>
-        <div class="<%= GetRegionCSSClass(PhoneField) %>">
-            <core:FieldView ID="PhoneFieldView" runat="server" InputToDisplayID="PhoneField" />
-            <core:TextBox ID="PhoneField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Phone" />
-        </div>
-        <div class="<%= GetRegionCSSClass(MobileField) %>">
-            <core:FieldView ID="MobileFieldView" runat="server" InputToDisplayID="MobileField" />
-            <core:TextBox ID="MobileField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Mobile" />
-        </div>
-        <div class="<%= GetRegionCSSClass(FaxField) %>">
-            <core:FieldView ID="FaxFieldView" runat="server" InputToDisplayID="FaxField" />
-            <core:TextBox ID="FaxField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Fax" />
-        </div>
-        <div class="<%= GetRegionCSSClass(EmailField) %>">
-            <core:FieldView ID="EmailFieldView" runat="server" InputToDisplayID="EmailField" />
-            <core:TextBox ID="EmailField" runat="server" ExtendedTemplate-PropertyName="Account.Email" />
-        </div>
-        <div class="<%= GetRegionCSSClass(WebsiteField) %>">
-            <core:FieldView ID="WebsiteFieldView" runat="server" InputToDisplayID="WebsiteField" />
-            <core:TextBox ID="WebsiteField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Website" />
-        </div>
-        <% if (!IsUseEmailAsLoginEnabled) { %>
-        <div class="<%= GetRegionCSSClass(LoginField) %>">
-            <core:FieldView ID="LoginFieldView" runat="server" InputToDisplayID="LoginField" />
-            <core:TextBox ID="LoginField" runat="server" ExtendedTemplate-PropertyName="Account.Login" />
-        </div>
-        <% } %>
-        <div class="<%= GetRegionCSSClass(PasswordField) %>">
-            <core:FieldView ID="PasswordFieldView" runat="server" InputToDisplayID="PasswordField" />
-            <core:TextBox ID="PasswordField" runat="server" ExtendedTemplate-PropertyName="Account.Password" TextMode="Password" />
-        </div>
-        <div class="<%= GetRegionCSSClass(ConfirmPasswordField) %>">
-            <core:FieldView ID="ConfirmPasswordFieldView" runat="server" InputToDisplayID="ConfirmPasswordField" />
-            <core:TextBox ID="ConfirmPasswordField" runat="server" ExtendedTemplate-PropertyName="Account.ConfirmPassword" TextMode="Password" />
-        </div>
-        <% if (IsAdvertisementSourceEnabled) { %>
-        <div class="<%= GetRegionCSSClass(AdvertisementSourceField) %>">
-            <core:FieldView ID="AdvertisementSourceFieldView" runat="server" InputToDisplayID="AdvertisementSourceField" />
-            <core:DropDownList ID="AdvertisementSourceField" runat="server" ExtendedTemplate-PropertyName="AdvertisementSource" />
-        </div>
-        <% } %>
-        <div class="<%= GetRegionCSSClass(CurrencyField) %>">
-            <core:FieldView ID="CurrencyFieldView" runat="server" InputToDisplayID="CurrencyField" />
-            <core:DropDownList ID="CurrencyField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Currency" />
-        </div>
-    </div>
-    <common:CollapsableBlock ID="BiilingAddressBlock" runat="server" />
-    <div class="BillingAddress ExpandedData">
-        <div class="<%= GetRegionCSSClass(PostcodeField) %>">
-            <core:FieldView ID="PostcodeFieldView" runat="server" InputToDisplayID="PostcodeField" />
-            <core:TextBox ID="PostcodeField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Postcode" />
-        </div>
-        <div class="<%= GetRegionCSSClass(CompanyField) %>">
-            <core:FieldView ID="CompanyFieldView" runat="server" InputToDisplayID="CompanyField" />
-            <core:TextBox ID="CompanyField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Company" />
-        </div>
-        <div class="<%= GetRegionCSSClass(AddressField) %>">
-            <core:FieldView ID="AddressFieldView" runat="server" InputToDisplayID="AddressField" />
-            <region:AddressLineTextBox ID="AddressField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address" LineNumber="1" />
-        </div>
-        <div class="<%= GetRegionCSSClass(Address2Field) %>">
-            <core:FieldView ID="Address2FieldView" runat="server" InputToDisplayID="Address2Field" />
-            <region:AddressLineTextBox ID="Address2Field" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address2" LineNumber="2" />
-        </div>
-        <customers:AddressTextEditor ID="AddressFields" runat="server" Template-PropertyName="CustomerProfile.Town" />
-        <customers:AddressListEditor ID="AddressLists" runat="server" Template-PropertyName="CustomerProfile.Town" />
-    </div>
-    <common:CollapsableBlock ID="DeliveryAddressBlock" runat="server" />
-    <div class="DeliveryAddress ExpandedData">
-        <customers:DeliveryAddressEditor ID="DeliveryAddressEditor" runat="server" />
-    </div>
+    <common:CollapsableBlock ID="PersonalDetailsBlock" runat="server">
+        <Content>
+            <asp:PlaceHolder ID="PersonalDetailsFields" runat="server">
+                <div class="<%= GetRegionCSSClass(TitleField) %>">
+                    <core:FieldView ID="TitleFieldView" runat="server" InputToDisplayID="TitleField" />
+                    <core:DropDownList ID="TitleField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Title" />
+                </div>
+                <div class="<%= GetRegionCSSClass(FirstNameField) %>">
+                    <core:FieldView ID="FirstNameFieldView" runat="server" InputToDisplayID="FirstNameField" />
+                    <core:TextBox ID="FirstNameField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.FirstName" />
+                </div>
+                <div class="<%= GetRegionCSSClass(LastNameField) %>">
+                    <core:FieldView ID="LastNameFieldView" runat="server" InputToDisplayID="LastNameField" />
+                    <core:TextBox ID="LastNameField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.LastName" />
+                </div>
+                <div class="<%= GetRegionCSSClass(PhoneField) %>">
+                    <core:FieldView ID="PhoneFieldView" runat="server" InputToDisplayID="PhoneField" />
+                    <core:TextBox ID="PhoneField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Phone" />
+                </div>
+                <div class="<%= GetRegionCSSClass(MobileField) %>">
+                    <core:FieldView ID="MobileFieldView" runat="server" InputToDisplayID="MobileField" />
+                    <core:TextBox ID="MobileField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Mobile" />
+                </div>
+                <div class="<%= GetRegionCSSClass(FaxField) %>">
+                    <core:FieldView ID="FaxFieldView" runat="server" InputToDisplayID="FaxField" />
+                    <core:TextBox ID="FaxField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Fax" />
+                </div>
+                <div class="<%= GetRegionCSSClass(EmailField) %>">
+                    <core:FieldView ID="EmailFieldView" runat="server" InputToDisplayID="EmailField" />
+                    <core:TextBox ID="EmailField" runat="server" ExtendedTemplate-PropertyName="Account.Email" />
+                </div>
+                <div class="<%= GetRegionCSSClass(WebsiteField) %>">
+                    <core:FieldView ID="WebsiteFieldView" runat="server" InputToDisplayID="WebsiteField" />
+                    <core:TextBox ID="WebsiteField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Website" />
+                </div>
+                <% if (!IsUseEmailAsLoginEnabled) { %>
+                <div class="<%= GetRegionCSSClass(LoginField) %>">
+                    <core:FieldView ID="LoginFieldView" runat="server" InputToDisplayID="LoginField" />
+                    <core:TextBox ID="LoginField" runat="server" ExtendedTemplate-PropertyName="Account.Login" />
+                </div>
+                <% } %>
+                <div class="<%= GetRegionCSSClass(PasswordField) %>">
+                    <core:FieldView ID="PasswordFieldView" runat="server" InputToDisplayID="PasswordField" />
+                    <core:TextBox ID="PasswordField" runat="server" ExtendedTemplate-PropertyName="Account.Password" TextMode="Password" />
+                </div>
+                <div class="<%= GetRegionCSSClass(ConfirmPasswordField) %>">
+                    <core:FieldView ID="ConfirmPasswordFieldView" runat="server" InputToDisplayID="ConfirmPasswordField" />
+                    <core:TextBox ID="ConfirmPasswordField" runat="server" ExtendedTemplate-PropertyName="Account.ConfirmPassword" TextMode="Password" />
+                </div>
+                <% if (IsAdvertisementSourceEnabled) { %>
+                <div class="<%= GetRegionCSSClass(AdvertisementSourceField) %>">
+                    <core:FieldView ID="AdvertisementSourceFieldView" runat="server" InputToDisplayID="AdvertisementSourceField" />
+                    <core:DropDownList ID="AdvertisementSourceField" runat="server" ExtendedTemplate-PropertyName="AdvertisementSource" />
+                </div>
+                <% } %>
+                <div class="<%= GetRegionCSSClass(CurrencyField) %>">
+                    <core:FieldView ID="CurrencyFieldView" runat="server" InputToDisplayID="CurrencyField" />
+                    <core:DropDownList ID="CurrencyField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Currency" />
+                </div>
+            </asp:PlaceHolder>
+        </Content>
+    </common:CollapsableBlock>
+    <common:CollapsableBlock ID="BiilingAddressBlock" runat="server">
+        <Content>
+            <asp:PlaceHolder ID="BillingAddressFields" runat="server">
+                <div class="<%= GetRegionCSSClass(PostcodeField.PostcodeBox) %>">
+                    <core:FieldView ID="PostcodeFieldView" runat="server" />
+                    <core:PostcodeLookup ID="PostcodeField" runat="server" PropertyName="CustomerProfile.Postcode" />
+                </div>
+                <div class="<%= GetRegionCSSClass(CompanyField) %>">
+                    <core:FieldView ID="CompanyFieldView" runat="server" InputToDisplayID="CompanyField" />
+                    <core:TextBox ID="CompanyField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Company" />
+                </div>
+                <div class="<%= GetRegionCSSClass(AddressField) %>">
+                    <core:FieldView ID="AddressFieldView" runat="server" InputToDisplayID="AddressField" />
+                    <region:AddressLineTextBox ID="AddressField" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address" LineNumber="1" />
+                </div>
+                <div class="<%= GetRegionCSSClass(Address2Field) %>">
+                    <core:FieldView ID="Address2FieldView" runat="server" InputToDisplayID="Address2Field" />
+                    <region:AddressLineTextBox ID="Address2Field" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address2" LineNumber="2" />
+                </div>
+                <customers:AddressTextEditor ID="AddressFields" runat="server" Template-PropertyName="CustomerProfile.Town" />
+                <customers:AddressListEditor ID="AddressLists" runat="server" Template-PropertyName="CustomerProfile.Town" />
+            </asp:PlaceHolder>
+        </Content>
+    </common:CollapsableBlock>
+    <common:CollapsableBlock ID="DeliveryAddressBlock" runat="server">
+        <Content>
+            <asp:PlaceHolder ID="DeliveryAddressFields" runat="server">
+                <customers:DeliveryAddressEditor ID="DeliveryAddressEditor" runat="server" />
+            </asp:PlaceHolder>
+        </Content>
+    </common:CollapsableBlock>
 </div>

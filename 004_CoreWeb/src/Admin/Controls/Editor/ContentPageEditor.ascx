@@ -15,7 +15,7 @@
     </nc:CollapsableBox>
     <div class="<%= GetRegionCSSClass(ParentContentPage) %>">
         <core:FieldView ID="ParentContentPageFieldView" runat="server" InputToDisplayID="ParentContentPage" />
-        <trees:ContentPageParentList ID="ParentContentPage" runat="server" ExtendedTemplate-PropertyName="ParentContentPage" />
+        <trees:ContentPageParentList ID="ParentContentPage" runat="server" ExtendedTemplate-PropertyName="ParentContentPage" ExtendedTemplate-DisplayName="Parent page" />
     </div>
     <div class="<%= GetRegionCSSClass(TitleField) %>">
         <core:FieldView ID="TitleFieldView" runat="server" InputToDisplayID="TitleField" />

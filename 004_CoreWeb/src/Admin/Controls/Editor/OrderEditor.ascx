@@ -47,7 +47,7 @@
             </div>
             <div class="<%= GetRegionCSSClass(DeliveryTownField) %>">
                 <core:FieldView ID="DeliveryTownFieldView" runat="server" InputToDisplayID="DeliveryTownField" />
-                <core:TextBox ID="DeliveryTownField" runat="server" ExtendedTemplate-PropertyName="DeliveryAddress.TownName" Enabled="false" ExtendedTemplate-IsForSave="false" />
+                <core:TextBox ID="DeliveryTownField" runat="server" ExtendedTemplate-PropertyName="DeliveryAddress.TownName" ExtendedTemplate-DisplayName="Town" Enabled="false" ExtendedTemplate-IsForSave="false" />
             </div>
             <div class="<%= GetRegionCSSClass(DeliveryPostcodeField) %>">
                 <core:FieldView ID="DeliveryPostcodeFieldView" runat="server" InputToDisplayID="DeliveryPostcodeField" />

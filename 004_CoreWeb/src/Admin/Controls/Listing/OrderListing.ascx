@@ -18,7 +18,6 @@
 </nf:FiltersArea>
 <grids:OrderGridView ID="Grid" runat="server">
     <Columns>
-        <gc:GridColumn Header="Order" PropertyName="PaymentOrderID" Width="80" />
         <gc:DateGridColumn Header="Posted" PropertyName="PostedDate" Width="130" />
         <gc:GridColumn Header="E-mail" PropertyName="Email" Width="180" />
         <gc:GridColumn Header="Status" PropertyName="PaymentOrderStatus.Name" Width="120" />

@@ -13,7 +13,7 @@
     </nc:CollapsableBox>
     <div class="<%= GetRegionCSSClass(ParentContentPage) %>">
         <core:FieldView ID="ParentContentPageFieldView" runat="server" InputToDisplayID="ParentContentPage" />
-        <core:Label ID="ParentContentPage" runat="server" Template-PropertyName="ParentContentPage.Header" />
+        <core:Label ID="ParentContentPage" runat="server" Template-PropertyName="ParentContentPage.Header" Template-DisplayName="Parent page" />
     </div>
     <div class="<%= GetRegionCSSClass(TitleField) %>">
         <core:FieldView ID="TitleFieldView" runat="server" InputToDisplayID="TitleField" />

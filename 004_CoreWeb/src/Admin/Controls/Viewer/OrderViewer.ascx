@@ -53,7 +53,7 @@
             </div>
             <div class="<%= GetRegionCSSClass(DeliveryTownField) %>">
                 <core:FieldView ID="DeliveryTownFieldView" runat="server" InputToDisplayID="DeliveryTownField" />
-                <core:Label ID="DeliveryTownField" runat="server" Template-PropertyName="DeliveryAddress.TownName" />
+                <core:Label ID="DeliveryTownField" runat="server" Template-PropertyName="DeliveryAddress.TownName" Template-DisplayName="Town" />
             </div>
             <div class="<%= GetRegionCSSClass(DeliveryPostcodeField) %>">
                 <core:FieldView ID="DeliveryPostcodeFieldView" runat="server" InputToDisplayID="DeliveryPostcodeField" />
@@ -77,7 +77,7 @@
         <Body>
             <div class="<%= GetRegionCSSClass(DeliveryChargeField) %>">
                 <core:FieldView ID="DeliveryChargeFieldView" runat="server" InputToDisplayID="DeliveryChargeField" />
-                <core:Label ID="DeliveryChargeField" runat="server" Template-PropertyName="DeliveryCharge.Name" />
+                <core:Label ID="DeliveryChargeField" runat="server" Template-PropertyName="DeliveryCharge.Name" Template-DisplayName="Delivery charge" />
             </div>
             <div class="<%= GetRegionCSSClass(TotalField) %>">
                 <core:FieldView ID="TotalFieldView" runat="server" InputToDisplayID="TotalField" />

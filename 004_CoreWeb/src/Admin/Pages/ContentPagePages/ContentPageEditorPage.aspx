@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.ContentPagePages.ContentPageEditorPage" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.ContentPagePages.ContentPageEditorPage" ValidateRequest="false" %>
 <%@ Register TagPrefix="admin" TagName="VerticalToolbar" Src="~/Admin/Controls/VerticalToolbar.ascx" %>
 <%@ Register TagPrefix="admin" TagName="HelpButton" Src="~/Admin/PageElements/HelpButton.ascx" %>
 <%@ Register TagPrefix="admin" TagName="ContentPageEditor" Src="~/Admin/Controls/Editor/ContentPageEditor.ascx" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.HelpArticlePages.HelpArticleEditorPage" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.HelpArticlePages.HelpArticleEditorPage" ValidateRequest="false" %>
 <%@ Register TagPrefix="admin" TagName="VerticalToolbar" Src="~/Admin/Controls/VerticalToolbar.ascx" %>
 <%@ Register TagPrefix="admin" TagName="HelpButton" Src="~/Admin/PageElements/HelpButton.ascx" %>
 <%@ Register TagPrefix="admin" TagName="HelpArticleEditor" Src="~/Admin/Controls/Editor/HelpArticleEditor.ascx" %>

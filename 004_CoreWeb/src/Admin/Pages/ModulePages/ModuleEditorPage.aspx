@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.ModulePages.ModuleEditorPage" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.ModulePages.ModuleEditorPage" ValidateRequest="false" %>
 <%@ Register TagPrefix="admin" TagName="VerticalToolbar" Src="~/Admin/Controls/VerticalToolbar.ascx" %>
 <%@ Register TagPrefix="admin" TagName="HelpButton" Src="~/Admin/PageElements/HelpButton.ascx" %>
 <%@ Register TagPrefix="admin" TagName="ModuleEditor" Src="~/Admin/Controls/Editor/ModuleEditor.ascx" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.Settings.CommonSettings" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.Settings.CommonSettings" ValidateRequest="false" %>
 <%@ Register TagPrefix="nbll" Namespace="norteNia.BLL.Ajax" Assembly="norteNia.BLL" %>
 <%@ Register TagPrefix="tabs" Namespace="norteNia.Controls.Tabs" Assembly="norteNia.Controls" %>
 <%@ Register TagPrefix="settings" TagName="SmtpSettings" Src="~/Admin/Controls/Settings/SmtpSettings.ascx" %>

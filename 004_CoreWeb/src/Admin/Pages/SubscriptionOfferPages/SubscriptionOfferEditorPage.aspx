@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.SubscriptionOfferPages.SubscriptionOfferEditorPage" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/CoreAdmin.Master" Inherits="Core.Web.Admin.Pages.SubscriptionOfferPages.SubscriptionOfferEditorPage" ValidateRequest="false" %>
 <%@ Register TagPrefix="admin" TagName="VerticalToolbar" Src="~/Admin/Controls/VerticalToolbar.ascx" %>
 <%@ Register TagPrefix="admin" TagName="HelpButton" Src="~/Admin/PageElements/HelpButton.ascx" %>
 <%@ Register TagPrefix="admin" TagName="SubscriptionOfferEditor" Src="~/Admin/Controls/Editor/SubscriptionOfferEditor.ascx" %>
