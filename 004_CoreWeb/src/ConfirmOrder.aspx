@@ -84,6 +84,7 @@
         {
             Core.DBO.Entity.Delivery.DeliveryCharge delivery = Summary.Delivery;
             BasketStorage.Instance.DeliveryChargeID = delivery != null ? delivery.DeliveryChargeID : null;
+            BasketStorage.Instance.DeliveryChargePrice = delivery != null ? delivery.Price : null;
             Response.Redirect(UrlBuilder.SelectPaymentMethodUrl);
         }
     }

@@ -6,9 +6,7 @@ using norteNia.DAL.BusinessObjects;
 
 namespace Core.DBO.Config.SiteOptions
 {
-	/// <summary>
-	/// Carries no ConfigProvider attribute, so only these in-code defaults are shown here.
-	/// </summary>
+	[ConfigProvider(typeof(XmlConfigProvider), "Config/#{c}/Entity/SiteOptions/SiteConfig.xml")]
 	public class SiteConfig : norteNia.Core.Config.Constants.Config<SiteConfig>, IBaseEntityConfig
 	{
         public ExtendedDictionary<string, string> FieldStrings { get { return fieldStrings; } }

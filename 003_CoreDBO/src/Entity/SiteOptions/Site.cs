@@ -53,10 +53,7 @@ namespace Core.DBO.Entity.SiteOptions
 		#endregion
 
 		#region [ Properties ]
-		/// <summary>
-		/// SiteID has no PrimaryKey attribute, unlike the other entities here.
-		/// </summary>
-		[Column]
+		[PrimaryKey, Column]
 		public int? SiteID
 		{
 			get { return siteID; }

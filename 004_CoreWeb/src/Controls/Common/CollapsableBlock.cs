@@ -55,7 +55,7 @@ namespace Core.Web.Controls.Common
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public List<Control> Content
         {
-            get { return content; }
+            get { return content ?? (content = new List<Control>()); }
             // Replaces everything in the placeholder; a null list throws while adding its items.
             set
             {
@@ -128,6 +128,19 @@ namespace Core.Web.Controls.Common
         }
         #endregion
         #region Overriden Page's methods
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            // Controls given in markup (<Content>) go into the placeholder.
+            if (content != null && ContentPlaceHolder.Controls.Count == 0)
+            {
+                foreach (var item in content)
+                {
+                    ContentPlaceHolder.Controls.Add(item);
+                }
+            }
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);

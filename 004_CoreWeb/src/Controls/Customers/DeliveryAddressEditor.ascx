@@ -10,11 +10,11 @@
     </div>
     <div class="<%= GetRegionCSSClass(AddressField) %>">
         <core:FieldView ID="AddressFieldView" runat="server" InputToDisplayID="AddressField" />
-        <region:AddressLineTextBox ID="AddressField" runat="server" ExtendedTemplate-PropertyName="AddressLine1" LineNumber="1" />
+        <region:AddressLineTextBox ID="AddressField" runat="server" ExtendedTemplate-PropertyName="AddressLine1" LineNumber="0" />
     </div>
     <div class="<%= GetRegionCSSClass(Address2Field) %>">
         <core:FieldView ID="Address2FieldView" runat="server" InputToDisplayID="Address2Field" />
-        <region:AddressLineTextBox ID="Address2Field" runat="server" ExtendedTemplate-PropertyName="AddressLine2" LineNumber="2" />
+        <region:AddressLineTextBox ID="Address2Field" runat="server" ExtendedTemplate-PropertyName="AddressLine2" LineNumber="1" />
     </div>
     <customers:AddressTextEditor ID="AddressFields" runat="server" Template-PropertyName="Town" />
     <customers:AddressListEditor ID="AddressLists" runat="server" Template-PropertyName="Town" />

@@ -101,7 +101,7 @@ namespace Core.Web.Controls.Vouchers
             }
             else
             {
-                ShowErrorMessage(Config<UI.Messages>.Current.Success, false, result.Description);
+                ShowErrorMessage(messages.OneOrMoreErrors, false, result.Description);
             }
         }
 

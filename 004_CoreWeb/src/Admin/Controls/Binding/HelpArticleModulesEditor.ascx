@@ -2,6 +2,6 @@
 <%@ Register TagPrefix="admin" TagName="HorizontalButtonsPanel" Src="~/Admin/Controls/HorizontalButtonsPanel.ascx" %>
 <%@ Register TagPrefix="admin" TagName="ModuleListing" Src="~/Admin/Controls/Listing/ModuleListing.ascx" %>
 <div class="binding-editor">
-    <admin:ModuleListing ID="RelatableItemsControl" runat="server" />
+    <admin:ModuleListing ID="RelatableItems" runat="server" />
     <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
 </div>

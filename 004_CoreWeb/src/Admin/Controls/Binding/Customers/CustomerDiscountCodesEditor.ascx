@@ -2,6 +2,6 @@
 <%@ Register TagPrefix="admin" TagName="HorizontalButtonsPanel" Src="~/Admin/Controls/HorizontalButtonsPanel.ascx" %>
 <%@ Register TagPrefix="admin" TagName="DiscountCodeListing" Src="~/Admin/Controls/Listing/DiscountCodeListing.ascx" %>
 <div class="binding-editor">
-    <admin:DiscountCodeListing ID="RelatableItemsControl" runat="server" />
+    <admin:DiscountCodeListing ID="RelatableItems" runat="server" />
     <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
 </div>

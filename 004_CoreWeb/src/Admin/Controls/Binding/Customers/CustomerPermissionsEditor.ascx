@@ -3,7 +3,7 @@
 <%@ Register TagPrefix="admin" TagName="ModuleAccountPermissionListing" Src="~/Admin/Controls/Listing/ModuleAccountPermissionListing.ascx" %>
 <%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
 <div class="binding-editor">
-    <admin:ModuleAccountPermissionListing ID="RelatableItemsControl" runat="server" />
+    <admin:ModuleAccountPermissionListing ID="RelatableItems" runat="server" />
     <div class="input-region">
         <core:FieldView ID="PermissionFieldView" runat="server" InputToDisplayID="Permission" />
         <core:DropDownList ID="Permission" runat="server" ExtendedTemplate-DisplayName="Permission for the selected items" DefaultItemEnabled="false" />

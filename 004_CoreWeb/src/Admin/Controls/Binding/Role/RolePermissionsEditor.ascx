@@ -3,7 +3,7 @@
 <%@ Register TagPrefix="admin" TagName="ModuleRolePermissionListing" Src="~/Admin/Controls/Listing/ModuleRolePermissionListing.ascx" %>
 <%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
 <div class="binding-editor">
-    <admin:ModuleRolePermissionListing ID="RelatableItemsControl" runat="server" />
+    <admin:ModuleRolePermissionListing ID="RelatableItems" runat="server" />
     <div class="input-region">
         <core:FieldView ID="PermissionFieldView" runat="server" InputToDisplayID="Permission" />
         <core:DropDownList ID="Permission" runat="server" ExtendedTemplate-DisplayName="Permission for the selected items" DefaultItemEnabled="false" />

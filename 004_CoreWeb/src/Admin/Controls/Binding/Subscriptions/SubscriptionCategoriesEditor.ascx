@@ -2,6 +2,6 @@
 <%@ Register TagPrefix="admin" TagName="HorizontalButtonsPanel" Src="~/Admin/Controls/HorizontalButtonsPanel.ascx" %>
 <%@ Register TagPrefix="admin" TagName="CategoryTree" Src="~/Admin/Controls/Trees/CategoryTree.ascx" %>
 <div class="binding-editor">
-    <admin:CategoryTree ID="RelatableItemsControl" runat="server" />
+    <admin:CategoryTree ID="RelatableItems" runat="server" />
     <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
 </div>

@@ -2,6 +2,6 @@
 <%@ Register TagPrefix="admin" TagName="HorizontalButtonsPanel" Src="~/Admin/Controls/HorizontalButtonsPanel.ascx" %>
 <%@ Register TagPrefix="admin" TagName="ContentPageTree" Src="~/Admin/Controls/Trees/ContentPageTree.ascx" %>
 <div class="binding-editor">
-    <admin:ContentPageTree ID="RelatableItemsControl" runat="server" />
+    <admin:ContentPageTree ID="RelatableItems" runat="server" />
     <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
 </div>

@@ -2,6 +2,6 @@
 <%@ Register TagPrefix="admin" TagName="HorizontalButtonsPanel" Src="~/Admin/Controls/HorizontalButtonsPanel.ascx" %>
 <%@ Register TagPrefix="admin" TagName="ProductLookupListing" Src="~/Admin/Controls/Listing/ProductLookupListing.ascx" %>
 <div class="binding-editor">
-    <admin:ProductLookupListing ID="RelatableItemsControl" runat="server" />
+    <admin:ProductLookupListing ID="RelatableItems" runat="server" />
     <admin:HorizontalButtonsPanel ID="Buttons" runat="server" />
 </div>

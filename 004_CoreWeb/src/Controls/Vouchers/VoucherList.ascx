@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="Core.Web.Controls.Vouchers.VoucherList" %>

@@ -1,0 +1,1 @@
+<tr><td>#ProductCode#</td><td>#Description#</td><td>#Quantity#</td><td>#Price#</td></tr>

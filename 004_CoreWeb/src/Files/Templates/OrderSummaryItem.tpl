@@ -1,0 +1,1 @@
+<tr><td colspan="3">#Title#</td><td>#Value#</td></tr>
