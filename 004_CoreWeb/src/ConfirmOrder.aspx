@@ -66,6 +66,15 @@
         {
             Response.Redirect(UrlBuilder.Authorization);
         }
+        // A customer who comes straight from registration orders to the delivery address given there.
+        if (IsCustomerLoggedIn && BasketStorage.Instance.Order.DeliveryAddress == null)
+        {
+            Core.DBO.Entity.Customers.Customer customer = CustomerService.Instance.GetCustomerByAccount(norteNia.BLL.Security.SecurityController.CurrentUser);
+            if (customer != null)
+            {
+                BasketStorage.Instance.Order.DeliveryAddress = Core.DBO.Service.Regions.AddressService.Instance.GetMainDeliveryAddress(customer.CustomerID);
+            }
+        }
 
         ActionResultView.ActionResultSource = norteNia.BLL.Web.ApplicationInstance.Instance.SessionActionResult;
         BackButton.Title = Config<UI>.Current.BackButtonTitle;

@@ -112,6 +112,11 @@ namespace Core.Web
                     Response.Close();
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                // Response.End ends the request by aborting the thread; the file is sent.
+                throw;
+            }
             catch (Exception ex)
             {
                 throw new HttpException((Int32)System.Net.HttpStatusCode.NotFound,

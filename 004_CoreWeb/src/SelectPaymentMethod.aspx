@@ -15,7 +15,7 @@
             <HeaderTemplate><ul class="PaymentMethods"></HeaderTemplate>
             <ItemTemplate>
                 <li>
-                    <input type="radio" name="<%= PaymentMethodField %>" id="PaymentMethod<%# Eval("PaymentTypeID") %>" value="<%# Eval("PaymentTypeID") %>"<%# Container.ItemIndex == 0 ? " checked=\"checked\"" : string.Empty %> />
+                    <input type="radio" name="<%= PaymentMethodField %>" id="PaymentMethod<%# Eval("PaymentTypeID") %>" value="<%# Eval("PaymentTypeID") %>" />
                     <label for="PaymentMethod<%# Eval("PaymentTypeID") %>"><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Name"))) %></label>
                 </li>
             </ItemTemplate>

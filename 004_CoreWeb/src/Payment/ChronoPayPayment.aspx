@@ -10,7 +10,7 @@
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>ChronoPay</title>
 </head>
-<body onload="document.getElementById('PaymentForm').submit();">
+<body onload="var form = document.getElementById('PaymentForm'); if (form.getAttribute('action')) { form.submit(); }">
     <%-- ChronoPay's payment form: the price is given in ChronoPay's currency; ChronoPay posts the
          result back with the order id (cs1), product id and total (ChronoPayCheckPaymentCommand). --%>
     <form id="PaymentForm" method="post" action="<%= HttpUtility.HtmlAttributeEncode(GlobalSettingsCollection.Instance.ChronoPayPaymentUrlValue) %>">

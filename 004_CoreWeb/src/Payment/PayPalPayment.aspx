@@ -9,7 +9,7 @@
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>PayPal</title>
 </head>
-<body onload="document.getElementById('PaymentForm').submit();">
+<body onload="var form = document.getElementById('PaymentForm'); if (form.getAttribute('action')) { form.submit(); }">
     <%-- PayPal Website Payments Standard: the order goes to PayPal, which posts the payment back to
          PaymentReturn.aspx (PayPalCheckPaymentCommand checks invoice, currency and amount). --%>
     <form id="PaymentForm" method="post" action="<%= HttpUtility.HtmlAttributeEncode(GlobalSettingsCollection.Instance.PayPalPaymentUrlValue) %>">

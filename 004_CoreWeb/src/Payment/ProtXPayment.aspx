@@ -8,7 +8,7 @@
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>ProtX</title>
 </head>
-<body onload="document.getElementById('PaymentForm').submit();">
+<body onload="var form = document.getElementById('PaymentForm'); if (form.getAttribute('action')) { form.submit(); }">
     <%-- ProtX VSP Form: the order travels encrypted in the Crypt field (success and failure
          addresses included); ProtX answers on PaymentReturn.aspx with its own crypt field. --%>
     <form id="PaymentForm" method="post" action="<%= HttpUtility.HtmlAttributeEncode(GlobalSettingsCollection.Instance.ProtXPaymentUrlValue) %>">

@@ -9,7 +9,7 @@
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>WorldPay</title>
 </head>
-<body onload="document.getElementById('PaymentForm').submit();">
+<body onload="var form = document.getElementById('PaymentForm'); if (form.getAttribute('action')) { form.submit(); }">
     <%-- WorldPay's purchase form: WorldPay posts the result back to the callback address set up in
          the WorldPay account (PaymentReturn.aspx?result=success&method=WorldPay). --%>
     <form id="PaymentForm" method="post" action="<%= HttpUtility.HtmlAttributeEncode(GlobalSettingsCollection.Instance.WorldPayPaymentUrlValue) %>">
