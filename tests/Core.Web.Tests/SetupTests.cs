@@ -85,6 +85,8 @@ namespace Core.Web.Tests
         /// </summary>
         private void CopyScripts()
         {
+            // With MONO_IOMAP=all the configured "Setup\\…" paths name this folder.
+            Directory.CreateDirectory(Path.Combine(site, "Setup"));
             File.Copy(Path.Combine(bin, "Setup", "CoreCreate.sql"), Path.Combine(site, installation.CreateDDLScriptPath), true);
             File.Copy(Path.Combine(bin, "Setup", "CoreDrop.sql"), Path.Combine(site, installation.DropDDLScriptPath), true);
             string migrations = Directory.CreateDirectory(Path.Combine(site, installation.MigrationsPath)).FullName;
