@@ -76,11 +76,11 @@
             </div>
             <div class="<%= GetRegionCSSClass(Address) %>">
                 <core:FieldView ID="AddressFieldView" runat="server" InputToDisplayID="Address" />
-                <region:AddressLineTextBox ID="Address" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address" LineNumber="1" />
+                <region:AddressLineTextBox ID="Address" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address" LineNumber="0" />
             </div>
             <div class="<%= GetRegionCSSClass(Address2) %>">
                 <core:FieldView ID="Address2FieldView" runat="server" InputToDisplayID="Address2" />
-                <region:AddressLineTextBox ID="Address2" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address2" LineNumber="2" />
+                <region:AddressLineTextBox ID="Address2" runat="server" ExtendedTemplate-PropertyName="CustomerProfile.Address2" LineNumber="1" />
             </div>
             <admin:CustomerAddressTextEditor ID="AddressFields" runat="server" Template-PropertyName="CustomerProfile.Town" />
             <admin:CustomerAddressListEditor ID="AddressLists" runat="server" Template-PropertyName="CustomerProfile.Town" />

@@ -20,11 +20,11 @@
     </div>
     <div class="<%= GetRegionCSSClass(AddressLine1) %>">
         <core:FieldView ID="AddressLine1FieldView" runat="server" InputToDisplayID="AddressLine1" />
-        <region:AddressLineTextBox ID="AddressLine1" runat="server" ExtendedTemplate-PropertyName="AddressLine1" LineNumber="1" />
+        <region:AddressLineTextBox ID="AddressLine1" runat="server" ExtendedTemplate-PropertyName="AddressLine1" LineNumber="0" />
     </div>
     <div class="<%= GetRegionCSSClass(AddressLine2) %>">
         <core:FieldView ID="AddressLine2FieldView" runat="server" InputToDisplayID="AddressLine2" />
-        <region:AddressLineTextBox ID="AddressLine2" runat="server" ExtendedTemplate-PropertyName="AddressLine2" LineNumber="2" />
+        <region:AddressLineTextBox ID="AddressLine2" runat="server" ExtendedTemplate-PropertyName="AddressLine2" LineNumber="1" />
     </div>
     <admin:DeliveryAddressTextEditor ID="AddressFields" runat="server" Template-PropertyName="Town" />
     <admin:DeliveryAddressListEditor ID="AddressLists" runat="server" Template-PropertyName="Town" />
