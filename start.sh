@@ -3,7 +3,8 @@
 # Debian's fastcgi-mono-server4 (package mono-fastcgi-server4) behind nginx (package nginx-light)
 # on 127.0.0.1, with a local SMTP sink, and prints the address. A new site opens the setup wizard.
 #
-#   ./start.sh          build and (re)start; PORT (8080), FCGI_PORT (9000), SMTP_PORT (25) may be set
+#   ./start.sh          build and (re)start; PORT (8080), FCGI_PORT (9000), SMTP_HOST (127.0.0.1) and
+#                       SMTP_PORT (25) may be set
 #   ./start.sh stop     stop what ./start.sh started
 #
 # Logs and pid files: $RUN_DIR (/tmp/nortenia-site). Site log: 004_CoreWeb/src/App_Data/Logs.
@@ -15,6 +16,7 @@ SITE="$ROOT/004_CoreWeb/src"
 RUN="${RUN_DIR:-/tmp/nortenia-site}"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-9000}"
+SMTP_HOST="${SMTP_HOST:-127.0.0.1}"
 SMTP_PORT="${SMTP_PORT:-25}"
 
 stop() {
@@ -60,10 +62,10 @@ if [ ! -f "$SITE/node_modules/jquery/dist/jquery.min.js" ]; then
 fi
 
 # SMTP sink: accepts every mail and writes it to App_Data/Mail
-setsid python3 - "$SMTP_PORT" "$SITE/App_Data/Mail" >"$RUN/smtp.log" 2>&1 <<'EOF' &
+setsid python3 - "$SMTP_HOST" "$SMTP_PORT" "$SITE/App_Data/Mail" >"$RUN/smtp.log" 2>&1 <<'EOF' &
 import os, socketserver, sys, time
 
-port, folder = int(sys.argv[1]), sys.argv[2]
+host, port, folder = sys.argv[1], int(sys.argv[2]), sys.argv[3]
 
 class Session(socketserver.StreamRequestHandler):
     def reply(self, text):
@@ -94,7 +96,7 @@ class Session(socketserver.StreamRequestHandler):
                 self.reply("250 OK")
 
 socketserver.ThreadingTCPServer.allow_reuse_address = True
-socketserver.ThreadingTCPServer(("127.0.0.1", port), Session).serve_forever()
+socketserver.ThreadingTCPServer((host, port), Session).serve_forever()
 EOF
 echo $! >"$RUN/smtp.pid"
 

@@ -183,8 +183,9 @@ namespace Core.Web
                 return false;
             }
 
-            // Relative paths stay on this site.
-            if (!uri.IsAbsoluteUri)
+            // Relative paths stay on this site (under Mono "/Basket.aspx" parses as an absolute
+            // file: URI).
+            if (!uri.IsAbsoluteUri || url.StartsWith("/"))
             {
                 return true;
             }

@@ -176,7 +176,8 @@ namespace Core.Web.Controls.Layout
             }
 
             Uri absoluteUri;
-            if (Uri.TryCreate(url, UriKind.Absolute, out absoluteUri))
+            // Under Mono a path such as "/Basket.aspx" also parses as an absolute file: URI.
+            if (!url.StartsWith("/") && Uri.TryCreate(url, UriKind.Absolute, out absoluteUri))
             {
                 // Host comparison ignores case; other schemes such as javascript or ftp are
                 // rejected even on the same host.
