@@ -149,6 +149,30 @@ namespace Core.Web.Tests
             Assert.Equal("admin", AdministratorService.GetAccountByLogin("admin").Login);
         }
 
+        /// <summary>
+        /// Looks at the installation queue, as the installation step's timer does, while it runs.
+        /// </summary>
+        private class QueueProbe : ProgressCommand
+        {
+            public ProgressCommandManager Manager;
+            public bool QueueEmpty = true;
+            public override string CommandDescription { get { return "probe"; } }
+            public override CommandResultInfo Execute() { QueueEmpty = !Manager.IsCommandsToExecute; return new CommandResultInfo(); }
+            public override void Undo() { }
+        }
+
+        [Fact]
+        public void TheInstallationQueueHasCommandsToRunUntilItsLastCommandHasRun()
+        {
+            // The installation step keeps Next and Previous disabled while the queue has commands to run.
+            ProgressCommandManager manager = new ProgressCommandManager();
+            QueueProbe last = new QueueProbe { Manager = manager };
+            manager.AddCommandToQueue(last);
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            Assert.False(last.QueueEmpty);
+            Assert.False(manager.IsCommandsToExecute);
+        }
+
         [Fact]
         public void FailingSetupStepsGiveErrorResultsAndUndoTheStepsBeforeThem()
         {

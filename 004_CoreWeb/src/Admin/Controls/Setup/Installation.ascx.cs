@@ -222,17 +222,17 @@ namespace Core.Web.Admin.Controls.Setup
 
 		private void ProcessNotEmptyCommandManager()
 		{
+			// Navigation is disabled while the commands run, on every tick, as the buttons keep
+			// no state between post-backs; it is re-enabled when they finish or fail.
+			Next.Enabled = false;
+			Previous.Enabled = false;
 			if (IsLastExecutionSuccessOrNull)
 			{
 				// The enabled timer marks a run already in progress, so each tick does not start
 				// the queue again.
 				if (progressTimer.Enabled == false)
 				{
-					// Navigation is disabled while the commands run and re-enabled when they
-					// finish or fail.
 					SetupProgressBar.Value = 0;
-					Next.Enabled = false;
-					Previous.Enabled = false;
 					progressTimer.Enabled = true;
 					CommandManager.AsyncExecuteAllCommandsInQueue(ExecutionHandler.CommandExecutedHandler);
 				}
