@@ -387,6 +387,9 @@ namespace Core.Web.Objects.Security
 
                 // The top is 0 rather than rect.Top; the two are equal because cells start at y 0.
                 RectangleF warpRect = new RectangleF(Convert.ToSingle(rect.Left), 0, Convert.ToSingle(rect.Width), Convert.ToSingle(rect.Height));
+                // A glyph wider than its cell is taken in whole, so that the warp brings it into the
+                // cell instead of letting it run over the next one or off the image.
+                warpRect = RectangleF.Union(warpRect, textPath.GetBounds());
 
                 // Convert.ToInt32 rounds. For a 40×50 cell at Low: vertFactor = 50/6 → 8 and
                 // horizFactor = 40/6 → 7.
@@ -400,19 +403,33 @@ namespace Core.Web.Objects.Security
                 int right = Math.Min(width, rect.Left + rect.Width + Convert.ToInt32(horizFactor * wavingFactor));
                 int bottom = Math.Min(height, rect.Top + rect.Height + Convert.ToInt32(vertFactor * wavingFactor));
 
-                // One random corner is picked near each corner of the box. The order upper-left,
-                // upper-right, lower-left, lower-right is the order Warp expects for four points.
+                // One random corner is picked near each corner of the box: upper-left, upper-right,
+                // lower-left, lower-right.
                 PointF point1 = this.RandomPoint(left, left + horizFactor, top, top + vertFactor);
                 PointF point2 = this.RandomPoint(right - horizFactor, right, top, top + vertFactor);
                 PointF point3 = this.RandomPoint(left, left + horizFactor, bottom - vertFactor, bottom);
                 PointF point4 = this.RandomPoint(right - horizFactor, right, bottom - vertFactor, bottom);
 
-                PointF[] points = new PointF[] { point1, point2, point3, point4 };
-                Matrix matrix = new Matrix();
-                matrix.Translate(0, 0);
-
-                // Perspective mode maps warpRect onto the four-point quadrilateral.
-                textPath.Warp(points, warpRect, matrix, WarpMode.Perspective, 0);
+                // The perspective warp maps warpRect onto the four-point quadrilateral. The host may
+                // lack GraphicsPath.Warp (Mono's libgdiplus does), so the path's points are moved
+                // here: a point at (u, v) of warpRect, each from 0 to 1, goes where the projective
+                // map of the unit square onto the four corners takes it.
+                float dx1 = point2.X - point4.X, dx2 = point3.X - point4.X, dx3 = point1.X - point2.X + point4.X - point3.X;
+                float dy1 = point2.Y - point4.Y, dy2 = point3.Y - point4.Y, dy3 = point1.Y - point2.Y + point4.Y - point3.Y;
+                float g = (dx3 * dy2 - dx2 * dy3) / (dx1 * dy2 - dx2 * dy1);
+                float h = (dx1 * dy3 - dx3 * dy1) / (dx1 * dy2 - dx2 * dy1);
+                PointF[] points = textPath.PathPoints;
+                for (int i = 0; i < points.Length; i++)
+                {
+                    float u = (points[i].X - warpRect.Left) / warpRect.Width;
+                    float v = (points[i].Y - warpRect.Top) / warpRect.Height;
+                    float w = g * u + h * v + 1;
+                    points[i] = new PointF((point1.X + (point2.X * (1 + g) - point1.X) * u + (point3.X * (1 + h) - point1.X) * v) / w,
+                                           (point1.Y + (point2.Y * (1 + g) - point1.Y) * u + (point3.Y * (1 + h) - point1.Y) * v) / w);
+                }
+                GraphicsPath warped = new GraphicsPath(points, textPath.PathTypes);
+                textPath.Reset();
+                textPath.AddPath(warped, false);
             }
         }
 
