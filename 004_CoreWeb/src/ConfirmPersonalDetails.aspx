@@ -59,9 +59,10 @@
             Response.Redirect(UrlBuilder.Authorization);
         }
 
-        // On the first visit the form shows the details kept on the basket order, otherwise the
-        // customer's profile, e-mail and main delivery address.
-        if (CheckoutForm.Entity == null)
+        // Each visit (not its postbacks) shows the details kept on the basket order, otherwise the
+        // customer's profile, e-mail and main delivery address. The form's profile stays in the
+        // session after an order, while its e-mail does not.
+        if (!IsPostBack)
         {
             if (BasketStorage.Instance.Order.CustomerProfile != null && BasketStorage.Instance.Order.DeliveryAddress != null)
             {

@@ -11,7 +11,8 @@
 <%@ Register TagPrefix="layout" TagName="BreadCrumbs" Src="~/Controls/Layout/BreadCrumbs.ascx" %>
 <script runat="server">
     // The page a paid order ends on (UrlBuilder.ThankYouUrl, and GetThankYouPageUrl, "ThankYou/<order>.aspx",
-    // after the payment notice): the "thank you" content page, with the order's number when given.
+    // after the payment notice), as does an order to be paid by invoice (Config/Web/PaymentPages.xml): the
+    // "thank you" content page, with the order's number when given.
     private readonly List<BreadCrumbsItem> path = new List<BreadCrumbsItem>();
 
     public List<BreadCrumbsItem> Path
