@@ -1,0 +1,5 @@
+<p>#OutOfStockMessage##ProductTitle#</p>
+<table>
+<tr><td>#Title#</td><td>#ProductTitle#</td></tr>
+<tr><td>#Reference#</td><td>#ProductReference#</td></tr>
+</table>
