@@ -410,7 +410,8 @@ namespace Core.Web.Objects.Shopping
             mail.AppendDefaultParams();
                         
             string voucherTitle = instance.Voucher.Title;
-            string voucherValue = currencyHelper.FormatMoney(instance.Voucher.Price, instance.Customer.CustomerProfile.Currency);
+            // A customer who chose no currency is written to in the shop's own.
+            string voucherValue = currencyHelper.FormatMoney(instance.Voucher.Price, instance.Customer.CustomerProfile.Currency ?? currencyHelper.CurrencyProvider.GetSystemCurrency());
 
             mail.AppendGreeting(name);
             mail.AppendParam("Message", string.Format(TemplatesUI.GiftVoucherActivatedMessage, voucherTitle, voucherValue));
