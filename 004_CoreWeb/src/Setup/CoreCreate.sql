@@ -1106,6 +1106,11 @@ insert into [PaymentTypes] ([PaymentTypeID], [Name], [Description]) values
     (6, N'Google Checkout', N'Google Checkout'),
     (7, N'ChronoPay', N'ChronoPay');
 
+-- WorldPay's purchase form (Payment/WorldPayPayment.aspx) posts to this address. Global checks WorldPay's notices
+-- as the site's own payment emulator sends them (EmulatorCheckPaymentCommand), so the address is that emulator.
+insert into [Settings] ([SettingID], [Title], [Value]) values
+    (37, N'World Pay Payment Url', N'/Payment/PaymentEmulator.aspx');
+
 -- Pages the code finds by Reference (Core.DBO.Static.ContentPages).
 insert into [ContentPages] ([Reference], [Title], [Header], [Url], [Content], [MetaTitle], [SubscriptionOnly], [IsDebugObject], [CanBeDeleted], [SiteID]) values
     (1, N'Home', N'Welcome', N'home', N'<p>Welcome to our store.</p>', N'Home', 0, 0, 0, 1),
