@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.UI;
 
 using Core.Web.Constants;
@@ -55,6 +57,35 @@ namespace Core.Web.Objects.Modules
         public void Init(HttpApplication context)
         {
             context.Error += new EventHandler(Application_Error);
+            context.PostResolveRequestCache += new EventHandler(Application_PostResolveRequestCache);
+        }
+
+        /// <summary>
+        /// The runtime's own 404 for a page that is not there comes before the session is acquired,
+        /// and the pipeline then runs no handler set in the Error event: such a request is served by
+        /// the not-found page with that status. The handlers of web.config have no file.
+        /// </summary>
+        private static void Application_PostResolveRequestCache(object sender, EventArgs e)
+        {
+            HttpApplication application = (HttpApplication)sender;
+            string fileName = VirtualPathUtility.GetFileName(application.Request.FilePath);
+            if (!fileName.EndsWith(Config<norteNia.BLL.Constants.UrlConstants>.Current.PageExtension, StringComparison.OrdinalIgnoreCase)
+                || File.Exists(application.Request.PhysicalPath))
+            {
+                return;
+            }
+
+            HttpHandlersSection handlers = (HttpHandlersSection)WebConfigurationManager.GetSection("system.web/httpHandlers");
+            foreach (HttpHandlerAction handler in handlers.Handlers)
+            {
+                if (string.Equals(handler.Path, fileName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
+            }
+
+            application.Response.StatusCode = 404;
+            application.Context.RewritePath(GetPageNotFoundUrl());
         }
 
         /// <summary>
@@ -67,7 +98,9 @@ namespace Core.Web.Objects.Modules
             Exception exception = application.Server.GetLastError();
             Logger.LogException(exception);
 
-            HttpException httpException = exception as HttpException;
+            // Under Mono a page's own HttpException arrives wrapped in HttpUnhandledException,
+            // whose code is 500; the code the page meant is that of the wrapped exception.
+            HttpException httpException = (exception is HttpUnhandledException ? exception.InnerException : exception) as HttpException;
             // The same page is used for 404s and other errors; only database errors go to a static
             // page.
             string errorPageUrl = GetPageNotFoundUrl();
@@ -86,11 +119,19 @@ namespace Core.Web.Objects.Modules
                 {
                     HttpContext.Current.Response.StatusCode = 404;
                     // The error is cleared and the handler replaced so the 404 page renders with a
-                    // 404 status instead of going through the general transfer below.
+                    // 404 status instead of going through the general transfer below. The pipeline
+                    // runs no handler set in the Error event, so it is run here, when the request
+                    // has the session the page needs (a page's own 404).
                     application.Server.ClearError();
+                    HttpContext.Current.Response.Clear();
 
                     application.Context.Handler =
                         PageParser.GetCompiledPageInstance(errorPageUrl, application.Server.MapPath(errorPageUrl), application.Context);
+                    if (application.Context.Session != null)
+                    {
+                        application.Context.Handler.ProcessRequest(application.Context);
+                        application.CompleteRequest();
+                    }
                     exitApplication = true;
                 }
             }
