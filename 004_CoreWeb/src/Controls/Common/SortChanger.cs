@@ -99,13 +99,17 @@ namespace Core.Web.Controls.Common
 
 			this.DefaultItemEnabled = false;
 			this.SelectedIndexChanged += SortChanger_SelectedIndexChanged;
-			SetSorting();
+			// The sortable control and the variants are set by the hosting listing in its own
+			// OnInit, which runs after this one: the choice is applied once all are initialized,
+			// before the listing loads its items.
+			this.Page.PreLoad += delegate { SetSorting(); };
 		}
 
 		private bool SetSorting()
 		{
-			// The lookup is by the list's selected value, not SelectedSorting; the order is
-			// applied only when that value is a known variant.
+			// The list is filled first, so that its selected value is the stored or default
+			// choice; the order is applied only when that value is a known variant.
+			DataBind();
 			if (SortableControl != null && !string.IsNullOrEmpty(SelectedSorting) &&
 					SortingVariants.ContainsKey(this.SelectedValue))
 			{
