@@ -1,7 +1,7 @@
 // Storefront jQuery plug-ins that the server code emits calls to:
 //   messageBox, $.generateList (JSConstants.JQueryShowMessageTemplate, JQueryShowErrorMessageTemplate),
 //   collapsableBlock (JQueryCollapsableBlockScriptTemplate), forgotPassword (JQueryForgotPasswordTemplate),
-//   captcha (CaptchaInput), $.scrollTo (JSConstants.GoOnPageTopScript).
+//   captcha (CaptchaInput), $.scrollTo (JSConstants.GoOnPageTopScript); and treeExpand (StaticTree).
 (function ($) {
     // Content builder for messageBox: a list of the given messages.
     $.generateList = function (options) {
@@ -109,3 +109,14 @@
         };
     }
 })(jQuery);
+
+// The expanders of norteNia.Controls.StaticTree (the site map): opens or closes the branch
+// <prefix>r_<id>, keeps its state (1 open, 0 closed) in <prefix>OS<id> and swaps the plus and minus
+// images of <prefix>a_<id>.
+function treeExpand(prefix, id) {
+    var state = $('#' + prefix + 'OS' + id), open = state.val() != '1';
+    state.val(open ? '1' : '0');
+    $('#' + prefix + 'r_' + id).css('display', open ? 'block' : 'none');
+    var image = $('#' + prefix + 'a_' + id);
+    image.attr('src', image.attr('src').replace(open ? /plus(\w*\.gif)$/ : /minus(\w*\.gif)$/, (open ? 'minus' : 'plus') + '$1'));
+}
