@@ -253,6 +253,11 @@ namespace Core.Web.Constants
         public string JQueryCascadeSelectsScriptKey = "JQueryCascadeSelects";
 
         public string SearchAutoCompleteHandlerUrl = "SearchAutomaticComplete.aspx";
+        /// <summary>
+        /// The key the auto-completion keywords are served under by the handler of
+        /// SearchAutoCompleteHandlerUrl.
+        /// </summary>
+        public string SearchAutoCompleteServiceKey = "AutoCompletionKeywords";
 
         /// <summary>
         /// Runs {0} on Enter unless the autocomplete list is showing; returning false stops the

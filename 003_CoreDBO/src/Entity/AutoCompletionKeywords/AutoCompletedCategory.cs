@@ -54,7 +54,8 @@ namespace Core.DBO.Entity.AutoCompletionKeywords
     /// Saving this link never saves the keyword itself.
     /// </summary>
     [SaveAction(CascadeTypes.None)]
-	  [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID")]
+	  // Aliased, so that the keyword service's EXISTS over this table tells its keyword from the outer one.
+	  [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID", MainTableAlias = "k")]
 	  public AutoCompletionKeyword AutoCompletionKeyword
     {
 	    get { return autoCompletionKeyword; }

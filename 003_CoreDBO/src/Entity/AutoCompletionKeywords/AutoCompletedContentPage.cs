@@ -52,7 +52,8 @@ namespace Core.DBO.Entity.AutoCompletionKeywords
     /// <summary>
     /// Saving this link never saves the keyword itself.
     /// </summary>
-    [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID")]
+    // Aliased, so that the keyword service's EXISTS over this table tells its keyword from the outer one.
+    [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID", MainTableAlias = "k")]
 	  [SaveAction(CascadeTypes.None)]
 	  public AutoCompletionKeyword AutoCompletionKeyword
     {

@@ -58,7 +58,8 @@ namespace Core.DBO.Entity.AutoCompletionKeywords
 		public const string PAutoCompletionKeywordID = "AutoCompletionKeyword.AutoCompletionKeywordID";
 
 		private AutoCompletionKeyword autoCompletionKeyword;
-		[SaveAction (CascadeTypes.None), ManyToOneRelation ("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID")]
+		// Aliased, so that the keyword service's EXISTS over this table tells its keyword from the outer one.
+		[SaveAction (CascadeTypes.None), ManyToOneRelation ("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID", MainTableAlias = "k")]
 		public AutoCompletionKeyword AutoCompletionKeyword {
 			get {
 				return autoCompletionKeyword;

@@ -1,4 +1,5 @@
 using System;
+using Core.DBO.Service.AutoCompletionKeywords;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;
 using norteNia.BLL.Utilities;
@@ -21,12 +22,17 @@ namespace Core.Web.Controls.Common
 		/// </summary>
 		protected override void OnPreRender(EventArgs e)
 		{
+			// The handler answers the box with the keywords entered in the admin, found by this key.
+			ApplicationInstance.Instance.AutoCompleteProvider.RegisterService(
+				Config<JSConstants>.Current.SearchAutoCompleteServiceKey, AutoCompletionKeywordsService.Instance);
+
 			((BasePage)this.Page).RegisterStartUpScript(
 				string.Format(Config<AutoCompleteConfig>.Current.ScriptNameTemplate, this.ClientID),
 				string.Format(
 					Config<AutoCompleteConfig>.Current.AutoCompleteScript, this.ClientID,
 					BaseApplication.ApplicationPath +
-					Config<JSConstants>.Current.SearchAutoCompleteHandlerUrl));
+					Config<JSConstants>.Current.SearchAutoCompleteHandlerUrl + "?" +
+					AutoCompleteControl.ServiceKeyParamName + "=" + Config<JSConstants>.Current.SearchAutoCompleteServiceKey));
 
 			base.OnPreRender(e);
 		}

@@ -17,8 +17,12 @@ function findValue(li) {
     return li.extra && li.extra.length ? li.extra[0] : li.selectValue;
 }
 
+// A chosen keyword is searched for at once: the box's own Enter handler runs, if it has one.
 function selectItem(li) {
     findValue(li);
+    if (this.onkeydown) {
+        this.onkeydown({ keyCode: 13 });
+    }
 }
 
 (function ($) {
@@ -37,7 +41,7 @@ function selectItem(li) {
             function choose(li) {
                 input.val(li.selectValue);
                 hide();
-                if (options.onItemSelect) { options.onItemSelect(li); }
+                if (options.onItemSelect) { options.onItemSelect.call(input[0], li); }
                 if (options.onFindValue) { options.onFindValue(li); }
             }
             function mark(index) {
