@@ -165,6 +165,9 @@ namespace Core.Web
 			this.currentSearchRequest = new SearchRequest()
 			{
 				LeastOneWordString = leastOneWordString,
+				AllWordsString = RequestParamParser.InGet(Config<Constants.UrlConstants>.Current.AllWordsSearchTypeParam, String.Empty),
+				ExactPhraseString = RequestParamParser.InGet(Config<Constants.UrlConstants>.Current.ExactPhraseSearchTypeParam, String.Empty),
+				WithoutWordString = RequestParamParser.InGet(Config<Constants.UrlConstants>.Current.WithoutWordSearchTypeParam, String.Empty),
                 EntitySearchType = this.CurrentEntitySearchType
             };
 		}

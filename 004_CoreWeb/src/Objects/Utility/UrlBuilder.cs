@@ -513,6 +513,19 @@ namespace Core.Web.Objects.Utility
 			{
 				urlParameters.Add(Config<UrlConstants>.Current.LeastOneWordSearchTypeParam, HttpUtility.UrlEncode(searchRequest.LeastOneWordString));
 			}
+			// The advanced search's other words go the same way.
+			if (!String.IsNullOrEmpty(searchRequest.AllWordsString))
+			{
+				urlParameters.Add(Config<UrlConstants>.Current.AllWordsSearchTypeParam, HttpUtility.UrlEncode(searchRequest.AllWordsString));
+			}
+			if (!String.IsNullOrEmpty(searchRequest.ExactPhraseString))
+			{
+				urlParameters.Add(Config<UrlConstants>.Current.ExactPhraseSearchTypeParam, HttpUtility.UrlEncode(searchRequest.ExactPhraseString));
+			}
+			if (!String.IsNullOrEmpty(searchRequest.WithoutWordString))
+			{
+				urlParameters.Add(Config<UrlConstants>.Current.WithoutWordSearchTypeParam, HttpUtility.UrlEncode(searchRequest.WithoutWordString));
+			}
 
 			return BuildUrlWithParams(Config<UrlConstants>.Current.SearchResults
 				+ Config<UrlConstants>.Current.DirectorySeparator + sectionName
