@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using Core.DBO.Entity.AutoCompletionKeywords;
+using Core.DBO.Entity.Products;
+using Core.DBO.Service.AutoCompletionKeywords;
+using Core.Tests.Shared;
+using Core.Web.Constants;
+using Core.Web.Controls.Common;
+using Core.Web.Objects.Modules;
+using norteNia.BLL.Web;
+using norteNia.Controls.Collections;
+using norteNia.Core.Config.Constants;
+using norteNia.DAL.Queries.Orders;
+using norteNia.ExtendedControls.Handlers;
+using Xunit;
+
+namespace Core.Web.Tests
+{
+    public class StorefrontTests : IClassFixture<ShopDatabase>
+    {
+        /// <summary>
+        /// The site's start-up registrations; under Mono, configuration read while a request is
+        /// current is looked up through the site's roots, which are set to the test folder.
+        /// </summary>
+        static StorefrontTests()
+        {
+            norteNia.Integration.Lucene.Utility.IndexPath.IndexDirectoryName = "index-" + Guid.NewGuid().ToString("N");
+            Global.RegisterTypes(norteNia.Core.IoC.IoC.Container);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        private readonly ShopDatabase database;
+
+        public StorefrontTests(ShopDatabase database)
+        {
+            this.database = database;
+            database.Connect();
+        }
+
+        private static HttpContext Request(string url, string query, TextWriter output)
+        {
+            HttpContext context = new HttpContext(new HttpRequest("", url, query), new HttpResponse(output));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("session",
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies,
+                SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            return context;
+        }
+
+        [Fact]
+        public void SearchBoxRequestIsAnsweredWithTheEnabledKeywordsThatLeadToAnItem()
+        {
+            Product kettle = new Product { Title = "Kettle", Url = "kettle-kw", Reference = "kettle-kw", Price = 1m, Quantity = 1 };
+            Assert.True(kettle.Save().IsSuccess);
+            AutoCompletionKeyword keyword = new AutoCompletionKeyword { Text = "kettle", Enabled = true };
+            Assert.True(keyword.Save().IsSuccess);
+            Assert.True(new AutoCompletedProduct { AutoCompletionKeyword = keyword, Product = kettle }.Save().IsSuccess);
+            // A keyword bound to nothing, or switched off, is not offered.
+            Assert.True(new AutoCompletionKeyword { Text = "kestrel", Enabled = true }.Save().IsSuccess);
+            AutoCompletionKeyword off = new AutoCompletionKeyword { Text = "kelp", Enabled = false };
+            Assert.True(off.Save().IsSuccess);
+            Assert.True(new AutoCompletedProduct { AutoCompletionKeyword = off, Product = kettle }.Save().IsSuccess);
+
+            // The box's request: its handler address with its service key, and what was typed.
+            StringWriter output = new StringWriter();
+            HttpContext context = Request("http://shop.test/" + Config<JSConstants>.Current.SearchAutoCompleteHandlerUrl,
+                "service=" + Config<JSConstants>.Current.SearchAutoCompleteServiceKey + "&q=ke", output);
+            try
+            {
+                // Within a request the connection belongs to the request.
+                database.Connect();
+                context.ApplicationInstance = new Global();
+                ApplicationInstance.Instance.AutoCompleteProvider.RegisterService(
+                    Config<JSConstants>.Current.SearchAutoCompleteServiceKey, AutoCompletionKeywordsService.Instance);
+                new AutoCompleteHandler().ProcessRequest(context);
+                context.Response.Flush();
+                Assert.Equal("kettle" + Environment.NewLine, output.ToString());
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+        }
+
+        /// <summary>
+        /// A listing that, like the site's, hands itself to its sort changer and then sets the
+        /// variants, all in its own OnInit.
+        /// </summary>
+        private class Listing : Control, ISortableControl
+        {
+            public readonly SortChanger Changer = new SortChanger { ID = "Sort" };
+            public IOrderExpression Order { get; set; }
+            public IOrderExpression OrderOnLoad;
+
+            public Listing() { Controls.Add(Changer); }
+
+            public void UpdateOrder() { }
+
+            protected override void OnInit(EventArgs e)
+            {
+                base.OnInit(e);
+                Changer.SortableControl = this;
+                Changer.SortingVariants["by price asc"] = norteNia.DAL.Queries.Orders.Order.Asc("Price");
+                Changer.SortingVariants["by price desc"] = norteNia.DAL.Queries.Orders.Order.Desc("Price");
+                Changer.DefaultSorting = "by price desc";
+            }
+
+            protected override void OnLoad(EventArgs e)
+            {
+                base.OnLoad(e);
+                OrderOnLoad = Order;
+            }
+        }
+
+        private class ListingPage : Page
+        {
+            public readonly Listing Listing = new Listing();
+
+            protected override void FrameworkInitialize()
+            {
+                base.FrameworkInitialize();
+                HtmlForm form = new HtmlForm { ID = "form" };
+                Controls.Add(form);
+                form.Controls.Add(Listing);
+            }
+        }
+
+        [Fact]
+        public void SortChangerOrdersTheListingByTheDefaultChoiceOnFirstLoad()
+        {
+            ListingPage page = new ListingPage();
+            HttpContext context = Request("http://shop.test/CategoryPage.aspx", "", new StringWriter());
+            try
+            {
+                ((IHttpHandler)page).ProcessRequest(context);
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+
+            // The listing loads its items already in the list's choice, which the list shows.
+            Assert.Same(page.Listing.Changer.SortingVariants["by price desc"], page.Listing.OrderOnLoad);
+            Assert.Equal("by price desc", page.Listing.Changer.SelectedValue);
+        }
+
+        [Fact]
+        public void ErrorModuleAnswersAPageWrappedNotFoundWithTheNotFoundPageAndItsStatus()
+        {
+            HttpContext context = Request("http://shop.test/ProductPage.aspx", "productUrl=none", new StringWriter());
+            HttpApplication application = new HttpApplication();
+            typeof(HttpApplication).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(application, context);
+            ((IHttpModule)new ErrorModule()).Init(application);
+            try
+            {
+                // Under Mono a page's own 404 reaches the Error event wrapped, as a 500.
+                typeof(HttpApplication).GetMethod("ProcessError", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(application, new object[] { new HttpUnhandledException("", new HttpException(404, "Product can not be found.")) });
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+
+            // The not-found answer (the page itself cannot be compiled outside the site); any other
+            // error is transferred to the error page with the status left as it is.
+            Assert.Equal(404, context.Response.StatusCode);
+        }
+    }
+}
