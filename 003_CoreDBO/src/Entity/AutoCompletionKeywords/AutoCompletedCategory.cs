@@ -54,8 +54,7 @@ namespace Core.DBO.Entity.AutoCompletionKeywords
     /// Saving this link never saves the keyword itself.
     /// </summary>
     [SaveAction(CascadeTypes.None)]
-	  // Aliased, so that the keyword service's EXISTS over this table tells its keyword from the outer one.
-	  [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID", MainTableAlias = "k")]
+	  [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID")]
 	  public AutoCompletionKeyword AutoCompletionKeyword
     {
 	    get { return autoCompletionKeyword; }

@@ -52,8 +52,7 @@ namespace Core.DBO.Entity.AutoCompletionKeywords
     /// <summary>
     /// Saving this link never saves the keyword itself.
     /// </summary>
-    // Aliased, so that the keyword service's EXISTS over this table tells its keyword from the outer one.
-    [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID", MainTableAlias = "k")]
+    [ManyToOneRelation("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID")]
 	  [SaveAction(CascadeTypes.None)]
 	  public AutoCompletionKeyword AutoCompletionKeyword
     {

@@ -58,8 +58,7 @@ namespace Core.DBO.Entity.AutoCompletionKeywords
 		public const string PAutoCompletionKeywordID = "AutoCompletionKeyword.AutoCompletionKeywordID";
 
 		private AutoCompletionKeyword autoCompletionKeyword;
-		// Aliased, so that the keyword service's EXISTS over this table tells its keyword from the outer one.
-		[SaveAction (CascadeTypes.None), ManyToOneRelation ("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID", MainTableAlias = "k")]
+		[SaveAction (CascadeTypes.None), ManyToOneRelation ("AutoCompletionKeywordID", "AutoCompletionKeywordID", "AutoCompletionKeywords", "AutoCompletionKeywordID")]
 		public AutoCompletionKeyword AutoCompletionKeyword {
 			get {
 				return autoCompletionKeyword;

@@ -128,8 +128,9 @@ namespace Core.DBO.Service.AutoCompletionKeywords
 
 
         /// <summary>
-        /// A correlated EXISTS over the binding table, joined on the outer keyword's ID.
-        /// entitiesCriterion narrows the linked items, and null means any link is enough.
+        /// The keyword's ID is among those of the binding table's rows. entitiesCriterion narrows
+        /// the linked items, and null means any link is enough. The binding table's query joins the
+        /// keywords table under its own name, so it cannot be correlated with the outer keyword.
         /// </summary>
         private ICriterion RelatedItemsExistCriterion<BindingEntityType>(
             string bindingTableKeywordIDColumn, ICriterion entitiesCriterion)
@@ -138,14 +139,10 @@ namespace Core.DBO.Service.AutoCompletionKeywords
             SelectQuery query = new SelectQuery(true);
             query.Mapping = EntityInfo<BindingEntityType>.Current;
             query.AddColumn(bindingTableKeywordIDColumn);
-            query.Where =
-                Expression.Equal(bindingTableKeywordIDColumn,
-                    Expression.Property("AutoCompletionKeywordID", EntityInfo<AutoCompletionKeyword>.Current));
-            if (entitiesCriterion != null)
-                query.Where = Expression.And(query.Where, entitiesCriterion);
+            query.Where = entitiesCriterion;
 
             ICriterion result =
-                Expression.Exists(query);
+                Expression.In("AutoCompletionKeywordID", query);
 
             return result;
         }
