@@ -279,6 +279,17 @@ namespace Core.Web
 
         #region Events
 
+        /// <summary>
+        /// Each instance of the application has its own auto-completion services: the search boxes'
+        /// keywords (SearchAutoCompleteTextBox) are served by every one.
+        /// </summary>
+        public override void Init()
+        {
+            base.Init();
+            AutoCompleteProvider.RegisterService(Config<JSConstants>.Current.SearchAutoCompleteServiceKey,
+                Core.DBO.Service.AutoCompletionKeywords.AutoCompletionKeywordsService.Instance);
+        }
+
         protected override void Application_Start(object sender, EventArgs e)
         {
             base.Application_Start(sender, e);
