@@ -1,9 +1,11 @@
 using System;
+using System.Web.Hosting;
 
 using norteNia.Core.Commands;
 using norteNia.Core.Commands.Progress;
 
 using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Common;
 using norteNia.Core.Config.Constants;
 using Core.DataMapping.Import;
 
@@ -43,7 +45,18 @@ namespace Core.Web.Objects.Import
 			Importer.AddImportStartedListener(ImportStartedHandler);
 			Importer.AddItemParsedListener(ItemParsedHandler);
 
-			var importResult = Importer.ImportItems(FileName, ErrorMode, OverrideMode, LogsDirectory);
+			// The command runs on a thread of its own (ProgressCommandManager), which opens its own
+			// connection. LogsDirectory is a site path, as the log link of the result names it.
+			Core.Web.Objects.Handlers.Import.ImportResult<T> importResult;
+			Database.Current.Connect();
+			try
+			{
+				importResult = Importer.ImportItems(FileName, ErrorMode, OverrideMode, HostingEnvironment.MapPath("~/" + LogsDirectory) ?? LogsDirectory);
+			}
+			finally
+			{
+				Database.Current.Disconnect();
+			}
 
 			// Any single error marks the whole import as failed, even though TotalImported items
 			// may already be in place.

@@ -11,6 +11,7 @@ using norteNia.Core.IoC;
 using norteNia.Core.Logging;
 using norteNia.Core.Search;
 using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Common;
 
 using Core.DataMapping;
 using Core.DBO.Entity;
@@ -51,7 +52,24 @@ namespace Core.Web.Objects.Import
 			get { return Config<Constants.UI.UI>.Current.ReindexCommandDescription; }
 		}
 
+		/// <summary>
+		/// The command runs on a thread of its own (ProgressCommandManager), which opens its own
+		/// connection.
+		/// </summary>
 		public override CommandResultInfo Execute()
+		{
+			Database.Current.Connect();
+			try
+			{
+				return Reindex();
+			}
+			finally
+			{
+				Database.Current.Disconnect();
+			}
+		}
+
+		private CommandResultInfo Reindex()
 		{
 			Constants.UI.UI ui = Config<Constants.UI.UI>.Current;
 			ISeacrhIndexer<ISearchableItem> indexer;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using norteNia.Core.Config.Attributes;
 using norteNia.Core.Config.Constants;
@@ -162,6 +163,21 @@ namespace Core.DataMapping.Import.Excel
             product.Supplier = GetSupplier(data, Mapping.Supplier);
 
             UpdateProductImage(product, GetStringValue(data, Mapping.ImageUrl));
+
+            // The file has no url column; a product without one gets it from its title.
+            if (String.IsNullOrEmpty(product.Url))
+            {
+                product.Url = ToUrl(product.Title);
+            }
+        }
+
+        /// <summary>
+        /// The url slug the subscription offer editor makes of a title: " &amp; " becomes "-and-",
+        /// each run of other characters than letters, digits, '-' and '_' one "_", in lower case.
+        /// </summary>
+        private static String ToUrl(String title)
+        {
+            return Regex.Replace(title.Replace(" & ", "-and-"), "[^\\d\\w\\-_]+", "_").ToLower();
         }
 
         private Dictionary<String, AttributeValue> BuildValuesDictionary()
@@ -356,6 +372,7 @@ namespace Core.DataMapping.Import.Excel
                 category = new Category
                 {
                     Name = categoryName,
+                    Url = ToUrl(categoryName),
                     Enabled = true
                 };
                 category.Save();
