@@ -9,7 +9,7 @@
                 <asp:Repeater runat="server" DataSource='<%# Eval("SubItems") %>'>
                     <HeaderTemplate><ul></HeaderTemplate>
                     <ItemTemplate>
-                        <li><a href="<%# Core.Web.Objects.Utility.UrlBuilder.BaseUrl + Eval("Url") %>"><%# Core.DBO.Static.ModulesCollection.Instance[(int)Eval("Module")].Title %></a></li>
+                        <li><a href="<%# Core.Web.Objects.Utility.UrlBuilder.BaseUrl + Eval("Url") %>"><%# Eval("Title") ?? Core.DBO.Static.ModulesCollection.Instance[(int)Eval("Module")].Title %></a></li>
                     </ItemTemplate>
                     <FooterTemplate></ul></FooterTemplate>
                 </asp:Repeater>

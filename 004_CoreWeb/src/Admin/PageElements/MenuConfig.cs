@@ -7,6 +7,8 @@ using norteNia.Core.Config;
 using norteNia.Core.Config.Attributes;
 using Core.Web.Objects;
 using Core.Web.Objects.Utility;
+using Core.Web.Constants;
+using Core.Web.Constants.UI;
 
 namespace Core.Web.Admin.PageElements
 {
@@ -91,6 +93,9 @@ namespace Core.Web.Admin.PageElements
 
 				new MenuSubItem(Modules.ProductManagement, ManagementSection.Products,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.Products.Product), null)),
+				new MenuSubItem(Modules.ProductManagement, ManagementSection.Products,
+				                Config<UrlConstants>.Current.AdminArea + Config<UrlConstants>.Current.ProductImport + Config<norteNia.BLL.Constants.UrlConstants>.Current.PageExtension)
+					{ Title = Config<UI>.Current.ProductImport },
                 new MenuSubItem(Modules.ProductKitManagement, ManagementSection.Products,
                                 urlBuilder.GetClientListingUrlWithoutBase(typeof(DBO.Entity.ProductKits.ProductKit), null)),
 

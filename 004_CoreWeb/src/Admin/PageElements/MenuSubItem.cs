@@ -32,6 +32,11 @@ namespace Core.Web.Admin.PageElements
         }
 
         /// <summary>
+        /// Shown in the menu in place of the module's title, where set.
+        /// </summary>
+        public string Title { get; set; }
+
+        /// <summary>
         /// Parameterless constructor is needed to create items when the configuration is read back.
         /// </summary>
         public MenuSubItem()
