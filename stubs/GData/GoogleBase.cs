@@ -67,7 +67,8 @@ namespace Google.GData.GoogleBase
     }
 
     /// <summary>
-    /// The "g:" attributes of an entry; names compare case-insensitively.
+    /// The "g:" attributes of an entry; names compare case-insensitively, "_" as a space (the
+    /// element names have "_" for spaces, e.g. "image_link").
     /// </summary>
     public class GBaseAttributes : IEnumerable<GBaseAttribute>
     {
@@ -75,12 +76,17 @@ namespace Google.GData.GoogleBase
 
         public GBaseAttribute GetAttribute(string name)
         {
-            return attributes.FirstOrDefault(a => string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase));
+            return attributes.FirstOrDefault(a => SameName(a.Name, name));
         }
 
         public void RemoveAll(string name)
         {
-            attributes.RemoveAll(a => string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase));
+            attributes.RemoveAll(a => SameName(a.Name, name));
+        }
+
+        private static bool SameName(string name, string other)
+        {
+            return string.Equals(name.Replace('_', ' '), other.Replace('_', ' '), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
