@@ -124,6 +124,8 @@ namespace Core.Web.Admin.Tests
             GBaseEntry stored = service.GetEntry(new Uri(id));
             Assert.Equal("gb-1 bench", stored.Title.Text);
             Assert.Contains("99.50", stored.GBaseAttributes.Price.Value);
+            // The refilled entry keeps each attribute once (the image link's name has "_" for a space).
+            Assert.Equal(stored.GBaseAttributes.Count(), stored.GBaseAttributes.Select(a => a.Name).Distinct().Count());
             Assert.Single(XDocument.Load(file).Root.Elements());
 
             // A product without a description is refused with the service's reason, and keeps no id.
