@@ -150,6 +150,7 @@ namespace norteNia.Controls
             // Adding the body to Controls makes it take part in the page lifecycle, so its
             // children get events and view state. Header and footer are not added and only render.
             Controls.Add(body);
+            AddScriptResource(new ScriptResource(typeof(CollapsableBox), js.CollapsableBoxScriptFileName));
         }
 
         /// <summary>

@@ -182,6 +182,7 @@ namespace norteNia.Controls.Filters
             // The state field name is built from AdvancedButtonID, for example
             // "Grid_AdvancedButtonstate" with the default template.
             AddControlStateField(string.Format(Core.Config.Constants.Config<FiltersConfig>.Current.StateFieldNameTemplate, AdvancedButtonID));
+            AddScriptResource(new ScriptResource(typeof(FiltersArea), js.CollapsableBoxScriptFileName));
         }
 
         protected override void OnLoad(EventArgs e)

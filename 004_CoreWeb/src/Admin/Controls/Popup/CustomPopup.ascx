@@ -6,7 +6,7 @@
         <a href="javascript:<%= CloseReference %>" class="popup-close"><img src="<%= CloseImageUri %>" alt="Close" /></a>
     </div>
     <div id="<%= ClientID %>RoundedContent" class="popup-content">
-        <nbll:UpdatePanel ID="PopupUpdatePanel" runat="server">
+        <nbll:UpdatePanel ID="PopupUpdatePanel" runat="server" UpdateMode="Conditional">
             <ContentTemplate>
                 <asp:PlaceHolder ID="InnerArea" runat="server" />
             </ContentTemplate>
