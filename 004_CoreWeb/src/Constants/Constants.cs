@@ -49,7 +49,7 @@ namespace Core.Web.Constants
         public int WishListPageSize = 10;
         public int[] WishListPageSizes = new[] { 10, 20, 50 };
         public int DisplayBottomToolbarItemsCount = 10;
-        public string GridViewInplaceValidationRuleSet = "Inplace";
+        public string GridViewInplaceValidationRuleSet = "Grid";
 
         /// <summary>
         /// Text of the first item of an attribute filter; {0} is the attribute's name.
