@@ -201,7 +201,7 @@
              // not apply to them.
              if (!ProductModelTypeChoiceAvailable && Core.DBO.Static.SiteOptionsCollection.Instance.IsDownloadableProductsEnabled)
              {
-                 QuantityRegion.Attributes["display"] = "none";
+                 QuantityRegion.Style["display"] = "none";
              }
 
              // Url auto-fill from the title is wired only for new products so existing urls are
