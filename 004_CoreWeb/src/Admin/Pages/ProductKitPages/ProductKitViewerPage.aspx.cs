@@ -46,6 +46,9 @@ namespace Core.Web.Admin.Pages.ProductKitPages
 			EditRelatedItemsAction<ProductKit, Category> viewCategoriesAction = new EditRelatedItemsAction<ProductKit, Category>(this, Config<RedirectionParametersConfig>.Current.EditRelatedCategoriesTabID);
 			ActionButton navigateCategories = new ActionButton(viewCategoriesAction);
 			VerticalToolbar.AddButton(navigateCategories);
+
+			var editItemsAction = new EditRelatedItemsAction<ProductKit, ProductKitItem>(this, Config<RedirectionParametersConfig>.Current.EditProductKitItemsTabID);
+			VerticalToolbar.AddButton(new ActionButton(editItemsAction));
 			
 			var addImageAction = new AddProductKitImageAction(this);
 			VerticalToolbar.AddButton(new ActionButton(addImageAction));

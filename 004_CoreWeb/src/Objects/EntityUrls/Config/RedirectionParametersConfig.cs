@@ -18,6 +18,7 @@ namespace Core.Web.Objects.EntityUrls.Config
 
         public string DetailsTabKey = "DetailsTab";
         public string EditOrderItemsTabID = "OrderItemsTab";
+        public string EditProductKitItemsTabID = "ItemsTab";
         public string HelpArticleModulesTabID = "ModulesTab";
         public string AttributeCategoriesTabID = "AttributeCategoriesTab";
         public string EditCategoryProductsTabID = "CategoryProductsTab";
