@@ -1,5 +1,5 @@
 // jQuery plug-in called by CollapsableBox's start-up script: clicking the header shows or hides the
-// resizable panel; the header carries the expanded class while the panel is shown.
+// resizable panel; the header carries the expanded class, where one is given, while the panel is shown.
 (function ($) {
     $.fn.makeCollapsable = function (panelOptions, linkOptions) {
         return this.each(function () {
@@ -7,7 +7,9 @@
             var expanded = linkOptions.isExpanded;
             var show = function () {
                 panel.toggle(expanded);
-                header.toggleClass(linkOptions.expandedLinkClass, expanded);
+                if (linkOptions.expandedLinkClass) {
+                    header.toggleClass(linkOptions.expandedLinkClass, expanded);
+                }
             };
             header.css('cursor', 'pointer').on('click', function () {
                 expanded = !expanded;
