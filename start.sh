@@ -56,9 +56,16 @@ dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -nologo -v q -clp:NoSummar
 cp "$ROOT/stubs/SqlServer/bin/Debug/SqlServer.dll" "$SITE/bin/"
 sed -i 's|type="norteNia.DAL.Common.MsSqlDbFactory, norteNia.DAL"|type="SqlServer.SqliteDbFactory, SqlServer"|' "$SITE/nortenia.config"
 
-# jQuery for the pages, from the npm registry
-if [ ! -f "$SITE/node_modules/jquery/dist/jquery.min.js" ]; then
+# jQuery and its plug-ins for the pages, from the npm registry (again when package-lock.json changes)
+if [ ! -f "$SITE/node_modules/jquery/dist/jquery.min.js" ] || [ "$SITE/package-lock.json" -nt "$SITE/node_modules/.package-lock.json" ]; then
   (cd "$SITE" && npm ci --no-audit --no-fund >/dev/null) || echo "warning: npm could not install jquery" >&2
+fi
+# The category reorder page (CategoryReorderTree) loads jQuery UI as Files/js/ui.core.js (the parts
+# sortable rests on) and Files/js/ui.sortable.js.
+UI="$SITE/node_modules/jquery-ui/ui"
+if [ -f "$UI/widgets/sortable.js" ]; then
+  cat "$UI/version.js" "$UI/data.js" "$UI/ie.js" "$UI/scroll-parent.js" "$UI/widget.js" "$UI/widgets/mouse.js" >"$SITE/Files/js/ui.core.js"
+  cp "$UI/widgets/sortable.js" "$SITE/Files/js/ui.sortable.js"
 fi
 
 # SMTP sink: accepts every mail and writes it to App_Data/Mail
