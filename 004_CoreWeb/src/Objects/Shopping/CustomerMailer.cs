@@ -461,7 +461,7 @@ namespace Core.Web.Objects.Shopping
         {
             StringBuilder sb = new StringBuilder();
 
-            sb.Append(profile.Address + Environment.NewLine);
+            sb.Append(profile.Address1 + Environment.NewLine);
 
             if (!string.IsNullOrEmpty(profile.Address2))
             {

@@ -9,6 +9,7 @@ namespace Core.Web.Admin.Controls.Editor {
 	using Core.DBO.Entity.Delivery;
 	using Core.DBO.Entity.Orders;
 	using Core.DBO.Entity.Products;
+	using Core.DBO.Entity.Regions;
 	using Core.DBO.Service.Delivery;
 	using Core.DBO.Static;
 	using Core.Web.Constants;
@@ -134,6 +135,18 @@ namespace Core.Web.Admin.Controls.Editor {
 			EntitySaving += OrderEditor_EntitySaving;
 		}
 
+		/// <summary>
+		/// The order reads its delivery address without the address's own relations, so the
+		/// address is read again whole for its town.
+		/// </summary>
+		protected override void InitializeEntity(PaymentOrder inputEntity) {
+			base.InitializeEntity(inputEntity);
+
+			if (inputEntity != null && inputEntity.DeliveryAddress != null) {
+				inputEntity.DeliveryAddress = Factory<Address>.Current.GetByID(inputEntity.DeliveryAddress.AddressID);
+			}
+		}
+
 		public override void DataBind() {
 			base.DataBind();
 
@@ -200,6 +213,7 @@ namespace Core.Web.Admin.Controls.Editor {
 			}
 
 			UpdateOrderPostedDate();
+			Entity.RecalculateGrandTotal();
 		}
 
 		/// <summary>

@@ -80,6 +80,19 @@ namespace Core.Web.Admin.Controls.Viewer
         protected FieldView GrandTotalFieldView;
         protected Label GrandTotalField;
 
+        /// <summary>
+        /// The order reads its delivery address without the address's own relations, so the
+        /// address is read again whole for its town.
+        /// </summary>
+        protected override void InitializeEntity(PaymentOrder inputEntity)
+        {
+            base.InitializeEntity(inputEntity);
+
+            if (inputEntity != null && inputEntity.DeliveryAddress != null)
+            {
+                inputEntity.DeliveryAddress = norteNia.DAL.BusinessObjects.Factory<Core.DBO.Entity.Regions.Address>.Current.GetByID(inputEntity.DeliveryAddress.AddressID);
+            }
+        }
     }
 
 }

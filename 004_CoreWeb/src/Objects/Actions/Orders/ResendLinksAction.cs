@@ -137,9 +137,10 @@ namespace Core.Web.Objects.Actions.Orders
 				{
 					PaymentOrderStatusID = 3
 				};
-				// Customer, email, id, delivery charge and posted date are copied from the current
-				// order so the mail matches the real order.
+				// Customer, email, id, delivery charge, posted date and currency are copied from the
+				// current order so the mail matches the real order.
 				paymentOrder.CustomerProfile = CurrentOrder.CustomerProfile;
+				paymentOrder.Currency = CurrentOrder.Currency;
 				paymentOrder.Email = CurrentOrder.Email;
 				paymentOrder.PaymentOrderID = CurrentOrder.PaymentOrderID;
 				paymentOrder.DeliveryCharge = CurrentOrder.DeliveryCharge;
