@@ -80,9 +80,9 @@ namespace Core.Web
                     CurrentProductFile = Factory<ProductFile>.Current.GetByID(CurrentProductFileDownloadToken.ProductFileID);
                     TransmitFile();
                 }
-                throw new HttpException((Int32)System.Net.HttpStatusCode.NotFound,
-                    "File link is expired.");
             }
+            throw new HttpException((Int32)System.Net.HttpStatusCode.NotFound,
+                "File link is expired.");
         }
 
         /// <summary>

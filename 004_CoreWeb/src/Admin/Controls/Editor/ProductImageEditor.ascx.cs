@@ -66,6 +66,7 @@
          {
              base.OnPreRender(e);
 
+             ScriptManager.GetCurrent(Page).Scripts.Add(new ScriptReference(norteNia.BLL.Web.BaseApplication.ApplicationPath + "admin/Files/js/Core.Web.Admin.AddProductImage.js"));
              ClientScriptManager.RegisterStartUpScript(Constants.JSConstants.Current.AddProductImageInitializeScriptName,
                  string.Format(Constants.JSConstants.Current.AddProductImageInitializeScript, ClientID, SaveToMediaLibrary.ClientID, CategoryField.ClientID));
          }

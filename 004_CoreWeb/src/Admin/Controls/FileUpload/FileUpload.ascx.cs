@@ -112,7 +112,8 @@ namespace Core.Web.Admin.Controls.FileUpload
         }
 
         /// <summary>
-        /// Only the first uploaded file is used; null when nothing has been uploaded.
+        /// Only the last file, the latest upload, is used, as a new file comes after the one shown;
+        /// null when nothing has been uploaded.
         /// </summary>
         public norteNia.Integration.SwfUpload.Model.File PostedFile
         {
@@ -121,7 +122,7 @@ namespace Core.Web.Admin.Controls.FileUpload
                 norteNia.Integration.SwfUpload.Model.File result = null;
                 if (!norteNia.Core.Utilities.ArrayUtility.IsNullOrEmpty(Upload.FileCollection.Files))
                 {
-                    result = Upload.FileCollection.Files[0];
+                    result = Upload.FileCollection.Files[Upload.FileCollection.Files.Count - 1];
                 }
                 return result;
             }
@@ -140,7 +141,7 @@ namespace Core.Web.Admin.Controls.FileUpload
                 object value = null;
                 if (Upload.FileCollection != null && Upload.FileCollection.Files.Count > 0)
                 {
-                    value = Path.GetFileName(Upload.FileCollection.Files[0].Path);
+                    value = Path.GetFileName(PostedFile.Path);
                 }
                 return value;
             }

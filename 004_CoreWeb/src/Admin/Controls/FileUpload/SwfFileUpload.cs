@@ -311,10 +311,10 @@ namespace Core.Web.Admin.Controls.FileUpload
 
 		private bool IsButtonDisabled()
 		{
-			// With MaxFileCount 0, Count < 0 is never true, so multi mode always reports the
-			// button disabled. With 1, one stored file disables it.
+			// MaxFileCount 0 sets no limit, as file_upload_limit does. With 1, one stored file
+			// disables it.
 			return !Enabled ||
-				!(FileCollection.Files.Count < Options.MaxFileCount);
+				(Options.MaxFileCount > 0 && !(FileCollection.Files.Count < Options.MaxFileCount));
 		}
 
 		private string GetButtonStyles()
