@@ -1,0 +1,150 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using Core.DBO.Entity.Currencies;
+using Core.DBO.Entity.Customers;
+using Core.DBO.Entity.Orders;
+using Core.DBO.Entity.Products;
+using Core.DBO.Entity.Regions;
+using Core.DBO.Static;
+using Core.Tests.Shared;
+using Core.Web.Admin.Controls.Editor;
+using Core.Web.Admin.Controls.FileUpload;
+using Core.Web.Objects.Actions.Orders;
+using norteNia.BLL.Web;
+using norteNia.BLL.Web.UrlBuilding;
+using norteNia.Core;
+using norteNia.Core.Ajax;
+using norteNia.Core.Config;
+using norteNia.Core.Config.Sections;
+using norteNia.Core.Config.Xml;
+using norteNia.Core.IoC;
+using norteNia.Core.Utilities;
+using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Queries.Expressions;
+using Xunit;
+
+// Each class makes the shop database under one name, so the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Core.Web.Admin.Tests
+{
+    public class OrderAndImageTests : IClassFixture<ShopDatabase>
+    {
+        private class AdminApplication : HttpApplication, NorteNiaHttpApplication
+        {
+            public SimpleActionResultSource SessionActionResult { get; set; }
+            public SimpleActionResultSource RequestActionResult { get; set; }
+            public string ApplicationPath { get { return "http://shop.test/"; } }
+            public IToolTipProvider ToolTipProvider { get { return null; } }
+            public string FullRawUrl { get { return "http://shop.test/admin/orders/1/items/list.aspx"; } }
+            public IAutoCompleteProvider AutoCompleteProvider { get { return null; } }
+            public ITreeServiceProvider TreeServiceProvider { get { return null; } }
+            public int SiteID { get { return 1; } }
+        }
+
+        /// <summary>
+        /// The page that holds the action: it only records where the action sends the browser.
+        /// </summary>
+        private class ItemsPage : norteNia.BLL.Web.BasePage, IManagementController
+        {
+            public string WentTo;
+
+            public void GoToPage(string url, IDictionary<string, string> redirectionParameters) { WentTo = url; }
+            public void GoToPage(string url) { WentTo = url; }
+            public IUrlContext UrlContext { get { return null; } }
+            public IEntityUrlBuilder UrlBuilder { get { return null; } }
+        }
+
+        /// <summary>
+        /// A request of the site whose files lie in the test's folder.
+        /// </summary>
+        private class SiteRequest : System.Web.Hosting.SimpleWorkerRequest
+        {
+            public SiteRequest() : base("/", System.AppDomain.CurrentDomain.BaseDirectory, "list.aspx", string.Empty, new StringWriter()) { }
+
+            public override string MapPath(string path) { return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('/')); }
+        }
+
+        private const string OnePixelPng = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
+
+        static OrderAndImageTests()
+        {
+            Global.RegisterTypes(IoC.Container);
+        }
+
+        public OrderAndImageTests(ShopDatabase database)
+        {
+            HttpContext context = new HttpContext(new SiteRequest());
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("admin", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseUri, SessionStateMode.InProc, false));
+            context.ApplicationInstance = new AdminApplication { RequestActionResult = new SimpleActionResultSource() };
+            HttpContext.Current = context;
+            database.Connect();
+
+            MailXmlNode mail = new MailXmlNode { AdminInfo = new RecipientInfoXmlNode(), SupportInfo = new RecipientInfoXmlNode(), ContactInfo = new RecipientInfoXmlNode() };
+            typeof(BaseApplication).GetField("config", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new ConfigurationContainer(null, null, new MailConfiguration(mail), null, null, null));
+        }
+
+        [Fact]
+        public void ResendLinksMailsNewDownloadLinksForEachFileOfTheOrdersDigitalItems()
+        {
+            Product book = new Product { Title = "Cookbook", Url = "cookbook", Reference = "EB-1", Price = 5m, Quantity = 1 };
+            Assert.True(book.Save().IsSuccess);
+            foreach (string file in new[] { "one.pdf", "two.epub" })
+            {
+                Assert.True(new ProductFile { ProductID = book.ProductID, FileName = file, Title = file }.Save().IsSuccess);
+            }
+            Town town = new Town { Name = "Croydon" };
+            Assert.True(town.Save().IsSuccess);
+            CustomerProfile customer = new CustomerProfile { FirstName = "Cora", LastName = "Buyer", Address = "10 Long Lane", Town = town };
+            Assert.True(customer.Save().IsSuccess);
+            PaymentOrder order = new PaymentOrder { CustomerProfile = customer, Email = "cora@shop.test", Total = 5m, GrandTotal = 5m,
+                Currency = Factory<Currency>.Current.GetByID(1), IsDispatched = true };
+            Assert.True(order.Save().IsSuccess);
+            Assert.True(new PaymentOrderItem { PaymentOrder = order, Product = book, Quantity = 1, Price = 5m, IsDigital = true }.Save().IsSuccess);
+
+            GlobalSettingsCollection.Instance.AdminEmail.Value = "admin@shop.test";
+            Global.EntityStorage.GetBean<PaymentOrder>().CurrentItem = Factory<PaymentOrder>.Current.GetByID(order.PaymentOrderID);
+            ItemsPage page = new ItemsPage();
+            new ResendLinksAction(page, page).DoAction();
+
+            // The mail is written with a fresh link for each of the two files, the resend is
+            // noted on the order, and the page reloads to show the outcome.
+            Assert.Equal(2, Factory<ProductFileDownloadToken>.Current.GetItems((ICriterion)null).Count);
+            Assert.True(Core.DBO.Service.Orders.OrderNotificationService.Instance.IsNotificationSent(order.PaymentOrderID, OrderNotificationTypes.LinksResent));
+            Assert.Equal(HttpContext.Current.Request.RawUrl, page.WentTo);
+        }
+
+        [Fact]
+        public void ReplacedProductImageIsSavedWithTheNewlyUploadedFile()
+        {
+            ProductImage image = new ProductImage { Title = "Kettle", FileName = "noimage.png" };
+            ProductImageEditor editor = new ProductImageEditor();
+            // The controls that the editor's markup holds, joined as the page would join them.
+            FileUpload uploader = new FileUpload();
+            SwfFileUpload upload = new SwfFileUpload();
+            typeof(FileUpload).GetField("Upload", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(uploader, upload);
+            typeof(ProductImageEditor).GetField("ImageUploader", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, uploader);
+            uploader.ExtendedTemplate.PropertyName = "FileName";
+            uploader.Controls.Add(upload);
+            editor.Controls.Add(uploader);
+            new System.Web.UI.Page().Controls.Add(editor);
+            editor.Entity = image;
+            editor.Commit = false;
+
+            // The editor shows the image's present file; the administrator uploads another one.
+            uploader.PropertyValue = image.FileName;
+            norteNia.Integration.SwfUpload.Model.File uploaded = upload.FileCollection.AddFile(
+                new MemoryStream(System.Convert.FromBase64String(OnePixelPng)), "kettle.png", "kettle", HttpContext.Current);
+            editor.SaveEntity();
+
+            // The image keeps the new file, and the new file is the one copied to the shop's sizes.
+            Assert.Equal(Path.GetFileName(uploaded.Path), image.FileName);
+            Assert.True(File.Exists(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UserFiles/Products/Listing", image.FileName)));
+        }
+    }
+}
