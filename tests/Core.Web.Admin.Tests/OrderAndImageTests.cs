@@ -26,9 +26,6 @@ using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Queries.Expressions;
 using Xunit;
 
-// Each class makes the shop database under one name, so the classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Core.Web.Admin.Tests
 {
     public class OrderAndImageTests : IClassFixture<ShopDatabase>
