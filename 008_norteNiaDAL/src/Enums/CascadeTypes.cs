@@ -7,10 +7,10 @@ namespace norteNia.DAL.Enums
     {
         None,                
         Cascade,             
-        All = Cascade,
         /// <summary>
-        /// Only deletes carry on; as a save action it saves nothing related.
+        /// All and Delete are other names for Cascade, as some callers name it.
         /// </summary>
-        Delete,
+        All = Cascade,
+        Delete = Cascade,
     }
 }
