@@ -58,7 +58,7 @@ namespace SqlServer
         public int ExecuteNonQuery()
         {
             int rows = 0;
-            foreach (var statement in TSqlTranslator.Translate(CommandText))
+            foreach (var statement in Translate(CommandText))
             {
                 rows += Math.Max(0, NonQuery(statement));
             }
@@ -87,7 +87,7 @@ namespace SqlServer
         /// <summary>Runs the batch but its last statement and returns the SQLite command for that one.</summary>
         internal SqliteCommand Translated()
         {
-            var statements = TSqlTranslator.Translate(CommandText);
+            var statements = Translate(CommandText);
             for (int i = 0; i < statements.Count - 1; i++)
             {
                 NonQuery(statements[i]);
@@ -95,7 +95,7 @@ namespace SqlServer
             var last = statements.Count == 0 ? null : statements[statements.Count - 1];
             if (last != null && last.Kind == TSqlStatementKind.ExecProcedure)
             {
-                var body = TSqlTranslator.Translate(ProcedureSql(last));
+                var body = Translate(ProcedureSql(last));
                 for (int i = 0; i < body.Count - 1; i++)
                 {
                     NonQuery(body[i]);
@@ -122,7 +122,7 @@ namespace SqlServer
                     return Procedures("delete from sqlserver_procedures where name = @name", statement.ProcedureName, null, null);
                 case TSqlStatementKind.ExecProcedure:
                     int rows = 0;
-                    foreach (var inner in TSqlTranslator.Translate(ProcedureSql(statement)))
+                    foreach (var inner in Translate(ProcedureSql(statement)))
                     {
                         rows += NonQuery(inner);
                     }
@@ -131,6 +131,31 @@ namespace SqlServer
                     command.CommandText = statement.Sql;
                     return command.ExecuteNonQuery();
             }
+        }
+
+        private List<TSqlStatement> Translate(string tsql)
+        {
+            return TSqlTranslator.Translate(tsql, BitColumns());
+        }
+
+        /// <summary>The names of the tables' bit columns, read again whenever the schema has changed.</summary>
+        private ICollection<string> BitColumns()
+        {
+            using (var schema = new SqliteCommand("pragma schema_version", connection.Inner, command.Transaction))
+            {
+                long version = Convert.ToInt64(schema.ExecuteScalar());
+                if (version != connection.BitColumnsVersion)
+                {
+                    connection.BitColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                    schema.CommandText = "select c.name from sqlite_master t, pragma_table_info(t.name) c where t.type = 'table' and c.type = 'bit' collate nocase";
+                    using (var reader = schema.ExecuteReader())
+                    {
+                        while (reader.Read()) connection.BitColumns.Add(reader.GetString(0));
+                    }
+                    connection.BitColumnsVersion = version;
+                }
+            }
+            return connection.BitColumns;
         }
 
         private SqliteCommand ProceduresCommand(string sql)

@@ -1,6 +1,7 @@
 // Stand-in for System.Data.SqlClient.SqlConnection (Microsoft SQL Server): an SQLite connection
 // that takes SQL Server's connection string and hands out commands that translate T-SQL.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
@@ -12,6 +13,8 @@ namespace SqlServer
     {
         private readonly SqliteConnection connection = new SqliteConnection();
         private string connectionString = string.Empty;
+        internal ICollection<string> BitColumns;
+        internal long BitColumnsVersion = -1;
 
         internal SqliteConnection Inner
         {

@@ -2,7 +2,7 @@
 // services' raw SQL, the setup scripts in 004_CoreWeb/src/Setup) into SQLite statements. Only the
 // constructs the project uses are translated: N'..' literals, top N, newid(), IDENT_CURRENT,
 // identity columns and "set identity_insert", (max) sizes, LIKE patterns with [..] escapes,
-// case-insensitive text columns, statements without ';' in one batch, create/drop procedure and
+// case-insensitive text columns, 'True'/'False' compared with bit columns, statements without ';' in one batch, create/drop procedure and
 // exec of a procedure.
 using System;
 using System.Collections.Generic;
@@ -55,12 +55,12 @@ namespace SqlServer
 
         private static readonly string[] StatementStarts = { "insert", "delete", "update", "create", "drop", "exec" };
 
-        public static List<TSqlStatement> Translate(string tsql)
+        public static List<TSqlStatement> Translate(string tsql, ICollection<string> bitColumns)
         {
             var result = new List<TSqlStatement>();
             foreach (var statement in Split(Tokenize(tsql)))
             {
-                var translated = TranslateStatement(statement);
+                var translated = TranslateStatement(statement, bitColumns);
                 if (translated != null)
                 {
                     result.Add(translated);
@@ -218,7 +218,7 @@ namespace SqlServer
 
         #region Statements
 
-        private static TSqlStatement TranslateStatement(List<Token> t)
+        private static TSqlStatement TranslateStatement(List<Token> t, ICollection<string> bitColumns)
         {
             if (t[0].Is("set") && t.Count > 1 && (t[1].Is("identity_insert") || t[1].Is("nocount")))
             {
@@ -260,12 +260,29 @@ namespace SqlServer
                 {
                     Top(t, i);
                 }
+                else if (t[i].Kind == Kind.Text && (IsBitColumn(t, i - 2, bitColumns) && IsComparison(t, i - 1) || IsComparison(t, i + 1) && IsBitColumn(t, i + 2, bitColumns)))
+                {
+                    // SQL Server converts 'True' and 'False' to the bit they are compared with.
+                    string value = Unquote(t[i].Text);
+                    if (value.Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase)) t[i] = new Token(Kind.Number, "1", true);
+                    if (value.Equals(bool.FalseString, StringComparison.OrdinalIgnoreCase)) t[i] = new Token(Kind.Number, "0", true);
+                }
                 else if (t[i].Is("like") && i + 1 < t.Count && t[i + 1].Kind == Kind.Text && t[i + 1].Text.Contains("["))
                 {
                     LikePattern(t, i + 1);
                 }
             }
             return new TSqlStatement { Kind = TSqlStatementKind.Sql, Sql = Join(t) };
+        }
+
+        private static bool IsComparison(List<Token> t, int i)
+        {
+            return i >= 0 && i < t.Count && new[] { "=", "<>", "!=", "<", ">", "<=", ">=" }.Any(t[i].IsSymbol);
+        }
+
+        private static bool IsBitColumn(List<Token> t, int i, ICollection<string> bitColumns)
+        {
+            return i >= 0 && i < t.Count && (t[i].Kind == Kind.Name || t[i].Kind == Kind.Word) && bitColumns.Contains(t[i].Text.Trim('[', ']'));
         }
 
         /// <summary>"select [distinct] top N .." becomes "select [distinct] .. limit N" at the end of that select.</summary>

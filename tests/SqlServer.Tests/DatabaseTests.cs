@@ -49,6 +49,15 @@ namespace SqlServer.Tests
         [Column] public override bool IsDebugObject { get; set; }
     }
 
+    [Table("AdvertisementSources")]
+    public class AdvertisementSource : DBBusinessObject<AdvertisementSource>
+    {
+        [PrimaryKey, Column] public int? AdvertisementSourceID { get; set; }
+        [Column] public string Title { get; set; }
+        [Column] public bool IsDeleted { get; set; }
+        [Column] public override bool IsDebugObject { get; set; }
+    }
+
     [Table("CategoryProductCount")]
     public class CategoryProductCount : DBBusinessObject<CategoryProductCount>
     {
@@ -183,6 +192,19 @@ namespace SqlServer.Tests
             Assert.Equal(1, byCategory[child.CategoryID].ProductsCount);
             Assert.Equal(root.CategoryID, byCategory[child.CategoryID].ParentCategoryID);
             Assert.Equal("Child", byCategory[child.CategoryID].Name);
+        }
+
+        [Fact]
+        public void TrueAndFalseTextComparedWithBitColumnsAreBitsAsInSqlServer()
+        {
+            new AdvertisementSource { Title = "Radio" }.Save();
+            new AdvertisementSource { Title = "False", IsDeleted = true }.Save();
+
+            // As the advertisement sources' admin list filters; a text column keeps its text.
+            var factory = Factory<AdvertisementSource>.Current;
+            Assert.Equal("Radio", factory.GetUniqueResult(Expression.Equal("IsDeleted", bool.FalseString)).Title);
+            Assert.Equal("False", factory.GetUniqueResult(Expression.NotEqual("IsDeleted", "false")).Title);
+            Assert.Equal("False", factory.GetUniqueResult(Expression.Equal("Title", bool.FalseString)).Title);
         }
 
         [Fact]

@@ -2,6 +2,8 @@
 -- attributes of 003_CoreDBO) and the rows the code needs to start. The setup wizard (CreateDatabaseCommand)
 -- sends this file as one batch; the views and the stored procedure follow from Setup\Migrations, one file
 -- each, since SQL Server takes "create view" and "create procedure" only at the start of a batch.
+-- The code deletes an address or a product alone, so the rows that only link it to something else
+-- (its customers' links, its categories, attributes, images, discount codes, related products) go with it.
 
 create table [MailingPeriods] (
     [MailingPeriodID] int not null primary key,
@@ -168,7 +170,7 @@ create table [AddressCustomers] (
     [AddressCustomerID] int identity(1, 1) not null primary key,
     [IsDeliveryAddress] bit not null default 0,
     [IsMain] bit not null default 0,
-    [AddressID] int null references [Addresses] ([AddressID]),
+    [AddressID] int null references [Addresses] ([AddressID]) on delete cascade,
     [CustomerID] int null references [Customers] ([CustomerID]),
     [IsDebugObject] bit not null default 0
 );
@@ -430,7 +432,7 @@ create table [DiscountCodeCustomers] (
 create table [DiscountCodeProducts] (
     [DiscountCodeProductID] int identity(1, 1) not null primary key,
     [DiscountCodeID] int null references [DiscountCodes] ([DiscountCodeID]),
-    [ProductID] int null references [Products] ([ProductID]),
+    [ProductID] int null references [Products] ([ProductID]) on delete cascade,
     [IsDebugObject] bit not null default 0
 );
 
@@ -647,7 +649,7 @@ create table [PaymentOrderItems] (
 
 create table [ProductCategories] (
     [ProductCategoryID] int identity(1, 1) not null primary key,
-    [ProductID] int null references [Products] ([ProductID]),
+    [ProductID] int null references [Products] ([ProductID]) on delete cascade,
     [CategoryID] int null references [Categories] ([CategoryID]),
     [IsDebugObject] bit not null default 0
 );
@@ -673,7 +675,7 @@ create table [ProductImages] (
     [ProductImageID] int identity(1, 1) not null primary key,
     [FileName] nvarchar(max) null,
     [Title] nvarchar(max) null,
-    [ProductID] int null references [Products] ([ProductID]),
+    [ProductID] int null references [Products] ([ProductID]) on delete cascade,
     [IsMain] bit null,
     [IsDebugObject] bit not null default 0
 );
@@ -720,7 +722,7 @@ create table [ProductKitItems] (
 
 create table [ProductsAttributes] (
     [ProductAttributeID] int identity(1, 1) not null primary key,
-    [ProductID] int null references [Products] ([ProductID]),
+    [ProductID] int null references [Products] ([ProductID]) on delete cascade,
     [AttributeID] int null references [Attributes] ([AttributeID]),
     [AttributeValueID] int null references [AttributeValues] ([AttributeValueID]),
     [IsDebugObject] bit not null default 0
@@ -737,7 +739,7 @@ create table [Ranks] (
 create table [RelatedProducts] (
     [RelatedProductID] int identity(1, 1) not null primary key,
     [FirstProductID] int null,
-    [SecondProductID] int null references [Products] ([ProductID]),
+    [SecondProductID] int null references [Products] ([ProductID]) on delete cascade,
     [IsDebugObject] bit not null default 0
 );
 
