@@ -8,6 +8,7 @@ using Core.DBO.Static;
 using norteNia.Core.EventArguments;
 using norteNia.Core.Security;
 using norteNia.BLL.Security.Static;
+using norteNia.Core.Commands;
 namespace Core.DBO.Service.Security
 {
     /// <summary>
@@ -85,12 +86,20 @@ namespace Core.DBO.Service.Security
             {
                 AccountTypeCollection.Instance[e.Item.AccountTypeID] = e.Item;
             }
-            // This relies on IsNew still being true when EntitySaved fires after the insert;
-            // otherwise a new role would get no initial permissions.
-            if (e.Item.IsNew)
+        }
+        /// <summary>
+        /// Saves the role; a new one then gets its initial permissions. Newness is read before the
+        /// save, since the insert clears IsNew before EntitySaved fires.
+        /// </summary>
+        public override CommandResultInfo Save(AccountType item)
+        {
+            bool isNew = item.IsNew;
+            CommandResultInfo result = base.Save(item);
+            if (isNew && result.IsSuccess)
             {
-                GenerateInitialPermissions(e.Item);
+                GenerateInitialPermissions(item);
             }
+            return result;
         }
         /// <summary>
         /// Determines whether the specified role is customer role.

@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="core" Namespace="Core.Web.Objects.Controls" Assembly="Core.Web" %>
 <div class="notes">
     <core:TextBox ID="NoteDescription" runat="server" CssClass="text-field text-field-120" />
-    <a id="Add" runat="server" href="#">Add</a>
+    <a id="Add" runat="server" href="javascript:void(0);">Add</a>
     <asp:Repeater ID="NotesTable" runat="server">
         <HeaderTemplate><table></HeaderTemplate>
         <ItemTemplate>

@@ -57,6 +57,9 @@ namespace Core.Web.Admin.PageElements
         {
             base.OnInit(e);
 
+            // The markup fills Items through its getter, which leaves the items out of the control
+            // tree, so they would render without their titles and contents; the setter adds them.
+            Accordion.Items = Accordion.Items;
             CalendarItem.Title = Config<Core.Web.Constants.UI.UI>.Current.SidePanelCalendarTitle;
             NotesItem.Title = Config<Core.Web.Constants.UI.UI>.Current.SidePanelNotesTitle;
         }

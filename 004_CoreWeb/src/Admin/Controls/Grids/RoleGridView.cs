@@ -19,6 +19,8 @@ namespace Core.Web.Admin.Controls.Grids
                 // The column is added to the list that base returns rather than to a copy.
                 var columns = base.SelectColumns;
                 columns.Add(new PropertyColumn("IsEditable"));
+                // The authority level's key too, so that a role renamed in the row keeps its level.
+                columns.Add(new PropertyColumn(AccountType.PAuthorityLevelID));
                 return columns;
             }
         }
