@@ -74,6 +74,10 @@ namespace Core.Web.Admin.Tests
 
         public OrderAndImageTests(ShopDatabase database)
         {
+            // Under Mono, once a request context exists the configuration system asks the web
+            // host where the application lives.
+            System.AppDomain.CurrentDomain.SetData(".appPath", System.AppDomain.CurrentDomain.BaseDirectory);
+            System.AppDomain.CurrentDomain.SetData(".appVPath", "/");
             HttpContext context = new HttpContext(new SiteRequest());
             SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("admin", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseUri, SessionStateMode.InProc, false));
