@@ -264,13 +264,13 @@ namespace Core.Web.Objects.Utility
     public static List<BreadCrumbsItem> BuildBreadCrumbs(Core.DBO.Static.Modules module)
     {
       // The enum value is used directly as the module ID. The second crumb links to that module's
-      // own redirect URL.
+      // own redirect URL, an application-relative "~/..." address made absolute for the link.
       IModule moduleEntity = SecurityController.ModuleService.GetModule((int)module);
       List<BreadCrumbsItem> breadCrumbs = 
         new List<BreadCrumbsItem> 
         { 
           BuildAdminDefaultPageBreadCrumb(), 
-          new BreadCrumbsItem(moduleEntity.Title, moduleEntity.RedirectUrl) 
+          new BreadCrumbsItem(moduleEntity.Title, VirtualPathUtility.ToAbsolute(moduleEntity.RedirectUrl)) 
         };
       return breadCrumbs;
     }
