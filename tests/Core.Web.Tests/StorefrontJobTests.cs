@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.Security;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Xml;
+using System.Runtime.Serialization;
+using norteNia.Core.Config.Readers;
+using Core.BLL.Comparing;
+using Core.DBO.Entity.Categories;
+using Core.DBO.Entity.Customers;
+using Core.DBO.Entity.Delivery;
+using Core.DBO.Entity.Discount;
+using Core.DBO.Entity.GiftVouchers;
+using Core.DBO.Entity.Orders;
+using Core.DBO.Entity.Products;
+using Core.DBO.Entity.Regions;
+using Core.DBO.Entity.Security;
+using Core.DBO.Entity.Titles;
+using Core.DBO.Service.Currencies;
+using Core.DBO.Service.Customers;
+using Core.DBO.Service.Delivery;
+using Core.DBO.Service.Discount;
+using Core.DBO.Service.GiftVouchers;
+using Core.DBO.Service.Manufacturers;
+using Core.DBO.Service.Products;
+using Core.DBO.Service.Regions;
+using Core.DBO.Service.Security;
+using Core.DBO.Service.WishList;
+using Core.DBO.Static;
+using Core.Tests.Shared;
+using Core.Web.Controls.Basket;
+using Core.Web.Controls.Customers;
+using Core.Web.Objects;
+using Core.Web.Objects.Presentation;
+using Core.Web.Objects.Security;
+using Core.Web.Objects.Shopping;
+using Core.Web.Objects.Utility;
+using Core.Web.Objects.Web;
+using Core.Web.Services;
+using Core.Web.Services.DTO;
+using norteNia.BLL.Address;
+using norteNia.BLL.Security;
+using norteNia.BLL.Security.Static;
+using norteNia.BLL.Web;
+using norteNia.Core;
+using norteNia.Core.Ajax;
+using norteNia.Core.Config;
+using norteNia.Core.Config.Sections;
+using norteNia.Core.Config.Xml;
+using norteNia.Core.Currency;
+using norteNia.Core.IoC;
+using norteNia.Core.Utilities;
+using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Queries.Expressions;
+using norteNia.Integration.Lucene.Utility;
+using Xunit;
+
+namespace Core.Web.Tests
+{
+    /// <summary>
+    /// The storefront's jobs (JOBS.md) through the services, handlers and page code they run on.
+    /// </summary>
+    public class StorefrontJobTests : ShopJobTests
+    {
+        public StorefrontJobTests(ShopDatabase database) : base(database)
+        {
+        }
+
+        [Fact]
+        public void HomePageShowsTheWelcomeFeaturedProductsInStockBestSellersAndRootCategories()
+        {
+            Product kettle = NewProduct("home-kettle", 10m);
+            Product toaster = NewProduct("home-toaster", 20m);
+            Product sold = NewProduct("home-sold-out", 30m);
+            kettle.Featured = sold.Featured = true;
+            sold.OutOfStock = true;
+            kettle.BoughtCount = 2;
+            toaster.BoughtCount = 7;
+            foreach (Product product in new[] { kettle, toaster, sold })
+                Assert.True(product.Save().IsSuccess);
+            Assert.True(new Category { Name = "Kitchen", Url = "kitchen", Enabled = true, SiteID = 1 }.Save().IsSuccess);
+            Assert.True(new Category { Name = "Hidden", Url = "hidden", Enabled = false, SiteID = 1 }.Save().IsSuccess);
+
+            Assert.Equal("Welcome", ContentPageManager.Default.Header);
+            Assert.Equal(new[] { "home-kettle" }, ProductService.Instance.GetItems(
+                ProductService.Instance.BuildFeaturedProductCondition(null)).Select(p => p.Url));
+            Assert.Equal(new[] { "home-toaster", "home-kettle" },
+                ProductService.Instance.GetBestSellerProducts(5, new IColumn[] { new PropertyColumn("Url") }, null).Select(p => p.Url));
+            Assert.Equal(new[] { "Kitchen" }, CategoryStorage.Instance.GetRootCategories(true).Select(c => c.Name));
+            Assert.EndsWith("delivery-and-returns.aspx", MenuEntry.DeliveryAndReturns.Url);
+        }
+
+        [Fact]
+        public void ProductPageTakesReviewsWithRatingsFromLoggedInCustomersWhoTypeTheCaptcha()
+        {
+            Customer customer = NewCustomer("reviewer");
+            Product kettle = NewProduct("review-kettle", 10m);
+            Call(new CaptchaService(), "request=GenerateImage", customer.Account);
+            CaptchaImage captcha = CaptchaService.GeneratedCapches.Values.Single();
+            string review = "request=Save&productID=" + kettle.ProductID + "&rating=4&content=Boils+fast&captchaKey=" + captcha.Hash + "&captchaCode=";
+
+            // A wrong captcha code or nobody logged in saves nothing.
+            Assert.Contains("\"IsValid\":false", Call(new ReviewService(), review + "wrong", customer.Account));
+            Assert.Contains("\"IsValid\":false", Call(new ReviewService(), review + captcha.Code, null));
+            Assert.Contains("\"IsValid\":true", Call(new ReviewService(), review + captcha.Code, customer.Account));
+
+            Assert.Equal("1", Call(new ReviewService(), "request=GetTotalCount&productID=" + kettle.ProductID, null));
+            string reviews = Call(new ReviewService(), "request=GetItems&productID=" + kettle.ProductID, customer.Account);
+            Assert.Contains("\"Rating\":4", reviews);
+            Assert.Contains("Boils fast", reviews);
+            Assert.Contains("\"IsAuthor\":true", reviews);
+        }
+
+        [Fact]
+        public void ManufacturerPageListsTheProductsOfTheManufacturerInItsAddress()
+        {
+            Manufacturer acme = new Manufacturer { Title = "Acme", Url = "acme" };
+            Assert.True(acme.Save().IsSuccess);
+            Product kettle = NewProduct("acme-kettle", 10m);
+            kettle.Manufacturer = acme;
+            Assert.True(kettle.Save().IsSuccess);
+            NewProduct("other-kettle", 10m);
+
+            Request("ManufacturerPage.aspx", "manufacturerUrl=acme", null);
+            ManufacturerPage page = new ManufacturerPage();
+            Assert.Equal("Acme", page.CurrentManufacturer.Title);
+            Assert.Equal(new[] { "acme-kettle" }, ProductService.Instance.GetItems(
+                ManufacturerService.Instance.BuildManufacturerProductsCondition(page.CurrentManufacturer.ManufacturerID)).Select(p => p.Url));
+
+            Request("ManufacturerPage.aspx", "manufacturerUrl=nobody", null);
+            Assert.Equal(404, Assert.Throws<HttpException>(() => new ManufacturerPage().CurrentManufacturer).GetHttpCode());
+        }
+
+        [Fact]
+        public void CompareServiceKeepsTheChosenProductsOfTheVisitor()
+        {
+            Product kettle = NewProduct("compare-kettle", 10m);
+            Product toaster = NewProduct("compare-toaster", 20m);
+
+            Assert.Contains("\"IsSuccess\":true", Call(new CompareService(), "request=AddToCompare&productID=" + kettle.ProductID, null));
+            Assert.Contains("\"IsSuccess\":true", Call(new CompareService(), "request=AddToCompare&productID=" + toaster.ProductID, null));
+            Assert.Contains("\"IsSuccess\":false", Call(new CompareService(), "request=AddToCompare&productID=" + kettle.ProductID, null));
+            Assert.Contains("\"IsSuccess\":true", Call(new CompareService(), "request=RemoveFromCompare&productID=" + kettle.ProductID, null));
+
+            Assert.Equal(new[] { "compare-toaster" }, IoC.Resolve<ProductCompareRequest>().Urls);
+        }
+
+        [Fact]
+        public void BasketTakesProductsChangesQuantitiesAndGivesTheCustomersDiscountCode()
+        {
+            Customer customer = NewCustomer("buyer");
+            Product kettle = NewProduct("basket-kettle", 10m);
+            Product toaster = NewProduct("basket-toaster", 20m);
+            DiscountCode code = new DiscountCode { Code = "KETTLE10", Amount = 10m, DiscountType = new DiscountType { DiscountTypeID = 2 }, SiteID = 1 };
+            Assert.True(code.Save().IsSuccess);
+            Assert.True(new DiscountCodeProduct { DiscountCode = code, Product = kettle }.Save().IsSuccess);
+
+            Call(new BasketService(), "request=AddProduct&productID=" + kettle.ProductID + "&quantity=2", customer.Account);
+            Call(new BasketService(), "request=AddProduct&productID=" + toaster.ProductID + "&quantity=1", customer.Account);
+            Assert.Equal(40m, BasketStorage.Instance.Total);
+
+            // The basket's quantity fields: at most the stock.
+            ValidationResult result = new ValidationResult();
+            new OrderItems().ValidateRow(BasketStorage.Instance.GetOrderItem(kettle.ProductID), "3", result);
+            Assert.True(result.IsValid);
+            new OrderItems().ValidateRow(BasketStorage.Instance.GetOrderItem(kettle.ProductID), "6", result);
+            Assert.False(result.IsValid);
+            Assert.Equal(50m, BasketStorage.Instance.Total);
+
+            // The code counts for the kettle only: 10 % of 30.
+            DiscountCode found = DiscountCodeService.Instance.GetDiscountByCode("KETTLE10");
+            Assert.True(DiscountCodeService.Instance.IsDiscountValid(found, customer, BasketStorage.Instance.OrderItems));
+            BasketStorage.Instance.AddDiscount(found);
+            Assert.Equal(3m, BasketStorage.Instance.DiscountAmount);
+            Assert.Equal(47m, BasketStorage.Instance.GrandTotal);
+
+            BasketStorage.Instance.RemoveOrderItemAt(0);
+            Assert.Equal(0m, BasketStorage.Instance.DiscountAmount);
+            Assert.Equal(20m, BasketStorage.Instance.GrandTotal);
+        }
+
+        [Fact]
+        public void CheckoutOffersTheDeliveryChargesOfTheBasketsTotalAndPlacesTheOrder()
+        {
+            Customer customer = NewCustomer("orderer");
+            Product kettle = NewProduct("checkout-kettle", 10m);
+            Product toaster = NewProduct("checkout-toaster", 20m);
+            DeliveryCharge small = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 5m, IntervalStartPrice = 0m, IntervalEndPrice = 49.99m, SiteID = 1 };
+            DeliveryCharge large = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 0m, IntervalStartPrice = 50m, IntervalEndPrice = 1000m, SiteID = 1 };
+            Assert.True(small.Save().IsSuccess);
+            Assert.True(large.Save().IsSuccess);
+            Request("ConfirmOrder.aspx", "", customer.Account);
+            BasketStorage.Instance.AddProduct(kettle, 2);
+            BasketStorage.Instance.AddProduct(toaster, 1);
+
+            DeliveryCharge delivery = Assert.Single(DeliveryChargeService.Instance.GetItems(
+                DeliveryChargeService.Instance.GetDeliveryCriterionForBasket(BasketStorage.Instance.OrderItems)));
+            Assert.Equal(small.DeliveryChargeID, delivery.DeliveryChargeID);
+
+            // Proceeding keeps the chosen charge; choosing the payment method saves the order.
+            BasketStorage.Instance.DeliveryChargeID = delivery.DeliveryChargeID;
+            BasketStorage.Instance.DeliveryChargePrice = delivery.Price;
+            BasketStorage.Instance.PaymentMethod = PaymentTypes.Invoice;
+            Assert.True(BasketStorage.Instance.SaveAll().IsSuccess);
+
+            PaymentOrder order = Factory<PaymentOrder>.Current.GetByID(BasketStorage.Instance.Order.PaymentOrderID);
+            Assert.Equal(45m, order.GrandTotal);
+            Assert.Equal(5m, order.DeliveryChargesPrice);
+            Assert.Equal("orderer@shop.test", order.Email);
+            Assert.Equal(new[] { 1, 2 }, order.OrderItems.Select(i => i.Quantity).OrderBy(q => q));
+            Assert.Equal(2, Factory<AlsoBoughtProduct>.Current.GetCount(Expression.In("FirstProductID", new[] { kettle.ProductID, toaster.ProductID })));
+        }
+
+        [Fact]
+        public void RegisteredCustomerLogsInLogsOutAndGetsANewPasswordByMail()
+        {
+            Customer customer = NewCustomer("ann");
+            Assert.True(CustomerMailer.RegistrationComplete(customer, "secret1"));
+            Assert.True(CustomerMailer.RegistrationCompleteAdmin(customer));
+            Assert.Equal("secret1", Password(mail.Mails[0]));
+
+            // The log-in box: the account is checked, then the visitor is signed in by a cookie
+            // that later requests are authenticated by.
+            Assert.Equal(AccountValidateResult.IncorrectPassword, CustomerService.ValidateAccount("ann", "secret2"));
+            Assert.Equal(AccountValidateResult.IncorrectLogin, CustomerService.ValidateAccount("bob", "secret1"));
+            Assert.Equal(AccountValidateResult.Success, CustomerService.ValidateAccount("ann", "secret1"));
+            SecurityController.SignIn("ann");
+            HttpCookie cookie = HttpContext.Current.Response.Cookies[FormsAuthentication.FormsCookieName];
+            HttpContext next = Request("Default.aspx", "", null);
+            next.Request.Cookies.Add(cookie);
+            SecurityController.AuthenticateRequest(next);
+            Assert.True(CustomerService.Instance.IsCustomerLoggedIn(true));
+            SecurityController.SignOut();
+            Assert.False(CustomerService.Instance.IsCustomerLoggedIn(true));
+
+            // The forgotten password form: a new password, sent to the customer's address.
+            Assert.Contains("\"IsSuccess\":false", Call(new ForgotPasswordService(), "request=ForgotPassword&login=bob", null));
+            Assert.Contains("\"IsSuccess\":true", Call(new ForgotPasswordService(), "request=ForgotPassword&login=ann", null));
+            string sent = mail.Mails.Last();
+            Assert.Contains("To: \"Ann ann\" <ann@shop.test>", sent);
+            Assert.Equal(AccountValidateResult.Success, CustomerService.ValidateAccount("ann", Password(sent)));
+            Assert.Equal(AccountValidateResult.IncorrectPassword, CustomerService.ValidateAccount("ann", "secret1"));
+        }
+
+        [Fact]
+        public void ProfileKeepsTheChangedDetailsAndTheMainDeliveryAddress()
+        {
+            Customer customer = NewCustomer("mover");
+            Request("Profile.aspx", "", customer.Account);
+            Customer current = new Profile().CurrentCustomer;
+            current.CustomerProfile.LastName = "Moved";
+            current.Account.Password = "secret9";
+            Assert.True(current.Save().IsSuccess);
+            Assert.True(CustomerMailer.ProfileChanged(current, "secret9"));
+            Assert.True(CustomerMailer.ProfileChangedAdmin(current));
+            Assert.Equal(2, mail.Mails.Count);
+            Assert.Equal(AccountValidateResult.Success, CustomerService.ValidateAccount("mover", "secret9"));
+            Assert.Equal("Moved", CustomerService.Instance.GetByID(customer.CustomerID).CustomerProfile.LastName);
+
+            // A new delivery address becomes the main one; the old one stays on the list.
+            Address home = new Address("1 High Street", "", "AB1 2CD", (ITown)null);
+            Address work = new Address("2 Low Street", "", "AB1 3CD", (ITown)null);
+            Assert.True(home.Save().IsSuccess);
+            Assert.True(work.Save().IsSuccess);
+            AddressService.Instance.BindAddressToCustomer(home, current);
+            AddressService.Instance.BindAddressToCustomer(work, current);
+            Assert.Equal("2 Low Street", AddressService.Instance.GetMainDeliveryAddress(customer.CustomerID).AddressLine1);
+            Assert.Equal(2, AddressService.Instance.GetDeliveryAddresses(customer.CustomerID).Count);
+        }
+
+        [Fact]
+        public void OrderDetailsShowOnlyTheCustomersOwnOrders()
+        {
+            Customer owner = NewCustomer("owner");
+            Customer other = NewCustomer("other");
+            PaymentOrder order = new PaymentOrder { CustomerProfile = owner.CustomerProfile, Total = 10m, GrandTotal = 10m, PostedDate = DateTime.Now };
+            Assert.True(order.Save().IsSuccess);
+            OrderDetails page = new OrderDetails();
+            OrderDetailsView details = new OrderDetailsView();
+            typeof(OrderDetails).GetField("Details", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, details);
+            MethodInfo load = typeof(OrderDetails).GetMethod("LoadCurrentOrder", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            HttpContext context = Request("OrderDetails.aspx", "orderId=" + order.PaymentOrderID, owner.Account);
+            Attach(page, context);
+            load.Invoke(page, null);
+            Assert.Equal(order.PaymentOrderID.ToString(), details.CurrentOrder.OrderID);
+            Assert.Null(context.Response.RedirectLocation);
+
+            context = Request("OrderDetails.aspx", "orderId=" + order.PaymentOrderID, other.Account);
+            Attach(page, context);
+            load.Invoke(page, null);
+            Assert.Equal(UrlBuilder.Home, context.Response.RedirectLocation);
+        }
+
+        [Fact]
+        public void WishListKeepsEachProductOnceForTheCustomer()
+        {
+            Customer customer = NewCustomer("wisher");
+            Product kettle = NewProduct("wish-kettle", 10m);
+            Product toaster = NewProduct("wish-toaster", 20m);
+
+            Call(new WishListService(), "request=Add&productID=" + kettle.ProductID, customer.Account);
+            Call(new WishListService(), "request=Add&productID=" + kettle.ProductID, customer.Account);
+            Assert.Contains("\"Data\":2", Call(new WishListService(), "request=Add&productID=" + toaster.ProductID, customer.Account));
+            Assert.Contains("\"IsSuccess\":false", Call(new WishListService(), "request=Add&productID=" + toaster.ProductID, null));
+
+            Assert.Equal(2, WishItemService.Instance.GetWishListSize(customer));
+            Assert.True(WishItemService.Instance.IsInWishList(customer, toaster));
+        }
+
+        [Fact]
+        public void BoughtGiftVoucherGivesTheCustomerACodeWorthItsPriceOnDispatch()
+        {
+            Customer customer = NewCustomer("giver");
+            Product card = NewProduct("gift-card", 25m, ProductTypes.GiftVoucher);
+            Assert.True(new GiftVoucher { Product = card, Enabled = true }.Save().IsSuccess);
+
+            Call(new BasketService(), "request=AddProduct&productID=" + card.ProductID + "&quantity=1", customer.Account);
+            BasketStorage.Instance.PaymentMethod = PaymentTypes.Invoice;
+            Assert.True(BasketStorage.Instance.SaveAll().IsSuccess);
+            PaymentOrder order = Factory<PaymentOrder>.Current.GetByID(BasketStorage.Instance.Order.PaymentOrderID);
+
+            new OrderDispatcher().DispatchOrder(order);
+            GiftVoucherInstance voucher = Assert.Single(GiftVoucherInstanceService.Instance.GetItems(Expression.Equal("Customer.CustomerID", customer.CustomerID)));
+            Assert.Equal(25m, voucher.Balance);
+            Assert.Contains(mail.Mails, m => m.Contains(voucher.Code));
+        }
+
+        [Fact]
+        public void ContactFormMailsTheShopAndTheVisitor()
+        {
+            Assert.True(CustomerMailer.SendContactFormMessages("Ann", "Smith", "ann@shop.test", "0123", "Is the kettle blue?"));
+
+            Assert.Equal(2, mail.Mails.Count);
+            Assert.Contains("To: \"Shop\" <contact@localhost>", mail.Mails[0]);
+            Assert.Contains("0123", mail.Mails[0]);
+            Assert.Contains("To: \"Ann Smith\" <ann@shop.test>", mail.Mails[1]);
+            Assert.All(mail.Mails, m => Assert.Contains("Is the kettle blue?", m));
+        }
+
+        [Fact]
+        public void PricesShowInTheCurrencyOfTheCustomersProfile()
+        {
+            Customer customer = NewCustomer("traveller");
+            customer.CustomerProfile.Currency = CurrencyService.Instance.GetCurrency("USD");
+            Assert.True(customer.Save().IsSuccess);
+
+            Assert.Equal("\u00a310.00", new CurrencyHelper().UserMoney(10m));
+            Request("Default.aspx", "", customer.Account);
+            Assert.Equal("$12.70", new CurrencyHelper().UserMoney(10m));
+        }
+    }
+}
