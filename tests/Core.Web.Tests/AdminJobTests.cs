@@ -1,0 +1,296 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using Core.BLL.Currency;
+using Core.DBO.Entity.Currencies;
+using Core.DBO.Entity.Customers;
+using Core.DBO.Entity.Delivery;
+using Core.DBO.Entity.Discount;
+using Core.DBO.Entity.GiftVouchers;
+using Core.DBO.Entity.Orders;
+using Core.DBO.Entity.Products;
+using Core.DBO.Entity.Security;
+using Core.DBO.Entity.Units;
+using Core.DBO.Service.Currencies;
+using Core.DBO.Service.Products;
+using Core.DBO.Static;
+using Core.Tests.Shared;
+using Core.Web.Admin.Controls.Editor;
+using Core.Web.Admin.Controls.Grids;
+using Core.Web.Admin.Controls.Listing;
+using Core.Web.Objects.Actions.Products;
+using Core.Web.Objects.Currencies;
+using Core.Web.Objects.Handlers;
+using norteNia.BLL.Controls;
+using norteNia.BLL.Security;
+using norteNia.Controls.Collections;
+using norteNia.Core.EventArguments;
+using norteNia.Core.Security;
+using norteNia.DAL.BusinessObjects;
+using norteNia.DAL.Queries.Expressions;
+using Xunit;
+using Currency = Core.DBO.Entity.Currencies.Currency;
+using DropDownList = Core.Web.Objects.Controls.DropDownList;
+using TextBox = Core.Web.Objects.Controls.TextBox;
+using Unit = Core.DBO.Entity.Units.Unit;
+
+namespace Core.Web.Tests
+{
+    /// <summary>
+    /// The administration's jobs (JOBS.md A2-A32) through the pages, editors, actions and handlers
+    /// of /Admin.
+    /// </summary>
+    public class AdminJobTests : ShopJobTests
+    {
+        public AdminJobTests(ShopDatabase database) : base(database)
+        {
+        }
+
+        [Fact]
+        public void AdministratorLogsInToTheBackOfficeThatCustomersMayNotEnter()
+        {
+            NewAdministrator("boss");
+            Customer customer = NewCustomer("nosy");
+            Admin.Login page = new Admin.Login();
+            HttpContext context = Request("Admin/Login.aspx", "", null);
+            Attach(page, context);
+            norteNia.Controls.Inputs.TextBox login = new norteNia.Controls.Inputs.TextBox { Text = "boss" };
+            norteNia.Controls.Inputs.TextBox password = new norteNia.Controls.Inputs.TextBox { Text = "secret2" };
+            Set(page, "LoginBox", login);
+            Set(page, "PasswordBox", password);
+            Set(page, "CredentialsValidator", new norteNia.Controls.Inputs.CustomValidator());
+            Set(page, "RememberMe", new HtmlInputCheckBox());
+
+            // The form's credentials check: a wrong password is refused with the page's message.
+            ServerValidateEventArgs check = new ServerValidateEventArgs("", true);
+            Invoke(page, "ValidateUser", null, check);
+            Assert.False(check.IsValid);
+            Assert.False(login.IsValid);
+            password.Text = "secret1";
+            Invoke(page, "ValidateUser", null, check = new ServerValidateEventArgs("", true));
+            Assert.True(check.IsValid);
+
+            // Logged in, the administrator goes to the dashboard and later requests of the admin
+            // area are his.
+            Invoke(page, "Login");
+            Assert.Equal(Objects.Utility.UrlBuilder.AdminDefaulPage, context.Response.RedirectLocation);
+            HttpCookie cookie = context.Response.Cookies[System.Web.Security.FormsAuthentication.FormsCookieName + "BackOffice"];
+            HttpContext next = Request("Admin/Default.aspx", "", null);
+            next.Request.Cookies.Add(cookie);
+            SecurityController.AuthenticateRequest(next, "BackOffice");
+            ISystemUser user = SecurityController.CurrentUser;
+            Assert.Equal("boss", user.Login);
+            Assert.Equal(PermissionTypes.Full, SecurityController.GetPermissionsForPage(user.AccountID, user.AccountTypeID, (int)Modules.BackOfficeDefault));
+            Assert.Equal(PermissionTypes.Denied, SecurityController.GetPermissionsForPage(customer.Account.AccountID, customer.Account.AccountTypeID, (int)Modules.BackOfficeDefault));
+        }
+
+        [Fact]
+        public void ProductListDuplicatesAndExportsTheSelectedProducts()
+        {
+            NewAdministrator("clerk");
+            Product kettle = NewProduct("list-kettle", 10m);
+            Product toaster = NewProduct("list-toaster", 20m);
+            ProductListing listing = new ProductListing { Grid = new GridView<Product> { DataSource = new FactoryDataSource<Product>() } };
+            listing.AddItem(kettle);
+            listing.AddItem(toaster);
+            listing.SelectedItems.Add(kettle.ProductID.Value, kettle);
+
+            new DuplicateProductsAction(listing).DoAction();
+            Assert.Equal(2, ProductService.Instance.GetCount(Expression.Like("Url", "list-kettle%")));
+
+            // The Google XML export of the list gives the selected products only.
+            listing.SelectedItems.Add(kettle.ProductID.Value, kettle);
+            Request("Admin/Products/list.aspx", "", Factory<Account>.Current.GetUniqueResult(Expression.Equal("Login", "clerk")));
+            new GoogleXmlExportAction(listing, new norteNia.BLL.Ajax.UpdatePanel()).DoAction();
+            string exports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Export");
+            if (Directory.Exists(exports))
+                Directory.Delete(exports, true);
+            Call(new GoogleBaseXmlExportHandler(), "", SecurityController.CurrentUser as Account);
+            string export = File.ReadAllText(Directory.GetFiles(exports).Single());
+            Assert.Contains("list-kettle", export);
+            Assert.DoesNotContain("list-toaster", export);
+        }
+
+        [Fact]
+        public void CreatingAProductStaysRefusedByTheLicenceLimit()
+        {
+            Assert.False(new NewProductAction(null).Enabled);
+            NewProduct("limited", 1m);
+            Assert.False(new NewProductAction(null).Enabled);
+        }
+
+        [Fact]
+        public void ManufacturerAndSupplierEditorsSaveTheTypedDetails()
+        {
+            ManufacturerEditor manufacturer = Edit<ManufacturerEditor, Manufacturer>(new Manufacturer(),
+                "Title", "Title", "Acme", "UrlField", "Url", "acme", "Email", "Email", "sales@acme.test");
+            SupplierEditor supplier = Edit<SupplierEditor, Supplier>(new Supplier(),
+                "Title", "Title", "Wholesale", "UrlField", "Url", "wholesale", "ContactName", "ContactName", "Bob");
+
+            Assert.Equal(norteNia.Core.ActionResults.Success, manufacturer.ActionResult.Result);
+            Assert.Equal("sales@acme.test", Factory<Manufacturer>.Current.GetUniqueResult(Expression.Equal("Url", "acme")).Email);
+            Assert.Equal(norteNia.Core.ActionResults.Success, supplier.ActionResult.Result);
+            Assert.Equal("Bob", Factory<Supplier>.Current.GetUniqueResult(Expression.Equal("Url", "wholesale")).ContactName);
+        }
+
+        [Fact]
+        public void UnitGridKeepsEachUnitUnderItsType()
+        {
+            UnitGridView weights = new UnitGridView { UnitType = UnitTypes.Weight };
+            UnitGridView volumes = new UnitGridView { UnitType = UnitTypes.Volume };
+            Unit kilogram = new Unit { Name = "kg" };
+            weights.SetExtendedValues(kilogram);
+            Assert.True(kilogram.Save().IsSuccess);
+            Unit litre = new Unit { Name = "l" };
+            volumes.SetExtendedValues(litre);
+            Assert.True(litre.Save().IsSuccess);
+
+            Invoke(weights, "DataRetrivingHandler", null, EventArgs.Empty);
+            Assert.Equal(new[] { "kg" }, Factory<Unit>.Current.GetItems(weights.DefaultCondition).Select(u => u.Name));
+        }
+
+        [Fact]
+        public void CancellingAnOrderInTheEditorGivesTheStockBackAndTellsTheCustomer()
+        {
+            Customer customer = NewCustomer("canceller");
+            Product kettle = NewProduct("cancel-kettle", 10m);
+            PaymentOrder order = new PaymentOrder
+            {
+                CustomerProfile = customer.CustomerProfile, Email = "canceller@shop.test", Currency = customer.CustomerProfile.Currency, Total = 30m, GrandTotal = 30m, PostedDate = DateTime.Now,
+                PaymentType = PaymentTypeCollection.Instance[(int)PaymentTypes.Invoice],
+                PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)PaymentOrderStatuses.Pending]
+            };
+            Assert.True(order.Save().IsSuccess);
+            Assert.True(new PaymentOrderItem { PaymentOrder = order, Product = kettle, Quantity = 3, Price = 10m }.Save().IsSuccess);
+
+            OrderEditor editor = new OrderEditor { Entity = order };
+            Set(editor, "StatusField", new DropDownList());
+            Admin.Login page = new Admin.Login();
+            Attach(page, Request("Admin/Orders/1/edit.aspx", "", null));
+            editor.Page = page;
+            Invoke(editor, "OrderEditor_EntitySaving", editor, new EventArgs<PaymentOrder>(order));
+            order.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)PaymentOrderStatuses.Canceled];
+            Assert.True(editor.SaveEntity().IsSuccess);
+            Invoke(editor, "OrderEditor_EntitySaveComplete", editor, new EventArgs<PaymentOrder>(order));
+
+            Assert.Equal(8, ProductService.Instance.GetByID(kettle.ProductID).Quantity);
+            Assert.Contains("To: \"Ann canceller\" <canceller@shop.test>", Assert.Single(mail.Mails));
+            Assert.EndsWith("/view.aspx", page.Response.RedirectLocation);
+        }
+
+        [Fact]
+        public void DiscountCodeEditorKeepsPercentagesUpToAHundred()
+        {
+            DiscountCodeEditor editor = Edit<DiscountCodeEditor, DiscountCode>(new DiscountCode { SiteID = 1 },
+                "Code", "Code", "HALF", "Amount", "Amount", "120");
+            DropDownList type = new DropDownList();
+            type.Items.Add(new ListItem("Absolute", "1"));
+            type.Items.Add(new ListItem("Percent", "2"));
+            Set(editor, "DiscountType", type);
+
+            ServerValidateEventArgs check = new ServerValidateEventArgs("", true);
+            type.SelectedValue = "2";
+            Invoke(editor, "AmountServerValidate", null, check);
+            Assert.False(check.IsValid);
+            type.SelectedValue = "1";
+            Invoke(editor, "AmountServerValidate", null, check);
+            Assert.True(check.IsValid);
+            Assert.Equal(120m, Factory<DiscountCode>.Current.GetUniqueResult(Expression.Equal("Code", "HALF")).Amount);
+        }
+
+        [Fact]
+        public void GiftVoucherEditorMakesTheVoucherAProductAlwaysInStock()
+        {
+            GiftVoucherEditor editor = Edit<GiftVoucherEditor, GiftVoucher>(new GiftVoucher { Product = new Product() },
+                "Title", "Product.Title", "Gift card", "UrlField", "Product.Url", "gift-card", "Reference", "Product.Reference", "GC-1",
+                "Price", "Product.Price", "25", "EnabledField", "Enabled", true);
+
+            Assert.Equal(norteNia.Core.ActionResults.Success, editor.ActionResult.Result);
+            Product card = ProductService.Instance.GetByUrl("gift-card");
+            Assert.True(card.IsGiftVoucher);
+            Assert.True(card.ConstantStockLevel);
+            Assert.Equal(1, card.Quantity);
+            Assert.True(ProductService.Instance.IsProductLive(card.ProductID, null));
+        }
+
+        [Fact]
+        public void DeliveryChargeEditorRefusesIntervalsThatCrossAnotherOfTheMethod()
+        {
+            Assert.True(new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 5m, IntervalStartPrice = 0m, IntervalEndPrice = 50m, SiteID = 1 }.Save().IsSuccess);
+            DeliveryChargeEditor editor = new DeliveryChargeEditor { Entity = new DeliveryCharge() };
+            DropDownList method = new DropDownList();
+            method.Items.Add(new ListItem("Courier", "1"));
+            method.Items.Add(new ListItem("Mail", "2"));
+            TextBox start = new TextBox { Text = "40" };
+            Set(editor, "DeliveryMethod", method);
+            Set(editor, "IntervalStartPrice", start);
+            Set(editor, "IntervalEndPrice", new TextBox());
+
+            ServerValidateEventArgs check = new ServerValidateEventArgs("", true);
+            method.SelectedValue = "1";
+            editor.IntervalCrossValidation(null, check);
+            Assert.False(check.IsValid);
+            method.SelectedValue = "2";
+            editor.IntervalCrossValidation(null, check);
+            Assert.True(check.IsValid);
+            start.Text = "60";
+            method.SelectedValue = "1";
+            editor.IntervalCrossValidation(null, check);
+            Assert.True(check.IsValid);
+
+            // An empty end is open-ended.
+            Invoke(editor, "SetExtendedValues");
+            Assert.Equal(DeliveryCharge.MaxIntervalEnd, editor.Entity.IntervalEndPrice);
+        }
+
+        [Fact]
+        public void CurrencyEditorSavesTheSpacingAndTheRatesAreUpdatedFromTheProvider()
+        {
+            Edit<CurrencyEditor, Currency>(new Currency(), "CodeTextBox", "CurrencyCode", "CHF", "NameTextBox", "Name", "Swiss franc",
+                "CurrensySymbolTextBox", "CurrencySymbol", "Fr", "InsertSpaceCheckBox", null, true);
+            Currency franc = CurrencyService.Instance.GetCurrency("CHF");
+            Assert.Equal(1, franc.SpacesNumber);
+
+            Currency pound = CurrencyService.Instance.GetCurrency("GBP");
+            Assert.True(new CurrencyRate { SourceCurrency = pound, DestinationCurrency = franc, ExchangeRate = 1m, LastUpdateTime = DateTime.Now, RateUpdateType = new RateUpdateType { RateUpdateTypeID = 1 } }.Save().IsSuccess);
+            Assert.True(new CurrencyRatesManager(new FixedRates()).UpdateRates(franc).IsSuccess);
+            Assert.Equal(1.1m, new CoreCurrencyConverter().Convert(1m, pound, franc));
+        }
+
+        /// <summary>The exchange rates service answering 1.1 for every pair.</summary>
+        private class FixedRates : ICurrencyRatesProvider
+        {
+            public decimal GetExchangeRate(string sourceCurrencyCode, string destinationCurrencyCode) { return 1.1m; }
+        }
+
+        [Fact]
+        public void ReviewEditorWritesTheAdministratorsReviewAsHtml()
+        {
+            Administrator boss = NewAdministrator("reviewing");
+            Product kettle = NewProduct("admin-review-kettle", 10m);
+            Request("Admin/Reviews/new.aspx", "", boss.Account);
+            ReviewEditor editor = Edit<ReviewEditor, Review>(new Review { Product = kettle }, "Text", "Text", "Good\nkettle");
+
+            Review review = Factory<Review>.Current.GetUniqueResult(Expression.Equal("Product.ProductID", kettle.ProductID));
+            Assert.Equal(boss.AdministratorID, review.Administrator.AdministratorID);
+            Assert.Equal(boss.Account.AccountID, review.AccountID);
+            Assert.Equal("Good<br />kettle", review.Text);
+        }
+
+        [Fact]
+        public void AdvertisementSourceEditorStartsANewSourceAtNoRegistrations()
+        {
+            AdvertisementSourceEditor editor = new AdvertisementSourceEditor { Entity = new AdvertisementSource { Count = 4 }, ClientScriptManager = new norteNia.BLL.Ajax.UpdatePanel() };
+            TextBox title = new TextBox { Text = "Radio" };
+            title.Template.PropertyName = "Title";
+            editor.Controls.Add(title);
+            Set(editor, "Title", title);
+            editor.Save();
+
+            Assert.Equal(0, Assert.Single(Factory<AdvertisementSource>.Current.GetItems(Expression.Equal("Title", "Radio"))).Count);
+        }
+    }
+}
