@@ -1,10 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Core.BLL.Currency;
 using Core.DBO.Entity.Currencies;
 using Core.DBO.Entity.Customers;
 using Core.DBO.Entity.Delivery;
@@ -14,6 +14,22 @@ using Core.DBO.Entity.Orders;
 using Core.DBO.Entity.Products;
 using Core.DBO.Entity.Security;
 using Core.DBO.Entity.Units;
+using Core.DBO.Entity.Content;
+using Core.DBO.Entity.Media;
+using Core.DBO.Entity.Regions;
+using Core.DBO.Entity.SiteOptions;
+using Core.DBO.Entity.AutoCompletionKeywords;
+using Core.DBO.Service.AutoCompletionKeywords;
+using Core.DBO.Service.Regions;
+using Core.Web.Admin.Controls.Binding.AutoCompletionKeywords;
+using Core.Web.Admin.Controls.Trees;
+using Core.Web.Admin.Controls.XMLSiteMap;
+using Core.Web.Admin.PageElements;
+using Core.Web.Objects.Controls.MediaLibraryExplorer;
+using Core.Web.Objects.Controls.Settings;
+using norteNia.BLL.Security.Static;
+using norteNia.BLL.Web;
+using norteNia.Core.Ajax;
 using Core.DBO.Service.Currencies;
 using Core.DBO.Service.Products;
 using Core.DBO.Static;
@@ -47,6 +63,16 @@ namespace Core.Web.Tests
     {
         public AdminJobTests(ShopDatabase database) : base(database)
         {
+        }
+
+        /// <summary>The file an export handler of the admin gives the logged-in administrator.</summary>
+        private string Export(IHttpHandler handler)
+        {
+            string exports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Export");
+            if (Directory.Exists(exports))
+                Directory.Delete(exports, true);
+            Call(handler, "", SecurityController.CurrentUser as Account);
+            return File.ReadAllText(Directory.GetFiles(exports).Single());
         }
 
         [Fact]
@@ -105,11 +131,7 @@ namespace Core.Web.Tests
             listing.SelectedItems.Add(kettle.ProductID.Value, kettle);
             Request("Admin/Products/list.aspx", "", Factory<Account>.Current.GetUniqueResult(Expression.Equal("Login", "clerk")));
             new GoogleXmlExportAction(listing, new norteNia.BLL.Ajax.UpdatePanel()).DoAction();
-            string exports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Export");
-            if (Directory.Exists(exports))
-                Directory.Delete(exports, true);
-            Call(new GoogleBaseXmlExportHandler(), "", SecurityController.CurrentUser as Account);
-            string export = File.ReadAllText(Directory.GetFiles(exports).Single());
+            string export = Export(new GoogleBaseXmlExportHandler());
             Assert.Contains("list-kettle", export);
             Assert.DoesNotContain("list-toaster", export);
         }
@@ -257,7 +279,7 @@ namespace Core.Web.Tests
             Currency pound = CurrencyService.Instance.GetCurrency("GBP");
             Assert.True(new CurrencyRate { SourceCurrency = pound, DestinationCurrency = franc, ExchangeRate = 1m, LastUpdateTime = DateTime.Now, RateUpdateType = new RateUpdateType { RateUpdateTypeID = 1 } }.Save().IsSuccess);
             Assert.True(new CurrencyRatesManager(new FixedRates()).UpdateRates(franc).IsSuccess);
-            Assert.Equal(1.1m, new CoreCurrencyConverter().Convert(1m, pound, franc));
+            Assert.Equal(1.1m, CurrencyRateService.Instance.GetRate(pound, franc).ExchangeRate);
         }
 
         /// <summary>The exchange rates service answering 1.1 for every pair.</summary>
@@ -291,6 +313,146 @@ namespace Core.Web.Tests
             editor.Save();
 
             Assert.Equal(0, Assert.Single(Factory<AdvertisementSource>.Current.GetItems(Expression.Equal("Title", "Radio"))).Count);
+        }
+
+        [Fact]
+        public void ProductFileEditorAddsTheFileToTheProductOnThePage()
+        {
+            Product manual = NewProduct("file-kettle", 10m);
+            Global.EntityStorage.GetBean<Product>().CurrentItem = manual;
+            Edit<ProductFileEditor, ProductFile>(new ProductFile { FileName = "manual.pdf" }, "TitleField", "Title", "Manual", "IsPreview", "IsPreview", true);
+
+            ProductFile file = Assert.Single(ProductFileService.Instance.GetFiles(manual));
+            Assert.Equal("Manual", file.Title);
+            Assert.True(file.IsPreview);
+        }
+
+        [Fact]
+        public void CustomerEditorGivesANewCustomerTheCustomerRoleAndTheListExportsIt()
+        {
+            NewAdministrator("exporter");
+            Customer customer = new Customer { Account = new Account { Password = "secret1", SiteID = 1 }, CustomerProfile = new CustomerProfile() };
+            CustomerEditor editor = Edit<CustomerEditor, Customer>(customer, "AdvertisementSource", null, null,
+                "Login", "Account.Login", "carol", "Email", "Account.Email", "carol@shop.test",
+                "FirstName", "CustomerProfile.FirstName", "Carol", "LastName", "CustomerProfile.LastName", "Jones");
+            Assert.Equal(norteNia.Core.ActionResults.Success, editor.ActionResult.Result);
+            Assert.Equal(AuthorityLevels.Customer, (AuthorityLevels)customer.Account.AccountType.AuthorityLevel.AuthorityLevelID);
+            Assert.Equal(AccountValidateResult.Success, Core.DBO.Service.Customers.CustomerService.ValidateAccount("carol", "secret1"));
+
+            CustomerListing listing = new CustomerListing { Grid = new GridView<Customer> { DataSource = new FactoryDataSource<Customer>() } };
+            listing.AddItem(customer);
+            listing.SelectedItems.Add(customer.CustomerID.Value, customer);
+            Request("Admin/Customers/list.aspx", "", Factory<Account>.Current.GetUniqueResult(Expression.Equal("Login", "exporter")));
+            new Objects.Actions.Customers.ExportCustomersAction(listing, new norteNia.BLL.Ajax.UpdatePanel()).DoAction();
+            Assert.Contains("Jones", Export(new CustomerExportHandler()));
+        }
+
+        [Fact]
+        public void RegionEditorsChainTownsToCountiesToCountriesForTheAddressLookups()
+        {
+            CountryEditor country = Edit<CountryEditor, Country>(new Country(), "NameTextBox", "Name", "France", "CodeTextBox", "Code", "FR");
+            CountyEditor county = Edit<CountyEditor, County>(new County { Country = country.Entity }, "Name", "Name", "Normandy");
+            Edit<TownEditor, Town>(new Town { County = county.Entity, SiteID = 1 }, "Name", "Name", "Rouen");
+
+            Town rouen = TownService.Instance.GetByName("Rouen");
+            Assert.Equal("France", rouen.County.Country.Name);
+            Assert.Equal(new[] { "Normandy" }, ((IAutoCompleteService)CountyService.Instance).GetItems("Norm").Cast<County>().Select(c => c.Name));
+        }
+
+        [Fact]
+        public void ContentPageEditorOffersAsParentsOnlyPagesOutsideTheEditedOne()
+        {
+            ContentPageEditor recipes = Edit<ContentPageEditor, ContentPage>(new ContentPage { SiteID = 1 }, "TitleField", "Title", "Recipes", "Header", "Header", "Recipes", "Url", "Url", "recipes");
+            Assert.Equal(norteNia.Core.ActionResults.Success, recipes.ActionResult.Result);
+            Assert.True(new ContentPage { Title = "Soups", Header = "Soups", Url = "soups", SiteID = 1, ParentContentPage = recipes.Entity }.Save().IsSuccess);
+
+            Admin.Login page = new Admin.Login();
+            Attach(page, Request("Admin/ContentPages/1/edit.aspx", "", null));
+            ContentPageEditor editor = new ContentPageEditor { Entity = recipes.Entity, Page = page };
+            // As the editor's OnInit sets the list up.
+            ContentPageParentList parents = new ContentPageParentList { Page = page, TextField = "Header" };
+            Set(editor, "ParentContentPage", parents);
+            Invoke(editor, "InitializeParentList");
+            parents.DataBind();
+
+            List<string> offered = parents.Items.Cast<ListItem>().Select(i => i.Text).ToList();
+            Assert.Contains("Welcome", offered);
+            Assert.DoesNotContain("Recipes", offered);
+            Assert.DoesNotContain("Soups", offered);
+        }
+
+        [Fact]
+        public void MediaLibraryShowsCategoriesWithTheirSubcategoriesAndFiles()
+        {
+            MediaCategoryEditor photos = Edit<MediaCategoryEditor, MediaCategory>(new MediaCategory { SiteID = 1 }, "Title", "Title", "Photos");
+            MediaCategoryEditor kettles = Edit<MediaCategoryEditor, MediaCategory>(new MediaCategory { SiteID = 1, Parent = photos.Entity }, "Title", "Title", "Kettles");
+            MediaFileEditor file = Edit<MediaFileEditor, MediaFile>(new MediaFile { FileName = "kettle.jpg", SiteID = 1 }, "Title", "Title", "Steel kettle");
+            Assert.True(new MediaFileMediaCategory { File = file.Entity, Category = kettles.Entity }.Save().IsSuccess);
+            Assert.True(new MediaFile { Title = "Loose", FileName = "loose.jpg", SiteID = 1 }.Save().IsSuccess);
+
+            MediaLibraryTree tree = new MediaLibraryTree();
+            tree.BuildTree();
+            MediaLibraryNode top = Assert.Single(tree.Root.Children, n => n.Category != null);
+            Assert.Equal("Photos", top.Category.Title);
+            MediaLibraryNode sub = Assert.Single(top.Children);
+            Assert.Equal("Kettles", sub.Category.Title);
+            Assert.Equal("kettle.jpg", Assert.Single(sub.Children).File.FileName);
+            Assert.Equal("loose.jpg", Assert.Single(tree.Root.Children, n => n.File != null).File.FileName);
+        }
+
+        [Fact]
+        public void KeywordEditorsBindTheKeywordToTheChosenProducts()
+        {
+            AutoCompletionKeywordEditor keyword = Edit<AutoCompletionKeywordEditor, AutoCompletionKeyword>(new AutoCompletionKeyword(), "Text", "Text", "boiler", "Enabled", "Enabled", true);
+            Product kettle = NewProduct("keyword-kettle", 10m);
+            Product toaster = NewProduct("keyword-toaster", 20m);
+
+            AutoCompletedProductsEditor products = new AutoCompletedProductsEditor { ClientScriptManager = new norteNia.BLL.Ajax.UpdatePanel() };
+            ProductLookupListing relatable = new ProductLookupListing { ID = "RelatableItems", Grid = new GridView<Product> { DataSource = new FactoryDataSource<Product>() } };
+            products.Controls.Add(relatable);
+            relatable.AddItem(kettle);
+            relatable.AddItem(toaster);
+            relatable.SelectedItems.Add(kettle.ProductID.Value, kettle);
+            products.Save();
+
+            Assert.Equal(new[] { "keyword-kettle" }, AutoCompletionEntitiesService.Instance.GetProductsRelatedToAtLeastOneKeyword(new List<string> { "boiler" }).Select(p => p.Url));
+        }
+
+        [Fact]
+        public void SettingsPageSavesTheTypedSetting()
+        {
+            Admin.Login page = new Admin.Login();
+            Attach(page, Request("Admin/CommonSettings.aspx", "", null));
+            StringSetting company = new StringSetting { SettingReference = GlobalSettings.CompanyName, Page = page };
+            company.Template.IsForceDataBind = true;
+            company.DataBind();
+            company.Text = "Kettles & Co";
+            SettingsEditor editor = new SettingsEditor();
+            Set(editor, "settings", new List<ISettingControl> { company });
+            editor.SaveActionHandler(new Dictionary<string, string>());
+
+            Assert.Equal(norteNia.Core.ActionResults.Success, ApplicationInstance.Instance.RequestActionResult.ActionResult.Result);
+            Assert.Equal("Kettles & Co", Factory<Setting<string>>.Current.GetByID((int)GlobalSettings.CompanyName).Value);
+        }
+
+        [Fact]
+        public void SiteMapExportWritesTheProductsSiteMapAndTheIndex()
+        {
+            NewProduct("map-kettle", 10m);
+            SiteMapExport export = new SiteMapExport { SitemapPageTypeID = (int)SiteMapPageTypes.Products };
+            Set(export, "SiteMaps", new Repeater());
+            Set(export, "CustomActionResult", new Admin.PageElements.ActionResultView());
+            Set(export, "content", new HtmlTable());
+            Set(export, "formContent", new HtmlTableCell());
+            Admin.Login page = new Admin.Login();
+            Attach(page, Request("Admin/XMLSiteMap/list.aspx", "", null));
+            export.Page = page;
+            export.Refresh();
+            Invoke(export, "GenerateFiles", 0);
+
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Assert.Contains("map-kettle", File.ReadAllText(Path.Combine(bin, "sitemap_products.xml")));
+            Assert.Contains("sitemap_products.xml", File.ReadAllText(Path.Combine(bin, "sitemap.xml")));
         }
     }
 }
