@@ -195,8 +195,8 @@ namespace Core.Web.Tests
             Customer customer = NewCustomer("orderer");
             Product kettle = NewProduct("checkout-kettle", 10m);
             Product toaster = NewProduct("checkout-toaster", 20m);
-            DeliveryCharge small = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 5m, IntervalStartPrice = 0m, IntervalEndPrice = 49.99m, SiteID = 1 };
-            DeliveryCharge large = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 0m, IntervalStartPrice = 50m, IntervalEndPrice = 1000m, SiteID = 1 };
+            DeliveryCharge small = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 5m, IntervalStartPrice = 0m, IntervalEndPrice = 35m, SiteID = 1 };
+            DeliveryCharge large = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 2m, IntervalStartPrice = 35.01m, IntervalEndPrice = 1000m, SiteID = 1 };
             Assert.True(small.Save().IsSuccess);
             Assert.True(large.Save().IsSuccess);
             Request("ConfirmOrder.aspx", "", customer.Account);
@@ -205,7 +205,7 @@ namespace Core.Web.Tests
 
             DeliveryCharge delivery = Assert.Single(DeliveryChargeService.Instance.GetItems(
                 DeliveryChargeService.Instance.GetDeliveryCriterionForBasket(BasketStorage.Instance.OrderItems)));
-            Assert.Equal(small.DeliveryChargeID, delivery.DeliveryChargeID);
+            Assert.Equal(large.DeliveryChargeID, delivery.DeliveryChargeID);
 
             // Proceeding keeps the chosen charge; choosing the payment method saves the order.
             BasketStorage.Instance.DeliveryChargeID = delivery.DeliveryChargeID;
@@ -214,8 +214,8 @@ namespace Core.Web.Tests
             Assert.True(BasketStorage.Instance.SaveAll().IsSuccess);
 
             PaymentOrder order = Factory<PaymentOrder>.Current.GetByID(BasketStorage.Instance.Order.PaymentOrderID);
-            Assert.Equal(45m, order.GrandTotal);
-            Assert.Equal(5m, order.DeliveryChargesPrice);
+            Assert.Equal(42m, order.GrandTotal);
+            Assert.Equal(2m, order.DeliveryChargesPrice);
             Assert.Equal("orderer@shop.test", order.Email);
             Assert.Equal(new[] { 1, 2 }, order.OrderItems.Select(i => i.Quantity).OrderBy(q => q));
             Assert.Equal(2, Factory<AlsoBoughtProduct>.Current.GetCount(Expression.In("FirstProductID", new[] { kettle.ProductID, toaster.ProductID })));
