@@ -45,10 +45,12 @@ using norteNia.Core.Ajax;
 using norteNia.Core.EventArguments;
 using norteNia.Core.Security;
 using norteNia.DAL.BusinessObjects;
+using norteNia.Integration.SwfUpload.Web;
 using norteNia.DAL.Queries.Expressions;
 using Xunit;
 using Currency = Core.DBO.Entity.Currencies.Currency;
 using DropDownList = Core.Web.Objects.Controls.DropDownList;
+using FileCollection = norteNia.Integration.SwfUpload.Model.FileCollection;
 using TextBox = Core.Web.Objects.Controls.TextBox;
 using Unit = Core.DBO.Entity.Units.Unit;
 
@@ -113,11 +115,20 @@ namespace Core.Web.Tests
         }
 
         [Fact]
-        public void ProductListDuplicatesAndExportsTheSelectedProducts()
+        public void ProductEditorAndListEditDuplicateAndExportTheProducts()
         {
             NewAdministrator("clerk");
             Product kettle = NewProduct("list-kettle", 10m);
             Product toaster = NewProduct("list-toaster", 20m);
+            StockPeriod weeks = new StockPeriod { Name = "2 weeks" };
+            Assert.True(weeks.Save().IsSuccess);
+            kettle.StockPeriod = weeks;
+
+            // Back in stock, the product keeps no stock period.
+            Edit<ProductEditor, Product>(kettle, "Title", "Title", "Steel kettle", "OutOfStock", "OutOfStock", false);
+            Product edited = ProductService.Instance.GetByID(kettle.ProductID);
+            Assert.Equal("Steel kettle", edited.Title);
+            Assert.Null(edited.StockPeriod);
             ProductListing listing = new ProductListing { Grid = new GridView<Product> { DataSource = new FactoryDataSource<Product>() } };
             listing.AddItem(kettle);
             listing.AddItem(toaster);
@@ -381,13 +392,25 @@ namespace Core.Web.Tests
         }
 
         [Fact]
-        public void MediaLibraryShowsCategoriesWithTheirSubcategoriesAndFiles()
+        public void MediaLibraryTakesUploadsAndShowsCategoriesWithTheirSubcategoriesAndFiles()
         {
             MediaCategoryEditor photos = Edit<MediaCategoryEditor, MediaCategory>(new MediaCategory { SiteID = 1 }, "Title", "Title", "Photos");
             MediaCategoryEditor kettles = Edit<MediaCategoryEditor, MediaCategory>(new MediaCategory { SiteID = 1, Parent = photos.Entity }, "Title", "Title", "Kettles");
             MediaFileEditor file = Edit<MediaFileEditor, MediaFile>(new MediaFile { FileName = "kettle.jpg", SiteID = 1 }, "Title", "Title", "Steel kettle");
             Assert.True(new MediaFileMediaCategory { File = file.Entity, Category = kettles.Entity }.Save().IsSuccess);
             Assert.True(new MediaFile { Title = "Loose", FileName = "loose.jpg", SiteID = 1 }.Save().IsSuccess);
+
+            // The upload box of the file editor: the file goes into the editor's collection of uploads.
+            Administrator clerk = NewAdministrator("uploader");
+            Request("Admin/MediaFiles/new.aspx", "", clerk.Account);
+            FileCollection uploads = new FileCollection("~/UserFiles/Media/", "Thumbnails");
+            HttpContext.Current.Session["MediaFile"] = uploads;
+            string form = "--b\r\nContent-Disposition: form-data; name=\"FileCollectionKey\"\r\n\r\nMediaFile\r\n"
+                + "--b\r\nContent-Disposition: form-data; name=\"Filedata\"; filename=\"pan.jpg\"\r\nContent-Type: image/jpeg\r\n\r\nJPEG\r\n--b--\r\n";
+            HttpContext upload = Request("UploadFiles.aspx", "", clerk.Account, "multipart/form-data; boundary=b", System.Text.Encoding.ASCII.GetBytes(form));
+            new UploadHandler().ProcessRequest(upload);
+            Assert.Equal("JPEG", File.ReadAllText(Assert.Single(uploads.Files).Path));
+            Assert.Equal("pan", uploads.Files[0].Title);
 
             MediaLibraryTree tree = new MediaLibraryTree();
             tree.BuildTree();
