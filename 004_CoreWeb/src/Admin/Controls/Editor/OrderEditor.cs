@@ -210,6 +210,10 @@ namespace Core.Web.Admin.Controls.Editor {
 			if (Entity.IsNew) {
 				Entity.PaymentType = PaymentTypeCollection.Instance[1];
 				Entity.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[2];
+				// As the basket does: the customer's currency, else the shop's; the order's mails
+				// format their amounts in it.
+				Entity.Currency = (norteNia.Core.Currency.ICurrencyInfo)Entity.CustomerProfile.Currency
+					?? norteNia.Core.IoC.IoC.Resolve<norteNia.Core.Currency.ICurrencyProvider>().GetSystemCurrency();
 			}
 
 			UpdateOrderPostedDate();
