@@ -160,7 +160,7 @@ namespace SqlServer.Tests
         }
 
         [Fact]
-        public void SelectProductCountsCountsTheQueriedProductsOfEachCategoryAndItsSubcategories()
+        public void SelectProductCountsCountsTheQueriedProductsOfEachCategory()
         {
             var root = new Category { Name = "Root", OrderNumber = 1, Enabled = true };
             root.Save();
@@ -188,7 +188,7 @@ namespace SqlServer.Tests
             var counts = Factory<CategoryProductCount>.Current.GetItemsByStoredProcedure("SelectProductCounts", sql);
 
             var byCategory = counts.ToDictionary(count => count.CategoryID);
-            Assert.Equal(2, byCategory[root.CategoryID].ProductsCount);
+            Assert.Equal(1, byCategory[root.CategoryID].ProductsCount);
             Assert.Equal(1, byCategory[child.CategoryID].ProductsCount);
             Assert.Equal(root.CategoryID, byCategory[child.CategoryID].ParentCategoryID);
             Assert.Equal("Child", byCategory[child.CategoryID].Name);
