@@ -119,6 +119,16 @@ namespace Core.Web
 				PaymentTypes paymentMethod = (PaymentTypes)paymentType.PaymentTypeID;
 				BasketStorage.Instance.PaymentMethod = paymentMethod;
 				BasketStorage.Instance.SaveAll();
+				// An invoice order has no payment notice: it is placed here, as the account payment
+				// page places its order, and the session starts a new basket.
+				PaymentOrder order = BasketStorage.Instance.Order;
+				if (order.IsByInvoice)
+				{
+					order.IsPending = true;
+					order.Save();
+					new OrderDispatcher().PendOrder(order);
+					BasketStorage.Clear();
+				}
 				this.Response.Redirect(GetPaymentPageUrl(paymentMethod));
 			}
 			else
