@@ -137,14 +137,19 @@ namespace Core.Web.Objects.Actions.Orders
 				{
 					PaymentOrderStatusID = 3
 				};
-				// Customer, email, id, delivery charge, posted date and currency are copied from the
-				// current order so the mail matches the real order.
+				// Customer, email, id, delivery charge, posted date, currency and amounts are copied
+				// from the current order so the mail matches the real order.
 				paymentOrder.CustomerProfile = CurrentOrder.CustomerProfile;
 				paymentOrder.Currency = CurrentOrder.Currency;
 				paymentOrder.Email = CurrentOrder.Email;
 				paymentOrder.PaymentOrderID = CurrentOrder.PaymentOrderID;
 				paymentOrder.DeliveryCharge = CurrentOrder.DeliveryCharge;
 				paymentOrder.PostedDate = CurrentOrder.PostedDate;
+				paymentOrder.Total = CurrentOrder.Total;
+				paymentOrder.Discount = CurrentOrder.Discount;
+				paymentOrder.GiftVouchersAmount = CurrentOrder.GiftVouchersAmount;
+				paymentOrder.VAT = CurrentOrder.VAT;
+				paymentOrder.GrandTotal = CurrentOrder.GrandTotal;
 
 				bool res = CustomerMailer.ResendLinks(paymentOrder);
 
