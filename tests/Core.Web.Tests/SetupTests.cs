@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Threading;
 using Core.DBO.Service.Products;
 using Core.DBO.Service.Security;
+using Core.DBO.Entity.SiteOptions;
+using Core.DBO.Static;
 using Core.Web.Constants;
 using Core.Web.Objects.Setup;
 using norteNia.Core.Commands;
@@ -13,6 +15,7 @@ using norteNia.Core.Config.Constants;
 using norteNia.Core.Config.Sections;
 using norteNia.Core.Config.Xml;
 using norteNia.Core.IoC;
+using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Common;
 using norteNia.Integration.Lucene.Utility;
 using SqlServer;
@@ -147,6 +150,25 @@ namespace Core.Web.Tests
             Database.Current.Connect(Context.Current.ConnectionString);
             Assert.Equal("Steel Kettle", ProductService.Instance.GetByReference("KT-100").Title);
             Assert.Equal("admin", AdministratorService.GetAccountByLogin("admin").Login);
+        }
+
+        [Fact]
+        public void InstallationRunAgainAfterPreviousPointsTheEmailSettingsAtTheAdministrator()
+        {
+            CopyScripts();
+            ProgressCommandManager manager = new ProgressCommandManager();
+            manager.AddCommandToQueue(new CreateDatabaseCommand());
+            manager.AddCommandToQueue(new ApplyDatabaseMigrationsCommand());
+            manager.AddCommandToQueue(new CreateAccountsCommand());
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            // Previous rolls the installation back, dropping the database; Next runs it again.
+            ManualResetEvent undone = new ManualResetEvent(false);
+            manager.AsyncRollback(args => undone.Set());
+            Assert.True(undone.WaitOne(TimeSpan.FromMinutes(2)));
+            Assert.True(Install(new CreateDatabaseCommand(), new ApplyDatabaseMigrationsCommand(), new CreateAccountsCommand()).IsSuccess);
+
+            Database.Current.Connect(Context.Current.ConnectionString);
+            Assert.Equal("admin@shop.test", Factory<Setting<string>>.Current.GetByID((int)GlobalSettings.ContactEmail).Value);
         }
 
         /// <summary>

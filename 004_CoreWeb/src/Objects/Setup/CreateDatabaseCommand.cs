@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Web.Hosting;
+using Core.DBO.Static;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Commands;
 using norteNia.Core.Commands.Progress;
@@ -90,6 +91,8 @@ namespace Core.Web.Objects.Setup
                 logger.Info("CreateDatabaseCommand: Create database script was readed. Executing ...");
                 // The whole script is sent as one batch; its scalar result is discarded.
                 Database.Current.ExecuteScalar(scriptText);
+                // Settings cached from an earlier database (a run undone by Previous) are not in this one.
+                GlobalSettingsCollection.Instance = new GlobalSettingsCollection();
                 logger.Info("CreateDatabaseCommand: Command has done.");
             }
             catch (Exception ex) 
