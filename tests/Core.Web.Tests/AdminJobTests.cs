@@ -191,7 +191,7 @@ namespace Core.Web.Tests
             Product kettle = NewProduct("cancel-kettle", 10m);
             PaymentOrder order = new PaymentOrder
             {
-                CustomerProfile = customer.CustomerProfile, Email = "canceller@shop.test", Currency = customer.CustomerProfile.Currency, Total = 30m, GrandTotal = 30m, PostedDate = DateTime.Now,
+                CustomerProfile = customer.CustomerProfile, Email = "canceller@shop.test", Currency = customer.CustomerProfile.Currency, Total = 30m, GiftVouchersAmount = 5m, GrandTotal = 25m, PostedDate = DateTime.Now,
                 PaymentType = PaymentTypeCollection.Instance[(int)PaymentTypes.Invoice],
                 PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)PaymentOrderStatuses.Pending]
             };
@@ -208,6 +208,7 @@ namespace Core.Web.Tests
             Assert.True(editor.SaveEntity().IsSuccess);
             Invoke(editor, "OrderEditor_EntitySaveComplete", editor, new EventArgs<PaymentOrder>(order));
 
+            Assert.Equal(25m, order.GrandTotal);
             Assert.Equal(8, ProductService.Instance.GetByID(kettle.ProductID).Quantity);
             Assert.Contains("To: \"Ann canceller\" <canceller@shop.test>", Assert.Single(mail.Mails));
             Assert.EndsWith("/view.aspx", page.Response.RedirectLocation);

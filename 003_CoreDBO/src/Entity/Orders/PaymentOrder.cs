@@ -528,7 +528,7 @@ namespace Core.DBO.Entity.Orders
                 Total += i.Price * i.Quantity;
             }
 
-            GrandTotal = Total + CheckForNull(VAT) + CheckForNull(DeliveryChargesPrice) - CheckForNull(Discount);
+            GrandTotal = Total + CheckForNull(VAT) + CheckForNull(DeliveryChargesPrice) - CheckForNull(Discount) - GiftVouchersAmount;
 
             if (GrandTotal < 0)
             {
