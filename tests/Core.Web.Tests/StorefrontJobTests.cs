@@ -177,6 +177,10 @@ namespace Core.Web.Tests
             Request("ConfirmOrder.aspx", "", customer.Account);
             BasketStorage.Instance.AddProduct(kettle, 2);
             BasketStorage.Instance.AddProduct(toaster, 1);
+            DiscountCode code = new DiscountCode { Code = "ORDER10", Amount = 10m, DiscountType = new DiscountType { DiscountTypeID = 2 }, SiteID = 1 };
+            Assert.True(code.Save().IsSuccess);
+            Assert.True(new DiscountCodeProduct { DiscountCode = code, Product = kettle }.Save().IsSuccess);
+            BasketStorage.Instance.AddDiscount(code);
 
             DeliveryCharge delivery = Assert.Single(DeliveryChargeService.Instance.GetItems(
                 DeliveryChargeService.Instance.GetDeliveryCriterionForBasket(BasketStorage.Instance.OrderItems)));
@@ -189,10 +193,12 @@ namespace Core.Web.Tests
             Assert.True(BasketStorage.Instance.SaveAll().IsSuccess);
 
             PaymentOrder order = Factory<PaymentOrder>.Current.GetByID(BasketStorage.Instance.Order.PaymentOrderID);
-            Assert.Equal(42m, order.GrandTotal);
+            Assert.Equal(40m, order.GrandTotal);
             Assert.Equal(2m, order.DeliveryChargesPrice);
             Assert.Equal("orderer@shop.test", order.Email);
             Assert.Equal(new[] { 1, 2 }, order.OrderItems.Select(i => i.Quantity).OrderBy(q => q));
+            // Each line keeps the discount the basket gave it.
+            Assert.Equal(new[] { 0m, 2m }, order.OrderItems.Select(i => i.DiscountAmount).OrderBy(d => d));
             Assert.Equal(2, Factory<AlsoBoughtProduct>.Current.GetCount(Expression.In("FirstProductID", new[] { kettle.ProductID, toaster.ProductID })));
         }
 

@@ -165,6 +165,7 @@ namespace Core.Web.Objects.Shopping
             orderItem.Description = Description;
             orderItem.Price = Price;
             orderItem.Quantity = Quantity;
+            orderItem.DiscountAmount = DiscountAmount;
             orderItem.IsDigital = IsDigital;
             orderItem.IncludeVAT = IncludeVAT;
             // The order is stored only if it is a PaymentOrder; any other IOrder leaves it null.
