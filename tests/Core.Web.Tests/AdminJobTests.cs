@@ -358,6 +358,23 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void AddressListDeletesADeliveryAddressOfACustomerWithNoDefaultOne()
+        {
+            Customer customer = new Customer { CustomerProfile = new CustomerProfile { FirstName = "Dora" } };
+            Assert.True(customer.Save().IsSuccess);
+            Address address = new Address("2 Mill Lane", null, "CT2 2BB", null);
+            Assert.True(address.Save().IsSuccess);
+            AddressService.Instance.BindAddressToCustomer(address, customer, false);
+
+            // The customer's delivery addresses page: "Use As Default" was left unticked.
+            Global.EntityStorage.GetBean<Customer>().CurrentItem = customer;
+            AddressGridView grid = new AddressGridView { DataSource = new FactoryDataSource<Address>() };
+            grid.SelectedItems.Add(address.AddressID.Value, address);
+            Assert.True(grid.DeleteSelectedItems().IsSuccess);
+            Assert.Empty(AddressService.Instance.GetDeliveryAddresses(customer.CustomerID));
+        }
+
+        [Fact]
         public void RegionEditorsChainTownsToCountiesToCountriesForTheAddressLookups()
         {
             CountryEditor country = Edit<CountryEditor, Country>(new Country(), "NameTextBox", "Name", "France", "CodeTextBox", "Code", "FR");

@@ -52,8 +52,10 @@ namespace Core.Web.Admin.Controls.Grids
 
         private static bool ItemsContainMainAddress(Dictionary<int, Address> selectedItems, Customer customer)
         {
-            // The main address lookup result is dereferenced below without a null check.
+            // A customer may have delivery addresses none of which is the default (main) one.
             Address mainAddress = AddressService.Instance.GetMainDeliveryAddress(customer.CustomerID);
+            if (mainAddress == null)
+                return false;
             foreach (var item in selectedItems)
             {
                 if (item.Value.AddressID == mainAddress.AddressID)
