@@ -233,8 +233,6 @@ namespace Core.Web.Tests
             MailXmlNode mailSettings = new MailXmlNode { AdminInfo = new RecipientInfoXmlNode(), SupportInfo = new RecipientInfoXmlNode(), ContactInfo = new RecipientInfoXmlNode() };
             typeof(BaseApplication).GetField("config", BindingFlags.Static | BindingFlags.NonPublic)
                 .SetValue(null, new ConfigurationContainer(null, null, new MailConfiguration(mailSettings), null, null, null));
-            // The shop's mail templates, where the site has them.
-            Config<EmailTemplates>.Current.MailTemplatesDirectoryTemplate = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_CoreWeb/src/Files/Templates/");
             OrderItemsPage page = new OrderItemsPage();
             Request(string.Empty);
             try
