@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Core.DBO.Entity.AutoCompletionKeywords;
 using Core.DBO.Entity.Products;
-using Core.DBO.Service.AutoCompletionKeywords;
 using Core.Tests.Shared;
 using Core.Web.Constants;
 using Core.Web.Controls.Common;
@@ -75,9 +74,9 @@ namespace Core.Web.Tests
             {
                 // Within a request the connection belongs to the request.
                 database.Connect();
+                // As the runtime starts each instance of the application, with the box's service.
                 context.ApplicationInstance = new Global();
-                ApplicationInstance.Instance.AutoCompleteProvider.RegisterService(
-                    Config<JSConstants>.Current.SearchAutoCompleteServiceKey, AutoCompletionKeywordsService.Instance);
+                context.ApplicationInstance.Init();
                 new AutoCompleteHandler().ProcessRequest(context);
                 context.Response.Flush();
                 Assert.Equal("kettle" + Environment.NewLine, output.ToString());

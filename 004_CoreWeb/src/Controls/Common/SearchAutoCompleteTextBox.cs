@@ -1,5 +1,4 @@
 using System;
-using Core.DBO.Service.AutoCompletionKeywords;
 using Core.Web.Constants;
 using Core.Web.Objects.Controls;
 using norteNia.BLL.Utilities;
@@ -22,10 +21,6 @@ namespace Core.Web.Controls.Common
 		/// </summary>
 		protected override void OnPreRender(EventArgs e)
 		{
-			// The handler answers the box with the keywords entered in the admin, found by this key.
-			ApplicationInstance.Instance.AutoCompleteProvider.RegisterService(
-				Config<JSConstants>.Current.SearchAutoCompleteServiceKey, AutoCompletionKeywordsService.Instance);
-
 			((BasePage)this.Page).RegisterStartUpScript(
 				string.Format(Config<AutoCompleteConfig>.Current.ScriptNameTemplate, this.ClientID),
 				string.Format(
