@@ -47,18 +47,6 @@ namespace Core.Web.Tests
     [Collection("Site configuration")]
     public class StorefrontFollowUpTests : IClassFixture<ShopDatabase>
     {
-        private class ShopApplication : HttpApplication, NorteNiaHttpApplication
-        {
-            public SimpleActionResultSource SessionActionResult { get; set; }
-            public SimpleActionResultSource RequestActionResult { get; set; }
-            public string ApplicationPath { get { return "http://shop.test/"; } }
-            public IToolTipProvider ToolTipProvider { get { return null; } }
-            public string FullRawUrl { get { return "http://shop.test/"; } }
-            public IAutoCompleteProvider AutoCompleteProvider { get { return null; } }
-            public ITreeServiceProvider TreeServiceProvider { get { return null; } }
-            public int SiteID { get { return 1; } }
-        }
-
         /// <summary>
         /// A request of the site, posting the given form.
         /// </summary>
@@ -129,7 +117,7 @@ namespace Core.Web.Tests
             HttpContext context = new HttpContext(new SiteRequest(form));
             SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("session", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-            context.ApplicationInstance = new ShopApplication { SessionActionResult = new SimpleActionResultSource() };
+            context.ApplicationInstance = new ShopJobTests.Shop { SessionActionResult = new SimpleActionResultSource() };
             HttpContext.Current = context;
             database.Connect();
             return context;
