@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -150,14 +151,27 @@ namespace Core.Web.Tests
         }
 
         [Fact]
-        public void ErrorModuleAnswersAPageWrappedNotFoundWithTheNotFoundPageAndItsStatus()
+        public void ErrorModuleLetsAPageInAnyLetterCaseThroughAndAnswersItsWrappedNotFoundWithTheNotFoundPage()
         {
-            HttpContext context = Request("http://shop.test/ProductPage.aspx", "productUrl=none", new StringWriter());
+            // The page's file, addressed in lower case as the return address after a log-in is.
+            string page = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProductPage.aspx");
+            File.WriteAllText(page, "");
+            HttpContext context = new HttpContext(new SimpleWorkerRequest("productpage.aspx", "productUrl=none", new StringWriter()));
+            HttpContext.Current = context;
             HttpApplication application = new HttpApplication();
             typeof(HttpApplication).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(application, context);
             ((IHttpModule)new ErrorModule()).Init(application);
+            // The request is available to the application's events once the runtime has started it.
+            object factory = typeof(HttpApplication).Assembly.GetType("System.Web.HttpApplicationFactory")
+                .GetField("theFactory", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            factory.GetType().GetField("app_start_needed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(factory, false);
             try
             {
+                // The page is there under another letter case, so the request goes on to it.
+                typeof(ErrorModule).GetMethod("Application_PostResolveRequestCache", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { application, EventArgs.Empty });
+                Assert.Equal(200, context.Response.StatusCode);
+                Assert.Equal("/productpage.aspx", context.Request.FilePath);
                 // Under Mono a page's own 404 reaches the Error event wrapped, as a 500.
                 typeof(HttpApplication).GetMethod("ProcessError", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(application, new object[] { new HttpUnhandledException("", new HttpException(404, "Product can not be found.")) });
@@ -165,6 +179,7 @@ namespace Core.Web.Tests
             finally
             {
                 HttpContext.Current = null;
+                File.Delete(page);
             }
 
             // The not-found answer (the page itself cannot be compiled outside the site); any other

@@ -70,7 +70,7 @@ namespace Core.Web.Objects.Modules
             HttpApplication application = (HttpApplication)sender;
             string fileName = VirtualPathUtility.GetFileName(application.Request.FilePath);
             if (!fileName.EndsWith(Config<norteNia.BLL.Constants.UrlConstants>.Current.PageExtension, StringComparison.OrdinalIgnoreCase)
-                || File.Exists(application.Request.PhysicalPath))
+                || PageFileExists(application.Request.PhysicalPath))
             {
                 return;
             }
@@ -86,6 +86,17 @@ namespace Core.Web.Objects.Modules
 
             application.Response.StatusCode = 404;
             application.Context.RewritePath(GetPageNotFoundUrl());
+        }
+
+        /// <summary>
+        /// Whether the page's file is there in any letter case: the server (MONO_IOMAP=all) serves
+        /// it so, and the return address after a log-in is in lower case.
+        /// </summary>
+        private static bool PageFileExists(string path)
+        {
+            string folder = Path.GetDirectoryName(path);
+            return Directory.Exists(folder) && Array.Exists(Directory.GetFiles(folder),
+                file => string.Equals(file, path, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
