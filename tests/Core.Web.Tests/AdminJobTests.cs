@@ -388,6 +388,20 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void ChoosingACountyInTheTownEditorsLookUpDoesNotSaveTheTown()
+        {
+            // The list's choice runs the box's Enter handler, which the editor gives the boxes that
+            // submit on Enter: the look-up's box is not one of them.
+            Objects.Controls.AutoCompleteTextBox county = new Objects.Controls.AutoCompleteTextBox();
+            Admin.Controls.Lookup lookup = new Admin.Controls.Lookup { InputContainer = new PlaceHolder(), ClientScriptManager = new norteNia.BLL.Ajax.UpdatePanel() };
+            lookup.InputContainer.Controls.Add(county);
+            Set(lookup, "Find", new SpanButton());
+            Set(lookup, "LookupPopup", new Admin.Controls.Popup.CustomPopup());
+            Invoke(lookup, "OnInit", EventArgs.Empty);
+            Assert.False(((norteNia.Controls.IAttributeCollection)county.Input).IsSubmitOnEnterKey);
+        }
+
+        [Fact]
         public void ContentPageEditorOffersAsParentsOnlyPagesOutsideTheEditedOne()
         {
             ContentPageEditor recipes = Edit<ContentPageEditor, ContentPage>(new ContentPage { SiteID = 1 }, "TitleField", "Title", "Recipes", "Header", "Header", "Recipes", "Url", "Url", "recipes");

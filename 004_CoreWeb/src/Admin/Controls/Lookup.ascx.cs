@@ -91,6 +91,13 @@ namespace Core.Web.Admin.Controls
 			// The markup-supplied container is moved to the front so the input renders before the
 			// Find button.
 			Controls.AddAt(0, InputContainer);
+			// Choosing from the auto-complete list runs the box's Enter handler (selectItem), so the
+			// box must not get the editor's Save-on-Enter handler, or a choice saves the item.
+			AutoCompleteControl autoComplete = Input as AutoCompleteControl;
+			if (autoComplete != null)
+			{
+				((norteNia.Controls.Inputs.TextBox)autoComplete.Input).IsSubmitOnEnterKey = false;
+			}
 			Find.Title = Find.ToolTip = Config<ControlConstants>.Current.LookupFindButtonTitle;
 		}
 
