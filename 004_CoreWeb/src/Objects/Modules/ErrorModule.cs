@@ -70,7 +70,7 @@ namespace Core.Web.Objects.Modules
             HttpApplication application = (HttpApplication)sender;
             string fileName = VirtualPathUtility.GetFileName(application.Request.FilePath);
             if (!fileName.EndsWith(Config<norteNia.BLL.Constants.UrlConstants>.Current.PageExtension, StringComparison.OrdinalIgnoreCase)
-                || PageFileExists(application.Request.PhysicalPath))
+                || File.Exists(application.Request.PhysicalPath) || PageFileExists(application.Request.PhysicalPath))
             {
                 return;
             }
@@ -89,7 +89,7 @@ namespace Core.Web.Objects.Modules
         }
 
         /// <summary>
-        /// Whether the page's file is there in any letter case: the server (MONO_IOMAP=all) serves
+        /// Whether the page's file is there in another letter case: the server (MONO_IOMAP=all) serves
         /// it so, and the return address after a log-in is in lower case.
         /// </summary>
         private static bool PageFileExists(string path)
