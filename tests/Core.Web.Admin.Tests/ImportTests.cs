@@ -17,6 +17,7 @@ using norteNia.Core.Config.Sections;
 using norteNia.Core.Config.Xml;
 using norteNia.Core.IoC;
 using norteNia.Core.Search;
+using norteNia.DAL.BusinessObjects;
 using SqlServer;
 using Unity;
 using Xunit;
@@ -72,11 +73,13 @@ namespace Core.Web.Admin.Tests
         }
 
         [Fact]
-        public void PagesImportCommandImportsGoodRowsAndLinksTheLogOfTheBadOnes()
+        public void PagesImportCommandUpdatesProductsButCreatesNoneOnceTheLimitIsReachedAndLinksTheLog()
         {
+            Assert.True(new Product { Title = "Garden Chair", Reference = "GC-1", Price = 10m, Quantity = 1 }.Save().IsSuccess);
+            int count = Factory<Product>.Current.GetCount();
             string file = Workbook(
                 new[] { "Inventory", "Garden Chair", "GC-1", "A chair.", "15.50", "4", "No", "Yes", "No", "No", "No" },
-                new[] { "Spaceship", "Rocket", "R-1", "Flies.", "1", "1", "No", "No", "No", "No", "No" });
+                new[] { "Inventory", "Rocket", "R-1", "Flies.", "1", "1", "No", "No", "No", "No", "No" });
             ImportProductsCommand command = ProductImportPage.CreateImportCommand(file, true, true);
             ProgressCommandManager manager = new ProgressCommandManager();
             manager.AddCommandToQueue(command);
@@ -87,12 +90,14 @@ namespace Core.Web.Admin.Tests
             Assert.False(result.IsSuccess);
             Assert.StartsWith("Errors occurred while importing product(s). 1 product(s) have been imported successfully.", result.Description);
             Assert.Equal(100, command.CurrentProgress.Progress);
-            // The log lies in the site folder that the link names.
+            // The log lies in the site folder that the link names, and gives the editor's refusal.
             string link = result.Description.Split('"')[3];
             Assert.StartsWith("http://shop.test/UserFiles/Logs/ImportLog_", link);
-            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, link.Substring("http://shop.test/".Length))));
+            Assert.Contains("Error: You can not create more producs in limited version (limit - 0).",
+                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, link.Substring("http://shop.test/".Length))));
 
             database.Connect();
+            Assert.Equal(count, Factory<Product>.Current.GetCount());
             Product chair = ProductService.Instance.GetByReference("GC-1");
             Assert.Equal(15.5m, chair.Price);
             Assert.Equal("garden_chair", chair.Url);

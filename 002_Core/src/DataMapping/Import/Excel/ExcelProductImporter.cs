@@ -38,6 +38,12 @@ namespace Core.DataMapping.Import.Excel
             }
         }
 
+        /// <summary>
+        /// Called before a row creates a product; what it throws fails the row (the site's product
+        /// limit).
+        /// </summary>
+        public Action CheckNewProduct { get; set; } = delegate { };
+
         private readonly Dictionary<String, Category> categoriesByName;
 
         private readonly List<Attribute> attributes;
@@ -103,6 +109,7 @@ namespace Core.DataMapping.Import.Excel
 
             if (product == null)
             {
+                CheckNewProduct();
                 product = new Product();
             }
 

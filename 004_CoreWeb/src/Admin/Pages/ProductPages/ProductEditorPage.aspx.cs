@@ -68,29 +68,34 @@ namespace Core.Web.Admin.Pages.ProductPages
 	    	}
 		}
 		
-		/// <summary>
-		/// Creating a product is refused once the total product count reaches the limited number.
-		/// If the decrypted setting does not parse, limit stays 0 and every new-product page
-		/// throws.
-		/// </summary>
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
 
 			if (PageType.New.Equals(UrlContext.PageType))
 			{
-			    string val = EncryptionUtility.Current.Decrypt(Config<Core.Web.Constants.Constants>.Current.ProductsSecret);
-			    int limit;
-			    int.TryParse(val, out limit);
-			    
-			    int productsCount = Factory<Product>.Current.GetCount();
-			    if (productsCount >= limit)
-			    {
-			        throw new CustomException(string.Format("You can not create more producs in limited version (limit - {0}).", limit));
-			    }
+			    CheckProductsLimit();
 			}
 
 			InitializeDisplayNames();
+		}
+
+		/// <summary>
+		/// Creating a product is refused once the total product count reaches the limited number.
+		/// If the decrypted setting does not parse, limit stays 0 and every new-product page
+		/// throws. The product import calls it before each product it creates.
+		/// </summary>
+		public static void CheckProductsLimit()
+		{
+			string val = EncryptionUtility.Current.Decrypt(Config<Core.Web.Constants.Constants>.Current.ProductsSecret);
+			int limit;
+			int.TryParse(val, out limit);
+			
+			int productsCount = Factory<Product>.Current.GetCount();
+			if (productsCount >= limit)
+			{
+			    throw new CustomException(string.Format("You can not create more producs in limited version (limit - {0}).", limit));
+			}
 		}
 		
 		private void InitializeDisplayNames()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using Core.DataMapping;
+using Core.DataMapping.Import.Excel;
 using Core.DBO.Config.Products;
 using Core.DBO.Static;
 using Core.Web.Admin.Controls.Import;
@@ -58,13 +59,16 @@ namespace Core.Web.Admin.Pages.ProductPages
 		}
 
 		/// <summary>
-		/// The import command as the Import button makes it, for the uploaded file.
+		/// The import command as the Import button makes it, for the uploaded file. A row that would
+		/// create a product is refused as the product editor refuses a new product.
 		/// </summary>
 		public static ImportProductsCommand CreateImportCommand(string fileName, bool ignoreErrors, bool overrideExisting)
 		{
+			ExcelProductImporter importer = (ExcelProductImporter)Global.DataMappingFactory.CreateProductImporter();
+			importer.CheckNewProduct = ProductEditorPage.CheckProductsLimit;
 			return new ImportProductsCommand
 			{
-				Importer = Global.DataMappingFactory.CreateProductImporter(),
+				Importer = importer,
 				FileName = fileName,
 				LogsDirectory = Config<DataMappingConfig>.Current.LogsDirectory.TrimEnd('/'),
 				ErrorMode = ignoreErrors ? ImportErrorMode.IgnoreErrors : ImportErrorMode.StopAfterFirstError,
