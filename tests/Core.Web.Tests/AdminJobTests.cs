@@ -291,6 +291,19 @@ namespace Core.Web.Tests
             Assert.True(new CurrencyRate { SourceCurrency = pound, DestinationCurrency = franc, ExchangeRate = 1m, LastUpdateTime = DateTime.Now, RateUpdateType = new RateUpdateType { RateUpdateTypeID = 1 } }.Save().IsSuccess);
             Assert.True(new CurrencyRatesManager(new FixedRates()).UpdateRates(franc).IsSuccess);
             Assert.Equal(1.1m, CurrencyRateService.Instance.GetRate(pound, franc).ExchangeRate);
+
+            // The pound's From Rates grid (CurrencyRateListing) edits the rate in its row; the rate keeps its update type.
+            CurrencyRateGridView grid = new CurrencyRateGridView { DataSource = new FactoryDataSource<CurrencyRate>(), Page = new System.Web.UI.Page(), ParentCurrencyIsSource = true,
+                Columns = new List<norteNia.Controls.Collections.GridColumns.GridColumn> { new norteNia.Controls.Collections.GridColumns.GridColumn { PropertyName = "RateUpdateType.Name" } },
+                InputRow = new List<norteNia.Controls.Collections.InputColumns.InputColumn> { new Objects.Controls.InputColumns.TextBoxColumn { PropertyName = "ExchangeRate" } } };
+            grid.RetrieveData();
+            int? id = CurrencyRateService.Instance.GetRate(pound, franc).CurrencyRateID;
+            grid.SetRowMode(id, GridRowMode.Modify);
+            TextBox rate = (TextBox)grid.InputRowMap["ExchangeRate"].GetControl(id);
+            rate.Template.PropertyName = "ExchangeRate";
+            rate.Text = "1.2";
+            Assert.True(grid.Save(id).IsSuccess);
+            Assert.Equal(1.2m, CurrencyRateService.Instance.GetRate(pound, franc).ExchangeRate);
         }
 
         /// <summary>The exchange rates service answering 1.1 for every pair.</summary>

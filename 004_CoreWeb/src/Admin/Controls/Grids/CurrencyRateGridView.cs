@@ -77,6 +77,8 @@ namespace Core.Web.Admin.Controls.Grids
                 // Both currency ids are always selected so rows can be linked to their currencies.
                 result.Add(new PropertyColumn("SourceCurrency.CurrencyID"));
                 result.Add(new PropertyColumn("DestinationCurrency.CurrencyID"));
+                // The update type's key too, so that a rate edited in the row keeps its update type.
+                result.Add(new PropertyColumn("RateUpdateType.RateUpdateTypeID"));
 
                 return result;
             }
