@@ -39,5 +39,20 @@ namespace Core.Tests
             Assert.True(role.Save().IsSuccess);
             Assert.Equal(expected, PermittedModules(role));
         }
+
+        [Fact]
+        public void ANewRoleIsDeletedWithItsPermissionsButNotWhileAnAccountHasIt()
+        {
+            AccountType role = new AccountType { Name = "Packers", IsEditable = true, AuthorityLevel = new AuthorityLevel { AuthorityLevelID = (int)AuthorityLevels.Administrator } };
+            Assert.True(RoleService.Instance.Save(role).IsSuccess);
+            Account account = new Account { AccountType = role, Login = "packer@example.com", Email = "packer@example.com" };
+            Assert.True(account.Save().IsSuccess);
+
+            // As the roles grid deletes the ticked roles.
+            Assert.False(Factory<AccountType>.Current.Delete(role).IsSuccess);
+            Assert.True(account.Delete().IsSuccess);
+            Assert.True(Factory<AccountType>.Current.Delete(role).IsSuccess);
+            Assert.Empty(PermittedModules(role));
+        }
     }
 }

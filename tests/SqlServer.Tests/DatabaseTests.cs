@@ -58,6 +58,23 @@ namespace SqlServer.Tests
         [Column] public override bool IsDebugObject { get; set; }
     }
 
+    [Table("PaymentOrders")]
+    public class PaymentOrder : DBBusinessObject<PaymentOrder>
+    {
+        [PrimaryKey, Column] public int? PaymentOrderID { get; set; }
+        [Column] public string Email { get; set; }
+        [Column] public override bool IsDebugObject { get; set; }
+    }
+
+    [Table("PaymentOrderItems")]
+    public class PaymentOrderItem : DBBusinessObject<PaymentOrderItem>
+    {
+        [PrimaryKey, Column] public int? PaymentOrderItemID { get; set; }
+        [Column] public int? PaymentOrderID { get; set; }
+        [Column] public string Title { get; set; }
+        [Column] public override bool IsDebugObject { get; set; }
+    }
+
     [Table("CategoryProductCount")]
     public class CategoryProductCount : DBBusinessObject<CategoryProductCount>
     {
@@ -205,6 +222,18 @@ namespace SqlServer.Tests
             Assert.Equal("Radio", factory.GetUniqueResult(Expression.Equal("IsDeleted", bool.FalseString)).Title);
             Assert.Equal("False", factory.GetUniqueResult(Expression.NotEqual("IsDeleted", "false")).Title);
             Assert.Equal("False", factory.GetUniqueResult(Expression.Equal("Title", bool.FalseString)).Title);
+        }
+
+        [Fact]
+        public void DeletingAnOrderTakesItsItemsAlong()
+        {
+            var order = new PaymentOrder { Email = "a@example.com" };
+            order.Save();
+            new PaymentOrderItem { PaymentOrderID = order.PaymentOrderID, Title = "Kettle" }.Save();
+
+            // As the admin order list deletes the ticked orders.
+            Assert.True(Factory<PaymentOrder>.Current.Delete(order).IsSuccess);
+            Assert.Equal(0, Factory<PaymentOrderItem>.Current.GetCount(Expression.Equal("PaymentOrderID", order.PaymentOrderID)));
         }
 
         [Fact]

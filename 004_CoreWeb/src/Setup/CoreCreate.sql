@@ -2,8 +2,9 @@
 -- attributes of 003_CoreDBO) and the rows the code needs to start. The setup wizard (CreateDatabaseCommand)
 -- sends this file as one batch; the views and the stored procedure follow from Setup\Migrations, one file
 -- each, since SQL Server takes "create view" and "create procedure" only at the start of a batch.
--- The code deletes an address or a product alone, so the rows that only link it to something else
--- (its customers' links, its categories, attributes, images, discount codes, related products) go with it.
+-- The code deletes an address, a product, an order or a role alone, so the rows that only link it to something
+-- else or belong to it (its customers' links, its categories, attributes, images, discount codes, related products;
+-- an order's items and their kit items, notifications and discounts; a role's permissions) go with it.
 
 create table [MailingPeriods] (
     [MailingPeriodID] int not null primary key,
@@ -75,7 +76,7 @@ create table [AccountPermissions] (
 create table [AccountTypePermissions] (
     [AccountTypePermissionID] int identity(1, 1) not null primary key,
     [ModuleID] int null references [Modules] ([ModuleID]),
-    [AccountTypeID] int null references [AccountTypes] ([AccountTypeID]),
+    [AccountTypeID] int null references [AccountTypes] ([AccountTypeID]) on delete cascade,
     [PermissionTypeID] int null references [PermissionTypes] ([PermissionTypeID])
 );
 
@@ -608,7 +609,7 @@ create table [PaymentOrders] (
 
 create table [OrderDiscounts] (
     [OrderDiscountID] int identity(1, 1) not null primary key,
-    [PaymentOrderID] int null references [PaymentOrders] ([PaymentOrderID]),
+    [PaymentOrderID] int null references [PaymentOrders] ([PaymentOrderID]) on delete cascade,
     [DiscountCodeID] int null references [DiscountCodes] ([DiscountCodeID]),
     [IsDebugObject] bit not null default 0
 );
@@ -622,7 +623,7 @@ create table [OrderNotifications] (
     [OrderNotificationID] int identity(1, 1) not null primary key,
     [OrderNotificationTypeID] int null references [OrderNotificationTypes] ([OrderNotificationTypeID]),
     [SendDate] datetime null,
-    [PaymentOrderID] int null references [PaymentOrders] ([PaymentOrderID]),
+    [PaymentOrderID] int null references [PaymentOrders] ([PaymentOrderID]) on delete cascade,
     [IsDebugObject] bit not null default 0
 );
 
@@ -633,7 +634,7 @@ create table [OrderTypes] (
 
 create table [PaymentOrderItems] (
     [PaymentOrderItemID] int identity(1, 1) not null primary key,
-    [PaymentOrderID] int null references [PaymentOrders] ([PaymentOrderID]),
+    [PaymentOrderID] int null references [PaymentOrders] ([PaymentOrderID]) on delete cascade,
     [ProductID] int null references [Products] ([ProductID]),
     [Reference] nvarchar(max) null,
     [Title] nvarchar(max) null,
@@ -682,7 +683,7 @@ create table [ProductImages] (
 
 create table [ProductKitAssemblyItems] (
     [ProductKitAssemblyItemID] int identity(1, 1) not null primary key,
-    [PaymentOrderItemID] int null references [PaymentOrderItems] ([PaymentOrderItemID]),
+    [PaymentOrderItemID] int null references [PaymentOrderItems] ([PaymentOrderItemID]) on delete cascade,
     [ProductID] int null references [Products] ([ProductID]),
     [Reference] nvarchar(max) null,
     [Title] nvarchar(max) null,
