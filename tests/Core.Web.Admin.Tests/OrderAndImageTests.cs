@@ -37,7 +37,8 @@ namespace Core.Web.Admin.Tests
             public string ApplicationPath { get { return "http://shop.test/"; } }
             public IToolTipProvider ToolTipProvider { get { return null; } }
             public string FullRawUrl { get { return "http://shop.test/admin/orders/1/items/list.aspx"; } }
-            public IAutoCompleteProvider AutoCompleteProvider { get { return null; } }
+            public IAutoCompleteProvider AutoCompleteProvider { get { return autoComplete; } }
+            private readonly IAutoCompleteProvider autoComplete = new DictionaryAutoCompleteProvider();
             public ITreeServiceProvider TreeServiceProvider { get { return null; } }
             public int SiteID { get { return 1; } }
         }
@@ -118,6 +119,35 @@ namespace Core.Web.Admin.Tests
             Assert.Equal(2, Factory<ProductFileDownloadToken>.Current.GetItems((ICriterion)null).Count);
             Assert.True(Core.DBO.Service.Orders.OrderNotificationService.Instance.IsNotificationSent(order.PaymentOrderID, OrderNotificationTypes.LinksResent));
             Assert.Equal(HttpContext.Current.Request.RawUrl, page.WentTo);
+        }
+
+        [Fact]
+        public void NewOrderItemWithoutAProductIsRefusedAndNotSaved()
+        {
+            OrderItemEditor editor = new OrderItemEditor();
+            // The controls that the editor's markup holds, set up as the markup sets them.
+            Core.Web.Objects.Controls.AutoCompleteTextBox products = new Core.Web.Objects.Controls.AutoCompleteTextBox { ServiceKey = "Products" };
+            products.ExtendedTemplate.PropertyName = "Product";
+            products.ExtendedTemplate.DisplayName = "Product";
+            products.ExtendedTemplate.IsForSave = false;
+            foreach (KeyValuePair<string, object> field in new Dictionary<string, object> { { "AvailableProducts", products },
+                { "AvailableProductsFieldView", new Core.Web.Objects.Controls.FieldView() }, { "ProductLookup", new Core.Web.Admin.Controls.Lookup() },
+                { "QuantityField", new Core.Web.Objects.Controls.TextBox() } })
+            {
+                typeof(OrderItemEditor).GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, field.Value);
+            }
+            editor.Controls.Add(products);
+            new ItemsPage().Controls.Add(editor);
+            Global.EntityStorage.GetBean<PaymentOrderItem>().CurrentItem = new PaymentOrderItem();
+            int items = Factory<PaymentOrderItem>.Current.GetItems((ICriterion)null).Count;
+
+            // The new item's page starts, and Save is pressed with no product chosen.
+            typeof(System.Web.UI.Control).GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { System.EventArgs.Empty });
+            editor.Save();
+
+            Assert.Equal("Please enter a Product.", products.ErrorMessage);
+            Assert.Null(editor.ActionResult);
+            Assert.Equal(items, Factory<PaymentOrderItem>.Current.GetItems((ICriterion)null).Count);
         }
 
         [Fact]

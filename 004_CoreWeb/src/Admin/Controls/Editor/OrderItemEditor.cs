@@ -58,7 +58,8 @@ namespace Core.Web.Admin.Controls.Editor {
 			AvailableProductsFieldView.InputToDisplay = AvailableProducts;
 			AvailableProducts.Template.Validators.Add(new RequiredValidator());
 			// A product choice is required only for new lines. Existing lines keep their product.
-			AvailableProducts.Template.IsRequired = (Entity != null && Entity.IsNew);
+			// A template checks its validators only when it is for save, so a new line's box is.
+			AvailableProducts.Template.IsRequired = AvailableProducts.Template.IsForSave = (Entity != null && Entity.IsNew);
 			AvailableProducts.StringPropertyName = @"Title";
 
 			if (Entity != null && !Entity.IsNew) {
