@@ -1,5 +1,7 @@
 <%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Viewer.OrderItemsViewer" %>
 <%@ Import Namespace="norteNia.BLL.Payment" %>
+<%@ Import Namespace="Core.DBO.Entity.Orders" %>
+<%@ Import Namespace="Core.Web.Constants.UI" %>
 <asp:Repeater ID="OrderItems" runat="server">
     <HeaderTemplate>
         <table class="order-items">
@@ -18,3 +20,6 @@
         </table>
     </FooterTemplate>
 </asp:Repeater>
+<% if (CurrentOrder != null) { %>
+<a href="<%= Core.Web.Global.AdminUrlFactory.CreateBuilder().GetClientListingUrl<PaymentOrderItem, PaymentOrder>(CurrentOrder.PaymentOrderID) %>" title="<%= ActionsUI.Current.ViewOrderItemsActionDescription %>"><%= ActionsUI.Current.ViewOrderItemsActionTitle %></a>
+<% } %>
