@@ -21,7 +21,7 @@
                         </tabs:ProductKitTabItem>
                         <tabs:ProductKitTabItem ID="RelatedCategoriesTab" runat="server">
                             <InnerContent>
-                                <admin:ProductCategoriesEditor ID="RelatedCategories" runat="server" />
+                                <admin:ProductCategoriesEditor ID="RelatedCategories" runat="server" OnePerPage="false" />
                             </InnerContent>
                         </tabs:ProductKitTabItem>
                         <tabs:ProductKitTabItem ID="KitItemsCategoriesTab" runat="server">
