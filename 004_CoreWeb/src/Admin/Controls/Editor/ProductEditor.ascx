@@ -9,7 +9,7 @@
         <Body>
             <admin:ValidationSummary ID="Errors" runat="server" />
             <admin:ActionResultView ID="CustomActionResult" runat="server" />
-            <admin:ActionResultView ID="SessionActionResult" runat="server" />
+            <admin:ActionResultView ID="SessionActionResult" runat="server" ClearActionResultAfterRender="true" />
         </Body>
     </nc:CollapsableBox>
     <div class="<%= GetRegionCSSClass(Title) %>">
