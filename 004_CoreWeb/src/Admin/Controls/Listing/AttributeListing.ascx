@@ -17,7 +17,7 @@
     <Columns>
         <gc:GridColumn Header="Name" PropertyName="Name" Width="200" />
         <gc:GridColumn Header="Description" PropertyName="Description" Width="300" />
-        <ac:IsCustomerAttributeActionColumn Header="Customer attribute" PropertyName="IsCustomerAttribute" Width="100" />
+        <ac:IsCustomerAttributeActionColumn Header="Customer attribute" PropertyName="IsCustomerAttribute" Width="100" EnabledCssClass="enabled" DisabledCssClass="disabled" />
     </Columns>
     <InputRow>
         <oci:TextBoxColumn PropertyName="Name" />

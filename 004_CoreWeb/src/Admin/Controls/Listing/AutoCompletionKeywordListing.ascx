@@ -16,7 +16,7 @@
 <grids:AutoCompletionKeywordGridView ID="Grid" runat="server">
     <Columns>
         <gc:GridColumn Header="Keyword" PropertyName="Text" Width="300" />
-        <ac:AutoCompletionStatusColumn Header="Enabled" PropertyName="Enabled" Width="80" />
+        <ac:AutoCompletionStatusColumn Header="Enabled" PropertyName="Enabled" Width="80" EnabledCssClass="enabled" DisabledCssClass="disabled" />
     </Columns>
     <InputRow>
         <oci:TextBoxColumn PropertyName="Text" />

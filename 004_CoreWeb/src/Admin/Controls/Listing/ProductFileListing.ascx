@@ -16,7 +16,7 @@
     <Columns>
         <gc:GridColumn Header="Title" PropertyName="Title" Width="45" />
         <gc:GridColumn Header="File name" PropertyName="FileName" Width="40" />
-        <ac:IsPreviewStatusColumn Header="Preview" PropertyName="IsPreview" Width="15" />
+        <ac:IsPreviewStatusColumn Header="Preview" PropertyName="IsPreview" Width="15" EnabledCssClass="enabled" DisabledCssClass="disabled" />
     </Columns>
 </grids:ProductFileGridView>
 <div class="listing-footer">

@@ -21,7 +21,7 @@
         <gc:GridColumn Header="Item" PropertyName="Title" Width="40" />
         <gc:GridColumn Header="Quantity" PropertyName="Quantity" Width="15" />
         <gc:MoneyGridColumn Header="Price" PropertyName="Price" Width="20" />
-        <ac:ProductKitDefaultItemColumn Header="Default" PropertyName="IsDefault" Width="25" />
+        <ac:ProductKitDefaultItemColumn Header="Default" PropertyName="IsDefault" Width="25" EnabledCssClass="enabled" DisabledCssClass="disabled" />
     </Columns>
     <InputRow>
         <oci:TextBoxColumn PropertyName="Quantity" />
