@@ -125,9 +125,9 @@ namespace Core.Web.Objects.Controls
             IManagementController page = this.Page as IManagementController;
             if (page != null && Entity.PrimaryKeyValue != null)
             {                
-                // Redirects only when the page is an editor for this exact entity type, so a
-                // nested editor does not steal the page navigation.
-                bool isSingleNodeEdit = page.UrlContext.EntityType == typeof(T) && page.UrlContext.PageType == PageType.Editor;
+                // Redirects only when the page is an editor or new page for this exact entity type, so a
+                // nested editor does not steal the page navigation; a new page moves to the saved record's editor.
+                bool isSingleNodeEdit = page.UrlContext.EntityType == typeof(T) && (page.UrlContext.PageType == PageType.Editor || page.UrlContext.PageType == PageType.New);
                 if (isSingleNodeEdit)
                 {
                     // The result is stored before GoToPage because the redirect ends this request.
