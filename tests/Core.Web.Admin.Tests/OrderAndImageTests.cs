@@ -52,8 +52,8 @@ namespace Core.Web.Admin.Tests
 
             public void GoToPage(string url, IDictionary<string, string> redirectionParameters) { WentTo = url; }
             public void GoToPage(string url) { WentTo = url; }
-            public IUrlContext UrlContext { get { return null; } }
-            public IEntityUrlBuilder UrlBuilder { get { return null; } }
+            public IUrlContext UrlContext { get; set; }
+            public IEntityUrlBuilder UrlBuilder { get; set; }
         }
 
         /// <summary>
@@ -148,6 +148,34 @@ namespace Core.Web.Admin.Tests
             Assert.Equal("Please enter a Product.", products.ErrorMessage);
             Assert.Null(editor.ActionResult);
             Assert.Equal(items, Factory<PaymentOrderItem>.Current.GetItems((ICriterion)null).Count);
+        }
+
+        [Fact]
+        public void SaveOnANewPageOfTheEditorsTypeMovesToTheSavedRecordsEditAddress()
+        {
+            // The manufacturers' new page, its address parsed as the admin pages parse it.
+            ItemsPage page = new ItemsPage { UrlBuilder = Global.AdminUrlFactory.CreateBuilder() };
+            page.UrlContext = Global.AdminUrlFactory.CreateParser().ParseClientEntityUrl(page.UrlBuilder.GetClientNewUrl(typeof(Manufacturer), null));
+            ManufacturerEditor editor = new ManufacturerEditor();
+            CountryEditor nested = new CountryEditor();
+            page.Controls.Add(editor);
+            page.Controls.Add(nested);
+            Global.EntityStorage.GetBean<Manufacturer>().CurrentItem = new Manufacturer { Title = "Acme", Url = "acme" };
+            Global.EntityStorage.GetBean<Country>().CurrentItem = new Country { Name = "Ruritania" };
+            foreach (System.Web.UI.Control control in new System.Web.UI.Control[] { editor, nested })
+            {
+                typeof(System.Web.UI.Control).GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { System.EventArgs.Empty });
+            }
+
+            // An editor of another type on the page saves and leaves the page where it is.
+            nested.Save();
+            Assert.NotNull(nested.Entity.CountryID);
+            Assert.Null(page.WentTo);
+
+            // The page's own editor saves and moves to the new record's edit address, so a second
+            // Save updates that record instead of inserting another.
+            editor.Save();
+            Assert.Equal(page.UrlBuilder.GetClientEditorUrl(typeof(Manufacturer), editor.Entity.ManufacturerID.Value, null), page.WentTo);
         }
 
         [Fact]
