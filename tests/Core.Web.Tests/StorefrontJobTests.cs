@@ -203,6 +203,28 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void ConfirmOrderCountsTheDeliveryChargeKeptInTheBasket()
+        {
+            Customer customer = NewCustomer("returner");
+            DeliveryCharge courier = new DeliveryCharge { DeliveryMethod = new DeliveryMethod { DeliveryMethodID = 1 }, Price = 7.5m, IntervalStartPrice = 1000.01m, IntervalEndPrice = 5000m, SiteID = 1 };
+            Assert.True(courier.Save().IsSuccess);
+            System.Web.UI.Page page = new System.Web.UI.Page();
+            Attach(page, Request("ConfirmOrder.aspx", "", customer.Account));
+            BasketStorage.Instance.AddProduct(NewProduct("returner-kettle", 600m), 2);
+            BasketStorage.Instance.DeliveryChargeID = courier.DeliveryChargeID;
+
+            // Back on Confirm order (after registering, or from Select payment method) the summary
+            // restores the basket's choice, and counts it.
+            OrderSummary summary = new OrderSummary { Page = page, ClientScriptManager = new norteNia.BLL.Ajax.UpdatePanel() };
+            Set(summary, "ShippingMethodList", new DeliveryList { Page = page });
+            Set(summary, "AgreeValidator", new norteNia.Controls.Inputs.CustomValidator());
+            Invoke(summary, "OnInit", EventArgs.Empty);
+            Invoke(summary, "OnLoad", EventArgs.Empty);
+            Assert.Equal(courier.DeliveryChargeID, summary.Delivery?.DeliveryChargeID);
+            Assert.Equal(BasketStorage.Instance.Total + BasketStorage.Instance.VAT + 7.5m, summary.GrandTotal);
+        }
+
+        [Fact]
         public void RegisteredCustomerLogsInLogsOutAndGetsANewPasswordByMail()
         {
             Customer customer = NewCustomer("ann");

@@ -159,14 +159,14 @@ namespace Core.Web.Controls.Basket
             if (!IsDownloadable)
             {
                 ShippingMethodList.DataBind();
-                // The basket's stored delivery choice is restored only when the list has nothing
-                // selected, so a choice posted back by the user wins.
+                // The basket's stored delivery choice becomes the list's value (and so its selection)
+                // only when the list has none, so a choice posted back by the user wins.
                 bool shouldSelect = Delivery == null;
                 if (BasketStorage.Instance.DeliveryChargeID != null)
                 {
                     if (shouldSelect)
                     {
-                        ShippingMethodList.SelectedValue = BasketStorage.Instance.DeliveryChargeID.ToString();
+                        ShippingMethodList.PropertyValue = ShippingMethodList.Factory.GetByID(BasketStorage.Instance.DeliveryChargeID);
                     }
                 }
             }
