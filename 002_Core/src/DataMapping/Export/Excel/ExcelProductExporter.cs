@@ -140,9 +140,9 @@ namespace Core.DataMapping.Export.Excel {
 		/// <param name="item">A product value.</param>
 		protected override void WriteItem(XmlWriter writer, Product item) {
 			writer.WriteStartElement(Row);
-			// Fixed row height of 12.75, formatted with the provider so the separator matches the
-			// culture.
-			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, FormatProvider.FormatFloatingPoint(12.75m));
+			// Fixed row height of 12.75, written in the culture-independent XML number form the
+			// schema expects.
+			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(12.75m));
 
 			WriteProduct(writer, item);
 
