@@ -309,8 +309,7 @@ namespace Core.DBO.Service.Categories
         /// <returns>List of categories.</returns>
         public List<Category> GetNotEmptySubCategories(int? categoryID, bool onlyEnabled, List<AttributeValue> attributeValues) {
             SelectQuery query = new SelectQuery();
-            // Keeps only direct children of categoryID, while the second condition is built from
-            // the whole subtree of categoryID, not from each child.
+            // Keeps only direct children of categoryID whose own subtree holds a filtered product.
             query.Where = Expression.And(Expression.Equal("ParentCategory.CategoryID", categoryID), NotEmptySubCategoriesCondition(categoryID, onlyEnabled, attributeValues));
             query.Order = Order.Asc("OrderNumber");
             return Current.GetItems(query);           
@@ -353,20 +352,25 @@ namespace Core.DBO.Service.Categories
         /// <param name="attributeValues">Filter attribute values.</param>
         /// <returns>Criterion.</returns>
         public ICriterion NotEmptySubCategoriesCondition(int? categoryID, bool onlyEnabled, List<AttributeValue> attributeValues) {
-            // Unlike NotEmptyCondition, this EXISTS is not tied to the outer row. It is true for
-            // every row when any category under categoryID holds a filtered product.
+            // Each direct child of categoryID is matched only when a category in its own subtree,
+            // the child included, holds a filtered product.
             SelectQuery productsWithFilterSQL = new SelectQuery(true);
             productsWithFilterSQL.Mapping = EntityInfo<Product>.Current;
             productsWithFilterSQL.AddColumn("ProductID");
             productsWithFilterSQL.Where = ProductService.Instance.FilteredProductsCondition(attributeValues);
 
-            SelectQuery query = new SelectQuery(true);
-            query.AddColumn("ProductCategoryID");
-            query.Mapping = EntityInfo<ProductCategory>.Current;
-            // The subtree ID list is loaded now, one query per category, and inlined as an IN
-            // list. If the subtree is empty, the result of an empty IN is left to the query layer.
-            query.Where = Expression.And(Expression.In("Category.CategoryID", GetAllSubCategoriesID(categoryID, onlyEnabled)), Expression.In("Product.ProductID", productsWithFilterSQL));
-            ICriterion itemExists = Expression.Exists(query);
+            ICriterion itemExists = Expression.Equal("CategoryID", null);
+            foreach (Category child in GetSubCategories(categoryID, onlyEnabled)) {
+                // The subtree ID list is loaded now, one query per category, and inlined as an IN
+                // list.
+                List<int?> subtreeID = GetAllSubCategoriesID(child.CategoryID, onlyEnabled);
+                subtreeID.Add(child.CategoryID);
+                SelectQuery query = new SelectQuery(true);
+                query.AddColumn("ProductCategoryID");
+                query.Mapping = EntityInfo<ProductCategory>.Current;
+                query.Where = Expression.And(Expression.In("Category.CategoryID", subtreeID), Expression.In("Product.ProductID", productsWithFilterSQL));
+                itemExists = Expression.Or(itemExists, Expression.And(Expression.Equal("CategoryID", child.CategoryID), Expression.Exists(query)));
+            }
 
             if (onlyEnabled) {
                 itemExists = Expression.And(itemExists, BuildEnabledCriterion());                
@@ -494,9 +498,9 @@ namespace Core.DBO.Service.Categories
         /// <param name="id">Parent item id. Null if root.</param>
         /// <returns>Nested items.</returns>
         public IEnumerable<ITreeNode> GetLevel(int? id) {
-            // A null id gives the root level only where roots store a null parent; disabled
+            // A null id gives the root level, whether roots store a 0 or null parent; disabled
             // categories are included.
-            List<Category> categories = GetSubCategories(id, false);
+            List<Category> categories = (id == null) ? GetRootCategories(false) : GetSubCategories(id, false);
             List<ITreeNode> nodes = new List<ITreeNode>(categories.Count);
             foreach (Category cat in categories) {
                 nodes.Add(new TreeNode(cat));
