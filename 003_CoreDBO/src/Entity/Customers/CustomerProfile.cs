@@ -409,7 +409,7 @@ namespace Core.DBO.Entity.Customers
         /// Skips null or empty parts so no stray separators appear. For example, Address "1 High
         /// St", no town and Postcode "AB1" give "1 High St, AB1".
         /// </summary>
-        [CompositeProperty(PTown)]
+        [CompositeProperty(PAddress, PTown, PPostcode)]
         public string FullAddress
         {
             get
