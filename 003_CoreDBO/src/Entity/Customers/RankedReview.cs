@@ -13,7 +13,7 @@ namespace Core.DBO.Entity.Customers
     /// administrator; Author resolves which one to show.
     /// </summary>
     [Table("RankedReviews", EntityTitle = "Ranked Review")]
-    public class RankedReview : DBBusinessObject<Review>
+    public class RankedReview : DBBusinessObject<RankedReview>
     {
         #region Constants
 
