@@ -30,7 +30,7 @@ namespace Core.DBO.Entity.Orders
 		/// through a relation, so renaming a property means updating its constant too.
 		/// </summary>
 		public const string PPaymentOrderItemID = "PaymentOrderItem.PaymentOrderItemID";
-		public const string PPaymentOrderID = "PaymentOrder.PaymentOrderID";
+		public const string PPaymentOrderID = "PaymentOrderItem.PaymentOrder.PaymentOrderID";
 		public const string PProductID = "ProductID";
 		public const string PReference = "Reference";
 		public const string PTitle = "Title";
