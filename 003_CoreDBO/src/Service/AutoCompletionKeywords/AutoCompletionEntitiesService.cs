@@ -366,16 +366,23 @@ namespace Core.DBO.Service.AutoCompletionKeywords
             if (keywords == null || keywords.Count == 0)
                 return false;
 
-            int keywordMatchesCount = Factory<AutoCompletionKeyword>.Current.GetCount(BuildKeywordCriterion(keywords));
+            List<string> distinctKeywords = new List<string>();
+            foreach (string keyword in keywords)
+                if (!string.IsNullOrEmpty(keyword) && !distinctKeywords.Contains(keyword))
+                    distinctKeywords.Add(keyword);
+            if (distinctKeywords.Count == 0)
+                return false;
 
-            // Repeated input words make the expected count too large. For example, ["red","red"]
-            // with one matching row gives 1 < 2, so the search returns nothing.
-            if (keywordMatchesCount < keywords.Count)
+            int keywordMatchesCount = Factory<AutoCompletionKeyword>.Current.GetCount(BuildKeywordCriterion(distinctKeywords));
+
+            // Repeated input words are counted once and empty ones not at all, so a shortfall
+            // means some keyword is unknown or disabled.
+            if (keywordMatchesCount < distinctKeywords.Count)
                 return false;
 
             // More matching rows than input words means the text is not unique among enabled
             // keywords, and this check treats that as a data error.
-            if (keywordMatchesCount > keywords.Count)
+            if (keywordMatchesCount > distinctKeywords.Count)
                 throw new DBException(severalKeywordsWithTheSameTextExceptionText);
             
             return true;
