@@ -96,8 +96,8 @@ namespace Core.DBO.Service.ProductKits
                 var criteria = Expression.And(
                     Expression.Equal("Kit.ProductKitID", kit.ProductKitID),
                     Expression.Equal("Category.CategoryID", category.CategoryID)
-                    );
-                // Counts every item of the kit and category, not only default ones.
+                    ).And(Expression.Equal("IsDefault", true));
+                // Counts only the default items of the kit and category.
                 result = GetCount(criteria) > 0;
             }
 
