@@ -32,7 +32,7 @@ namespace Core.DBO.Static
         }
 
         /// <summary>
-        /// Not locked. Each entry is filled on first read and kept until UpdateCache replaces it,
+        /// Locked on the dictionary itself. Each entry is filled on first read and kept until UpdateCache replaces it,
         /// so database changes made elsewhere stay unseen.
         /// </summary>
         private readonly Dictionary<GlobalSettings, ISetting> cache = new Dictionary<GlobalSettings, ISetting>();
@@ -48,33 +48,36 @@ namespace Core.DBO.Static
         /// </summary>
         public Setting<T> GetSetting<T>(GlobalSettings settingReference)
         {
-            if (cache.ContainsKey(settingReference))
+            lock (cache)
             {
-                // "as" yields null when the cached entry was stored with a different T than the
-                // one requested, for example int against string.
-                return cache[settingReference] as Setting<T>;
-            }
-            else
-            {
-                Setting<T> setting = Factory<Setting<T>>.Current.GetByID((int)settingReference);
-
-                if (setting == null)
+                if (cache.ContainsKey(settingReference))
                 {
-                    setting = new Setting<T>();
-                    // The enum value doubles as the database ID, so enum values must match the
-                    // stored SettingIDs.
-                    setting.SettingID = (int)settingReference;
-                    string name = Enum.GetName(typeof(GlobalSettings), settingReference);
-                    // Builds a readable title from the enum name, so DefaultItemsPerPage becomes
-                    // "Default Items Per Page".
-                    setting.Title = TextUtility.InsertSpaceBeforeCapitalLetters(name);
+                    // "as" yields null when the cached entry was stored with a different T than the
+                    // one requested, for example int against string.
+                    return cache[settingReference] as Setting<T>;
                 }
+                else
+                {
+                    Setting<T> setting = Factory<Setting<T>>.Current.GetByID((int)settingReference);
 
-                // The placeholder is cached too, so a missing record is not looked up again on
-                // each call.
-                cache[settingReference] = setting;
+                    if (setting == null)
+                    {
+                        setting = new Setting<T>();
+                        // The enum value doubles as the database ID, so enum values must match the
+                        // stored SettingIDs.
+                        setting.SettingID = (int)settingReference;
+                        string name = Enum.GetName(typeof(GlobalSettings), settingReference);
+                        // Builds a readable title from the enum name, so DefaultItemsPerPage becomes
+                        // "Default Items Per Page".
+                        setting.Title = TextUtility.InsertSpaceBeforeCapitalLetters(name);
+                    }
 
-                return setting;
+                    // The placeholder is cached too, so a missing record is not looked up again on
+                    // each call.
+                    cache[settingReference] = setting;
+
+                    return setting;
+                }
             }
         }
 
@@ -99,7 +102,10 @@ namespace Core.DBO.Static
         /// </summary>
         public void UpdateCache(GlobalSettings settingReference, ISetting setting)
         {
-            cache[settingReference] = setting;
+            lock (cache)
+            {
+                cache[settingReference] = setting;
+            }
         }
 
         public Setting<string> Domain
