@@ -48,9 +48,9 @@ namespace Core.Web.Admin.Controls.Binding.Customers
         {
             get
             {
-                // Only Entity is checked for null here, so a customer without an Account will
-                // throw at this point.
-                if (Entity != null)
+                // Entity and its Account are both checked for null here, so a customer without an
+                // Account gets no condition.
+                if (Entity != null && Entity.Account != null)
                     return Expression.Equal("Account.AccountID", Entity.Account.AccountID);
                 else
                     return null;
