@@ -46,7 +46,7 @@ namespace Core.Web.Admin.Controls.Editor
 			// A soft-deleted source with the same title is restored instead of inserting a
 			// duplicate; the entity is swapped before saving so the old record is reused.
 			AdvertisementSource advertisementSource = Factory<AdvertisementSource>.Current.GetUniqueResult(criterion);
-			if (advertisementSource != null)
+			if (advertisementSource != null && this.Entity.IsNew)
 			{
 				// Validity is forced because the restored record would otherwise fail the
 				// uniqueness check on its own title.
