@@ -34,7 +34,8 @@ namespace Core.Web.Admin.Controls.Editor
             base.OnLoad(e);
             // Any positive SpacesNumber shows as checked; saving then writes it back as 1, so a
             // stored 2 becomes 1.
-            InsertSpaceCheckBox.Checked = Entity.SpacesNumber > 0;
+            if (!Page.IsPostBack)
+                InsertSpaceCheckBox.Checked = Entity.SpacesNumber > 0;
         }
 
         protected override void SetExtendedValues()
