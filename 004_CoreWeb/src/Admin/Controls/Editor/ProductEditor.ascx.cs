@@ -184,7 +184,7 @@
 
                  // New products start with the configured default quantity and a constant stock
                  // level.
-                 if (Entity.IsNew)
+                 if (Entity.IsNew && !Page.IsPostBack)
                  {
                      Quantity.Text = Core.Web.Constants.Constants.Current.NewProductQuantity.ToString();
                      ConstantStockLevel.Checked = true;
