@@ -100,7 +100,7 @@ namespace Core.Web.Admin.Controls.Editor
             }
             // The password is only copied to the account when both password fields pass
             // validation.
-            if (Password.IsValid && Confirmation.IsValid)
+            if (Password.IsValid && Confirmation.IsValid && !string.IsNullOrEmpty(Password.Text))
             {
                 Entity.Account.Password = Password.Text;
             }
