@@ -128,10 +128,18 @@ namespace Core.Web.Admin.Controls.FileUpload
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			// Assumes a ScriptManager on the page; GetCurrent returns null without one and this
-			// line then throws, unlike RegisterScripts below.
-			ScriptManager.GetCurrent(Page).Scripts.Add(
-				new ScriptReference(norteNia.BLL.Web.BaseApplication.ApplicationPath + norteNia.Core.Config.Constants.Config<JSConstants>.Current.LightBoxScriptFileName));
+			// Uses the page's ScriptManager when there is one and the page's client script otherwise,
+			// as RegisterScripts below does.
+			string lightBoxScriptUrl = norteNia.BLL.Web.BaseApplication.ApplicationPath + norteNia.Core.Config.Constants.Config<JSConstants>.Current.LightBoxScriptFileName;
+			ScriptManager scriptManager = ScriptManager.GetCurrent(Page);
+			if (scriptManager != null)
+			{
+				scriptManager.Scripts.Add(new ScriptReference(lightBoxScriptUrl));
+			}
+			else
+			{
+				Page.ClientScript.RegisterClientScriptInclude(typeof(FilesList), lightBoxScriptUrl, lightBoxScriptUrl);
+			}
 		}
 
 		public override void DataBind()
