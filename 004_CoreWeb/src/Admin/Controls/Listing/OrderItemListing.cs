@@ -25,9 +25,8 @@ namespace Core.Web.Admin.Controls.Listing
 
         public PaymentOrder CurrentOrder
         {
-            // Throws if the storage has no order entry, because EntityBean is used without a null
-            // check.
-            get { return EntityBean.CurrentItem; }
+            // Null if the storage has no order entry.
+            get { return EntityBean != null ? EntityBean.CurrentItem : null; }
         }
 
         public int CurrentOrderID
