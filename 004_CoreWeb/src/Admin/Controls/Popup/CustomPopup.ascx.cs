@@ -275,7 +275,7 @@ namespace Core.Web.Admin.Controls.Popup
 			}
 			else
 			{
-				Page.ClientScript.RegisterStartupScript(typeof(CustomPopup), ClientID + js.Initialization, statement);
+				Page.ClientScript.RegisterStartupScript(typeof(CustomPopup), ClientID + js.Initialization, statement, true);
 			}
 		}
 
