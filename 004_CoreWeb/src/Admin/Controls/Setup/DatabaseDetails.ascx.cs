@@ -203,9 +203,11 @@ namespace Core.Web.Admin.Controls.Setup
 			ClientScriptManager.RegisterStartUpScript(PasswordField.ClientID + Constants.Config<JSConstants>.Current.ClearScript, 
 						string.Format(Constants.Config<JSConstants>.Current.AddClearHandlerOnFocusTemplate, PasswordField.ClientID));
 
-			// When a password is already stored and the field is valid, the mask is filled in so
-			// the real value never reaches the page; otherwise the posted text is echoed back.
-			if (!String.IsNullOrEmpty(Core.Web.Objects.Setup.Context.Current.Password) && PasswordField.IsValid)
+			// When a password is already stored, the field is valid and no new password was typed,
+			// the mask is filled in so the real value never reaches the page; otherwise the posted
+			// text is echoed back.
+			if (!String.IsNullOrEmpty(Core.Web.Objects.Setup.Context.Current.Password) && PasswordField.IsValid
+				&& (String.IsNullOrEmpty(PasswordField.Text) || PasswordMask.Equals(PasswordField.Text)))
 			{
 				ClientScriptManager.RegisterStartUpScript(PasswordField.ClientID + Constants.Config<JSConstants>.Current.FillScript, 
 							string.Format(Constants.Config<JSConstants>.Current.AddFillHandlerOnLoadTemplate, PasswordField.ClientID, PasswordMask));
