@@ -573,7 +573,7 @@ namespace Core.Web.Admin.Controls
 			output.WriteStartElement(Config<SiteMapConstants>.Current.Priority);
 			// The value is formatted to two decimals, so 0.5 becomes "0.50". A null priority gives
 			// an empty string.
-			output.WriteValue(string.Format("{0:0.00}", priority));
+			output.WriteValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00}", priority));
 			output.WriteEndElement();
 
 			output.WriteEndElement();
