@@ -75,6 +75,8 @@ namespace Core.Web.Admin.Controls.Trees
       this.ProductsLookup.SelectedItemChanged += this.ProductSelectedHandler;
 
       this.AddOrderItemsActions();
+
+      base.OnInit(e);
     }
 
     /// <summary>
