@@ -18,7 +18,7 @@ namespace Core.Web.Admin.Controls.Viewer {
 
 			// A category without an image leaves Images unset, so the image box gets no list at
 			// all.
-			if (this.Entity.Image != null) {
+			if (this.Entity != null && this.Entity.Image != null) {
 				this.CategoryImages.Images = new List<Core.DBO.Entity.Media.IImage>() { this.Entity.Image };
 			}
 			this.CategoryImages.ImageDescriptor = CategoryImageDescriptor.Instance;
