@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
@@ -104,8 +105,7 @@ namespace Core.Web.Admin.PageElements
         }
         /// <summary>
         /// When the profile is enabled, the login is wrapped in a link to the profile page;
-        /// otherwise the bare login is returned. The login is inserted into the anchor without
-        /// encoding.
+        /// otherwise the bare login is returned. The login is HTML-encoded in both cases.
         /// </summary>
         protected string ProfileLink
         {
@@ -113,9 +113,9 @@ namespace Core.Web.Admin.PageElements
             {
                 if (this.IsAdministratorProfileEnabled)
                 {
-                    return string.Format(logoutLinkTemplate, UrlBuilder.AdministratorProfile, this.Login);
+                    return string.Format(logoutLinkTemplate, UrlBuilder.AdministratorProfile, HttpUtility.HtmlEncode(this.Login));
                 }
-                return this.Login;
+                return HttpUtility.HtmlEncode(this.Login);
             }
         }
         SiteSecurityArea securityArea;
