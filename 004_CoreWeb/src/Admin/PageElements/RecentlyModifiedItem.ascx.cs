@@ -103,6 +103,27 @@ namespace Core.Web.Admin.PageElements
             return url;
         }
 
+        /// <summary>
+        /// Returns the viewer URL of the record's entity; empty when the entity was deleted or has
+        /// no link.
+        /// </summary>
+        private string GetViewerUrl()
+        {
+            var url = String.Empty;
+
+            if (Record != null && Record.EntityID != null && Record.EntityType != null && Record.ModificationType != null &&
+                (ModificationTypes)Record.ModificationType.ModificationTypeID.Value != ModificationTypes.Deletion)
+            {
+                var entityTypeID = (LoggableEntityTypes)Record.EntityType.LoggableEntityTypeID.Value;
+                if (entityTypeMapping.ContainsKey(entityTypeID) && urlBuilders.ContainsKey(entityTypeID))
+                {
+                    url = urlBuilders[entityTypeID](entityTypeMapping[entityTypeID], Record.EntityID.NullSafe(-1));
+                }
+            }
+
+            return url;
+        }
+
         #endregion
 
 		#endregion
@@ -258,14 +279,14 @@ namespace Core.Web.Admin.PageElements
         }
 
         /// <summary>
-        /// Wraps the full anchor markup from GetLink in the configured location script; empty when
+        /// Wraps the entity's viewer URL in the configured location script; empty when
         /// there is no link.
         /// </summary>
         protected string GetOnClickScript()
         {
             var onClickScript = string.Empty;
 
-            var link = GetLink();
+            var link = GetViewerUrl();
             if(!string.IsNullOrEmpty(link))
             {
                 onClickScript = string.Format(Config<JSConstants>.Current.DocumentLocationPattern, link);
