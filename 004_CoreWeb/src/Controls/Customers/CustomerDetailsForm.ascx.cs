@@ -103,8 +103,8 @@ namespace Core.Web.Controls.Customers
         }
 
         /// <summary>
-        /// Only a new customer receives the default customer role and a count on its advertisement
-        /// source; edits to an existing customer leave both alone.
+        /// Only a new customer receives the default customer role; edits to an existing customer
+        /// leave it alone. The advertisement source is counted after the save.
         /// </summary>
         protected override void SetExtendedValues()
         {
@@ -112,10 +112,6 @@ namespace Core.Web.Controls.Customers
             if ( Entity != null && Entity.IsNew )
             {
                 Entity.Account.AccountType = RoleService.Instance.GetDefaultRole( AuthorityLevels.Customer );
-                if ( Entity.AdvertisementSource != null )
-                {
-                    Entity.AdvertisementSource.Count += 1;
-                }
             }
         }
 
@@ -352,8 +348,7 @@ namespace Core.Web.Controls.Customers
                 {
                     DeliveryAddressEditor.Entity = deliveryAddress;
                 }
-
-                if ( DeliveryAddressEditor.Entity == null )
+                else
                 {
                     DeliveryAddressEditor.Entity = new Address();
                 }
