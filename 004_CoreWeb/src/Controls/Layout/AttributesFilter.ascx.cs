@@ -192,9 +192,9 @@ namespace Core.Web.Controls.Layout
         /// <param name="actionArgs">The action arguments.</param>
         private void UpdateProfile(System.Collections.Generic.Dictionary<string, string> actionArgs)
         {
-            // The handler is only wired when CurrentUser is set, so this guard matters only for
-            // direct calls; CustomerProfile is still assumed non-null below.
-            if (this.CurrentUser != null)
+            // The handler is only wired when CurrentUser is set, so that check matters only for
+            // direct calls; a customer without a profile has nothing to save to.
+            if (this.CurrentUser != null && this.CurrentUser.CustomerProfile != null)
             {
                 var values = this.GetSelectedValues();
                 var attributesID = new System.Collections.Generic.List<int?>();
