@@ -126,6 +126,7 @@ namespace Core.Web.Controls.Products.Renderers
             writer.RenderEndTag();
             writer.RenderEndTag();
             writer.RenderEndTag();
+            writer.RenderEndTag();
 
             writer.RenderEndTag();
         }
