@@ -305,8 +305,13 @@ namespace Core.Web.Controls.SearchResult
             var offset = CurrentPage*PageSize;
             var size = PageSize;
 
+            if (offset >= AllCurrentDocuments.Count)
+            {
+                return new List<SearchResult>();
+            }
+
             // Shortens the last page so GetRange stays inside the list. A CurrentPage past the end
-            // makes the size negative, and GetRange throws on that.
+            // gives an empty list above.
             if (CurrentPage*PageSize + PageSize > AllCurrentDocuments.Count)
             {
                 size = AllCurrentDocuments.Count - CurrentPage*PageSize;
@@ -337,7 +342,7 @@ namespace Core.Web.Controls.SearchResult
         {
             // Count is set from the full list before slicing, so PageCount and the paginators see
             // every match, not just this page.
-            this.Count = AllCurrentDocuments.Count;
+            this.Count = AllCurrentDocuments != null ? AllCurrentDocuments.Count : 0;
 
             var dataSource = GetCurrentDataSource();
 
