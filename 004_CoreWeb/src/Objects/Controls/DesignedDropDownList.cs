@@ -47,7 +47,7 @@ namespace Core.Web.Objects.Controls
 
                 // Because of the shared include key, the script file is included once per page
                 // however many lists there are.
-                Page.ClientScript.RegisterClientScriptInclude(Config<JSConstants>.Current.ComboBoxKey, Config<JSConstants>.Current.ComboBoxScriptFileName);
+                Page.ClientScript.RegisterClientScriptInclude(Config<JSConstants>.Current.ComboBoxKey, BaseApplication.ApplicationPath + Config<JSConstants>.Current.ComboBoxScriptFileName);
             }
         }
     }
