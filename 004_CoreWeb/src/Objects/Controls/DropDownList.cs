@@ -65,7 +65,7 @@ namespace Core.Web.Objects.Controls {
                     writer.AddAttribute(HtmlTextWriterAttribute.Class, Config<CssConstants>.Current.HideRowClass);
                 }
                 writer.RenderBeginTag(HtmlTextWriterTag.Div);
-                writer.Write(SelectedItem.Text);
+                writer.WriteEncodedText(SelectedItem.Text);
                 writer.RenderEndTag();
             }
         }
