@@ -69,5 +69,33 @@ namespace Core.Web.Objects.Controls
 				}
 			}
 		}
+
+		protected override object SaveViewState()
+		{
+			if(!textShrinkingEnabled)
+			{
+				return base.SaveViewState();
+			}
+
+			// Full texts are kept in view state; the shrunk texts are only rendered.
+			string[] shownTexts = new string[Items.Count];
+			for(int i = 0; i < Items.Count; i++)
+			{
+				shownTexts[i] = Items[i].Text;
+				string fullText = Items[i].Attributes[titleAttributeKey];
+				if(fullText != null)
+				{
+					Items[i].Text = fullText;
+				}
+			}
+
+			object state = base.SaveViewState();
+
+			for(int i = 0; i < Items.Count; i++)
+			{
+				Items[i].Text = shownTexts[i];
+			}
+			return state;
+		}
 	}
 }
