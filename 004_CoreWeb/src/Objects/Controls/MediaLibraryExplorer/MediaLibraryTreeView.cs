@@ -406,6 +406,9 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 						TreeState[id].IsChecked = true;
 
 						MediaLibraryNode treeNode = TreeModel.FindTreeNode(id);
+						if (treeNode == null) {
+							continue;
+						}
 						selectedItems.Add(id, treeNode);
 
 						if (treeNode.File != null) {
@@ -578,6 +581,9 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 			}
 
 			SelectedItems.Clear();
+			foreach (TreeViewNodeState state in TreeState.Values) {
+				state.IsChecked = false;
+			}
 			TreeState[id.Value].IsChecked = true;
 			SelectedItems.Add(id.Value, node);
 
