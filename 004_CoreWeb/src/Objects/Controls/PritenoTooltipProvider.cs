@@ -15,6 +15,11 @@ namespace Core.Web.Objects.Controls
         private const string tipFunctionTemplate = "Tip('{0}')";
         private const string untipFunction = "UnTip()";
 
+        private static string EscapeScriptString(string text)
+        {
+            return text == null ? text : text.Replace("\\", "\\\\").Replace("'", "\\'");
+        }
+
         #endregion
 
         #region Static
@@ -34,7 +39,7 @@ namespace Core.Web.Objects.Controls
         public void AddToolTip(HtmlTextWriter writer, string toolTip)
         {
             writer.AddAttribute(Config<JSConstants>.Current.MouseOverEvent, 
-                String.Format(tipFunctionTemplate, toolTip));
+                String.Format(tipFunctionTemplate, EscapeScriptString(toolTip)));
             writer.AddAttribute(Config<JSConstants>.Current.MouseOutEvent, 
                 untipFunction);
         }
@@ -42,7 +47,7 @@ namespace Core.Web.Objects.Controls
         public void AddToolTip(HtmlControl control, string toolTip)
         {
             control.Attributes[Config<JSConstants>.Current.MouseOverEvent] =
-                String.Format(tipFunctionTemplate, toolTip);
+                String.Format(tipFunctionTemplate, EscapeScriptString(toolTip));
             control.Attributes[Config<JSConstants>.Current.MouseOutEvent] =
                 untipFunction;
         }
@@ -50,7 +55,7 @@ namespace Core.Web.Objects.Controls
         public void AddToolTip(System.Web.UI.WebControls.WebControl control, string toolTip)
         {
             control.Attributes[Config<JSConstants>.Current.MouseOverEvent] =
-                String.Format(tipFunctionTemplate, toolTip);
+                String.Format(tipFunctionTemplate, EscapeScriptString(toolTip));
             control.Attributes[Config<JSConstants>.Current.MouseOutEvent] =
                 untipFunction;
         }
