@@ -159,7 +159,7 @@ namespace Core.Web.Objects.Controls.Region
             }
             else
             {
-                this.CountyList.Condition = null;
+                this.TownList.Condition = null;
             }
 
             this.TownList.ForceDataBind();
