@@ -117,9 +117,9 @@ namespace Core.Web.Objects.Controls.Settings
                 PropertyValue = value;
                 return;
             }
-            // First throws when no item's property matches, so the stored value must match one of
+            // FirstOrDefault yields null when the stored value matches none of
             // the bound items.
-            var businessObject = dataSource.Where(businessObj => CheckBusinessObject(businessObj, value)).First();
+            var businessObject = dataSource.Where(businessObj => CheckBusinessObject(businessObj, value)).FirstOrDefault();
             PropertyValue = businessObject;
 
         }
