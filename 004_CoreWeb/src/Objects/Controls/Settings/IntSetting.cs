@@ -79,7 +79,7 @@ namespace Core.Web.Objects.Controls.Settings
         {
             int val;
 
-            if (Int32.TryParse(this.Text, out val))
+            if (this.Setting != null && Int32.TryParse(this.Text, out val))
             {
                 this.Setting.Value = val;
                 var result = this.Setting.Save();
