@@ -176,6 +176,7 @@ namespace Core.Web.Objects.Controls.Settings
         /// </summary>
         public void BuildMaps ()
         {
+            this.validatorsMap.Clear();
             foreach (SettingValidators settingValidators in Validators)
             {
                 if (this.validatorsMap.ContainsKey(settingValidators.SettingReference))
