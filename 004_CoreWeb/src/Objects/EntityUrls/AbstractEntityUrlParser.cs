@@ -16,8 +16,9 @@ namespace Core.Web.Objects.EntityUrls
     public abstract class AbstractEntityUrlParser : IEntityUrlParser
     {
         /// <summary>
-        /// Parse state is held in fields, so one instance must not parse two URLs at once.
+        /// Parse state is held in fields, so parses on one instance are serialised by parseLock.
         /// </summary>
+        private readonly object parseLock = new object();
         private PageType pageType;
         private int? entityID;
         private Type entityType;
@@ -49,20 +50,23 @@ namespace Core.Web.Objects.EntityUrls
         {
             // Lower-cased so matching against postfixes and plural names is case-insensitive only
             // if those are configured in lower case.
-            url = clientEntityUrl.ToLower();
-            urlPosition = url.Length;
-            pageType = ParseUrlPostfix();
-            if (pageType == PageType.Edit || pageType == PageType.View)
+            lock (parseLock)
             {
-                entityID = ParseEntityID();
+                url = clientEntityUrl.ToLower();
+                urlPosition = url.Length;
+                pageType = ParseUrlPostfix();
+                if (pageType == PageType.Edit || pageType == PageType.View)
+                {
+                    entityID = ParseEntityID();
+                }
+                else
+                {
+                    entityID = null;
+                }
+                entityType = ParseEntityType();
+                parentEntityIDs = ParseParentEntityIDs();
+                return new DefaultUrlContext(pageType, entityID, entityType, parentEntityIDs);
             }
-            else
-            {
-                entityID = null;
-            }
-            entityType = ParseEntityType();
-            parentEntityIDs = ParseParentEntityIDs();
-            return new DefaultUrlContext(pageType, entityID, entityType, parentEntityIDs);
         }
 
         private PageType ParseUrlPostfix()
