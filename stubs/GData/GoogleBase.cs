@@ -105,6 +105,11 @@ namespace Google.GData.GoogleBase
             attributes.Add(new GBaseAttribute(name, "url", url));
         }
 
+        public void AddTextAttribute(string name, string text)
+        {
+            attributes.Add(new GBaseAttribute(name, "text", text));
+        }
+
         public void Clear()
         {
             attributes.Clear();

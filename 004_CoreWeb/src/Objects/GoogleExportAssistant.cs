@@ -126,10 +126,18 @@ namespace Core.Web.Objects
             //Product ID is unique product id.
             GBaseAttribute idAttrib = entry.GBaseAttributes.GetAttribute(Config<GoogleExportConstants>.Current.CustomerIdAttributeName);
             // The existing id attribute is taken out and added back once, so the entry carries at
-            // most one copy of it. On a new entry GetAttribute may find nothing, and the value
-            // added back is whatever it returned.
+            // most one copy of it. On a new entry GetAttribute may find nothing, and the product id
+            // is added instead.
             entry.GBaseAttributes.RemoveAll(Config<GoogleExportConstants>.Current.CustomerIdAttributeName);
-            entry.GBaseAttributes.Add(idAttrib);
+            if (idAttrib != null)
+            {
+                entry.GBaseAttributes.Add(idAttrib);
+            }
+            else
+            {
+                entry.GBaseAttributes.AddTextAttribute(Config<GoogleExportConstants>.Current.CustomerIdAttributeName,
+                                                       product.ProductID.ToString());
+            }
 
             //Item Type can be any of: products, hotels, froogle, vehicles, etc. (plural text item only)
             entry.GBaseAttributes.ItemType = Config<GoogleExportConstants>.Current.ItemTypeAttributeValue;
