@@ -145,7 +145,7 @@ namespace Core.Web.Objects.Payment
 		{
 			if (discountAmount > 0)
 			{
-				request.AddItem(Config.Discount, Config.Discount, ConvertPrice(discountAmount), 1);
+				request.AddItem(Config.Discount, Config.Discount, -ConvertPrice(discountAmount), 1);
 			}
 		}
 
