@@ -32,7 +32,7 @@ namespace Core.Web.Objects.Payment
 					var vspResponse = ProtXPaymentAssistant.Base64Decode(encryptedText);
 					vspResponse = ProtXPaymentAssistant.EncodeDecodeWithSimpleXor(vspResponse, GlobalSettingsCollection.Instance.ProtXEncryptionKeyValue);
 					
-					protXResponseValues = new NameValueCollection(Context.Request.QueryString);
+					protXResponseValues = new NameValueCollection();
 					foreach (var paramName in ProtXPaymentAssistant.ProtXResponseParameterNames)
 					{
 						var value = ProtXPaymentAssistant.GetParameterValue(vspResponse, paramName);
