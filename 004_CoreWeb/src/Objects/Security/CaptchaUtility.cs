@@ -460,7 +460,7 @@ namespace Core.Web.Objects.Security
 
                 case CaptchaUtility.LineNoiseLevel.Medium:
                     pointCount = 5;
-                    curveSize = Convert.ToSingle(height);
+                    curveSize = Convert.ToSingle(height / 27.7777);
                     perSize = 1;
                     break;
 
