@@ -35,21 +35,24 @@ namespace Core.Web.Objects
 
         #region Events
 
-        public static EventHandler<EventArgs<T>> CurrentItemChanged;
+        private static string CurrentItemChangedKey
+        {
+            get { return typeof(T).Name + Config<SessionKeys>.Current.Entity + "CurrentItemChanged"; }
+        }
 
         public void AddCurrentItemChangedHandler(EventHandler<EventArgs<T>> handler)
         {
-            CurrentItemChanged += handler;
+            HttpContext.Current.Items[CurrentItemChangedKey] = (HttpContext.Current.Items[CurrentItemChangedKey] as EventHandler<EventArgs<T>>) + handler;
         }
 
         public void RemoveCurrentItemChangedHandler(EventHandler<EventArgs<T>> handler)
         {
-            CurrentItemChanged -= handler;
+            HttpContext.Current.Items[CurrentItemChangedKey] = (HttpContext.Current.Items[CurrentItemChangedKey] as EventHandler<EventArgs<T>>) - handler;
         }
 
         public void FireCurrentItemChangedEvent()
         {
-            EventHandler<EventArgs<T>> eventHandler = CurrentItemChanged;
+            EventHandler<EventArgs<T>> eventHandler = HttpContext.Current.Items[CurrentItemChangedKey] as EventHandler<EventArgs<T>>;
 
             if (eventHandler != null)
             {
