@@ -68,8 +68,8 @@ namespace Core.Web.Objects.Setup
             logger.Info("CreateAccountsCommand: Database connection has been opened.");
 
             logger.Info("CreateAccountsCommand: Undoing ...");
-		    // Removes administrators whose account type has authority level 1.
-		    Factory<Administrator>.Current.QuickDelete(Expression.Equal("Account.AccountType.AuthorityLevel.AuthorityLevelID", 1));
+		    // Removes administrators whose account type has authority level 2.
+		    Factory<Administrator>.Current.QuickDelete(Expression.Equal("Account.AccountType.AuthorityLevel.AuthorityLevelID", 2));
 
             logger.Info("CreateAccountsCommand: Command has been undid.");
             Database.Current.Disconnect();
