@@ -337,9 +337,12 @@ namespace Core.Web.Objects.Shopping
             }
             else
             {
-                // An existing line only has its quantity raised. Delivery and discount are not
-                // reset on this path.
+                // An existing line only has its quantity raised. Delivery is cleared and the
+                // discount is worked out again.
                 orderitem.Quantity += quantity;
+                DeliveryChargeID = null;
+                DeliveryChargePrice = 0;
+                CalculateDiscountAmount();
             }
         }
 
@@ -354,6 +357,9 @@ namespace Core.Web.Objects.Shopping
             else
             {
                 orderitem.Quantity += quantity;
+                DeliveryChargeID = null;
+                DeliveryChargePrice = 0;
+                CalculateDiscountAmount();
             }
         }
 
@@ -535,8 +541,8 @@ namespace Core.Web.Objects.Shopping
 
 
         /// <summary>
-        /// Each item's discount is set to the running amount for that item. The sum of these is
-        /// returned as this code's share.
+        /// Each item's discount is set to the running amount for that item. The sum of the
+        /// increases is returned as this code's share.
         /// </summary>
         private decimal CalculateOrdersDiscount(DiscountCode discount)
         {
@@ -554,9 +560,10 @@ namespace Core.Web.Objects.Shopping
                     var discountIsForProduct =
                         DiscountCodeService.Instance.IsDiscountForProduct(discount, orderItem.ProductID.Value);
                     var discountIsForCategory = productIDsFromCategory.Contains(orderItem.ProductID.Value);
+                    var previousAmount = orderItem.DiscountAmount;
                     orderItem.DiscountAmount =
                         GetDiscountAmountForOrderItem(discount, orderItem, discountIsForProduct, discountIsForCategory);
-                    discountAmount += orderItem.DiscountAmount;
+                    discountAmount += orderItem.DiscountAmount - previousAmount;
                 }
             }
             return discountAmount;
