@@ -348,7 +348,9 @@ namespace Core.Web.Tests
             Assert.Contains("To: \"Shop\" <contact@localhost>", mail.Mails[0]);
             Assert.Contains("0123", mail.Mails[0]);
             Assert.Contains("To: \"Ann Smith\" <ann@shop.test>", mail.Mails[1]);
-            Assert.All(mail.Mails, m => Assert.Contains("Is the kettle blue?", m));
+            // The message goes to the shop; the visitor's copy does not repeat it to the typed address.
+            Assert.Contains("Is the kettle blue?", mail.Mails[0]);
+            Assert.DoesNotContain("Is the kettle blue?", mail.Mails[1]);
         }
 
         [Fact]

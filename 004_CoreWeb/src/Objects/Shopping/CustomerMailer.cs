@@ -74,7 +74,10 @@ namespace Core.Web.Objects.Shopping
                 emailSent = OrderNotification(order, TemplatesUI.OrderDispatchedNotification);
 
                 //save
-                OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderDispatched);
+                if (emailSent)
+                {
+                    OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderDispatched);
+                }
             }
 
             return emailSent;
@@ -125,13 +128,17 @@ namespace Core.Web.Objects.Shopping
             if (int.TryParse(order.OrderID, out orderID) && !OrderNotificationService.Instance.IsNotificationSent(orderID, OrderNotificationTypes.OrderCreated))
             {
                 //notify user + admin
-                result = OrderNotification(order, TemplatesUI.OrderCreatedNotification)
-                    && OrderCreatedAdminNotification(order, TemplatesUI.OrderCreatedNotification);
+                bool customerSent = OrderNotification(order, TemplatesUI.OrderCreatedNotification);
+                bool adminSent = OrderCreatedAdminNotification(order, TemplatesUI.OrderCreatedNotification);
+                result = customerSent && adminSent;
 
                 //save
-                OrderNotificationService.Instance.CreateNotification(
-                    orderID,
-                    OrderNotificationTypes.OrderCreated);
+                if (customerSent)
+                {
+                    OrderNotificationService.Instance.CreateNotification(
+                        orderID,
+                        OrderNotificationTypes.OrderCreated);
+                }
             }
             
             return result;
@@ -745,7 +752,6 @@ namespace Core.Web.Objects.Shopping
                 Templates.HeaderTemplate, Templates.ContactUsTemplate, Templates.FooterTemplate)
             {
                 From = fullName,
-                FromEmail = adminEmail,
                 To = BaseApplication.Config.Mail.ContactName,
                 Subject = TemplatesUI.ContactFormToAdminSubject
             };
@@ -759,6 +765,7 @@ namespace Core.Web.Objects.Shopping
             {
                 admin.ToEmail = BaseApplication.Config.Mail.ContactEmail;
             }
+            admin.FromEmail = admin.ToEmail;
             admin.AppendDefaultParams();
 
             admin.AppendParam("Message", TemplatesUI.ContactFormMessageToAdmin, false);
@@ -808,7 +815,7 @@ namespace Core.Web.Objects.Shopping
 
             user.AppendParam("Message", TemplatesUI.ContactFormMessageToUser, false);
             user.AppendParam("ClientDetails", string.Empty, false);        
-            user.AppendParam("Text", formatedMessage, false);            
+            user.AppendParam("Text", string.Empty, false);            
             user.AppendParam("MessageTitle", TemplatesUI.MessageTitle);
             
             return admin.Send() && user.Send();
