@@ -89,17 +89,20 @@ namespace Core.Web.Objects.Shopping
 				if (orderItem.Product != null && orderItem.Product.IsGiftVoucher)
 				{
 					var voucher = GiftVoucherService.Instance.GetGiftVoucher(orderItem.Product);
-					var voucherInstance = new GiftVoucherInstance
+					for (int i = 0; i < orderItem.Quantity; i++)
 					{
-						Voucher = voucher,
-						Customer = CustomerService.Instance.GetCustomerByProfile(order.CustomerProfile),
-						Balance = voucher.Product.Price,
-						Code = WordGenerator.Generate(16)
-					};
+						var voucherInstance = new GiftVoucherInstance
+						{
+							Voucher = voucher,
+							Customer = CustomerService.Instance.GetCustomerByProfile(order.CustomerProfile),
+							Balance = voucher.Product.Price,
+							Code = WordGenerator.Generate(16)
+						};
 
-					voucherInstance.Save();
+						voucherInstance.Save();
 
-					CustomerMailer.SendGiftVoucherCode(voucherInstance, order.Email);
+						CustomerMailer.SendGiftVoucherCode(voucherInstance, order.Email);
+					}
 				}
 			}
 		}
