@@ -173,13 +173,13 @@ namespace Core.Web.Objects.Shopping.ProductKits
 
 				return quantity;
 			}
-			// The value is written to the selected option's Product, not to the option whose
-			// Quantity the getter reads. With no selection the value is dropped.
+			// The value is written to the selected option, whose Quantity the getter reads.
+			// With no selection the value is dropped.
 			set
 			{
 				if (null != this.SelectedProductKitItem)
 				{
-					this.SelectedProductKitItem.Product.Quantity = value;
+					this.SelectedProductKitItem.Quantity = value;
 				}
 			}
 		}
