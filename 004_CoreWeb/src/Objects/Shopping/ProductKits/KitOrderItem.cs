@@ -21,9 +21,12 @@ namespace Core.Web.Objects.Shopping.ProductKits
         /// </summary>
         private readonly KitAssembly assembly;
         /// <summary>
-        /// Stays null until the first Save; after that Save only updates the quantity.
+        /// Stays null until a Save stores it; after that Save stores any remaining parts and
+        /// updates the quantity.
         /// </summary>
         private PaymentOrderItem orderItem;
+
+        private bool assemblyItemsSaved;
 
         private int quantity = 1;
         /// <summary>
@@ -171,6 +174,14 @@ namespace Core.Web.Objects.Shopping.ProductKits
             {
                 return SaveNewOrderItem(order);
             }
+            if (!assemblyItemsSaved)
+            {
+                CommandResultInfo partsResult = SaveAssemblyItems();
+                if (!partsResult.IsSuccess)
+                {
+                    return partsResult;
+                }
+            }
             if (orderItem.Quantity != Quantity)
             {
                 return UpdateQuantity();
@@ -194,6 +205,7 @@ namespace Core.Web.Objects.Shopping.ProductKits
             CommandResultInfo result = orderItem.Save();
             if (!result.IsSuccess)
             {
+                orderItem = null;
                 return result;
             }
             // Parts are saved after the parent so each can point at the stored order item.
@@ -220,8 +232,23 @@ namespace Core.Web.Objects.Shopping.ProductKits
         private CommandResultInfo SaveAssemblyItems()
         {
             CommandResultInfo result = new CommandResultInfo();
+            int skip = assemblyItems.Count;
+            if (skip > 0)
+            {
+                // The last kept part is the one whose save failed before.
+                result = assemblyItems[skip - 1].Save();
+                if (!result.IsSuccess)
+                {
+                    return result;
+                }
+            }
             foreach (var item in assembly.Items)
             {
+                if (skip > 0)
+                {
+                    skip--;
+                    continue;
+                }
                 var assemblyItem = new ProductKitAssemblyItem();
                 assemblyItem.Product = item.SelectedProductKitItem.Product;
                 assemblyItem.Reference = item.SelectedProductKitItem.Product.Reference;
@@ -241,6 +268,7 @@ namespace Core.Web.Objects.Shopping.ProductKits
                     return result;
                 }
             }
+            assemblyItemsSaved = true;
             // With no parts this returns a new default result.
             return result;
         }
