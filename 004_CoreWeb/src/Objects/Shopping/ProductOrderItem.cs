@@ -21,7 +21,7 @@ namespace Core.Web.Objects.Shopping
         /// </summary>
         private readonly Product product;
         /// <summary>
-        /// Stays null until the first Save; after that Save only updates the quantity.
+        /// Stays null until the first Save succeeds; after that Save only updates the quantity.
         /// </summary>
         private PaymentOrderItem orderItem;
         private int quantity = 1;
@@ -171,7 +171,12 @@ namespace Core.Web.Objects.Shopping
             // The order is stored only if it is a PaymentOrder; any other IOrder leaves it null.
             orderItem.PaymentOrder = order as PaymentOrder;
             orderItem.IsComplex = IsComplex;
-            return orderItem.Save();
+            var result = orderItem.Save();
+            if (!result.IsSuccess)
+            {
+                orderItem = null;
+            }
+            return result;
         }
 
         private CommandResultInfo UpdateQuantity()
