@@ -23,6 +23,7 @@ namespace Core.Web.Objects.Shopping
         private readonly SubscriptionOffer subscriptionOffer;
         private readonly Customer customer;
         private PaymentOrderItem orderItem;
+        private bool customerSubscriptionSaved;
         /// <summary>
         /// Defaults to one unit; SubTotal is Price times this value.
         /// </summary>
@@ -225,10 +226,15 @@ namespace Core.Web.Objects.Shopping
             if (orderItem == null)
             {
                 result = SaveNewOrderItem(order);
-                if (result.IsSuccess)
+                if (!result.IsSuccess)
                 {
-                    result = SaveCustomerSubscription(order);
+                    orderItem = null;
                 }
+            }
+            if (result.IsSuccess && !customerSubscriptionSaved)
+            {
+                result = SaveCustomerSubscription(order);
+                customerSubscriptionSaved = result.IsSuccess;
             }
             return result;
         }
@@ -237,8 +243,7 @@ namespace Core.Web.Objects.Shopping
 
         private CommandResultInfo SaveNewOrderItem(IOrder order)
         {
-            // Assigned before saving, so even a failed save marks this item as existing and a
-            // retry skips both saves.
+            // Assigned before saving; Save clears it again if the save fails so a retry saves anew.
             orderItem = new PaymentOrderItem();
             orderItem.Product = subscriptionOffer.Product;
             orderItem.Reference = Reference;
