@@ -173,9 +173,9 @@ namespace Core.Web.Objects
                     throw new KeyNotFoundException(String.Format("Could not find taks with key \"{0}\"", key));
                 }
                 var thread = threads[key];
-                // Only a thread in the Running state is aborted; one that has already finished is
-                // just dropped.
-                if (thread.ThreadState == System.Threading.ThreadState.Running)
+                // A thread that is still alive (running, sleeping or waiting) is aborted; one that
+                // has already finished is just dropped.
+                if (thread.IsAlive)
                 {
                     thread.Abort();
 
@@ -230,8 +230,12 @@ namespace Core.Web.Objects
             }
             if (command != null)
             {
-                // The result is written through Results without the lock.
-                Results[key] = command.Execute();
+                // The result is written under the lock.
+                var result = command.Execute();
+                lock (SyncRoot)
+                {
+                    results[key] = result;
+                }
             }
         }                
     }
