@@ -97,10 +97,9 @@ namespace Core.Web.Objects.Upload
             string destinationFileFinalPath;
             foreach (norteNia.BLL.Utilities.Images.ImageTypeDescriptor descriptor in imageTypes)
             {
-                // Each size runs the name through GenarateUniqueFileName again, so a size folder
-                // that already holds that name may end up with a file name that differs from the
-                // one returned.
-                destinationFileFinalPath = norteNia.BLL.Utilities.FileUtility.GenarateUniqueFileName(GetServerPath(sourceFileFinalShortName, descriptor));
+                // Each size is written under the shared short name; a file already holding that
+                // name in a size folder is replaced.
+                destinationFileFinalPath = GetServerPath(sourceFileFinalShortName, descriptor);
                 if (File.Exists(destinationFileFinalPath))
                 {
                     File.Delete(destinationFileFinalPath);
