@@ -12,6 +12,7 @@ using norteNia.BLL.Web;
 using norteNia.BLL.Web.UrlBuilding;
 using norteNia.DAL.BusinessObjects;
 using System;
+using System.Collections.Generic;
 using System.Web;
 
 namespace Core.Web.Objects.Utility
@@ -39,9 +40,17 @@ namespace Core.Web.Objects.Utility
 
 		public static void ValidateImagesEntityStorage(BaseEntityPage<ProductImage> imagesPage)
 		{
-			// Only a loaded Product is checked, even though image trails can also have a
-			// ProductKit as their parent.
-			ValidateChildrenEntityStorage<Product>(imagesPage);
+			// Image trails can have either a Product or a ProductKit as their parent; the nearest
+			// parent in the address tells which one is checked.
+			List<KeyValuePair<Type, int>> parents = imagesPage.UrlContext.ParentEntityIDs;
+			if (parents != null && parents.Count > 0 && parents[parents.Count - 1].Key == typeof(ProductKit))
+			{
+				ValidateChildrenEntityStorage<ProductKit>(imagesPage);
+			}
+			else
+			{
+				ValidateChildrenEntityStorage<Product>(imagesPage);
+			}
 		}
 
 		public static void ValidateFilesEntityStorage(BaseEntityPage<ProductFile> filesPage)
