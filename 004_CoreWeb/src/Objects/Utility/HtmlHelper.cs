@@ -61,9 +61,9 @@ namespace Core.Web.Objects.Utility
 					{
 						html.AddAttributes(getOptionAttributes(item));
 					}
-					// The value is HTML-encoded here before AddAttribute, which may encode it
-					// again. The option text is written with WriteEncodedText.
-					html.AddAttribute(HtmlTextWriterAttribute.Value, HttpUtility.HtmlEncode(itemValue));
+					// The value is HTML-encoded by AddAttribute. The option text is written with
+					// WriteEncodedText.
+					html.AddAttribute(HtmlTextWriterAttribute.Value, itemValue);
 					html.RenderBeginTag(HtmlTextWriterTag.Option);
 					html.WriteEncodedText(itemText);
 					html.RenderEndTag();
@@ -123,7 +123,7 @@ namespace Core.Web.Objects.Utility
 
 					if (assemblyPrice > 0)
 					{
-						RenderOrderAssemblyPriceRow(html, assemblyPrice, isExpanded, displayDiscount);
+						RenderOrderAssemblyPriceRow(html, assemblyPrice, isExpanded, displayDiscount, displaySubItems);
 					}
 
 					RenderOrderSubItems(html, item.SubItems, displayDiscount, displaySubItems, isExpanded);
@@ -146,11 +146,12 @@ namespace Core.Web.Objects.Utility
 		}
 
 		/// <summary>
-		/// The row is hidden unless the group is expanded. The empty first cell, the three-column
-		/// label and the trailing filler cells keep the cell count in line with item rows. The
-		/// extra cell appears only when the discount column is shown.
+		/// The row is hidden unless the group is expanded. The empty first cell (as in item rows,
+		/// only when sub-items are displayed), the three-column label and the trailing filler cells
+		/// keep the cell count in line with item rows. The extra cell appears only when the
+		/// discount column is shown.
 		/// </summary>
-		private void RenderOrderAssemblyPriceRow(HtmlTextWriter html, decimal price, bool isExpanded, bool displayDiscount)
+		private void RenderOrderAssemblyPriceRow(HtmlTextWriter html, decimal price, bool isExpanded, bool displayDiscount, bool displaySubItems)
 		{
 			StringBuilder builder = new StringBuilder(subitem);
 			if (!isExpanded)
@@ -161,11 +162,14 @@ namespace Core.Web.Objects.Utility
 			html.AddAttribute(HtmlTextWriterAttribute.Class, builder.ToString());
 			html.RenderBeginTag(HtmlTextWriterTag.Tr);
 
-			html.AddAttribute(HtmlTextWriterAttribute.Class, first);
-			html.RenderBeginTag(HtmlTextWriterTag.Td);
-			html.RenderBeginTag(HtmlTextWriterTag.Span);
-			html.RenderEndTag();
-			html.RenderEndTag();
+			if (displaySubItems)
+			{
+				html.AddAttribute(HtmlTextWriterAttribute.Class, first);
+				html.RenderBeginTag(HtmlTextWriterTag.Td);
+				html.RenderBeginTag(HtmlTextWriterTag.Span);
+				html.RenderEndTag();
+				html.RenderEndTag();
+			}
 
 			html.AddAttribute(HtmlTextWriterAttribute.Colspan, 3.ToString());
 			html.RenderBeginTag(HtmlTextWriterTag.Td);
@@ -249,7 +253,7 @@ namespace Core.Web.Objects.Utility
 
 					if (assemblyPrice > 0)
 					{
-						RenderBasketAssemblyPriceRow(html, assemblyPrice, isExpanded);
+						RenderBasketAssemblyPriceRow(html, assemblyPrice, isExpanded, displaySubItems);
 					}
 
 					RenderBasketSubItems(html, item.SubItems, displaySubItems, isExpanded, quantityID, deleteLink);
@@ -302,7 +306,7 @@ namespace Core.Web.Objects.Utility
 			html.RenderEndTag();
 		}
 
-		private void RenderBasketAssemblyPriceRow(HtmlTextWriter html, decimal price, bool isExpanded)
+		private void RenderBasketAssemblyPriceRow(HtmlTextWriter html, decimal price, bool isExpanded, bool displaySubItems)
 		{
 			StringBuilder builder = new StringBuilder(subitem);
 			if (!isExpanded)
@@ -313,11 +317,14 @@ namespace Core.Web.Objects.Utility
 			html.AddAttribute(HtmlTextWriterAttribute.Class, builder.ToString());
 			html.RenderBeginTag(HtmlTextWriterTag.Tr);
 
-			html.AddAttribute(HtmlTextWriterAttribute.Class, first);
-			html.RenderBeginTag(HtmlTextWriterTag.Td);
-			html.RenderBeginTag(HtmlTextWriterTag.Span);
-			html.RenderEndTag();
-			html.RenderEndTag();
+			if (displaySubItems)
+			{
+				html.AddAttribute(HtmlTextWriterAttribute.Class, first);
+				html.RenderBeginTag(HtmlTextWriterTag.Td);
+				html.RenderBeginTag(HtmlTextWriterTag.Span);
+				html.RenderEndTag();
+				html.RenderEndTag();
+			}
 
 			html.AddAttribute(HtmlTextWriterAttribute.Colspan, 3.ToString());
 			html.RenderBeginTag(HtmlTextWriterTag.Td);
