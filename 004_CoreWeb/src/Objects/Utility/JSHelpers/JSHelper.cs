@@ -135,13 +135,13 @@ namespace Core.Web.Objects.Utility.JSHelpers
 		}
 
 		/// <summary>
-		/// The window index is appended to the template itself before formatting, not to a script
+		/// The template is formatted as configured; the window index belongs only in a script
 		/// name. The error list is serialized to a JSON array.
 		/// </summary>
 		public static string ShowErrorMessage(string selector, string topElement, JQueryMessageArgs args, string[] errorMessages)
 		{
 			args.messageType = JQueryMessageArgs.Error;
-			return OnDomReady(string.Format(js.JQueryShowErrorMessageTemplate + GetWindowIndex(), selector, topElement, jsSerializer.Serialize(args), jsSerializer.Serialize(errorMessages)));
+			return OnDomReady(string.Format(js.JQueryShowErrorMessageTemplate, selector, topElement, jsSerializer.Serialize(args), jsSerializer.Serialize(errorMessages)));
 		}
 		public static string ShowErrorMessage(string selector, JQueryMessageArgs args, string[] errorMessages)
 		{
