@@ -50,7 +50,7 @@ namespace Core.Web.Objects.Utility
         /// </summary>
         public MenuSubItem GetSubItemByModule(Modules module)
         {
-            if (!ModuleIsVisible(module))
+            if (SecurityController.CurrentUser == null || !ModuleIsVisible(module))
                 return null;
             return Config<MenuConfig>.Current.MenuSubItems.FirstOrDefault(m => m.Module == module);
         }
