@@ -181,8 +181,9 @@ namespace Core.Web
         }
 
         /// <summary>
-        /// Never true on postback, so choices made in earlier postbacks survive. A plain request
-        /// rebuilds the assembly when there is none or it belongs to another kit.
+        /// On postback true only when the stored assembly belongs to another kit, so choices made in
+        /// earlier postbacks survive. A plain request rebuilds the assembly when there is none or it
+        /// belongs to another kit.
         /// </summary>
         bool ShouldBuildAssembly
         {
@@ -190,7 +191,7 @@ namespace Core.Web
             {
                 bool shouldBuildAssembly = false;
 
-                if (IsPostBack)
+                if (IsPostBack && (CurrentAssembly == null || CurrentAssembly.Kit == null || CurrentAssembly.Kit.ProductKitID == CurrentKit.ProductKitID))
                 {
                     return false;
                 }
