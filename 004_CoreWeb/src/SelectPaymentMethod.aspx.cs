@@ -111,7 +111,7 @@ namespace Core.Web
 
 			if (!String.IsNullOrEmpty(paymentMethodIDString) && Int32.TryParse(paymentMethodIDString, out paymentMethodID))
 			{
-				paymentType = Factory<PaymentType>.Current.GetByID(paymentMethodID);
+				paymentType = PaymentTypeService.Instance.GetUserEnabledPaymentTypes(this.CurrentCustomer != null && this.CurrentCustomer.HasAccount).FindAll(ChronoPayFilter).Find(p => p.PaymentTypeID == paymentMethodID);
 			}
 
 			if (paymentType != null)
