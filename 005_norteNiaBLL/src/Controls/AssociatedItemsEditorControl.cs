@@ -102,9 +102,10 @@ namespace norteNia.BLL.Controls
             Set<RelatedEntityType> linksToCreate = selectedRelatedEntities.Difference(displayedRelatedEntities);
             Set<RelatedEntityType> linksToDelete = displayedRelatedEntities.Difference(selectedRelatedEntities);
 
-            // Example: 3 linked and shown, 2 newly ticked, 1 unticked gives 3 + 2 - 1 = 4 links
+            // Example: 3 linked in total, 2 newly ticked, 1 unticked gives 3 + 2 - 1 = 4 links
             // after saving, checked against the limit before anything is written.
-            int itemsCount = displayedRelatedEntities.Count + linksToCreate.Count - linksToDelete.Count;
+            int existingLinksCount = Factory<RelatedEntityType>.Current.GetCount(GetRelatedEntitiesCriterion(null));
+            int itemsCount = existingLinksCount + linksToCreate.Count - linksToDelete.Count;
             if (MaxRelatedItemsCount.HasValue && itemsCount > MaxRelatedItemsCount)
             {
                 // The whole save is refused when over the limit, so no link is added or removed.
