@@ -58,6 +58,9 @@ namespace norteNia.BLL.Controls
             base.OnInit(e);
             // Pages that are not breadcrumb sources hide the control.
             source = Page as IBreadCrumbsSource;
+            IBreadCrumbsRenderer defaultBreadCrumbsRenderer = defaultRenderer as IBreadCrumbsRenderer;
+            if (defaultBreadCrumbsRenderer != null)
+                defaultBreadCrumbsRenderer.Source = source;
             this.Visible = source != null;
         }
     }
