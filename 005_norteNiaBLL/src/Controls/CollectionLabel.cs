@@ -130,8 +130,8 @@ namespace norteNia.BLL.Controls
             foreach (T item in items)
             {
                 // Each value is HTML-encoded, because a Label writes its Text without encoding. A
-                // null property value throws here.
-                relatedItemsTextBuilder.Append(HttpUtility.HtmlEncode(item.GetProperty(propertyName).ToString()));
+                // null property value is shown as empty text.
+                relatedItemsTextBuilder.Append(HttpUtility.HtmlEncode(Convert.ToString(item.GetProperty(propertyName))));
                 relatedItemsTextBuilder.Append(delim);
             }
             // Drops the trailing delimiter; the empty case returned earlier, so there is always
