@@ -93,7 +93,7 @@ namespace norteNia.BLL.Controls
                     ClientScriptManager.RegisterStartUpScript("notes", "alert('No matching items found.');");
             }
             else
-                ClientScriptManager.RegisterStartUpScript("notes", string.Format("alert('{0}');", fetchedResults.Description));
+                ClientScriptManager.RegisterStartUpScript("notes", string.Format("alert('{0}');", System.Web.HttpUtility.JavaScriptStringEncode(fetchedResults.Description)));
         }
 
         protected override void OnInit(EventArgs e)
