@@ -130,7 +130,7 @@ namespace norteNia.BLL.Security
             {
                 formsUser = FormsAuthentication.Decrypt(cookie.Value);
             }
-            if (formsUser != null)
+            if (formsUser != null && !formsUser.Expired)
             {
                 // The ticket's user data holds the account hash, so credentials are checked again
                 // on every request.
