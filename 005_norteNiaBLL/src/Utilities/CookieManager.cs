@@ -39,9 +39,10 @@ namespace norteNia.BLL.Utilities
         /// <param name="paramName">Cookie name.</param>
         public static void Remove(string paramName)
         {
-            // This only drops the cookie from the outgoing response; a cookie already in the
-            // browser stays there.
+            // This drops the cookie from the outgoing response and sends an expired copy, so a
+            // cookie already in the browser is discarded too.
             HttpContext.Current.Response.Cookies.Remove(paramName);
+            HttpContext.Current.Response.Cookies.Add(new HttpCookie(paramName) { Expires = System.DateTime.Now.AddDays(-1) });
         }
     }
 }
