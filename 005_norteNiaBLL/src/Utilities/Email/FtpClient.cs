@@ -57,7 +57,7 @@ namespace norteNia.BLL.Utilities.Email
             StringBuilder lpBuffer, int nSize, string[] Arguments);
 
         [DllImport("wininet.dll")]
-        protected static extern bool InternetGetLastResponseInfo(int errorCode, StringBuilder messageBuilder, int builderSize);
+        protected static extern bool InternetGetLastResponseInfo(ref int errorCode, StringBuilder messageBuilder, ref int builderSize);
 
         /// <summary>
         /// Constructor, initializes connection & credentials
@@ -272,7 +272,8 @@ namespace norteNia.BLL.Utilities.Email
             }
             else
             {
-                success = InternetGetLastResponseInfo(errorCode, messageBuilder, messageBuilder.Capacity);
+                int builderSize = messageBuilder.Capacity;
+                success = InternetGetLastResponseInfo(ref errorCode, messageBuilder, ref builderSize);
             }
             if (success)
             {
