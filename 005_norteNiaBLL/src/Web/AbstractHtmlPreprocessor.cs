@@ -22,12 +22,12 @@ namespace norteNia.BLL.Web
         /// Expects a name="value" pair, where the value is greedy and runs to the last quote in the
         /// tag text.
         /// </summary>
-        private readonly Regex attributePattern = new Regex("(<?name>\\w+)=\"(<?value>.*)\"");
+        private readonly Regex attributePattern = new Regex("(?<name>\\w+)=\"(?<value>.*)\"");
         private readonly Regex languagePattern = new Regex("language=\"\\w*\"\\s*");
         private readonly Regex namePattern = new Regex("name=\"\\w*\"\\s*");
         /// <summary>
-        /// Runs of two or more whitespace chars are removed entirely, not collapsed: "a   b"
-        /// becomes "ab", while "a b" is left as is.
+        /// Runs of two or more whitespace chars are collapsed to a single space: "a   b"
+        /// becomes "a b", while "a b" is left as is.
         /// </summary>
         private readonly Regex redudantSpacesPattern = new Regex(@"[\s\t]{2,}");
         private readonly Regex betweenTagsContent = new Regex("(?<=>)[^<]*?(?=<)", RegexOptions.Multiline);
@@ -287,7 +287,11 @@ namespace norteNia.BLL.Web
             // Rebuilt attributes follow the dictionary's enumeration order.
             foreach (KeyValuePair<string, string> pair in attributes)
             {
-                resultString.Append(" " + pair.Key + pair.Value);
+                resultString.Append(" " + pair.Key + "=\"" + pair.Value + "\"");
+            }
+            if (properties.EndsWith("/"))
+            {
+                resultString.Append("/");
             }
             return resultString.ToString();
         }
@@ -327,7 +331,7 @@ namespace norteNia.BLL.Web
                 }
 
                 StringBuilder content = new StringBuilder();
-                // Content is buffered up to the next '<' and then stripped of whitespace runs.
+                // Content is buffered up to the next '<' and then has whitespace runs collapsed.
                 // Without optimize, the next ScanForATagName copies the content unchanged.
                 while (html[index] != '<')
                 {
@@ -347,7 +351,7 @@ namespace norteNia.BLL.Web
         /// <returns>Result.</returns>
         private string RemoveRedundantSpaces(string text)
         {
-            return redudantSpacesPattern.Replace(text, string.Empty);
+            return redudantSpacesPattern.Replace(text, " ");
         }
 
         /// <summary>
