@@ -494,6 +494,10 @@ namespace norteNia.BLL.Web
                 Session.Add(viewStateKey, viewState);
                 ((IScriptManager)this).RegisterHiddenField("__VIEWSTATE_KEY", viewStateKey);
             }
+            else
+            {
+                base.SavePageStateToPersistenceMedium(viewState);
+            }
         }
 
         protected override object LoadPageStateFromPersistenceMedium()
