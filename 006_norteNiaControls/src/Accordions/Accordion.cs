@@ -167,11 +167,12 @@ namespace norteNia.Controls.Accordions
         private void LoadItemsState(NameValueCollection requestForm)
         {
             int itemIndex;
-            // Missing or non-numeric posted values, and the "not chosen" value (default -1), all
-            // clear the selection. Other values outside the item range throw.
+            // Missing or non-numeric posted values, the "not chosen" value (default -1), and other
+            // values outside the item range all clear the selection.
             if (int.TryParse(requestForm[ActiveItemIndexHiddenFieldName], out itemIndex))
             {
-                if (itemIndex != Config<AccordionConfig>.Current.ActiveItemNotChosenIndexValue)
+                if (itemIndex != Config<AccordionConfig>.Current.ActiveItemNotChosenIndexValue
+                    && itemIndex >= 0 && itemIndex < items.Count)
                 {
                     ActiveItemIndex = itemIndex;
                 }
