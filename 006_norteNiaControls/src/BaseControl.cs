@@ -35,10 +35,11 @@ namespace norteNia.Controls
         protected norteNia.Core.Constants.Messages messages = Config<norteNia.Core.Constants.Messages>.Current;
 
         /// <summary>
-        /// Handlers added before a script manager is known wait here; the ClientScriptManager
+        /// Handlers added before a script manager is known end up here; the ClientScriptManager
         /// setter hands them all over when one is assigned.
         /// </summary>
         private readonly List<SuspendedEventHandler> handlers = new List<SuspendedEventHandler>();
+        private readonly List<Func<SuspendedEventHandler>> pendingHandlers = new List<Func<SuspendedEventHandler>>();
         private bool? isValid = null;
         private readonly List<string> controlStateFields = new List<string>();
         /// <summary>
@@ -64,6 +65,11 @@ namespace norteNia.Controls
                 clientScriptManager = value;
                 if (clientScriptManager != null)
                 {
+                    foreach (Func<SuspendedEventHandler> pending in pendingHandlers)
+                    {
+                        handlers.Add(pending());
+                    }
+                    pendingHandlers.Clear();
                     foreach (SuspendedEventHandler handler in handlers)
                     {
                         clientScriptManager.AddHandler(handler);
@@ -338,7 +344,7 @@ namespace norteNia.Controls
                 this.ClientScriptManager.AddHandler(ClientID + actionPattern, handler, lifeCycleEvent);
                 return;
             }
-            handlers.Add(new SuspendedEventHandler((ClientID + actionPattern).ToLower(), lifeCycleEvent, handler));
+            pendingHandlers.Add(() => new SuspendedEventHandler((ClientID + actionPattern).ToLower(), lifeCycleEvent, handler));
         }
 
         #endregion
