@@ -123,9 +123,17 @@ namespace norteNia.Controls.Collections
             {
                 columns = value;
                 selectColumns.Clear();
+                selectColumnsProperties.Clear();
                 // The primary key is always selected first, because rows are matched by
                 // PrimaryKeyValue for selection, editing and deletion.
                 selectColumns.Add(EntityInfo<T>.Current[EntityInfo<T>.Current.PrimaryKey.PropertyName].GetSelectColumn());
+                foreach (var inputColumn in inputRowMap.Values)
+                {
+                    foreach (var property in inputColumn.SelectColumnsProperties)
+                    {
+                        AddSelectColumnByProperty(property);
+                    }
+                }
                 foreach (var column in columns)
                 {
                     column.PropertyMapping = EntityInfo<T>.Current;
