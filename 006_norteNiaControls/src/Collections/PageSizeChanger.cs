@@ -155,7 +155,7 @@ namespace norteNia.Controls.Collections
             pageSize.ControlPermission = PermissionTypes.Full;
             pageSize.Attributes[js.ChangeEvent] = GetPostBackEventReference(actions.ChangePageSize);
             // Hidden when the list is empty; FieldView then returns an empty string too.
-            pageSize.Visible = PageableControl.Count > 0;
+            pageSize.Visible = PageableControl != null && PageableControl.Count > 0;
         }
     }
 }
