@@ -769,6 +769,10 @@ namespace norteNia.Controls.Collections
             // Deleting one row reuses the bulk path: the selection is replaced by this single item
             // before DeleteSelectedItems runs.
             SelectedItems.Clear();
+            foreach (TreeViewNodeState state in TreeState.Values)
+            {
+                state.IsChecked = false;
+            }
 
             // Throws if TreeState has no entry for this id, which is the case when no state input
             // for it was posted on this request.
