@@ -39,7 +39,7 @@ namespace norteNia.Controls.Inputs {
 			// only the input is disabled, the control still renders.
 			if ( ControlPermission < minimalPermisionLevel ) {
 				InputAttributes[ "disabled" ] = "disabled";
-				
+				Enabled = false;
 			}
 		}
 
