@@ -247,10 +247,9 @@ namespace norteNia.Controls.Inputs
 						text = propValue.ToString();
 					}
 				}
-				else
+				else if (value != null)
 				{
-					// This branch is also reached for a null value or an empty string, and
-					// ToString on null throws.
+					// This branch is also reached for an empty string.
 					text = value.ToString();
 				}
 			}
