@@ -54,12 +54,13 @@ namespace norteNia.Controls.Inputs
                 // Built on first read only. Later reads return the same instance.
                 if (titleList == null)
                 {
-                    titleList = new ListItemCollection();
-                    titleList.Add("Dr");
-                    titleList.Add("Miss");
-                    titleList.Add("Mr");
-                    titleList.Add("Mrs");
-                    titleList.Add("Ms");
+                    ListItemCollection list = new ListItemCollection();
+                    list.Add("Dr");
+                    list.Add("Miss");
+                    list.Add("Mr");
+                    list.Add("Mrs");
+                    list.Add("Ms");
+                    titleList = list;
                 }
                 return titleList;
             }
