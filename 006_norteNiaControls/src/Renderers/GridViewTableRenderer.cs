@@ -505,6 +505,8 @@ namespace norteNia.Controls.Renderers
         private SaveActionColumn GetSaveActionColumn()
         {
             SaveActionColumn saveColumn;
+            if (Grid.ActionColumns == null)
+                return null;
             foreach (ActionColumn column in Grid.ActionColumns)
             {
                 saveColumn = column as SaveActionColumn;
