@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Web.UI;
 
 using norteNia.Controls.Renderers;
@@ -49,7 +50,7 @@ namespace norteNia.Controls.Tabs
             var madeActive = false;
             // ActiveItem is read only when an index is stored. A disabled or missing choice moves
             // to the first enabled item.
-            if (ActiveItemIndex == null || !ActiveItem.Enabled)
+            if (ActiveItem == null || !ActiveItem.Enabled)
                 madeActive = MakeEnabledItemActive();
             // A successful MakeEnabledItemActive already set the flags through the ActiveItemIndex
             // setter. With no enabled item, the stored index is still applied.
@@ -73,7 +74,7 @@ namespace norteNia.Controls.Tabs
         {
             get
             {
-                if (ActiveItemIndex != null)
+                if (ActiveItemIndex != null && Items.Count > 0)
                 {
                     var activeItemIndex = ActiveItemIndex.Value;
                 // An index past the end falls back to the first item, so with three items a stored
@@ -158,8 +159,8 @@ namespace norteNia.Controls.Tabs
         IList ITabContainer.Items
         {
             get { return Items; }
-            // A list of any other type is stored as null.
-            set { Items = value as List<ITabItem>; }
+            // A list of any other type is copied into a new list of tab items.
+            set { Items = value as List<ITabItem> ?? (value == null ? null : value.Cast<ITabItem>().ToList()); }
         }
 
         ITabItem ITabContainer.ActiveItem
