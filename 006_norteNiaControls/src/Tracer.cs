@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using norteNia.Core.Logging;
@@ -138,7 +139,7 @@ namespace norteNia.Controls
 					writer.RenderEndTag();
 
 					writer.RenderBeginTag(HtmlTextWriterTag.Td);
-					writer.Write(data.RenderedMessage);
+					writer.Write(HttpUtility.HtmlEncode(data.RenderedMessage));
 					writer.RenderEndTag();
 
 					writer.RenderEndTag();
