@@ -118,7 +118,7 @@ namespace norteNia.Core.Commands
 
         /// <summary>
         /// Undoes commands backward from the last run one until the node whose value equals
-        /// rollbackPoint. That node is left executed and becomes the cursor.
+        /// rollbackPoint. That node is left executed and the node after it becomes the cursor.
         /// </summary>
         public virtual void RollbackTo(T rollbackPoint)
         {
@@ -141,6 +141,8 @@ namespace norteNia.Core.Commands
                 // first command.
                 if (FirstCommandToExecute == null)
                     FirstCommandToExecute = Commands.First;
+                else
+                    FirstCommandToExecute = FirstCommandToExecute.Next;
             }
         }
 
