@@ -130,10 +130,14 @@ namespace norteNia.Core.Config
                         
             // Foreach child section
             string sectioName;
-            // Every child node is handled, including comments and whitespace nodes, so any
-            // non-element child reaches the unknown-section branch and throws.
+            // Only element children are handled; comments and other non-element nodes are
+            // skipped.
             foreach (XmlNode node in section.ChildNodes)
             {
+                if (node.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
                 // Names are lower-cased so that element case in the file does not matter. Because
                 // Hashtable.Add throws on a duplicate key, two children with the same name
                 // differing only in case make the section fail.
