@@ -94,9 +94,12 @@ namespace norteNia.Core.Config.Constants.Providers
                 }
                 else
                 {
-                    // A missing or unreadable file is overwritten with the current in-memory
-                    // values, which act as the defaults.
-                    this.WriteConfig(configXmlSerializer, inputConfig);
+                    // A missing file is written with the current in-memory values, which act as
+                    // the defaults. An unreadable file is left as it is.
+                    if (!File.Exists(this.configPath))
+                    {
+                        this.WriteConfig(configXmlSerializer, inputConfig);
+                    }
                     result = inputConfig;
                 }
 
@@ -143,7 +146,7 @@ namespace norteNia.Core.Config.Constants.Providers
                     try
                     {
                         // Deserialization errors are caught and logged, so a corrupt file yields
-                        // null. RefreshConfig then overwrites the file with defaults.
+                        // null. RefreshConfig then keeps the current in-memory values.
                         result = serializer.Deserialize(reader) as IConfig;
                         if (result != null)
                         {
