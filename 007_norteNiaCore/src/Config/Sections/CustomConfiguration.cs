@@ -68,6 +68,10 @@ namespace norteNia.Core.Config.Sections
             // Foreach child node fill corresponding value in configuration data table
             foreach (XmlNode item in customNode.ChildNodes)
             {
+                if (item.NodeType == XmlNodeType.Comment)
+                {
+                    continue;
+                }
                 // An element with one text child is accepted. An element with a single child
                 // element is also let through, and its InnerText is stored.
                 if (item.ChildNodes.Count > 1)
@@ -80,8 +84,7 @@ namespace norteNia.Core.Config.Sections
                 this.items.Add(item.LocalName.ToLower(), item.InnerText);
             }
 
-            // Comment nodes under the section are also enumerated, and each is stored under its
-            // LocalName with its text.
+            // Comment nodes under the section are also enumerated, and each is skipped.
             return this;
         } 
     }
