@@ -59,9 +59,9 @@ namespace norteNia.Core.Config.Sections
             {
                 try
                 {
-                    // Type.GetType(string) returns null for an unknown type rather than throwing.
-                    // The catch fires only for malformed names or load failures.
-                    this.FormatProviderType = Type.GetType(database.FormatProvider.TypeName);                
+                    // Type.GetType(string, true) throws for an unknown type rather than returning null.
+                    // The catch fires for unknown types, malformed names or load failures.
+                    this.FormatProviderType = Type.GetType(database.FormatProvider.TypeName, true);                
                 }
                 catch (Exception ex)
                 {
@@ -78,7 +78,7 @@ namespace norteNia.Core.Config.Sections
                 {
                     // The setter is public, so a caller can replace a resolved type after
                     // construction.
-                    this.SqlAdapterType = Type.GetType(database.SqlAdapter.TypeName);    
+                    this.SqlAdapterType = Type.GetType(database.SqlAdapter.TypeName, true);    
                 }
                 catch (Exception ex)
                 {
@@ -93,7 +93,7 @@ namespace norteNia.Core.Config.Sections
                 {
                     // With no element present, the type stays null. Callers must handle the
                     // default being absent.
-                    this.DatabaseFactoryType = Type.GetType(database.DatabaseFactory.TypeName);
+                    this.DatabaseFactoryType = Type.GetType(database.DatabaseFactory.TypeName, true);
                 }
                 catch (Exception ex)
                 {
