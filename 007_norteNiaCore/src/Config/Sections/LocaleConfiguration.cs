@@ -48,9 +48,9 @@ namespace norteNia.Core.Config.Sections
             {
                 try
                 {
-                    // A null result, meaning the type was not found, is stored silently. Only load
-                    // errors reach the catch.
-                    this.formatProviderType = Type.GetType(localeNode.FormatProvider.TypeName);
+                    // A type that cannot be found raises an exception, so it reaches the catch
+                    // together with load errors.
+                    this.formatProviderType = Type.GetType(localeNode.FormatProvider.TypeName, true);
                 }
                 catch (Exception ex)
                 {
