@@ -32,9 +32,9 @@ namespace norteNia.Core.Config.Sections
             {
                 try
                 {
-                    // An absent element leaves the type null. An unknown type name also gives
-                    // null, because GetType returns null.
-                    this.permissionServiceFactoryType = Type.GetType(node.PermissionServiceFactory.TypeName);
+                    // An absent element leaves the type null. An unknown type name throws,
+                    // because GetType is asked to throw on failure.
+                    this.permissionServiceFactoryType = Type.GetType(node.PermissionServiceFactory.TypeName, true);
                 }
                 catch (Exception ex)
                 {
