@@ -37,9 +37,9 @@ namespace norteNia.Core.Config.Sections
             {
                 try
                 {
-                    // As in the other sections, an unresolvable name gives a null type rather than
-                    // an exception.
-                    this.htmlPreprocessorType = Type.GetType(node.HtmlPreprocessor.TypeName);
+                    // An unresolvable name raises an exception, reported below as a configuration
+                    // error.
+                    this.htmlPreprocessorType = Type.GetType(node.HtmlPreprocessor.TypeName, true);
                 }
                 catch (Exception ex)
                 {
