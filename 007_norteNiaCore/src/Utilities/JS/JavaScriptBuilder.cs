@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using norteNia.Core.Extension;
 using norteNia.Core.Utilities.JS.Serializers;
 
@@ -46,7 +48,7 @@ namespace norteNia.Core.Utilities.JS {
                 value = value.Replace("\r", @"\r");
                 value = value.Replace("\n", @"\n");
                 value = value.Replace("\t", @"\t");
-                value = value.Replace(@"</script>", @"</'+'script>");
+                value = Regex.Replace(value, @"</script>", @"</'+'script>", RegexOptions.IgnoreCase);
             }
             return value.NullSafe();
         }
@@ -91,7 +93,7 @@ namespace norteNia.Core.Utilities.JS {
                     } else if (this.Serializers.ContainsKey(objType)) {
                         this.Serializers[objType].Append(this, item);
                     } else {
-                        js.Append(item);
+                        js.Append(item is double || item is float || item is decimal ? Convert.ToString(item, CultureInfo.InvariantCulture) : item);
                     }
                 }
             } else {
