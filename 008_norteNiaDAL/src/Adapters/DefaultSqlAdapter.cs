@@ -199,9 +199,11 @@ namespace norteNia.DAL.Adapters
             StringBuilder sql = new StringBuilder ();
             sql.AppendFormat ("{0} {1}", Config<SqlConstants>.Current.Execute, query.StoredProcedureName);
             // Arguments are appended as their text with no quoting or escaping, separated by
-            // spaces.
+            // commas.
+            bool firstArgument = true;
             foreach (object argument in query.Arguments) {
-                sql.AppendFormat (" {0}", argument);
+                sql.AppendFormat (firstArgument ? " {0}" : ", {0}", argument);
+                firstArgument = false;
             }
             return sql.ToString ();
         }
@@ -529,7 +531,7 @@ namespace norteNia.DAL.Adapters
             // Joins are kept by default; only with OptimizeJoins and explicit columns is a join
             // dropped when no selected or filter column depends on it.
             bool flag = true;
-            if (ConfigurationContainer.Current.Database.OptimizeJoins && query.Columns != null) {
+            if (ConfigurationContainer.Current.Database.OptimizeJoins && query.Columns != null && query.Columns.Count > 0) {
                 flag = false;
                 foreach (IColumn column in query.Columns) {
                     if (foreignKey.Dependencies.Contains (column)) {
