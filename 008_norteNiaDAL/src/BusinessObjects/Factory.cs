@@ -405,7 +405,8 @@ namespace norteNia.DAL.BusinessObjects
             {
                 if (query.Columns == null)
                 {
-                    query.Columns = new List<IColumn>();
+                    // A null list already selects every column.
+                    return;
                 }
                 else
                 {
@@ -473,7 +474,7 @@ namespace norteNia.DAL.BusinessObjects
             // i counts only matching rows, so StartIndex skips matches, not fetched rows. For
             // example, StartIndex 10 with MaxCount 5 returns matches 11 to 15.
             int i = 0; 
-            foreach (T item in items.ToArray())
+            foreach (T item in Factory<T>.Sort(items, query.Order).ToArray())
             {
                 bool ok = true;
                 if (predicate != null)
@@ -497,9 +498,9 @@ namespace norteNia.DAL.BusinessObjects
             query.StartIndex = startIndex;
             query.Where = predicate;
             query.Columns = columns;
-            // The sort runs after paging, so for encrypted orders a page holds rows in database
-            // order, sorted only within that page.
-            return Factory<T>.Sort(result, query.Order);
+            // The sort runs before paging, so for encrypted orders a page holds the rows of the
+            // fully sorted result.
+            return result;
         }
 
         /// <summary>
