@@ -97,8 +97,12 @@ namespace norteNia.DAL.Constants
         {
             if (!String.IsNullOrEmpty(inputData))
             {                
-                EnsureKey();
-                ICryptoTransform transformator = cryptoAlgorithmProvider.CreateEncryptor();
+                ICryptoTransform transformator;
+                lock (syncRoot)
+                {
+                    EnsureKey();
+                    transformator = cryptoAlgorithmProvider.CreateEncryptor();
+                }
                 Byte[] inputBytes = Encoding.UTF8.GetBytes(inputData);
                 Byte[] outputBytes = transformator.TransformFinalBlock(inputBytes, 0, inputBytes.Length);
                 return Convert.ToBase64String(outputBytes);
@@ -114,8 +118,12 @@ namespace norteNia.DAL.Constants
             if (!String.IsNullOrEmpty(encryptedData))
             {
                 String inputData;
-                EnsureKey();
-                ICryptoTransform transformator = cryptoAlgorithmProvider.CreateDecryptor();
+                ICryptoTransform transformator;
+                lock (syncRoot)
+                {
+                    EnsureKey();
+                    transformator = cryptoAlgorithmProvider.CreateDecryptor();
+                }
                 try
                 {
                     Byte[] inputBytes = Convert.FromBase64String(encryptedData);
