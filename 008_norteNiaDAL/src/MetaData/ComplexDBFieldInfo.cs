@@ -117,6 +117,7 @@ namespace norteNia.DAL.MetaData
             // A type already on the current path stops recursion into its relations, which
             // prevents endless descent through cyclic references. The type is removed afterwards
             // so that sibling branches can still expand it.
+            bool addedType = false;
             if (types.Contains(PropertyType))
             {
                 parseInnerProperties = false;
@@ -124,6 +125,7 @@ namespace norteNia.DAL.MetaData
             else
             {
                 types.Add(PropertyType);
+                addedType = true;
             }
             if(!ArrayUtility.IsNullOrEmpty(properties))
             {
@@ -136,7 +138,7 @@ namespace norteNia.DAL.MetaData
                     f.AddMetaInfo(PropertyName, metaDataIndex, types, foreignKeys);
                 }
             }
-            if (types.Contains(PropertyType))
+            if (addedType)
             {
                 types.Remove(PropertyType);
             }
@@ -153,9 +155,9 @@ namespace norteNia.DAL.MetaData
 
         public override void AddInsertColumn(MetaData.IPropertyMapping mapping, norteNia.DAL.BusinessObjects.IBusinessObject item, System.Collections.Generic.List<string> columns, System.Collections.Generic.List<string> values)
         {
-            // && binds tighter than ||, so AllowNulls adds the column even when the table differs
-            // or the related key is null.
-            if (Table.TableName.Equals(mapping.Table.TableName) && mapping.GetPropertyValue(item, PrimaryKeyPropertyName) != null || AllowNulls)
+            // Only the field's own table takes the column; AllowNulls adds it even when the
+            // related key is null.
+            if (Table.TableName.Equals(mapping.Table.TableName) && (mapping.GetPropertyValue(item, PrimaryKeyPropertyName) != null || AllowNulls))
             {
                 columns.Add(PropertyName);
                 values.Add(PrimaryKeyPropertyName);    
