@@ -31,7 +31,10 @@ namespace norteNia.DAL.MetaData
                     if (current == null)
                     {
                         current = new EntityInfo<T>();
-                        cache[typeof(T)] = current;
+                        lock (cache)
+                        {
+                            cache[typeof(T)] = current;
+                        }
                     }
                     return current;
                 }
