@@ -27,8 +27,9 @@ namespace norteNia.DAL.Model
         public override int Compare(TreeNode<T> x, TreeNode<T> y)
         {
             if (String.IsNullOrEmpty(propertyName) || (x == null && y == null)) { return 0; }
-            // A null x sorts after anything; a null y is not handled and its Value is read.
+            // A null node sorts after anything.
             if (x == null) { return 1; }
+            if (y == null) { return -1; }
 
             object valueX, valueY;
 
@@ -37,7 +38,7 @@ namespace norteNia.DAL.Model
             T temp1 = y.Value;
             valueY = temp1.GetProperty(propertyName);
 
-            return valueX.ToString().CompareTo(valueY.ToString());
+            return (valueX == null ? String.Empty : valueX.ToString()).CompareTo(valueY == null ? String.Empty : valueY.ToString());
         }
     }
 }
