@@ -45,12 +45,16 @@ namespace norteNia.DAL.Queries.Expressions
 
             int leftInt;
             int rightInt;
-            // Tried from narrowest to widest type; the int product is unchecked, so 100000 *
-            // 100000 wraps to 1410065408.
+            // Tried from narrowest to widest type; an int product outside the int range
+            // falls through to the decimal product.
             if (Int32.TryParse(leftValueString, out leftInt)
                 && Int32.TryParse(rightValueString, out rightInt))
             {
-                return leftInt * rightInt;
+                long product = (long)leftInt * rightInt;
+                if (product >= Int32.MinValue && product <= Int32.MaxValue)
+                {
+                    return (int)product;
+                }
             }
 
             decimal leftDecimal;
