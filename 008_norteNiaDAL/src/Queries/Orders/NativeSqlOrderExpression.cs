@@ -35,13 +35,7 @@ namespace norteNia.DAL.Queries.Orders
         /// <returns></returns>
         public IOrderExpression Add(IOrderExpression order)
         {
-            if (order is OrderExpression)
-            {
-                // Delegating to OrderExpression.Add appends this after its existing entries, so
-                // here this fragment sorts last.
-                return (order as OrderExpression).Add(this);
-            }
-            // Otherwise this fragment comes first and the given order second.
+            // This fragment comes first and the given order second.
             return new OrderExpression(this).Add(order);
         }
 
