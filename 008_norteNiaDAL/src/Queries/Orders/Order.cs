@@ -144,16 +144,8 @@ namespace norteNia.DAL.Queries.Orders
             IOrderExpression resultOrder;
             if (order != null)
             {
-                if (order is OrderExpression)
-                {
-                    // Appends this to the end of an existing list, so the argument's entries sort
-                    // before this one.
-                    resultOrder= (order as OrderExpression).Add(this);
-                }
-                else
-                {
-                    resultOrder= new OrderExpression(this).Add(order);
-                }
+                // This comes first, followed by the given order.
+                resultOrder= new OrderExpression(this).Add(order);
             }
             else
             {
