@@ -318,7 +318,7 @@ namespace norteNia.ExtendedControls.Inputs
                 {
                     Input.Clear();
                 }
-                Session[ItemSessionKey] = new List<object> { propertyValue };
+                Session[ItemSessionKey] = propertyValue != null ? new List<object> { propertyValue } : new List<object>();
             }
         }
 
