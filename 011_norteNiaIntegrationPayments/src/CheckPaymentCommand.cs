@@ -87,16 +87,21 @@ namespace norteNia.Integration.Payments
         
 
         /// <summary>
-        /// Requires Order and Order.Customer to be non-null, because the start message reads the
-        /// profile number.
+        /// When an Order is found, Order.Customer must be non-null, because the start message reads
+        /// the profile number.
         /// </summary>
         protected virtual void InitializeLogger()
         {
             Logger = LogManager.GetLogger("Payment");
-            Logger.Info(String.Format(StartMessageTemplate, 
-                                      Order.OrderID,
-                                      Order.Customer.ProfileNumber,
-                                      PaymentMethod));
+            IOrder currentOrder = Order;
+
+            if (currentOrder != null)
+            {
+                Logger.Info(String.Format(StartMessageTemplate, 
+                                          currentOrder.OrderID,
+                                          currentOrder.Customer.ProfileNumber,
+                                          PaymentMethod));
+            }
         }
 
         /// <summary>
@@ -142,9 +147,11 @@ namespace norteNia.Integration.Payments
             }
             else
             {
+                IOrder currentOrder = Order;
+
                 Logger.Info(String.Format(ErrorResultMessageTemplate,
-                                          Order.OrderID,
-                                          Order.Customer.ProfileNumber,
+                                          currentOrder != null ? (object)currentOrder.OrderID : null,
+                                          currentOrder != null ? (object)currentOrder.Customer.ProfileNumber : null,
                                           PaymentMethod,
                                           result.Description));
             }
