@@ -233,7 +233,7 @@ namespace norteNia.Integration.Payments
         ///<p>1 - Force checks and proceed with the transaction regardless of the results.</p>
         ///<p>2 - Do not check the AVS/CV2 data for this transaction, even if fraud screening rules have been enabled.</p>
         ///</summary>
-        public string ProtXCryptApplyAVSCV2ParamName = "ContactFax";
+        public string ProtXCryptApplyAVSCV2ParamName = "ApplyAVSCV2";
 
         ///<summary>
         ///Param name that allows vendors to control the use to 3D-Secure for each individual transaction</p>
