@@ -23,6 +23,9 @@ namespace norteNia.Integration.SwfUpload.Model
 
         private PermissionTypes minimalPermissionLevel = PermissionTypes.Read;
 
+        private static readonly object ticksLock = new object();
+        private static long lastTicks;
+
         #endregion
 
         #region Properties
@@ -90,7 +93,13 @@ namespace norteNia.Integration.SwfUpload.Model
 
         public virtual string GenerateUniqueFileName(string fileName)
         {
-            string name = string.Format(FileNameTemplate, DateTime.Now.Ticks, Path.GetExtension(fileName));
+            long ticks;
+            lock (ticksLock)
+            {
+                ticks = Math.Max(DateTime.Now.Ticks, lastTicks + 1);
+                lastTicks = ticks;
+            }
+            string name = string.Format(FileNameTemplate, ticks, Path.GetExtension(fileName));
 
             return GetFullPath(name);
 
@@ -165,6 +174,11 @@ namespace norteNia.Integration.SwfUpload.Model
                     }
                     break;
                 }
+            }
+
+            if (HttpContext.Current != null)
+            {
+                result.Url = WebUtility.GetUrl(result.Path, HttpContext.Current);
             }
 
             return result;
