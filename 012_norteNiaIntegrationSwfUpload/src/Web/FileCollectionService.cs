@@ -199,7 +199,10 @@ namespace norteNia.Integration.SwfUpload.Web
                         {
                             file.IsMain = true;
                             result = successDeleteActionResult;
-                            break;
+                        }
+                        else
+                        {
+                            file.IsMain = false;
                         }
                     }
                 }
