@@ -84,10 +84,10 @@ namespace Core.DataMapping.Export.Excel {
 		/// <param name="writer">Xml writer.</param>
 		/// <param name="item">A customer value.</param>
 		protected override void WriteItem(XmlWriter writer,Customer item) {
-			// Every row has a fixed height of 12.75, formatted through the provider so the decimal
-			// separator matches the culture.
+			// Every row has a fixed height of 12.75, written in the culture-independent XML number
+			// form the schema expects.
 			writer.WriteStartElement(Row);
-			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, FormatProvider.FormatFloatingPoint(12.75m));
+			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(12.75m));
 			
 			// Cells must be written in exactly the order of InitializeColumns; any added, removed
 			// or reordered cell shifts every later value under the wrong header.
