@@ -544,11 +544,11 @@ namespace Core.DataMapping.Export.Excel
             writer.WriteStartElement(Row);
             // The first row is left empty, so headers fall on the second row and data starts on
             // the third, matching the XPath header and data queries in DataMappingConfig.
-            writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, FormatProvider.FormatFloatingPoint(RowHeight));
+            writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(RowHeight));
             writer.WriteEndElement();
             
             writer.WriteStartElement(Row);
-            writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, FormatProvider.FormatFloatingPoint(RowHeight));
+            writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(RowHeight));
 
             foreach (ExcelColumnInfo info in Columns)
             {
