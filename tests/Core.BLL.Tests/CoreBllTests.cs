@@ -9,6 +9,7 @@ using Core.BLL.Searching.Searchers;
 using Core.BLL.Searching.SearchResults;
 using Core.DBO.Entity;
 using Core.DBO.Entity.Attributes;
+using Core.DBO.Entity.AutoCompletionKeywords;
 using Core.DBO.Entity.Currencies;
 using Core.DBO.Entity.Products;
 using Core.DBO.Static;
@@ -151,6 +152,25 @@ namespace Core.BLL.Tests
             index.RemoveDocument(converter.GetDocument(kettle));
             searcher.SearchDocuments(new SearchRequest { AllWordsString = "kettle" }, SearchResultsOrder.Relevance, false);
             Assert.Empty(searcher.SearchResults);
+        }
+
+        [Fact]
+        public void FeaturedSearcherFindsTheProductOfEveryKeywordTypedWithCommasOrTwice()
+        {
+            Product kettle = NewProduct("red-kettle", "Red kettle", "A red kettle");
+            foreach (string text in new[] { "red", "steel" })
+            {
+                AutoCompletionKeyword keyword = new AutoCompletionKeyword { Text = text, Enabled = true };
+                Assert.True(keyword.Save().IsSuccess);
+                Assert.True(new AutoCompletedProduct { Product = kettle, AutoCompletionKeyword = keyword }.Save().IsSuccess);
+            }
+
+            FeaturedEntitiesSearcher searcher = new FeaturedEntitiesSearcher();
+            foreach (string words in new[] { "red, steel", "red red" })
+            {
+                searcher.SearchDocuments(new SearchRequest { AllWordsString = words }, SearchResultsOrder.Relevance, false);
+                Assert.Equal(kettle.ProductID, Assert.Single(searcher.SearchResults).Item.ID);
+            }
         }
     }
 }
