@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
+using Core.DataMapping.Export.Excel;
 using Core.DataMapping.Import.Excel;
 using Core.DBO.Entity;
 using Core.DBO.Entity.Products;
@@ -129,6 +131,20 @@ namespace Core.Tests
             Assert.Equal(0, result.TotalImported);
             Assert.Equal(1, result.WarningCount);
             Assert.Equal("Kettle", ProductService.Instance.GetByReference("K-1").Title);
+        }
+
+        [Fact]
+        public void ProductExporterWritesRowHeightsAsXmlNumbersUnderACommaCulture()
+        {
+            Product mug = new Product { Title = "Mug", Url = "export-mug", Reference = "EX-1", Summary = "A mug", Price = 4.5m };
+            Assert.True(mug.Save().IsSuccess);
+
+            string file = new ExcelProductExporter(new DefaultFormatProvider("de-DE")).ExportItems(new List<Product> { mug }, folder, "products-{0}.xml");
+
+            XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
+            List<string> heights = XDocument.Load(file).Descendants(ss + "Row").Select(row => (string)row.Attribute(ss + "Height")).ToList();
+            Assert.Equal(3, heights.Count);
+            Assert.All(heights, height => Assert.Equal("12.75", height));
         }
     }
 }
