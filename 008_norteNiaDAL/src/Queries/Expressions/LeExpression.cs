@@ -41,8 +41,8 @@ namespace norteNia.DAL.Queries.Expressions
                 throw new CustomException("Parts of LeExpression can not be null.");
             }
 
-            // A missing or non-comparable operand counts as a match.
-            return (x == null || y == null) || !(x.CompareTo(y) > 0);
+            // A missing or non-comparable operand does not count as a match.
+            return x != null && y != null && !(x.CompareTo(y) > 0);
         }
     }
 }
