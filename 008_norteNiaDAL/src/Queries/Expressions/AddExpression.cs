@@ -39,9 +39,10 @@ namespace norteNia.DAL.Queries.Expressions
 				return null;
 
 			// Tries int, then decimal, then double. For example "2" and "3" give 5, "2.5" and "1"
-			// give 3.5m, and an int sum that overflows wraps silently.
+			// give 3.5m, and an int sum outside the int range falls through to the decimal sum.
 			int leftInt, rightInt;
-			if (Int32.TryParse(leftString, out leftInt) && Int32.TryParse(rightString, out rightInt))
+			if (Int32.TryParse(leftString, out leftInt) && Int32.TryParse(rightString, out rightInt)
+				&& (long)leftInt + rightInt == leftInt + rightInt)
 				return leftInt + rightInt;
 
 			decimal leftDecimal, rightDecimal;
