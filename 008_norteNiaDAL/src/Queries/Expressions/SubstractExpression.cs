@@ -49,10 +49,10 @@ namespace norteNia.DAL.Queries.Expressions
             int leftInt; int rightInt;
             // Tries the narrowest numeric type first, so "7" and "2" give the int 5, while "7.5"
             // and "2" fall through to decimal and give 5.5.
-            if (int.TryParse(left, out leftInt) && int.TryParse(right, out rightInt))
+            // A result beyond the int range falls through to decimal.
+            if (int.TryParse(left, out leftInt) && int.TryParse(right, out rightInt)
+                && (long)leftInt - rightInt == leftInt - rightInt)
             {
-                // Subtracting int values is unchecked by default, so a result beyond the int range
-                // wraps around.
                 return leftInt - rightInt;
             }
             
