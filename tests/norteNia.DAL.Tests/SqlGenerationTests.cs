@@ -42,6 +42,20 @@ namespace norteNia.DAL.Tests
         }
 
         [Fact]
+        public void OrderAddedToAQueryComesAfterTheOrderItAlreadyHas()
+        {
+            // As a grouped grid puts its group column before the sort list it already has.
+            SelectQuery query = new SelectQuery();
+            query.AddOrder(Order.Asc("Position"));
+            query.AddOrder(new OrderExpression(Order.Desc("Name")).Add(Order.Asc("UnitID")));
+
+            Assert.Equal(
+                "select [Units].[UnitID] as UnitID, [Units].[Name] as Name, [Units].[Position] as Position from [Units]" +
+                " order by [Units].[Position] asc, [Units].[Name] desc, [Units].[UnitID] asc",
+                query.GenrateSql(adapter, Mapping));
+        }
+
+        [Fact]
         public void SubQueryWithoutTopHasNoOrderAndNullComparesWithIs()
         {
             SelectQuery subQuery = new SelectQuery(true);
