@@ -11,6 +11,7 @@ using norteNia.Core.Config.Xml;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Common;
+using norteNia.DAL.Constants;
 using norteNia.DAL.MetaData;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
@@ -174,6 +175,22 @@ namespace SqlServer.Tests
 
             Assert.True(read.Delete().IsSuccess);
             Assert.Null(Factory<Manufacturer>.Current.GetByID(first.ManufacturerID));
+        }
+
+        [Fact]
+        public void FilteredReadOnAnEncryptedBaseLoadsEveryColumn()
+        {
+            new Manufacturer { Title = "Zeta", Email = "z@example.com" }.Save();
+
+            EncryptionUtility.Current.IsEncrypted = true;
+            try
+            {
+                Assert.Equal("z@example.com", Factory<Manufacturer>.Current.GetUniqueResult(Expression.Equal("Title", "Zeta")).Email);
+            }
+            finally
+            {
+                EncryptionUtility.Current.IsEncrypted = false;
+            }
         }
 
         [Fact]
