@@ -491,7 +491,7 @@ namespace Core.Web.Admin.Controls.XMLSiteMap
             output.WriteEndElement();
             output.WriteStartElement(Config<SiteMapConstants>.Current.Priority);
             // Priority is written with two decimals, e.g. 0.5 becomes 0.50.
-            output.WriteValue(string.Format("{0:0.00}", priority));
+            output.WriteValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00}", priority));
             output.WriteEndElement();
 
             output.WriteEndElement();
