@@ -340,6 +340,41 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void AdvertisementSourceEditorRenamingASourceLeavesADeletedOneOfThatTitleDeleted()
+        {
+            AdvertisementSource poster = new AdvertisementSource { Title = "Poster", IsDeleted = true, SiteID = 1 };
+            AdvertisementSource tv = new AdvertisementSource { Title = "TV", SiteID = 1 };
+            Assert.True(poster.Save().IsSuccess && tv.Save().IsSuccess);
+            AdvertisementSourceEditor editor = new AdvertisementSourceEditor { Entity = tv, ClientScriptManager = new norteNia.BLL.Ajax.UpdatePanel() };
+            TextBox title = new TextBox { Text = "Poster" };
+            title.Template.PropertyName = "Title";
+            editor.Controls.Add(title);
+            Set(editor, "Title", title);
+            editor.Save();
+
+            Assert.True(Factory<AdvertisementSource>.Current.GetUniqueResult(Expression.Equal("AdvertisementSourceID", poster.AdvertisementSourceID)).IsDeleted);
+        }
+
+        [Fact]
+        public void ProfileEditorKeepsThePasswordWhenItsBoxesAreLeftEmpty()
+        {
+            Administrator boss = NewAdministrator("profiled");
+            Request("Admin/profile.aspx", "", boss.Account);
+            ProfileEditor editor = new ProfileEditor { Entity = boss };
+            foreach (string box in new[] { "Password", "Confirmation" })
+            {
+                TextBox empty = new TextBox { Text = "" };
+                editor.Controls.Add(empty);
+                Set(editor, box, empty);
+            }
+            // As the Save button does: the form is validated, then saved.
+            editor.Validate();
+            Assert.True(editor.SaveEntity().IsSuccess);
+
+            Assert.Equal(AccountValidateResult.Success, Core.DBO.Service.Security.AdministratorService.ValidateAccount("profiled", "secret1"));
+        }
+
+        [Fact]
         public void ProductFileEditorAddsTheFileToTheProductOnThePage()
         {
             Product manual = NewProduct("file-kettle", 10m);
