@@ -132,10 +132,11 @@ namespace Core.Web.Admin.Controls.Editor
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
-			// For an existing administrator with valid fields, placeholder asterisks are written
-			// back instead of the real password, and the method returns so the actual text is
-			// never echoed to the page.
-			if (this.Entity != null && !this.Entity.IsNew && this.Password.IsValid && this.Confirmation.IsValid)
+			// For an existing administrator with valid fields and no new password typed,
+			// placeholder asterisks are written back instead of the real password, and the method
+			// returns so the actual text is never echoed to the page.
+			if (this.Entity != null && !this.Entity.IsNew && this.Password.IsValid && this.Confirmation.IsValid
+				&& (string.IsNullOrEmpty(this.Password.Text) || this.Password.Text == "**********"))
 			{
 				this.ClientScriptManager.RegisterStartUpScript(
 					Password.ClientID + Config<JSConstants>.Current.FillScript,
