@@ -241,15 +241,16 @@ namespace Core.Web.Admin.Controls.Editor
 
 
         /// <summary>
-        /// Existing customers with valid passwords get a fixed mask in both boxes instead of the
-        /// real value. Otherwise the posted text is echoed back, JavaScript-encoded so it is safe
-        /// inside the script string.
+        /// Existing customers with valid passwords and no new password typed get a fixed mask in
+        /// both boxes instead of the real value. Otherwise the posted text is echoed back,
+        /// JavaScript-encoded so it is safe inside the script string.
         /// </summary>
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
 
-            if (this.Entity != null && this.Entity.IsNew == false && Password.IsValid && Confirmation.IsValid)
+            if (this.Entity != null && this.Entity.IsNew == false && Password.IsValid && Confirmation.IsValid
+                && (string.IsNullOrEmpty(Password.Text) || Password.Text == "**********"))
             {
                 ClientScriptManager.RegisterStartUpScript(
                     string.Concat( this.Password.ClientID, Config<JSConstants>.Current.FillScript), 
