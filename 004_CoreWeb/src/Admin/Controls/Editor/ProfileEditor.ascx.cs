@@ -109,10 +109,11 @@ namespace Core.Web.Admin.Controls.Editor
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
-            // For a saved administrator with a valid password, the boxes are refilled with a fixed
-            // mask instead of the real password. Otherwise the typed values are echoed back so the
-            // user does not retype them.
-            if (Entity != null && !Entity.IsNew && Password.IsValid && Confirmation.IsValid)
+            // For a saved administrator with a valid password and no new one typed, the boxes are
+            // refilled with a fixed mask instead of the real password. Otherwise the typed values are
+            // echoed back so the user does not retype them.
+            if (Entity != null && !Entity.IsNew && Password.IsValid && Confirmation.IsValid
+                && (string.IsNullOrEmpty(Password.Text) || Password.Text == "**********"))
             {
                 ClientScriptManager.RegisterStartUpScript(Password.ClientID + Config<JSConstants>.Current.FillScript,
                                                         string.Format(Config<JSConstants>.Current.AddFillHandlerOnLoadTemplate, this.Password.ClientID, "**********"));
