@@ -140,7 +140,8 @@ namespace Core.Web.Admin.Controls.Setup
             ClientScriptManager.RegisterStartUpScript(ConfirmPasswordField.ClientID + Config<JSConstants>.Current.ClearScript,
                 string.Format(Config<JSConstants>.Current.AddClearHandlerOnFocusTemplate, ConfirmPasswordField.ClientID));
 
-            if (!string.IsNullOrEmpty(Core.Web.Objects.Setup.Context.Current.AdminPassword) && ConfirmPasswordField.IsValid && PasswordField.IsValid)
+            if (!string.IsNullOrEmpty(Core.Web.Objects.Setup.Context.Current.AdminPassword) && ConfirmPasswordField.IsValid && PasswordField.IsValid
+                && (string.IsNullOrEmpty(PasswordField.Text) || "**********".Equals(PasswordField.Text)))
             {
                 ClientScriptManager.RegisterStartUpScript(PasswordField.ClientID + Config<JSConstants>.Current.FillScript,
                 string.Format(Config<JSConstants>.Current.AddFillHandlerOnLoadTemplate, PasswordField.ClientID, "**********"));
