@@ -51,9 +51,9 @@ namespace Core.Web.Objects.Controls.Settings
         public CommandResultInfo Save()
         {
             int temp;
-            // Text that is not a whole number is not saved; an error pointing to the admin email
-            // is returned instead.
-            if (int.TryParse(Text, out temp))
+            // Text that is not a whole number, or a setting whose session copy is gone, is not
+            // saved; an error pointing to the admin email is returned instead.
+            if (Setting != null && int.TryParse(Text, out temp))
             {
                 Setting.Value = temp;
                 return Setting.Save();
