@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Web;
@@ -6,8 +7,10 @@ using System.Web.Hosting;
 using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
+using Core.BLL.Searching.SearchResults;
 using Core.DBO.Entity.AutoCompletionKeywords;
 using Core.DBO.Entity.Products;
+using Core.DBO.Static;
 using Core.Tests.Shared;
 using Core.Web.Constants;
 using Core.Web.Controls.Common;
@@ -185,6 +188,26 @@ namespace Core.Web.Tests
             // The not-found answer (the page itself cannot be compiled outside the site); any other
             // error is transferred to the error page with the status left as it is.
             Assert.Equal(404, context.Response.StatusCode);
+        }
+
+        private class SearchListing : Core.Web.Controls.SearchResult.SearchResultListing
+        {
+            public List<SearchResult> ProductsOnPage(int page)
+            {
+                EntitySearchType = EntityType.Product;
+                CurrentPage = page;
+                return GetCurrentDataSource();
+            }
+        }
+
+        [Fact]
+        public void SearchResultPageAfterTheLastShowsNoResults()
+        {
+            SearchListing listing = new SearchListing { PageSize = 2, ProductDocuments = new List<SearchResult> { new SearchResult(), new SearchResult(), new SearchResult() } };
+
+            Assert.Single(listing.ProductsOnPage(1));
+            // A link to page 3 kept from a search that found more, as a bookmark or the back button gives.
+            Assert.Empty(listing.ProductsOnPage(2));
         }
     }
 }
