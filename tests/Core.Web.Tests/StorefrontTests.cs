@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
@@ -9,13 +10,16 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Core.BLL.Searching.SearchResults;
 using Core.DBO.Entity.AutoCompletionKeywords;
+using Core.DBO.Entity.Orders;
 using Core.DBO.Entity.Products;
 using Core.DBO.Static;
 using Core.Tests.Shared;
 using Core.Web.Constants;
 using Core.Web.Controls.Common;
+using Core.Web.Objects.EntityUrls;
 using Core.Web.Objects.Modules;
 using norteNia.BLL.Web;
+using norteNia.BLL.Web.UrlBuilding;
 using norteNia.Controls.Collections;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Queries.Orders;
@@ -208,6 +212,40 @@ namespace Core.Web.Tests
             Assert.Single(listing.ProductsOnPage(1));
             // A link to page 3 kept from a search that found more, as a bookmark or the back button gives.
             Assert.Empty(listing.ProductsOnPage(2));
+        }
+
+        [Fact]
+        public void OneParserReadsTheAddressesOfRequestsThatComeAtOnce()
+        {
+            IEntityUrlParser parser = new AspxEntityUrlParser();
+            parser.ParseClientEntityUrl("http://shop.test/admin/orders/5/edit.aspx");
+            int wrong = 0;
+            Thread[] requests = new Thread[4];
+            for (int i = 0; i < requests.Length; i++)
+            {
+                requests[i] = new Thread(() =>
+                {
+                    for (int n = 0; n < 5000; n++)
+                    {
+                        try
+                        {
+                            IUrlContext order = parser.ParseClientEntityUrl("http://shop.test/admin/orders/5/edit.aspx");
+                            IUrlContext item = parser.ParseClientEntityUrl("http://shop.test/admin/orders/42/items/7/edit.aspx");
+                            if (order.EntityID != 5 || order.EntityType != typeof(PaymentOrder) || item.EntityID != 7 || item.EntityType != typeof(PaymentOrderItem))
+                                Interlocked.Increment(ref wrong);
+                        }
+                        catch (Exception)
+                        {
+                            Interlocked.Increment(ref wrong);
+                        }
+                    }
+                });
+                requests[i].Start();
+            }
+            foreach (Thread request in requests)
+                request.Join();
+
+            Assert.Equal(0, wrong);
         }
     }
 }
