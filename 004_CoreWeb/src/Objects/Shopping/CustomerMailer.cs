@@ -109,7 +109,10 @@ namespace Core.Web.Objects.Shopping
                 emailSent = OrderNotification(order, TemplatesUI.OrderCanceledNotification);
 
                 //save
-                OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderCanceled);
+                if (emailSent)
+                {
+                    OrderNotificationService.Instance.CreateNotification(order.PaymentOrderID, OrderNotificationTypes.OrderCanceled);
+                }
             }
 
             return emailSent;
