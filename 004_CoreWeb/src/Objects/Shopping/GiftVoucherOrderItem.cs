@@ -145,6 +145,10 @@ namespace Core.Web.Objects.Shopping
 			if (orderItem == null)
 			{
 				result = SaveNewOrderItem(order);
+				if (!result.IsSuccess)
+				{
+					orderItem = null;
+				}
 			}
 
 			return result;
