@@ -164,6 +164,7 @@ namespace Core.Web.Controls.Basket
                 var value = base.Request.Form[QuantityFieldName(item)];
                 ValidateRow(item, value, validationResult);
             }
+            BasketStorage.Instance.CalculateDiscountAmount();
 
             if (validationResult.IsValid)
             {
