@@ -165,6 +165,31 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void BasketCountsEachDiscountCodeOnceAndAgainWhenMoreOfAProductIsAdded()
+        {
+            Customer customer = NewCustomer("saver");
+            Product kettle = NewProduct("saver-kettle", 10m);
+            DiscountCode percent = new DiscountCode { Code = "SAVE10", Amount = 10m, DiscountType = new DiscountType { DiscountTypeID = 2 }, SiteID = 1 };
+            DiscountCode pound = new DiscountCode { Code = "SAVE1", Amount = 1m, DiscountType = new DiscountType { DiscountTypeID = 1 }, SiteID = 1 };
+            foreach (DiscountCode code in new[] { percent, pound })
+            {
+                Assert.True(code.Save().IsSuccess);
+                Assert.True(new DiscountCodeProduct { DiscountCode = code, Product = kettle }.Save().IsSuccess);
+            }
+
+            Call(new BasketService(), "request=AddProduct&productID=" + kettle.ProductID + "&quantity=1", customer.Account);
+            BasketStorage.Instance.AddDiscount(percent);
+            BasketStorage.Instance.AddDiscount(pound);
+            // 10 % of 10, and 1 off the kettle.
+            Assert.Equal(2m, BasketStorage.Instance.DiscountAmount);
+
+            Call(new BasketService(), "request=AddProduct&productID=" + kettle.ProductID + "&quantity=1", customer.Account);
+            // 10 % of 20, and 1 off each kettle.
+            Assert.Equal(4m, BasketStorage.Instance.DiscountAmount);
+            Assert.Equal(16m, BasketStorage.Instance.GrandTotal);
+        }
+
+        [Fact]
         public void CheckoutOffersTheDeliveryChargesOfTheBasketsTotalAndPlacesTheOrder()
         {
             Customer customer = NewCustomer("orderer");
