@@ -365,6 +365,24 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void GiftVoucherLineOfTwoGivesTwoCodesOnDispatch()
+        {
+            Customer customer = NewCustomer("twogiver");
+            Product card = NewProduct("gift-card-two", 25m, ProductTypes.GiftVoucher);
+            Assert.True(new GiftVoucher { Product = card, Enabled = true }.Save().IsSuccess);
+            PaymentOrder order = new PaymentOrder { CustomerProfile = customer.CustomerProfile, Email = "twogiver@shop.test", Currency = CurrencyService.Instance.GetCurrency("GBP"), Total = 50m, GrandTotal = 50m, PostedDate = DateTime.Now };
+            Assert.True(order.Save().IsSuccess);
+            Assert.True(new PaymentOrderItem { PaymentOrder = order, Product = card, Title = card.Title, Price = 25m, Quantity = 2 }.Save().IsSuccess);
+            order = Factory<PaymentOrder>.Current.GetByID(order.PaymentOrderID);
+
+            new OrderDispatcher().DispatchOrder(order);
+            var vouchers = GiftVoucherInstanceService.Instance.GetItems(Expression.Equal("Customer.CustomerID", customer.CustomerID));
+            Assert.Equal(2, vouchers.Count);
+            Assert.All(vouchers, v => Assert.Equal(25m, v.Balance));
+            Assert.NotEqual(vouchers[0].Code, vouchers[1].Code);
+        }
+
+        [Fact]
         public void ContactFormMailsTheShopAndTheVisitor()
         {
             Assert.True(CustomerMailer.SendContactFormMessages("Ann", "Smith", "ann@shop.test", "0123", "Is the kettle blue?"));
