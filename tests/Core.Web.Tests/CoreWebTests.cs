@@ -9,6 +9,7 @@ using Core.DBO.Entity.Orders;
 using Core.DBO.Entity.Products;
 using Core.DBO.Static;
 using Core.Tests.Shared;
+using Core.Web.Objects;
 using Core.Web.Objects.EntityUrls;
 using Core.Web.Objects.Payment;
 using Core.Web.Objects.Shopping;
@@ -169,6 +170,45 @@ namespace Core.Web.Tests
             }
             finally
             {
+                HttpContext.Current = null;
+            }
+        }
+
+        private static HttpContext VisitorRequest()
+        {
+            HttpContext context = new HttpContext(new HttpRequest("", "http://shop.test/", ""), new HttpResponse(TextWriter.Null));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("session",
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies,
+                SessionStateMode.InProc, false));
+            return context;
+        }
+
+        [Fact]
+        public void ACurrentItemChangeReachesTheHandlersOfItsOwnRequestOnly()
+        {
+            Assert.NotNull(norteNia.Core.Config.Constants.Config<Constants.SessionKeys>.Current.Entity);
+            SessionEntityBean<Product> bean = new SessionEntityBean<Product>();
+            int calls = 0;
+            EventHandler<norteNia.Core.EventArguments.EventArgs<Product>> handler = (sender, args) => calls++;
+            HttpContext first = VisitorRequest();
+            try
+            {
+                HttpContext.Current = first;
+                bean.AddCurrentItemChangedHandler(handler);
+
+                // Another visitor's change leaves this visitor's editor alone.
+                HttpContext.Current = VisitorRequest();
+                bean.CurrentItem = new Product();
+                Assert.Equal(0, calls);
+
+                HttpContext.Current = first;
+                bean.CurrentItem = new Product();
+                Assert.Equal(1, calls);
+            }
+            finally
+            {
+                HttpContext.Current = first;
+                bean.RemoveCurrentItemChangedHandler(handler);
                 HttpContext.Current = null;
             }
         }
