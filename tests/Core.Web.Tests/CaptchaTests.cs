@@ -32,5 +32,28 @@ namespace Core.Web.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheMediumLineOfTheCaptchaImageIsThin()
+        {
+            // A medium line is a thin curve, as at the other levels: the characters and the line
+            // ink well under two thirds of the image (a line as wide as the image is high inks most).
+            CaptchaUtility utility = new CaptchaUtility
+            {
+                BackgroundNoise = CaptchaUtility.BackgroundNoiseLevel.None,
+                LineNoise = CaptchaUtility.LineNoiseLevel.Medium
+            };
+            for (int i = 0; i < 20; i++)
+            {
+                using (Bitmap image = utility.GenerateCaptchaImage(102, 39, "MOWHA"))
+                {
+                    int ink = 0;
+                    for (int x = 0; x < 102; x++)
+                        for (int y = 0; y < 39; y++)
+                            if (image.GetPixel(x, y).GetBrightness() < 0.5f) ink++;
+                    Assert.True(ink < 102 * 39 * 2 / 3, "ink covers " + ink + " of " + 102 * 39 + " pixels");
+                }
+            }
+        }
     }
 }
