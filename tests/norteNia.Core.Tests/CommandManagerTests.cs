@@ -68,6 +68,23 @@ namespace norteNia.Core.Tests
         }
 
         [Fact]
+        public void Rollback_OfALaterBatch_KeepsTheEarlierBatch_AndRunsNoCommandTwice()
+        {
+            var log = new List<string>();
+            var manager = new CommonCommandManager();
+            manager.AddCommandToQueue(new RecordingCommand("a", log));
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            manager.AddCommandToQueue(new RecordingCommand("b", log));
+            manager.AddCommandToQueue(new RecordingCommand("c", log, fails: true));
+
+            Assert.False(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            manager.ExecuteNextCommandInQueue();
+
+            // After the rollback the next command is b again, not the already executed a.
+            Assert.Equal(new[] { "do a", "do b", "do c", "undo b", "do b" }, log);
+        }
+
+        [Fact]
         public void BeforeActionEvent_CancelledByHandler_FailsTheCommand()
         {
             var args = new norteNia.Core.EventArguments.CommandEventArgs<string>("order");
