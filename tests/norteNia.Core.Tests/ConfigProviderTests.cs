@@ -15,6 +15,14 @@ namespace norteNia.Core.Tests
         public int PageSize = 10;
     }
 
+    [ConfigProvider(typeof(XmlConfigProvider), "Config/Tests/ShopTestEditedConfig.xml")]
+    public class ShopTestEditedConfig : Config<ShopTestEditedConfig>
+    {
+        public string ShopName = "Default shop";
+
+        public int PageSize = 10;
+    }
+
     public class ConfigProviderTests
     {
         [Fact]
@@ -38,6 +46,18 @@ namespace norteNia.Core.Tests
             ShopTestConfig current = Config<ShopTestConfig>.Current;
             Assert.Equal("Edited shop", current.ShopName);
             Assert.Equal(25, current.PageSize);
+        }
+
+        [Fact]
+        public void FileThatDoesNotRead_GivesTheDefaults_AndIsNotOverwritten()
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "Tests", "ShopTestEditedConfig.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            string edited = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<ShopTestEditedConfig><ShopName>Edited shop</ShopName><PageSize>ten</PageSize></ShopTestEditedConfig>";
+            File.WriteAllText(path, edited);
+
+            Assert.Equal("Default shop", Config<ShopTestEditedConfig>.Current.ShopName);
+            Assert.Equal(edited, File.ReadAllText(path));
         }
     }
 }
