@@ -479,9 +479,8 @@ namespace norteNia.Controls.Inputs
 
 		protected virtual string GetTextField(IBusinessObject item)
 		{
-			// GetProperty must return a non-null value for TextField, or ToString throws while
-			// binding.
-			return item.GetProperty(TextField).ToString();
+			// A null value for TextField is shown as empty text.
+			return Convert.ToString(item.GetProperty(TextField));
 		}
 
 		/// <summary>
