@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Reflection;
 using System.Web.UI;
@@ -13,6 +15,7 @@ using norteNia.Core.Commands;
 using norteNia.Core.Config;
 using norteNia.Core.Config.Sections;
 using norteNia.Core.Config.Xml;
+using norteNia.Core.Security;
 using norteNia.DAL.Adapters;
 using norteNia.DAL.Attributes.Schema;
 using norteNia.DAL.BusinessObjects;
@@ -80,6 +83,14 @@ namespace norteNia.Controls.Tests
     public class PlainFilterTextBox : FilterTextBox
     {
         public override string Text { get; set; }
+    }
+
+    public class PreRenderedCheckBox : norteNia.Controls.Inputs.CheckBox
+    {
+        public void PreRender()
+        {
+            OnPreRender(EventArgs.Empty);
+        }
     }
 
     public class ControlsTests
@@ -160,6 +171,22 @@ namespace norteNia.Controls.Tests
             // Any other result is styled as an error; a description not to be encoded is written as it is.
             source.ActionResult = new ActionResultDescriptor(ActionResults.Warning, "Check <b>1</b>", false);
             Assert.Equal("<div class=\"bad\">\n\tCheck <b>1</b>\n</div>", Render(renderer));
+        }
+
+        [Fact]
+        public void CheckBoxWithoutWritePermissionKeepsItsValueOnPostBack()
+        {
+            // The browser posts nothing for a disabled input, which must not read as "unticked".
+            PreRenderedCheckBox box = new PreRenderedCheckBox { ID = "enabled", Checked = true, ControlPermission = PermissionTypes.Read };
+            box.PreRender();
+            ((IPostBackDataHandler)box).LoadPostData(box.UniqueID, new NameValueCollection());
+            Assert.Equal(true, box.PropertyValue);
+
+            // With permission, a box the user unticked saves false.
+            PreRenderedCheckBox editable = new PreRenderedCheckBox { ID = "enabled", Checked = true };
+            editable.PreRender();
+            ((IPostBackDataHandler)editable).LoadPostData(editable.UniqueID, new NameValueCollection());
+            Assert.Equal(false, editable.PropertyValue);
         }
 
         private static string Render(IControlRenderer renderer)
