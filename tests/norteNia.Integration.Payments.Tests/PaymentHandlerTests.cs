@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Web;
 using norteNia.BLL.Payment;
 using norteNia.Core.Commands;
@@ -51,6 +52,20 @@ namespace norteNia.Integration.Payments.Tests
 
             PaymentHandler.UnregisterCheckPaymentCommand("Orderless");
             Assert.Null(PaymentHandler.GetCheckCommand("Orderless"));
+        }
+
+        [Fact]
+        public void ExecutingTheCheckForAnUnknownOrderGivesAnErrorResult()
+        {
+            CheckPaymentCommand command = new OrderlessCheckCommand();
+            command.Context = new HttpContext(new HttpRequest("", "http://localhost/notify.aspx", ""), new HttpResponse(TextWriter.Null));
+            bool? completedWithSuccess = null;
+            command.Complete += (sender, e) => completedWithSuccess = e.IsSuccess;
+
+            CommandResultInfo result = command.Execute();
+
+            Assert.Equal(CommandResults.Error, result.Result);
+            Assert.Equal(false, completedWithSuccess);
         }
     }
 }
