@@ -72,11 +72,12 @@ namespace norteNia.Controls.Inputs
             {
                 if (sexList == null)
                 {
-                    sexList = new ListItemCollection();
+                    ListItemCollection list = new ListItemCollection();
                     // Values are numeric codes, not the display text, so code that reads
                     // SelectedValue gets "2" or "1".
-                    sexList.Add(new ListItem("Female","2"));
-                    sexList.Add(new ListItem("Male","1"));
+                    list.Add(new ListItem("Female","2"));
+                    list.Add(new ListItem("Male","1"));
+                    sexList = list;
                 }
                 return sexList;
             }
@@ -87,14 +88,15 @@ namespace norteNia.Controls.Inputs
           {
               if (daysList == null)
               {
-                  daysList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                   // This always lists 1 to 31 whatever the month is, so a date built from it still
                   // needs checking, for example 31 with month 2.
                   for (int i = 1; i <= 31; i++)
                   {
-                      daysList.Add(i.ToString());
+                      list.Add(i.ToString());
                   }
 
+                  daysList = list;
               }
               return daysList;
           }
@@ -107,21 +109,22 @@ namespace norteNia.Controls.Inputs
           {
               if (monthNameList == null)
                   {
-                  monthNameList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                       // The text is shown to users as written. The value is the month number from
                       // 1 to 12.
-                      monthNameList.Add(new ListItem("January", "1"));
-                      monthNameList.Add(new ListItem("Fabruary", "2"));
-                      monthNameList.Add(new ListItem("March", "3"));
-                      monthNameList.Add(new ListItem("April", "4"));
-                      monthNameList.Add(new ListItem("May", "5"));
-                      monthNameList.Add(new ListItem("June", "6"));
-                      monthNameList.Add(new ListItem("July", "7"));
-                      monthNameList.Add(new ListItem("August","8"));
-                      monthNameList.Add(new ListItem("September", "9"));
-                      monthNameList.Add(new ListItem("October", "10"));
-                      monthNameList.Add(new ListItem("November", "11"));
-                      monthNameList.Add(new ListItem("December", "12"));        
+                      list.Add(new ListItem("January", "1"));
+                      list.Add(new ListItem("Fabruary", "2"));
+                      list.Add(new ListItem("March", "3"));
+                      list.Add(new ListItem("April", "4"));
+                      list.Add(new ListItem("May", "5"));
+                      list.Add(new ListItem("June", "6"));
+                      list.Add(new ListItem("July", "7"));
+                      list.Add(new ListItem("August","8"));
+                      list.Add(new ListItem("September", "9"));
+                      list.Add(new ListItem("October", "10"));
+                      list.Add(new ListItem("November", "11"));
+                      list.Add(new ListItem("December", "12"));        
+                  monthNameList = list;
                   }
               return monthNameList;
           }
@@ -135,21 +138,22 @@ namespace norteNia.Controls.Inputs
           {
               if (monthList == null)
               {
-                  monthList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                       // The text is zero-padded but the value is not, so "01" shows with value
                       // "1".
-                      monthList.Add(new ListItem("01", "1"));
-                      monthList.Add(new ListItem("02", "2"));
-                      monthList.Add(new ListItem("03", "3"));
-                      monthList.Add(new ListItem("04", "4"));
-                      monthList.Add(new ListItem("05", "5"));
-                      monthList.Add(new ListItem("06", "6"));
-                      monthList.Add(new ListItem("07", "7"));
-                      monthList.Add(new ListItem("08", "8"));
-                      monthList.Add(new ListItem("09", "9"));
-                      monthList.Add(new ListItem("10", "10"));
-                      monthList.Add(new ListItem("11", "11"));
-                      monthList.Add(new ListItem("12", "12"));        
+                      list.Add(new ListItem("01", "1"));
+                      list.Add(new ListItem("02", "2"));
+                      list.Add(new ListItem("03", "3"));
+                      list.Add(new ListItem("04", "4"));
+                      list.Add(new ListItem("05", "5"));
+                      list.Add(new ListItem("06", "6"));
+                      list.Add(new ListItem("07", "7"));
+                      list.Add(new ListItem("08", "8"));
+                      list.Add(new ListItem("09", "9"));
+                      list.Add(new ListItem("10", "10"));
+                      list.Add(new ListItem("11", "11"));
+                      list.Add(new ListItem("12", "12"));        
+                  monthList = list;
               }
               return monthList;
           }
@@ -161,15 +165,16 @@ namespace norteNia.Controls.Inputs
           {
               if (yearList == null)
               {
-                  yearList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                   // The range is fixed at the first read, counting down from that year to 1920.
                   // For a first read in 2024 that gives 105 entries. Because the list is cached,
                   // it does not pick up a new year until the process restarts.
                   for (int i = DateTime.Today.Year; i >= 1920; i--)
                   {
-                      yearList.Add(i.ToString());
+                      list.Add(i.ToString());
                   }
 
+                  yearList = list;
               }
               return yearList;
           }
@@ -180,7 +185,7 @@ namespace norteNia.Controls.Inputs
           {
               if (minuteList == null)
               {
-                  minuteList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                   // Values 0 to 59. Numbers below 10 get a leading zero for display, so i = 5
                   // shows as "05" with value "5".
                   for (int i = 0; i < 60; i ++)
@@ -190,9 +195,10 @@ namespace norteNia.Controls.Inputs
                       {
                           add = "0" + add;
                       }
-                      minuteList.Add(new ListItem(add, i.ToString()));
+                      list.Add(new ListItem(add, i.ToString()));
                   }
 
+                  minuteList = list;
               }
               return minuteList;
           }
@@ -205,7 +211,7 @@ namespace norteNia.Controls.Inputs
           {
               if (hourList == null)
               {
-                  hourList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                   // Values 0 to 23, zero-padded for display in the same way as MinuteList.
                   for (int i = 0; i < 24; i++)
                   {
@@ -214,9 +220,10 @@ namespace norteNia.Controls.Inputs
                       {
                           add = "0" + add;
                       }
-                      hourList.Add(new ListItem(add, i.ToString()));
+                      list.Add(new ListItem(add, i.ToString()));
                   }
 
+                  hourList = list;
               }
 
               return hourList;
@@ -230,7 +237,7 @@ namespace norteNia.Controls.Inputs
           {
               if (shortHourList == null)
               {
-                  shortHourList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                   // Only three entries, "00", "01" and "02", with values 0 to 2. The i < 10 check
                   // is always true inside this loop.
                   for (int i = 0; i < 3; i++)
@@ -240,9 +247,10 @@ namespace norteNia.Controls.Inputs
                       {
                           add = "0" + add;
                       }
-                      shortHourList.Add(new ListItem(add, i.ToString()));
+                      list.Add(new ListItem(add, i.ToString()));
                   }
 
+                  shortHourList = list;
               }
               return shortHourList;
           }
@@ -254,11 +262,12 @@ namespace norteNia.Controls.Inputs
             {
                 if (paymentCycle == null)
                 {
-                    paymentCycle = new ListItemCollection();
+                    ListItemCollection list = new ListItemCollection();
                     // Values are numeric codes, so stored data depends on this mapping.
-                    paymentCycle.Add(new ListItem("Monthly", "1"));
-                    paymentCycle.Add(new ListItem("Pre-Therapy", "2"));
-                    paymentCycle.Add(new ListItem("Post-Therapy", "3"));
+                    list.Add(new ListItem("Monthly", "1"));
+                    list.Add(new ListItem("Pre-Therapy", "2"));
+                    list.Add(new ListItem("Post-Therapy", "3"));
+                    paymentCycle = list;
                 }
                 return paymentCycle;
             }
@@ -271,16 +280,17 @@ namespace norteNia.Controls.Inputs
           {
               if (textdaysList == null)
               {
-                  textdaysList = new ListItemCollection();
+                  ListItemCollection list = new ListItemCollection();
                   // The first and last entries carry text labels but keep the numbers 1 and 31 as
                   // their values. Entries 2 to 30 use the number as both text and value.
-                  textdaysList.Add(new ListItem("First", "1"));
+                  list.Add(new ListItem("First", "1"));
                   for (int i = 2; i <= 30; i++)
                   {
-                      textdaysList.Add(i.ToString());
+                      list.Add(i.ToString());
                   }
-                  textdaysList.Add(new ListItem("Last", "31"));
+                  list.Add(new ListItem("Last", "31"));
 
+                  textdaysList = list;
               }
               return textdaysList;
           }
@@ -296,10 +306,11 @@ namespace norteNia.Controls.Inputs
           {
             if (cargeRate == null)
             {
-                cargeRate = new ListItemCollection();
-                cargeRate.Add(new ListItem("Hotel", "1"));
-                cargeRate.Add(new ListItem("Corporate", "2"));
+                ListItemCollection list = new ListItemCollection();
+                list.Add(new ListItem("Hotel", "1"));
+                list.Add(new ListItem("Corporate", "2"));
               
+                cargeRate = list;
             }
             return cargeRate;
           }
@@ -312,14 +323,15 @@ namespace norteNia.Controls.Inputs
           {
             if(responseType==null)
             {
-                responseType=new ListItemCollection();
+                ListItemCollection list = new ListItemCollection();
                 // Some of these texts end in a trailing space, so a match on Text must include it.
                 // The values carry no space.
-                responseType.Add(new ListItem("Checkbox ","1"));
-                responseType.Add(new ListItem("Dropdown ","2"));
-                responseType.Add(new ListItem("Option ", "3"));
-                responseType.Add(new ListItem("Text","4"));
-                responseType.Add(new ListItem("Text Area","5"));
+                list.Add(new ListItem("Checkbox ","1"));
+                list.Add(new ListItem("Dropdown ","2"));
+                list.Add(new ListItem("Option ", "3"));
+                list.Add(new ListItem("Text","4"));
+                list.Add(new ListItem("Text Area","5"));
+                responseType = list;
             }
             return responseType;
           }
@@ -332,13 +344,14 @@ namespace norteNia.Controls.Inputs
           {
             if(quarterMinutes==null)
             {
-                quarterMinutes=new ListItemCollection();
+                ListItemCollection list = new ListItemCollection();
                 // Only the first entry has separate text and value ("00" and "0"). The others use
                 // the same string for both.
-                quarterMinutes.Add(new ListItem("00","0"));
-                quarterMinutes.Add("15");
-                quarterMinutes.Add("30");
-                quarterMinutes.Add("45");
+                list.Add(new ListItem("00","0"));
+                list.Add("15");
+                list.Add("30");
+                list.Add("45");
+                quarterMinutes = list;
             }
             return quarterMinutes;
           }
@@ -350,13 +363,14 @@ namespace norteNia.Controls.Inputs
           {
             if(quarterMinutesHour == null)
             {
-                quarterMinutesHour = new ListItemCollection();
-                quarterMinutesHour.Add(new ListItem("00", "0"));
-                quarterMinutesHour.Add("15");
-                quarterMinutesHour.Add("30");
-                quarterMinutesHour.Add("45");
+                ListItemCollection list = new ListItemCollection();
+                list.Add(new ListItem("00", "0"));
+                list.Add("15");
+                list.Add("30");
+                list.Add("45");
                 // Same as QuarterMinutes with a "60" entry added, so five entries in all.
-                quarterMinutesHour.Add("60");
+                list.Add("60");
+                quarterMinutesHour = list;
             }
             return quarterMinutesHour;
           }
@@ -370,12 +384,13 @@ namespace norteNia.Controls.Inputs
           {
             if(evenNumbers==null)
             {
-              evenNumbers = new ListItemCollection();
+              ListItemCollection list = new ListItemCollection();
              // Even numbers from 2 to 52 inclusive, which gives 26 entries.
              for(int i=2;i<=52;i+=2)
              {
-                 evenNumbers.Add(i.ToString());
+                 list.Add(i.ToString());
              }
+              evenNumbers = list;
             }
            
             return evenNumbers; 
@@ -391,11 +406,12 @@ namespace norteNia.Controls.Inputs
           {
             if (minHour == null)
             {
-                minHour = new ListItemCollection();
+                ListItemCollection list = new ListItemCollection();
                 // The value "1" is for minutes and "0" for hours. The order here does not follow
                 // the numeric values.
-                minHour.Add(new ListItem("mins", "1"));
-                minHour.Add(new ListItem("hrs", "0"));               
+                list.Add(new ListItem("mins", "1"));
+                list.Add(new ListItem("hrs", "0"));               
+                minHour = list;
             }
             return minHour;
           }
@@ -409,16 +425,17 @@ namespace norteNia.Controls.Inputs
           {
             if (radius == null)
             {
-                radius = new ListItemCollection();
+                ListItemCollection list = new ListItemCollection();
                 // The steps are uneven, so a selected value may only be one of 1, 2, 3, 5, 10, 15
                 // or 25.
-                radius.Add(new ListItem("1", "1"));
-                radius.Add(new ListItem("2", "2"));
-                radius.Add(new ListItem("3", "3"));
-                radius.Add(new ListItem("5", "5"));
-                radius.Add(new ListItem("10", "10"));
-                radius.Add(new ListItem("15", "15"));
-                radius.Add(new ListItem("25", "25"));               
+                list.Add(new ListItem("1", "1"));
+                list.Add(new ListItem("2", "2"));
+                list.Add(new ListItem("3", "3"));
+                list.Add(new ListItem("5", "5"));
+                list.Add(new ListItem("10", "10"));
+                list.Add(new ListItem("15", "15"));
+                list.Add(new ListItem("25", "25"));               
+                radius = list;
             }
             return radius;
           }
@@ -432,12 +449,13 @@ namespace norteNia.Controls.Inputs
           {
             if (permission == null)
             {
-                permission = new ListItemCollection();
+                ListItemCollection list = new ListItemCollection();
                 // The text is the enum name and the value is its integer. Renaming an enum member
                 // changes the displayed text, and renumbering it changes the stored values.
-                permission.Add(new ListItem(PermissionTypes.Full.ToString(), ((int)PermissionTypes.Full).ToString()));
-                permission.Add(new ListItem(PermissionTypes.Write.ToString(), ((int)PermissionTypes.Write).ToString()));
-                permission.Add(new ListItem(PermissionTypes.Read.ToString(), ((int)PermissionTypes.Read).ToString()));
+                list.Add(new ListItem(PermissionTypes.Full.ToString(), ((int)PermissionTypes.Full).ToString()));
+                list.Add(new ListItem(PermissionTypes.Write.ToString(), ((int)PermissionTypes.Write).ToString()));
+                list.Add(new ListItem(PermissionTypes.Read.ToString(), ((int)PermissionTypes.Read).ToString()));
+                permission = list;
             }
             return permission;
           }
@@ -448,10 +466,11 @@ namespace norteNia.Controls.Inputs
             {
                 if (loginUrl == null)
                 {
-                    loginUrl = new ListItemCollection();
+                    ListItemCollection list = new ListItemCollection();
                     // These paths are relative and are used as both text and value.
-                    loginUrl.Add(new ListItem("Login.aspx", "Login.aspx"));
-                    loginUrl.Add(new ListItem("Admin/Login.aspx", "Admin/Login.aspx"));
+                    list.Add(new ListItem("Login.aspx", "Login.aspx"));
+                    list.Add(new ListItem("Admin/Login.aspx", "Admin/Login.aspx"));
+                    loginUrl = list;
                 }
                 return loginUrl;
             }
