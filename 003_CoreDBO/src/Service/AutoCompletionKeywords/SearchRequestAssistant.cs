@@ -36,9 +36,8 @@ namespace Core.DBO.Service.AutoCompletionKeywords
                 return new List<String>();
             }
 
-            // Adjacent separators give empty entries, since no split options are passed: "a, b"
-            // yields "a", "", "b".
-            return new List<String>(searchString.Split(separators));
+            // Empty entries from adjacent separators are left out: "a, b" yields "a", "b".
+            return new List<String>(searchString.Split(separators, StringSplitOptions.RemoveEmptyEntries));
         }
 
         /// <summary>
