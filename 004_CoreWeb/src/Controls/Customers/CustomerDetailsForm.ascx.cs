@@ -288,10 +288,11 @@ namespace Core.Web.Controls.Customers
 
         private void AddClearPasswordScripts()
         {
-            // For an existing customer whose password fields passed validation, the fields are
-            // filled with a fixed mask instead of the real value; in every other case the text the
-            // user typed is written back.
-            if ( Entity != null && !Entity.IsNew && PasswordField.IsValid && ConfirmPasswordField.IsValid)
+            // For an existing customer whose password fields passed validation and hold no new
+            // password, the fields are filled with a fixed mask instead of the real value; in every
+            // other case the text the user typed is written back.
+            if ( Entity != null && !Entity.IsNew && PasswordField.IsValid && ConfirmPasswordField.IsValid
+                 && ( String.IsNullOrEmpty( PasswordField.Text ) || PasswordField.Text == "**********" ) )
             {
                 ClientScriptManager.RegisterStartUpScript( PasswordField.ClientID + Config<JSConstants>.Current.FillScript,
                                                            String.Format( Config<JSConstants>.Current.AddFillHandlerOnLoadTemplate, PasswordField.ClientID, "**********" ) );
