@@ -486,7 +486,7 @@ namespace norteNia.Controls.Renderers
             // CutText and HTML-encoded.
             object value = node.Value.GetProperty(Tree.NodeProperty);
             if (value != null)
-                writer.WriteEncodedText(TextUtility.CutText(value.ToString()));
+                writer.Write(TextUtility.CutText(value.ToString()));
             writer.RenderEndTag();
             writer.RenderEndTag();
         }
