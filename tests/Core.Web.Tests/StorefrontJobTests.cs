@@ -165,6 +165,31 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void BasketCountsEachDiscountCodeOnceAndAgainWhenMoreOfAProductIsAdded()
+        {
+            Customer customer = NewCustomer("saver");
+            Product kettle = NewProduct("saver-kettle", 10m);
+            DiscountCode percent = new DiscountCode { Code = "SAVE10", Amount = 10m, DiscountType = new DiscountType { DiscountTypeID = 2 }, SiteID = 1 };
+            DiscountCode pound = new DiscountCode { Code = "SAVE1", Amount = 1m, DiscountType = new DiscountType { DiscountTypeID = 1 }, SiteID = 1 };
+            foreach (DiscountCode code in new[] { percent, pound })
+            {
+                Assert.True(code.Save().IsSuccess);
+                Assert.True(new DiscountCodeProduct { DiscountCode = code, Product = kettle }.Save().IsSuccess);
+            }
+
+            Call(new BasketService(), "request=AddProduct&productID=" + kettle.ProductID + "&quantity=1", customer.Account);
+            BasketStorage.Instance.AddDiscount(percent);
+            BasketStorage.Instance.AddDiscount(pound);
+            // 10 % of 10, and 1 off the kettle.
+            Assert.Equal(2m, BasketStorage.Instance.DiscountAmount);
+
+            Call(new BasketService(), "request=AddProduct&productID=" + kettle.ProductID + "&quantity=1", customer.Account);
+            // 10 % of 20, and 1 off each kettle.
+            Assert.Equal(4m, BasketStorage.Instance.DiscountAmount);
+            Assert.Equal(16m, BasketStorage.Instance.GrandTotal);
+        }
+
+        [Fact]
         public void CheckoutOffersTheDeliveryChargesOfTheBasketsTotalAndPlacesTheOrder()
         {
             Customer customer = NewCustomer("orderer");
@@ -340,6 +365,24 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void GiftVoucherLineOfTwoGivesTwoCodesOnDispatch()
+        {
+            Customer customer = NewCustomer("twogiver");
+            Product card = NewProduct("gift-card-two", 25m, ProductTypes.GiftVoucher);
+            Assert.True(new GiftVoucher { Product = card, Enabled = true }.Save().IsSuccess);
+            PaymentOrder order = new PaymentOrder { CustomerProfile = customer.CustomerProfile, Email = "twogiver@shop.test", Currency = CurrencyService.Instance.GetCurrency("GBP"), Total = 50m, GrandTotal = 50m, PostedDate = DateTime.Now };
+            Assert.True(order.Save().IsSuccess);
+            Assert.True(new PaymentOrderItem { PaymentOrder = order, Product = card, Title = card.Title, Price = 25m, Quantity = 2 }.Save().IsSuccess);
+            order = Factory<PaymentOrder>.Current.GetByID(order.PaymentOrderID);
+
+            new OrderDispatcher().DispatchOrder(order);
+            var vouchers = GiftVoucherInstanceService.Instance.GetItems(Expression.Equal("Customer.CustomerID", customer.CustomerID));
+            Assert.Equal(2, vouchers.Count);
+            Assert.All(vouchers, v => Assert.Equal(25m, v.Balance));
+            Assert.NotEqual(vouchers[0].Code, vouchers[1].Code);
+        }
+
+        [Fact]
         public void ContactFormMailsTheShopAndTheVisitor()
         {
             Assert.True(CustomerMailer.SendContactFormMessages("Ann", "Smith", "ann@shop.test", "0123", "Is the kettle blue?"));
@@ -348,7 +391,9 @@ namespace Core.Web.Tests
             Assert.Contains("To: \"Shop\" <contact@localhost>", mail.Mails[0]);
             Assert.Contains("0123", mail.Mails[0]);
             Assert.Contains("To: \"Ann Smith\" <ann@shop.test>", mail.Mails[1]);
-            Assert.All(mail.Mails, m => Assert.Contains("Is the kettle blue?", m));
+            // The message goes to the shop; the visitor's copy does not repeat it to the typed address.
+            Assert.Contains("Is the kettle blue?", mail.Mails[0]);
+            Assert.DoesNotContain("Is the kettle blue?", mail.Mails[1]);
         }
 
         [Fact]

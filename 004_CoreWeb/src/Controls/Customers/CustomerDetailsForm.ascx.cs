@@ -103,8 +103,8 @@ namespace Core.Web.Controls.Customers
         }
 
         /// <summary>
-        /// Only a new customer receives the default customer role and a count on its advertisement
-        /// source; edits to an existing customer leave both alone.
+        /// Only a new customer receives the default customer role; edits to an existing customer
+        /// leave it alone. The advertisement source is counted after the save.
         /// </summary>
         protected override void SetExtendedValues()
         {
@@ -112,10 +112,6 @@ namespace Core.Web.Controls.Customers
             if ( Entity != null && Entity.IsNew )
             {
                 Entity.Account.AccountType = RoleService.Instance.GetDefaultRole( AuthorityLevels.Customer );
-                if ( Entity.AdvertisementSource != null )
-                {
-                    Entity.AdvertisementSource.Count += 1;
-                }
             }
         }
 
@@ -292,10 +288,11 @@ namespace Core.Web.Controls.Customers
 
         private void AddClearPasswordScripts()
         {
-            // For an existing customer whose password fields passed validation, the fields are
-            // filled with a fixed mask instead of the real value; in every other case the text the
-            // user typed is written back.
-            if ( Entity != null && !Entity.IsNew && PasswordField.IsValid && ConfirmPasswordField.IsValid)
+            // For an existing customer whose password fields passed validation and hold no new
+            // password, the fields are filled with a fixed mask instead of the real value; in every
+            // other case the text the user typed is written back.
+            if ( Entity != null && !Entity.IsNew && PasswordField.IsValid && ConfirmPasswordField.IsValid
+                 && ( String.IsNullOrEmpty( PasswordField.Text ) || PasswordField.Text == "**********" ) )
             {
                 ClientScriptManager.RegisterStartUpScript( PasswordField.ClientID + Config<JSConstants>.Current.FillScript,
                                                            String.Format( Config<JSConstants>.Current.AddFillHandlerOnLoadTemplate, PasswordField.ClientID, "**********" ) );
@@ -352,8 +349,7 @@ namespace Core.Web.Controls.Customers
                 {
                     DeliveryAddressEditor.Entity = deliveryAddress;
                 }
-
-                if ( DeliveryAddressEditor.Entity == null )
+                else
                 {
                     DeliveryAddressEditor.Entity = new Address();
                 }
