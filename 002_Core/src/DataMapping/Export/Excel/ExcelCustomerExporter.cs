@@ -87,7 +87,7 @@ namespace Core.DataMapping.Export.Excel {
 			// Every row has a fixed height of 12.75, written in the culture-independent XML number
 			// form the schema expects.
 			writer.WriteStartElement(Row);
-			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(12.75m));
+			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(RowHeight));
 			
 			// Cells must be written in exactly the order of InitializeColumns; any added, removed
 			// or reordered cell shifts every later value under the wrong header.

@@ -142,7 +142,7 @@ namespace Core.DataMapping.Export.Excel {
 			writer.WriteStartElement(Row);
 			// Fixed row height of 12.75, written in the culture-independent XML number form the
 			// schema expects.
-			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(12.75m));
+			writer.WriteAttributeString(Config.SpreadSheetNamespace, Height, Config.SpreadSheetSchema, XmlConvert.ToString(RowHeight));
 
 			WriteProduct(writer, item);
 
