@@ -381,7 +381,7 @@ namespace Core.DBO.Entity.Delivery
                     // Downloadability is tied to the fixed key 3, so the DeliveryMethods row with
                     // that id must keep its meaning. DeliveryMethod keys are not identity values,
                     // which lets them be fixed in this way.
-                    return DeliveryMethod.DeliveryMethodID == 3;
+                    return DeliveryMethod.DeliveryMethodID == (int)Static.DeliveryMethods.Download;
                 }
                 return false;
             }

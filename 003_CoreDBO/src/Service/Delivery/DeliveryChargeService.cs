@@ -94,7 +94,7 @@ namespace Core.DBO.Service.Delivery
                     Expression.LessThenOrEqual("IntervalStartPrice", price),
                     Expression.GreatThenOrEqual("IntervalEndPrice", price)
                 ),
-                Expression.NotEqual("DeliveryMethod.DeliveryMethodID", 3)
+                Expression.NotEqual("DeliveryMethod.DeliveryMethodID", (int)Static.DeliveryMethods.Download)
             );
         }
 
@@ -125,7 +125,7 @@ namespace Core.DBO.Service.Delivery
         /// </summary>
         public DeliveryCharge GetDownloadableDeliveryCharge()
         {
-            DeliveryCharge deliveryCharge = GetUniqueResult(Expression.Equal("DeliveryMethod.DeliveryMethodID", 3));
+            DeliveryCharge deliveryCharge = GetUniqueResult(Expression.Equal("DeliveryMethod.DeliveryMethodID", (int)Static.DeliveryMethods.Download));
             if (deliveryCharge == null)
             {
                 deliveryCharge = CreateDownloadableDeliveryCharge();
@@ -135,7 +135,7 @@ namespace Core.DBO.Service.Delivery
 
         public ICriterion GetInventoryDeliveryChargeCondition()
         {
-            return Expression.NotEqual("DeliveryMethod.DeliveryMethodID", 3);
+            return Expression.NotEqual("DeliveryMethod.DeliveryMethodID", (int)Static.DeliveryMethods.Download);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Core.DBO.Service.Delivery
         {
             DeliveryCharge deliveryCharge = new DeliveryCharge();
             deliveryCharge.DeliveryMethod = new DeliveryMethod();
-            deliveryCharge.DeliveryMethod.DeliveryMethodID = 3;
+            deliveryCharge.DeliveryMethod.DeliveryMethodID = (int)Static.DeliveryMethods.Download;
             deliveryCharge.Price = 0;
             deliveryCharge.IntervalStartPrice = DeliveryCharge.MinIntervalStart;
             deliveryCharge.IntervalEndPrice = DeliveryCharge.MaxIntervalEnd;
