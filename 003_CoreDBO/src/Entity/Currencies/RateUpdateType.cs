@@ -52,7 +52,7 @@ namespace Core.DBO.Entity.Currencies
 			get {
 				// Matches a fixed ID, so this depends on the manual type keeping ID 2 in the
 				// table. A null ID gives false.
-				return RateUpdateTypeID == 2;
+				return RateUpdateTypeID == (int)Static.RateUpdateTypes.Manual;
 			}
 		}
 		#endregion
