@@ -176,7 +176,7 @@ namespace Core.DBO.Entity.Discount
         /// </summary>
         public decimal GetDiscountAmount(decimal price)
         {
-            if (DiscountType!=null && DiscountType.DiscountTypeID == 1)
+            if (DiscountType!=null && DiscountType.DiscountTypeID == (int)Static.DiscountTypes.Absolute)
             {//fixed value amount
                 return amount;
             }
@@ -193,7 +193,7 @@ namespace Core.DBO.Entity.Discount
         /// </summary>
         public decimal GetDiscountAmount(decimal price,int quantity)
         {
-            if (DiscountType!=null && DiscountType.DiscountTypeID == 1)
+            if (DiscountType!=null && DiscountType.DiscountTypeID == (int)Static.DiscountTypes.Absolute)
             {//fixed value amount
                 return (amount * quantity) ;
             }
