@@ -119,7 +119,7 @@ namespace Core.DBO.Service.Products
             var condition = Expression.Or(inStockCondition, onOrderCondition);
             condition = Expression.Or(condition, constantCondition);
 
-            var digitalProductCondition = Expression.Equal("ProductType.ProductTypeID", 2);
+            var digitalProductCondition = Expression.Equal("ProductType.ProductTypeID", (int)ProductTypes.Digital);
             condition = Expression.Or(digitalProductCondition, condition);
             return Expression.And(condition, BuildEnabledProductsCondition());
         }
