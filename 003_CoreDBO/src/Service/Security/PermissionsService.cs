@@ -6,6 +6,7 @@ using norteNia.Core.Security;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Orders;
 using norteNia.BLL.Security;
+using norteNia.BLL.Security.Static;
 using Core.DBO.Static;
 using norteNia.Core.Config.Constants;
 namespace Core.DBO.Service.Security
@@ -106,7 +107,7 @@ namespace Core.DBO.Service.Security
         {
             // This looks up the fixed AuthorityLevel row with ID 1 and falls back to an empty
             // string if that row does not exist.
-            AuthorityLevel adminLevel = Factory<AuthorityLevel>.Current.GetByID(1) as AuthorityLevel;
+            AuthorityLevel adminLevel = Factory<AuthorityLevel>.Current.GetByID((int)AuthorityLevels.GlobalAdministrator) as AuthorityLevel;
             if (adminLevel != null)
             {
                 return adminLevel.LoginUrl;
