@@ -32,8 +32,8 @@ namespace Core.DBO.Static
         }
 
         /// <summary>
-        /// Locked on the dictionary itself. Each entry is filled on first read and kept until UpdateCache replaces it,
-        /// so database changes made elsewhere stay unseen.
+        /// Locked on the dictionary itself. Each entry is filled on first read and kept until
+        /// UpdateCache replaces it, so database changes made elsewhere stay unseen.
         /// </summary>
         private readonly Dictionary<GlobalSettings, ISetting> cache = new Dictionary<GlobalSettings, ISetting>();
 
