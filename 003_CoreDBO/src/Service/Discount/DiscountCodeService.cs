@@ -162,12 +162,11 @@ namespace Core.DBO.Service.Discount
         {
             ICriterion crit2 = Expression.Equal("PaymentOrder.PaymentOrderID", Expression.Property("PaymentOrderID", EntityInfo<PaymentOrder>.Current));
             crit2 = Expression.And(crit2, Expression.Equal("DiscountCode.DiscountCodeID", discount.DiscountCodeID.ToString()));
-            ICriterion crit1 = Expression.Exists(new SelectQuery(true)
+            return Expression.Exists(new SelectQuery(true)
             {
                 Mapping = EntityInfo<OrderDiscount>.Current,
                 Where = crit2
             });
-            return crit1;
         }
 
         /// <summary>
