@@ -160,12 +160,12 @@ namespace Core.DBO.Service.Discount
         /// </summary>
         private ICriterion BuildOrderUsesDiscountCriterion(DiscountCode discount)
         {
-            ICriterion crit2 = Expression.Equal("PaymentOrder.PaymentOrderID", Expression.Property("PaymentOrderID", EntityInfo<PaymentOrder>.Current));
-            crit2 = Expression.And(crit2, Expression.Equal("DiscountCode.DiscountCodeID", discount.DiscountCodeID.ToString()));
+            ICriterion orderDiscountCriterion = Expression.Equal("PaymentOrder.PaymentOrderID", Expression.Property("PaymentOrderID", EntityInfo<PaymentOrder>.Current));
+            orderDiscountCriterion = Expression.And(orderDiscountCriterion, Expression.Equal("DiscountCode.DiscountCodeID", discount.DiscountCodeID.ToString()));
             return Expression.Exists(new SelectQuery(true)
             {
                 Mapping = EntityInfo<OrderDiscount>.Current,
-                Where = crit2
+                Where = orderDiscountCriterion
             });
         }
 
