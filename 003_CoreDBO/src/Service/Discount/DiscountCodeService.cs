@@ -146,11 +146,11 @@ namespace Core.DBO.Service.Discount
             ICriterion orderUsesDiscountCriterion = BuildOrderUsesDiscountCriterion(discount);
 
             ICriterion criterion = Expression.Equal("CustomerProfile.CustomerProfileID", customer.CustomerProfile.CustomerProfileID);
-            ICriterion criterion1 = Expression.Or(Expression.Equal("PaymentOrderStatus.PaymentOrderStatusID", PaymentOrderStatuses.Dispatched), Expression.Equal("PaymentOrderStatus.PaymentOrderStatusID", PaymentOrderStatuses.Pending));
+            ICriterion statusCriterion = Expression.Or(Expression.Equal("PaymentOrderStatus.PaymentOrderStatusID", PaymentOrderStatuses.Dispatched), Expression.Equal("PaymentOrderStatus.PaymentOrderStatusID", PaymentOrderStatuses.Pending));
 
             SelectQuery query = new SelectQuery();
             query.Mapping = EntityInfo<PaymentOrder>.Current;
-            query.Where = Expression.And(Expression.And(orderUsesDiscountCriterion, criterion), criterion1);
+            query.Where = Expression.And(Expression.And(orderUsesDiscountCriterion, criterion), statusCriterion);
             int count = Factory<PaymentOrder>.Current.GetCount(query);
             return (count == 0);
         }
