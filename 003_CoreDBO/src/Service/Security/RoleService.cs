@@ -191,10 +191,10 @@ namespace Core.DBO.Service.Security
         {
             // The default role for a level is the non-editable one, where a null IsEditable counts
             // as not editable.
-            ICriterion criterion1 =
+            ICriterion notEditableCriterion =
                 Expression.Equal("IsEditable", false).
                 Or(Expression.Equal("IsEditable", null));
-            ICriterion criterion = Expression.And(Expression.Equal("AuthorityLevel.AuthorityLevelID", (int)level), criterion1);
+            ICriterion criterion = Expression.And(Expression.Equal("AuthorityLevel.AuthorityLevelID", (int)level), notEditableCriterion);
             // This assumes at most one non-editable role exists per authority level.
             return GetUniqueResult(criterion);
         }
