@@ -90,8 +90,7 @@ namespace Core.DBO.Service.Logging {
             // A null list becomes an empty list of ids here.
             var modifications = Expression.In("ModificationType.ModificationTypeID", GetModificationTypes(modificationTypes));
 
-            var fresult = GetEntityCriterion(entityType.ID, id).And(modifications).And(criterion);
-            Delete(fresult);
+            Delete(GetEntityCriterion(entityType.ID, id).And(modifications).And(criterion));
         }
 
         /// <summary>
