@@ -72,7 +72,7 @@ namespace Core.DBO.Entity.Attributes
         private string name;
         private string description;
         private bool isCustomerAttribute;
-        private bool isDebugMode;
+        private bool isDebugObject;
         private Attribute parentAttribute;
         private int? siteID;
 
@@ -171,9 +171,9 @@ namespace Core.DBO.Entity.Attributes
         [Column]
         public override bool IsDebugObject
         {
-            // Backs the framework debug-object flag; the field is named isDebugMode.
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            // Backs the framework debug-object flag.
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
 
 

@@ -33,7 +33,7 @@ namespace Core.DBO.Entity.Attributes
 		private int attributeCategoryID;
 		private Attribute attribute;
 		private Category category;
-		private bool isDebugMode;
+		private bool isDebugObject;
 
 		[Column]
 		[RequiredValidator]
@@ -61,7 +61,7 @@ namespace Core.DBO.Entity.Attributes
 /// </summary>
 [Column]
 [DisplayName(PIsDebugObject)]
-public override bool IsDebugObject { get { return isDebugMode; } set { isDebugMode = value; } }
+public override bool IsDebugObject { get { return isDebugObject; } set { isDebugObject = value; } }
 
 	}
 }

@@ -59,7 +59,7 @@ namespace Core.DBO.Entity.Attributes
         private int? attributeID;
         private AttributeValue parentValue;
 
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #endregion
 
@@ -138,9 +138,9 @@ namespace Core.DBO.Entity.Attributes
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-            // Backs the framework debug-object flag; the field is named isDebugMode.
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            // Backs the framework debug-object flag.
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
         
         #endregion

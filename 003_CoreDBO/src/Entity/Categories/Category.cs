@@ -49,7 +49,7 @@ namespace Core.DBO.Entity.Categories
         private string metaDescription;        
         private string url;        
         private bool subscriptionOnly;
-        private bool isDebugMode;
+        private bool isDebugObject;
         private int? childCount;
         private int? orderNumber;
         private bool? enabled;
@@ -208,11 +208,11 @@ namespace Core.DBO.Entity.Categories
         {
             get
             {
-                return this.isDebugMode;
+                return this.isDebugObject;
             }
             set
             {
-                this.isDebugMode = value;
+                this.isDebugObject = value;
             }
         }
 

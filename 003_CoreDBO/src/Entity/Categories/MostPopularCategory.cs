@@ -131,14 +131,14 @@ namespace Core.DBO.Entity.Categories
 
 		public const string PIsDebugObject = "IsDebugObject";
 
-		private bool isDebugMode;
+		private bool isDebugObject;
 		[Column]
 		public override bool IsDebugObject {
 			get {
-				return isDebugMode;
+				return isDebugObject;
 			}
 			set {
-				isDebugMode = value;
+				isDebugObject = value;
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace Core.DBO.Entity.Content
         string metaKeywords;
         string metaDescription;
         bool subscriptionOnly;
-        bool isDebugMode;
+        bool isDebugObject;
         bool canBeDeleted = true;
         int? reference;
         int? childCount;
@@ -219,8 +219,8 @@ namespace Core.DBO.Entity.Content
         [Column]
         public override bool IsDebugObject
         {
-            get { return isDebugMode; } 
-            set { isDebugMode = value; } 
+            get { return isDebugObject; } 
+            set { isDebugObject = value; } 
         }
 
         [DisplayName("Can Be Deleted")]

@@ -55,7 +55,7 @@ namespace Core.DBO.Entity.Customers
         /// </summary>
         private int? advertisementSourceID;
         private string title;
-        private bool isDebugMode;
+        private bool isDebugObject;
         private bool isDeleted;
         private int count;
         private int? siteID;
@@ -120,10 +120,9 @@ namespace Core.DBO.Entity.Customers
         [Column]
         public override bool IsDebugObject
         {
-            // Backs the framework's debug-object flag under the column name IsDebugObject, even
-            // though the field is called isDebugMode.
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            // Backs the framework's debug-object flag under the column name IsDebugObject.
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
 
         /// <summary>

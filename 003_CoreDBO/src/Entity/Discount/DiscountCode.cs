@@ -47,7 +47,7 @@ namespace Core.DBO.Entity.Discount
         private DiscountType discountType;
         
 
-        private Boolean isDebugMode;
+        private Boolean isDebugObject;
 
         #endregion
         
@@ -110,8 +110,8 @@ namespace Core.DBO.Entity.Discount
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-          set { isDebugMode = value; }            
-          get { return isDebugMode; }
+          set { isDebugObject = value; }            
+          get { return isDebugObject; }
         }
 
         [Column]

@@ -28,7 +28,7 @@ namespace Core.DBO.Entity.Discount
         private Entity.Categories.Category category;
         
         
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #endregion
         
@@ -74,8 +74,8 @@ namespace Core.DBO.Entity.Discount
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-            set { isDebugMode = value ; }            
-            get { return isDebugMode; }
+            set { isDebugObject = value ; }            
+            get { return isDebugObject; }
         }
         #endregion
         

@@ -30,7 +30,7 @@ namespace Core.DBO.Entity.Discount
         private Entity.Customers.Customer customer;
         
         
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #endregion
         
@@ -74,8 +74,8 @@ namespace Core.DBO.Entity.Discount
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-            set { isDebugMode = value ; }            
-            get { return isDebugMode; }
+            set { isDebugObject = value ; }            
+            get { return isDebugObject; }
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace Core.DBO.Entity.Discount
         private Entity.Products.Product product;
         
         
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #endregion
         
@@ -73,8 +73,8 @@ namespace Core.DBO.Entity.Discount
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-            set { isDebugMode = value ; }            
-            get { return isDebugMode; }
+            set { isDebugObject = value ; }            
+            get { return isDebugObject; }
         }
         #endregion
         

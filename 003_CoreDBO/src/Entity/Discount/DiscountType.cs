@@ -25,7 +25,7 @@ namespace Core.DBO.Entity.Discount
         
         
         
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #endregion
         
@@ -62,8 +62,8 @@ namespace Core.DBO.Entity.Discount
         [Column]
         public override bool IsDebugObject
         {
-            set { isDebugMode = value ; }            
-            get { return isDebugMode; }
+            set { isDebugObject = value ; }            
+            get { return isDebugObject; }
         }
         #endregion
 

@@ -26,7 +26,7 @@ namespace Core.DBO.Entity.Orders
         private PaymentOrder paymentOrder;
 
         private DiscountCode discountCode;
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #endregion Fields
         [Column]
@@ -69,8 +69,8 @@ namespace Core.DBO.Entity.Orders
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
     }
 }

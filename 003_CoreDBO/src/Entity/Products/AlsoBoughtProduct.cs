@@ -29,7 +29,7 @@ namespace Core.DBO.Entity.Products
         private Product secondProduct;
         
 
-        private bool isDebugMode;
+        private bool isDebugObject;
         #endregion
         
         #region Properties
@@ -79,8 +79,8 @@ namespace Core.DBO.Entity.Products
         [DisplayName("IsDebugObject")]
         public override bool IsDebugObject
         {
-            set { isDebugMode = value ; }            
-            get { return isDebugMode; }
+            set { isDebugObject = value ; }            
+            get { return isDebugObject; }
         }
 
         #endregion

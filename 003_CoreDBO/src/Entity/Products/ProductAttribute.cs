@@ -42,7 +42,7 @@ namespace Core.DBO.Entity.Products
 		private Product product;
 		private Attribute attribute;
 		private AttributeValue selectedValue;
-		private bool isDebugMode;
+		private bool isDebugObject;
 		#endregion
 
 		#region Properties
@@ -112,8 +112,8 @@ namespace Core.DBO.Entity.Products
 		[DisplayName("IsDebugObject"), Column]
 		public override bool IsDebugObject
 		{
-			get { return this.isDebugMode; }
-			set { this.isDebugMode = value; }
+			get { return this.isDebugObject; }
+			set { this.isDebugObject = value; }
 		}
 
 		#endregion

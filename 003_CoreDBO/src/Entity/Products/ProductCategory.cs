@@ -34,7 +34,7 @@ namespace Core.DBO.Entity.Products
 		private int productCategoryID;
 		private Product product;
 		private Category category;
-		private bool isDebugMode;
+		private bool isDebugObject;
 		#endregion
 
 		#region Properties
@@ -85,8 +85,8 @@ namespace Core.DBO.Entity.Products
 		[DisplayName("IsDebugObject"), Column]
 		public override bool IsDebugObject
 		{
-			get { return this.isDebugMode; }
-			set { this.isDebugMode = value; }
+			get { return this.isDebugObject; }
+			set { this.isDebugObject = value; }
 		}
 
 		#endregion

@@ -33,7 +33,7 @@ namespace Core.DBO.Entity.Products
 		private int? relatedProductID ;
 		private int? firstProductID;
 		private Product secondProduct = null;
-		private bool isDebugMode;
+		private bool isDebugObject;
 		#endregion
 
 		#region Properties
@@ -84,8 +84,8 @@ namespace Core.DBO.Entity.Products
 		[DisplayName("IsDebugObject"), Column]
 		public override bool IsDebugObject
 		{
-			get { return this.isDebugMode; }
-			set { this.isDebugMode = value; }
+			get { return this.isDebugObject; }
+			set { this.isDebugObject = value; }
 		}
 
 		#endregion

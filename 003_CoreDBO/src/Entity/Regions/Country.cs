@@ -16,7 +16,7 @@ namespace Core.DBO.Entity.Regions
         private string name;
         private string code;
         private int? orderNumber;
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #region Properties
 
@@ -60,8 +60,8 @@ namespace Core.DBO.Entity.Regions
         [Column]
         public override bool IsDebugObject
         {
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace Core.DBO.Entity.Regions
         private int? countyID;
         private string name;
         private ICountry country;
-        private bool isDebugMode;
+        private bool isDebugObject;
 
         #region Properties
 
@@ -52,8 +52,8 @@ namespace Core.DBO.Entity.Regions
         [Column]
         public override bool IsDebugObject
         {
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
 
         #endregion

@@ -41,7 +41,7 @@ namespace Core.DBO.Entity.Regions
         private int? townID;
         private string name;
         private ICounty county;
-        private bool isDebugMode;
+        private bool isDebugObject;
         private int? siteID;
 
         #region Properties
@@ -90,8 +90,8 @@ namespace Core.DBO.Entity.Regions
         [Column]
         public override bool IsDebugObject
         {
-            get { return isDebugMode; }
-            set { isDebugMode = value; }
+            get { return isDebugObject; }
+            set { isDebugObject = value; }
         }
 
         [Column]
