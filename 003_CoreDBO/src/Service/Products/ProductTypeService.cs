@@ -41,19 +41,19 @@ namespace Core.DBO.Service.Products
 
             if (SiteOptionsCollection.Instance.IsDeliveredProductsEnabled)
             {
-                condition = Expression.Or(condition, Expression.Equal("ProductTypeID", 1));
+                condition = Expression.Or(condition, Expression.Equal("ProductTypeID", (int)ProductTypes.Inventory));
 
                 // Kit types 3 and 4 are added only alongside their base delivery mode, never on
                 // their own.
                 if (ModulesCollection.Instance.IsEnabled(Modules.ProductKitManagement))
                 {
-                    condition = Expression.Or(condition, Expression.Equal("ProductTypeID", 3));
+                    condition = Expression.Or(condition, Expression.Equal("ProductTypeID", (int)ProductTypes.Kit));
                 }
             }
 
             if (SiteOptionsCollection.Instance.IsDownloadableProductsEnabled)
             {
-                condition = Expression.Or(condition, Expression.Equal("ProductTypeID", 2));
+                condition = Expression.Or(condition, Expression.Equal("ProductTypeID", (int)ProductTypes.Digital));
 
                 if (ModulesCollection.Instance.IsEnabled(Modules.ProductKitManagement))
                 {
@@ -91,12 +91,12 @@ namespace Core.DBO.Service.Products
 
             if (SiteOptionsCollection.Instance.IsDeliveredProductsEnabled)
             {
-                condition = Expression.Equal("ProductTypeID", 1);
+                condition = Expression.Equal("ProductTypeID", (int)ProductTypes.Inventory);
             }
 
             if (SiteOptionsCollection.Instance.IsDownloadableProductsEnabled)
             {
-                condition = Expression.Or(condition, Expression.Equal("ProductTypeID", 2));
+                condition = Expression.Or(condition, Expression.Equal("ProductTypeID", (int)ProductTypes.Digital));
             }
             return condition;        
         }
