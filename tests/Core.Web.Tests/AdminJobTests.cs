@@ -57,8 +57,7 @@ using Unit = Core.DBO.Entity.Units.Unit;
 namespace Core.Web.Tests
 {
     /// <summary>
-    /// The administration's jobs (JOBS.md A2-A32) through the pages, editors, actions and handlers
-    /// of /Admin.
+    /// The administration's jobs through the pages, editors, actions and handlers of /Admin.
     /// </summary>
     public class AdminJobTests : ShopJobTests
     {

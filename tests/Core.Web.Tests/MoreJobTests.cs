@@ -48,7 +48,7 @@ using DropDownList = Core.Web.Objects.Controls.DropDownList;
 namespace Core.Web.Tests
 {
     /// <summary>
-    /// The jobs of JOBS.md that the other job tests leave out: the dashboard, the search index's
+    /// The jobs that the other job tests leave out: the dashboard, the search index's
     /// rebuild, categories, attributes, subscriptions, content pages and menus.
     /// </summary>
     public class MoreJobTests : ShopJobTests

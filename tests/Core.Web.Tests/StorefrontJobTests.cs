@@ -43,7 +43,7 @@ using Xunit;
 namespace Core.Web.Tests
 {
     /// <summary>
-    /// The storefront's jobs (JOBS.md) through the services, handlers and page code they run on.
+    /// The storefront's jobs through the services, handlers and page code they run on.
     /// </summary>
     public class StorefrontJobTests : ShopJobTests
     {
