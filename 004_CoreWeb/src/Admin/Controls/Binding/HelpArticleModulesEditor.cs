@@ -22,9 +22,9 @@ namespace Core.Web.Admin.Controls.Binding
             moduleHasHelpArticleOfTypeCriterions = new Dictionary<HelpArticleTypes, ICriterion>();
             // Listing help offers every module except the IDs in this list, while detail help
             // offers only module 1.
-            List<int> notListedIDs = new List<int> { -1, 22, 1 };
+            List<int> notListedIDs = new List<int> { (int)Modules.Default, (int)Modules.FrontEnd, (int)Modules.BackOfficeDefault };
             ICriterion list = Expression.NotIn("ModuleID", notListedIDs);
-            List<int> listedIDs = new List<int> { 1 };
+            List<int> listedIDs = new List<int> { (int)Modules.BackOfficeDefault };
             ICriterion detail = Expression.In("ModuleID", listedIDs);
 
             moduleHasHelpArticleOfTypeCriterions.Add(HelpArticleTypes.FAQ, list);

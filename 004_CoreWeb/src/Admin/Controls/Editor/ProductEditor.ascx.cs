@@ -110,10 +110,10 @@
 
              // The module may be absent from the collection; the list then keeps its markup
              // visibility.
-             if (Core.DBO.Static.ModulesCollection.Instance.ContainsKey(33))
+             if (Core.DBO.Static.ModulesCollection.Instance.ContainsKey((int)Core.DBO.Static.Modules.ManufacturerManagement))
              {
                  // Enabled is read with .Value, so a null flag on a present module throws here.
-                 Manufacturer.Visible = Core.DBO.Static.ModulesCollection.Instance[33].Enabled.Value;
+                 Manufacturer.Visible = Core.DBO.Static.ModulesCollection.Instance[(int)Core.DBO.Static.Modules.ManufacturerManagement].Enabled.Value;
                  ManufacturerFieldView.Visible = Manufacturer.Visible;
              }
 
@@ -122,9 +122,9 @@
              Supplier.TextField = "Title";
              Supplier.DefaultItemText = norteNia.Core.Config.Constants.Config<Core.Web.Constants.UI.UI>.Current.NotSpecified;
 
-             if (Core.DBO.Static.ModulesCollection.Instance.ContainsKey(34))
+             if (Core.DBO.Static.ModulesCollection.Instance.ContainsKey((int)Core.DBO.Static.Modules.SupplierManagement))
              {
-                 Supplier.Visible = Core.DBO.Static.ModulesCollection.Instance[34].Enabled.Value;
+                 Supplier.Visible = Core.DBO.Static.ModulesCollection.Instance[(int)Core.DBO.Static.Modules.SupplierManagement].Enabled.Value;
                  SupplierFieldView.Visible = Supplier.Visible;
              }
 

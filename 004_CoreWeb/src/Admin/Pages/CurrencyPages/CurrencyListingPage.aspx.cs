@@ -25,7 +25,7 @@ namespace Core.Web.Admin.Pages.CurrencyPages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 58; }
+	        get { return (int)Core.DBO.Static.Modules.CurrencyManagement; }
 	    }
 
 		protected override void OnLoad(EventArgs e)

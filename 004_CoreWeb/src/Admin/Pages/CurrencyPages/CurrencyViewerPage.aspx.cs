@@ -19,7 +19,7 @@ namespace Core.Web.Admin.Pages.CurrencyPages
         /// </summary>
         public override int ModuleID
         {
-            get { return 58; }
+            get { return (int)Core.DBO.Static.Modules.CurrencyManagement; }
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Core.Web.Admin.Pages.CustomerPages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 12; }
+	        get { return (int)Modules.CustomerManagement; }
 	    }
 
         /// <summary>

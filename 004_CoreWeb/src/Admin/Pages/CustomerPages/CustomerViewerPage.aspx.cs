@@ -22,7 +22,7 @@ namespace Core.Web.Admin.Pages.CustomerPages
         /// </summary>
         public override int ModuleID
         {
-            get { return 12; }
+            get { return (int)Core.DBO.Static.Modules.CustomerManagement; }
         }
         #endregion
 

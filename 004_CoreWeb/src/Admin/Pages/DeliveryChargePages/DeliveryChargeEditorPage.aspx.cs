@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.DeliveryChargePages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 24; }
+	        get { return (int)Core.DBO.Static.Modules.DeliveryChargeManagement; }
 	    }
         
 		#endregion

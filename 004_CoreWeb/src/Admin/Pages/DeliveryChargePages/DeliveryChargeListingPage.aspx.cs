@@ -20,7 +20,7 @@ namespace Core.Web.Admin.Pages.DeliveryChargePages
 
 	    public override int ModuleID
 	    {
-	        get { return 24; }
+	        get { return (int)Core.DBO.Static.Modules.DeliveryChargeManagement; }
 	    }
 		#endregion
 		

@@ -19,7 +19,7 @@ namespace Core.Web.Admin.Pages.DeliveryChargePages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 24; }
+	        get { return (int)Core.DBO.Static.Modules.DeliveryChargeManagement; }
 	    }
         
         #endregion

@@ -32,7 +32,7 @@ namespace Core.Web.Admin.Pages.DiscountCodePages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 16; }
+	        get { return (int)Core.DBO.Static.Modules.DiscountCodeManagement; }
 	    }
         
 		#endregion

@@ -20,7 +20,7 @@ namespace Core.Web.Admin.Pages.DiscountCodePages
 
 	    public override int ModuleID
 	    {
-	        get { return 16; }
+	        get { return (int)Core.DBO.Static.Modules.DiscountCodeManagement; }
 	    }
 		#endregion
 		

@@ -19,7 +19,7 @@ namespace Core.Web.Admin.Pages.DiscountCodePages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 16; }
+	        get { return (int)Core.DBO.Static.Modules.DiscountCodeManagement; }
 	    }
         
         #endregion

@@ -26,7 +26,7 @@ namespace Core.Web.Admin.Pages.GiftVoucherPages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 56; }
+	        get { return (int)Modules.GiftVoucherManagement; }
 	    }
         
 		#endregion

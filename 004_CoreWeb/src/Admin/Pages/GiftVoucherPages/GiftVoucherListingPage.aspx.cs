@@ -19,7 +19,7 @@ namespace Core.Web.Admin.Pages.GiftVoucherPages
 	    /// </summary>
 	    public override int ModuleID
 	    {
-	        get { return 56; }
+	        get { return (int)Core.DBO.Static.Modules.GiftVoucherManagement; }
 	    }
 		#endregion
 		

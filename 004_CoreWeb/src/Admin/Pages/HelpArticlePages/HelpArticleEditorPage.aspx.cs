@@ -27,7 +27,7 @@ namespace Core.Web.Admin.Pages.HelpArticlePages
         /// </summary>
         public override int ModuleID
         {
-            get { return 26; }
+            get { return (int)Modules.HelpArticleManagement; }
         }
 
         #endregion

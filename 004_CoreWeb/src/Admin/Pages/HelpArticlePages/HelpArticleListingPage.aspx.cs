@@ -22,7 +22,7 @@ namespace Core.Web.Admin.Pages.HelpArticlePages
         /// </summary>
         public override int ModuleID
         {
-            get { return 26; }
+            get { return (int)Core.DBO.Static.Modules.HelpArticleManagement; }
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace Core.Web.Admin.Pages.HelpArticlePages
 
         public override int ModuleID
         {
-            get { return 26; }
+            get { return (int)Core.DBO.Static.Modules.HelpArticleManagement; }
         }
 
         #endregion

@@ -26,7 +26,7 @@ namespace Core.Web.Admin.Pages.ManufacturerPages
 
 	    public override int ModuleID
 	    {
-	        get { return 33; }
+	        get { return (int)Core.DBO.Static.Modules.ManufacturerManagement; }
 	    }
         
 		#endregion

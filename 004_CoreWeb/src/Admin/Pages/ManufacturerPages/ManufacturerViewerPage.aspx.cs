@@ -23,7 +23,7 @@ namespace Core.Web.Admin.Pages.ManufacturerPages
         {
             get
             {
-                return 33;
+                return (int)Core.DBO.Static.Modules.ManufacturerManagement;
             }
         }
     }

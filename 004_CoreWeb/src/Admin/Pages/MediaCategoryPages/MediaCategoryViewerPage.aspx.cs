@@ -22,7 +22,7 @@ namespace Core.Web.Admin.Pages.MediaCategoryPages
         {
             get
             {
-                return 29;
+                return (int)Core.DBO.Static.Modules.MediaCategoriesManagement;
             }
         }
 

@@ -28,7 +28,7 @@ namespace Core.Web.Admin.Pages.MediaFilePages
         {
             get
             {
-                return 30;
+                return (int)Core.DBO.Static.Modules.MediaFileManagement;
             }
         }
 

@@ -33,7 +33,7 @@ namespace Core.Web.Admin.Pages.MediaFilePages
         {
             get
             {
-                return 30;
+                return (int)Core.DBO.Static.Modules.MediaFileManagement;
             }
         }
 

@@ -22,7 +22,7 @@ namespace Core.Web.Admin.Pages.MediaFilePages
         {
             get
             {
-                return 30;
+                return (int)Core.DBO.Static.Modules.MediaFileManagement;
             }
         }
 

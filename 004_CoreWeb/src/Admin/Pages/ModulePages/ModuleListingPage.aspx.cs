@@ -22,7 +22,7 @@ namespace Core.Web.Admin.Pages.ModulePages
         {
             get
             {
-                return 21;
+                return (int)Core.DBO.Static.Modules.ModuleManagement;
             }
         }
 

@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.OrderItemPages
         {
             get
             {
-                return 45;
+                return (int)Modules.OrderItemsManagement;
             }
         }
 

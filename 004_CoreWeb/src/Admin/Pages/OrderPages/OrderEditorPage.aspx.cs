@@ -23,7 +23,7 @@ namespace Core.Web.Admin.Pages.OrderPages
 
 		public override int ModuleID
 		{
-			get { return 18; }
+			get { return (int)Core.DBO.Static.Modules.OrderManagement; }
 		}
 
 		#endregion

@@ -32,7 +32,7 @@ namespace Core.Web.Admin.Pages.OrderPages
 
         public override int ModuleID
         {
-            get { return 18; }
+            get { return (int)Modules.OrderManagement; }
         }
 
         #endregion

@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.PermissionsPages
 
 		public override int ModuleID
 		{
-			get { return 13; }
+			get { return (int)Core.DBO.Static.Modules.PermissionManagement; }
 		}
 
 		#endregion

@@ -67,7 +67,7 @@ namespace Core.Web.Admin.Pages.PermissionsPages
 
 		public override int ModuleID
 		{
-			get { return 13; }
+			get { return (int)Modules.PermissionManagement; }
 		}
 
 		#endregion

@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.ProductFilePages
 
 		public override int ModuleID
 		{
-			get { return 43; }
+			get { return (int)Modules.ProductFilesManagement; }
 		}
 
 		#endregion

@@ -39,7 +39,7 @@ namespace Core.Web.Admin.Pages.ProductImagePages
 		
 		public override int ModuleID
 		{
-			get { return 42; }
+			get { return (int)Modules.ProductImagesManagement; }
 		}
 		
 		/// <summary>

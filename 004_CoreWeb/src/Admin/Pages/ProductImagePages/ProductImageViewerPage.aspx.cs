@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Pages.ProductImagePages
 		{
 			get
 			{
-				return 42;
+				return (int)Modules.ProductImagesManagement;
 			}
 		}
 		

@@ -17,7 +17,7 @@ namespace Core.Web.Admin.Pages.ProductKitPages
 		/// </summary>
 		public override int ModuleID
 		{
-			get { return 55;}
+			get { return (int)Modules.ProductKitManagement;}
 		}
 	}
 }

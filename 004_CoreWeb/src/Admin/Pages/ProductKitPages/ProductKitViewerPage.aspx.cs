@@ -29,7 +29,7 @@ namespace Core.Web.Admin.Pages.ProductKitPages
 		{
 			get
 			{
-				return 55;
+				return (int)Modules.ProductKitManagement;
 			}
 		}
 		
