@@ -39,7 +39,7 @@ namespace Core.Web.Admin.Controls.Binding.Permissions
 
             // Binding in OnInit fills the dropdown before view state and postback values are
             // applied, so SelectedValue is readable when Save runs.
-            Permission.Factory = (IFactory)Factory<PermissionType>.Current;
+            Permission.Factory = Factory<PermissionType>.Current;
             Permission.Template.IsForceDataBind = true;
             Permission.DataBind();
         }

@@ -39,7 +39,7 @@ namespace Core.Web.Admin.Controls.Binding.Role
             MainEntityPrimaryKeyPropertyName = "AccountType.AccountTypeID";
             RelatedEntityPrimaryKeyPropertyName = "Module.ModuleID";
 
-            Permission.Factory = (IFactory)Factory<PermissionType>.Current;
+            Permission.Factory = Factory<PermissionType>.Current;
             Permission.Template.IsForceDataBind = true;
             Permission.DataBind();
         }

@@ -15,7 +15,7 @@ namespace Core.Web.Admin.Controls.Grids.ActionColumns
 		protected override AutoCompletionKeyword GetItemByID(int? id)
 		{
 			// A null id is passed through to the factory as is.
-			return Factory<AutoCompletionKeyword>.Current.GetByID(id as int?);
+			return Factory<AutoCompletionKeyword>.Current.GetByID(id);
 		}
 
 		protected override bool IsChecked(AutoCompletionKeyword item)

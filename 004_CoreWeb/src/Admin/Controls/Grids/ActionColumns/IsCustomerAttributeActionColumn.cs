@@ -13,7 +13,7 @@ namespace Core.Web.Admin.Controls.Grids.ActionColumns
     {
         protected override Core.DBO.Entity.Attributes.Attribute GetItemByID(int? id)
         {
-            return Factory<Core.DBO.Entity.Attributes.Attribute>.Current.GetByID(id as int?);
+            return Factory<Core.DBO.Entity.Attributes.Attribute>.Current.GetByID(id);
         }
 
         protected override bool IsChecked(Core.DBO.Entity.Attributes.Attribute item)

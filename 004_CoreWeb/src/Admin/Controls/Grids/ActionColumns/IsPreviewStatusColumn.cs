@@ -14,7 +14,7 @@ namespace Core.Web.Admin.Controls.Grids.ActionColumns
 
 		protected override ProductFile GetItemByID(int? id)
 		{
-			return Factory<ProductFile>.Current.GetByID(id as int?);
+			return Factory<ProductFile>.Current.GetByID(id);
 		}
 
 		protected override bool IsChecked(ProductFile item)
