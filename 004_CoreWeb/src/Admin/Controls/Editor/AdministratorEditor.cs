@@ -61,7 +61,7 @@ namespace Core.Web.Admin.Controls.Editor
 			this.InitializeAdmin();
 			this.Role.Factory = Factory<AccountType>.Current;
 			// Only account types whose authority level id is 2 are offered in the role list.
-			this.Role.Condition = Expression.Equal("AuthorityLevel.AuthorityLevelID", 2);
+			this.Role.Condition = Expression.Equal("AuthorityLevel.AuthorityLevelID", (int)norteNia.BLL.Security.Static.AuthorityLevels.Administrator);
 			this.Role.OrderField = "Name";
 		}
 

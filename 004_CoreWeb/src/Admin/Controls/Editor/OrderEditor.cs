@@ -187,7 +187,7 @@ namespace Core.Web.Admin.Controls.Editor {
 
 				// Status ID 4 is treated as unconfirmed. Several of the three checks can fire in
 				// one save if their conditions overlap.
-				if (Entity.PaymentOrderStatus.PaymentOrderStatusID == 4) {
+				if (Entity.PaymentOrderStatus.PaymentOrderStatusID == (int)PaymentOrderStatuses.NotConfirmed) {
 					orderDispatcher.UnconfirmOrder(Entity);
 				}
 			}
@@ -208,8 +208,8 @@ namespace Core.Web.Admin.Controls.Editor {
 			// New orders get fixed defaults: the payment type at index 1 and the status at index 2
 			// of their collections.
 			if (Entity.IsNew) {
-				Entity.PaymentType = PaymentTypeCollection.Instance[1];
-				Entity.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[2];
+				Entity.PaymentType = PaymentTypeCollection.Instance[(int)PaymentTypes.Invoice];
+				Entity.PaymentOrderStatus = PaymentOrderStatusCollection.Instance[(int)PaymentOrderStatuses.Pending];
 				// As the basket does: the customer's currency, else the shop's; the order's mails
 				// format their amounts in it.
 				Entity.Currency = (norteNia.Core.Currency.ICurrencyInfo)Entity.CustomerProfile.Currency

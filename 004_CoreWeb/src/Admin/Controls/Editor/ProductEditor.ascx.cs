@@ -78,7 +78,7 @@
                  // one that sticks.
                  if (Core.DBO.Static.SiteOptionsCollection.Instance.IsDownloadableProductsEnabled)
                  {
-                     Entity.ProductType = norteNia.DAL.BusinessObjects.Factory<ProductType>.Current.GetByID(2);
+                     Entity.ProductType = norteNia.DAL.BusinessObjects.Factory<ProductType>.Current.GetByID((int)Core.DBO.Static.ProductTypes.Digital);
                  }
              }
 

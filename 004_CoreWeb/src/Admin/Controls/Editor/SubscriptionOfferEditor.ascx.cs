@@ -30,7 +30,7 @@ namespace Core.Web.Admin.Controls.Editor
             if (Entity.IsNew)
             {
                 Entity.Subscription = Global.EntityStorage.GetBean<Subscription>().CurrentItem;
-                Entity.Product.ProductType = ProductTypeCollection.Instance[5];
+                Entity.Product.ProductType = ProductTypeCollection.Instance[(int)ProductTypes.Subscription];
                 // The reference combines the subscription ID and the offer ID. For a new offer the
                 // offer ID may not be assigned yet.
                 Entity.Product.Reference = string.Format(Config<SubscriptionOfferConfig>.Current.ReferenceTemplate, Entity.Subscription.SubscriptionID, Entity.SubscriptionOfferID);

@@ -18,7 +18,7 @@ namespace Core.Web.Admin.Controls.Grids
         /// Both values are read once when the grid is created, so changes made during the request
         /// are not seen.
         /// </summary>
-        readonly string digitalTypeName = ProductTypeCollection.Instance[2].Name;
+        readonly string digitalTypeName = ProductTypeCollection.Instance[(int)ProductTypes.Digital].Name;
         readonly bool productAttributesEnabled = SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributesEnabled); 
 
         public override KeyValuePair<int?, string> GetGroup(Product item)

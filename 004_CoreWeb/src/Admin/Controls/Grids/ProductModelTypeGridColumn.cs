@@ -22,7 +22,7 @@ namespace Core.Web.Admin.Controls.Grids
         /// <summary>
         /// Read once when the column is created, as in the product group grid.
         /// </summary>
-        readonly string digitalTypeName = ProductTypeCollection.Instance[2].Name;
+        readonly string digitalTypeName = ProductTypeCollection.Instance[(int)ProductTypes.Digital].Name;
         readonly bool productAttributesEnabled = SiteOptionsCollection.Instance.CheckOption(SiteOptions.ProductAttributesEnabled); 
 
         public override void RenderValue(IBusinessObject item, HtmlTextWriter writer, bool isActive)

@@ -33,7 +33,7 @@ namespace Core.Web.Admin.Controls.Grids
             if (item != null && item.IsNew)
             {
                 item.IsEditable = true;
-                item.AuthorityLevel = AuthorityLevelsCollection.Instance[2];
+                item.AuthorityLevel = AuthorityLevelsCollection.Instance[(int)norteNia.BLL.Security.Static.AuthorityLevels.Administrator];
             }
         }
     }

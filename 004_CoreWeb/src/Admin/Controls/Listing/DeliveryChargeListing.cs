@@ -14,7 +14,7 @@ namespace Core.Web.Admin.Controls.Listing {
         protected override void OnInit(EventArgs e) {
             base.OnInit(e);
             // The condition is set once at init and replaces any default condition.
-            Grid.DefaultCondition = Expression.NotEqual("DeliveryMethod.DeliveryMethodID", 3);
+            Grid.DefaultCondition = Expression.NotEqual("DeliveryMethod.DeliveryMethodID", (int)Core.DBO.Static.DeliveryMethods.Download);
         }
     }
 }

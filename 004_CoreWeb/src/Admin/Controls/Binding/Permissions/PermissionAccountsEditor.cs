@@ -26,7 +26,7 @@ namespace Core.Web.Admin.Controls.Binding.Permissions
 			{
 				// Offers only accounts whose account type has authority level 2, together with the
 				// permission rows for this module.
-				return Expression.And(Expression.Equal("ModuleID", Entity.ModuleID), Expression.Equal("Account.AccountType.AuthorityLevel.AuthorityLevelID", 2));
+				return Expression.And(Expression.Equal("ModuleID", Entity.ModuleID), Expression.Equal("Account.AccountType.AuthorityLevel.AuthorityLevelID", (int)norteNia.BLL.Security.Static.AuthorityLevels.Administrator));
 			}
 		}
 		protected override void OnInit(EventArgs e)

@@ -24,7 +24,7 @@ namespace Core.Web.Admin.Controls.Binding.Permissions
                 // Only roles whose authority level ID is 2 are offered, limited to rows for the
                 // current module.
                 return Expression.And(Expression.Equal("ModuleID", Entity.ModuleID),
-                    Expression.Equal("AccountType.AuthorityLevel.AuthorityLevelID", 2));
+                    Expression.Equal("AccountType.AuthorityLevel.AuthorityLevelID", (int)norteNia.BLL.Security.Static.AuthorityLevels.Administrator));
             }
         }
 
