@@ -110,8 +110,8 @@ namespace Core.Web.Admin.Controls.Editor
         {
             base.OnPreRender(e);
             // For a saved administrator with a valid password and no new one typed, the boxes are
-            // refilled with a fixed mask instead of the real password. Otherwise the typed values are
-            // echoed back so the user does not retype them.
+            // refilled with a fixed mask instead of the real password. Otherwise the typed values
+            // are echoed back so the user does not retype them.
             if (Entity != null && !Entity.IsNew && Password.IsValid && Confirmation.IsValid
                 && (string.IsNullOrEmpty(Password.Text) || Password.Text == "**********"))
             {

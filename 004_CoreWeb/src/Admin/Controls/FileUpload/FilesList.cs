@@ -128,8 +128,8 @@ namespace Core.Web.Admin.Controls.FileUpload
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			// Uses the page's ScriptManager when there is one and the page's client script otherwise,
-			// as RegisterScripts below does.
+			// Uses the page's ScriptManager when there is one and the page's client script
+			// otherwise, as RegisterScripts below does.
 			string lightBoxScriptUrl = norteNia.BLL.Web.BaseApplication.ApplicationPath + norteNia.Core.Config.Constants.Config<JSConstants>.Current.LightBoxScriptFileName;
 			ScriptManager scriptManager = ScriptManager.GetCurrent(Page);
 			if (scriptManager != null)
