@@ -164,11 +164,10 @@ namespace Core.Web.Admin.Controls.Binding.Customers
                 var perm = norteNia.DAL.BusinessObjects.Factory<Core.DBO.Entity.Security.AccountPermission>.Current.GetUniqueResult(Expression.And(
                     Expression.Equal("Module.ModuleID", item.ModuleID), Expression.Equal("Account.AccountID", item.Account.AccountID)));
                 norteNia.Core.Commands.CommandResultInfo result = perm.Delete();
-                var tmp =result.Result.Equals(norteNia.Core.Commands.CommandResults.Success);
 
                 // The delete is run before the && check, so a failure earlier in the list does not
                 // stop the later deletes.
-                retVal = retVal && tmp;
+                retVal = retVal && result.Result.Equals(norteNia.Core.Commands.CommandResults.Success);
             }
             return retVal;
         }
