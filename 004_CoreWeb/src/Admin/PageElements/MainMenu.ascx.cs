@@ -19,7 +19,6 @@ using Constants = Core.Web.Constants.Constants;
 using Core.Web.Objects.Controls;
 using Core.Web.Objects.Web;
 using Core.Web.Objects.Utility;
-using Mc = norteNia.Core.Config.Constants.Config<Core.Web.Constants.Constants>;
 
 namespace Core.Web.Admin.PageElements
 {

@@ -13,7 +13,6 @@ using Core.Web.Objects.Utility;
 using Core.Web.Objects;
 
 using Constants = Core.Web.Constants.Constants;
-using McRL = norteNia.Core.Config.Constants.Config<Core.Web.Constants.Constants>;
 
 namespace Core.Web.Admin.PageElements
 {
