@@ -32,8 +32,8 @@ namespace Core.Web.Admin.Pages.PermissionsPages
 		/// as "-5" in ".../accounts/-5/edit/" is taken from the last path segments even when the
 		/// URL has a longer prefix.
 		/// </summary>
-		private readonly Regex rolePermissionsUrlPattern = new Regex("admin/permissions/accounts/(?<moduleID>[+-]?\\d+)/edit(.aspx|/)$",
-		                                                             RegexOptions.RightToLeft);
+		private readonly Regex accountPermissionsUrlPattern = new Regex("admin/permissions/accounts/(?<moduleID>[+-]?\\d+)/edit(.aspx|/)$",
+		                                                                RegexOptions.RightToLeft);
 
 		private int urlModuleID;
 
@@ -105,7 +105,7 @@ namespace Core.Web.Admin.Pages.PermissionsPages
 		/// </summary>
 		private void ParseUrl()
 		{
-			Match urlMatch = rolePermissionsUrlPattern.Match(Request.RawUrl);
+			Match urlMatch = accountPermissionsUrlPattern.Match(Request.RawUrl);
 			if (!urlMatch.Success) Response.Redirect(UrlBuilder.AdminDefaulPage);
 
 			Group moduleIdGroup = urlMatch.Groups["moduleID"];
