@@ -71,19 +71,19 @@ namespace Core.Web.Admin.Controls.Listing {
                 query.AddColumn("Category.CategoryID");
                 // Categories offered in the filter are limited to those linked to the current kit.
                 CategoryFilter.Condition = Expression.In("CategoryID", query);
-                SelectQuery query2 = new SelectQuery(true) {
+                SelectQuery kitProductsQuery = new SelectQuery(true) {
                     Mapping = EntityInfo<ProductCategory>.Current,
                     Where = Expression.In("Category.CategoryID", query)
                 };
-                query2.AddColumn("Product.ProductID");
-                SelectQuery query3 = new SelectQuery(true) {
+                kitProductsQuery.AddColumn("Product.ProductID");
+                SelectQuery enabledTypesQuery = new SelectQuery(true) {
                     Mapping = EntityInfo<ProductType>.Current,
                     Where = ProductTypeService.Instance.GetUserEnabledTypesCondition()
                 };
-                query3.AddColumn("ProductTypeID");
+                enabledTypesQuery.AddColumn("ProductTypeID");
                 // Products must both belong to one of the kit's categories and have a product type
                 // enabled for the current user.
-                Grid.DefaultCondition = Expression.And(Expression.In("ProductID", query2), Expression.In("ProductType.ProductTypeID", query3));
+                Grid.DefaultCondition = Expression.And(Expression.In("ProductID", kitProductsQuery), Expression.In("ProductType.ProductTypeID", enabledTypesQuery));
             }
         }
 
