@@ -227,18 +227,18 @@ namespace Core.Web.Admin.PageElements
         /// </summary>
         protected string GetActionDescription()
         {
-            var actionDesciption = string.Empty;
+            var actionDescription = string.Empty;
 
             if (Record != null && Record.ModificationType != null)
             {
                 var modificationType = (ModificationTypes)Record.ModificationType.ModificationTypeID.Value;
                 if (Config<DashBoardConfig>.Current.Actions.ContainsKey(modificationType))
                 {
-                    actionDesciption = string.Format(Config<DashBoardConfig>.Current.Actions[modificationType], GetAuthorLink());
+                    actionDescription = string.Format(Config<DashBoardConfig>.Current.Actions[modificationType], GetAuthorLink());
                 }
             }
 
-            return actionDesciption;
+            return actionDescription;
         }
 
         /// <summary>

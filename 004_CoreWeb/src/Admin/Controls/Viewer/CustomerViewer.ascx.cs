@@ -11,10 +11,10 @@ namespace Core.Web.Admin.Controls.Viewer {
 			get {
 				// Balance needs a saved customer with an account and the site-wide balance option
 				// turned on.
-				bool isAvaliable = this.Entity != null && !this.Entity.IsNew && this.Entity.HasAccount;
+				bool isAvailable = this.Entity != null && !this.Entity.IsNew && this.Entity.HasAccount;
 				bool allowedInSetting = SiteOptionsCollection.Instance.CheckOption(SiteOptions.AccountPaymentEnabled);
 
-				return isAvaliable && allowedInSetting;
+				return isAvailable && allowedInSetting;
 			}
 		}
 

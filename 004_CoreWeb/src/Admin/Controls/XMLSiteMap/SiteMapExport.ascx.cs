@@ -339,13 +339,13 @@ namespace Core.Web.Admin.Controls.XMLSiteMap
         /// <param name="args">The args.</param>
         protected void UpdateSitemap(Dictionary<string, string> args)
         {
-            int sitemapPageNumer;
+            int sitemapPageNumber;
 
             // A missing or non-numeric id skips the work, yet the success message is still set
             // below.
-            if (args.ContainsKey("id") && int.TryParse(args["id"], out sitemapPageNumer))
+            if (args.ContainsKey("id") && int.TryParse(args["id"], out sitemapPageNumber))
             {
-                GenerateFiles(sitemapPageNumer);
+                GenerateFiles(sitemapPageNumber);
                 SiteMaps.DataBind();
             }
 
@@ -358,14 +358,14 @@ namespace Core.Web.Admin.Controls.XMLSiteMap
         /// <param name="args">The args.</param>
         protected void DeleteSitemap(Dictionary<string, string> args)
         {
-            int sitemapPageNumer;
+            int sitemapPageNumber;
 
             // The parsed number indexes siteMapSources directly, so it must lie between 0 and the
             // list count minus one.
-            if (args.ContainsKey("id") && int.TryParse(args["id"], out sitemapPageNumer)
-                && SiteMapPageTypeCollection.Instance.ContainsKey(siteMapSources[sitemapPageNumer].PageTypeID))
+            if (args.ContainsKey("id") && int.TryParse(args["id"], out sitemapPageNumber)
+                && SiteMapPageTypeCollection.Instance.ContainsKey(siteMapSources[sitemapPageNumber].PageTypeID))
             {
-                SiteMapPageType currentPageType = SiteMapPageTypeCollection.Instance[siteMapSources[sitemapPageNumer].PageTypeID];
+                SiteMapPageType currentPageType = SiteMapPageTypeCollection.Instance[siteMapSources[sitemapPageNumber].PageTypeID];
                 DeleteFiles(currentPageType);
                 // The index is rewritten after deletion so it no longer lists the removed files.
                 UpdateIndex();

@@ -82,8 +82,8 @@ namespace Core.Web.Admin.Pages.DiscountCodePages
             base.OnPreRender(e);
 
             // A missing item counts as not percent, so SetTabs gets true.
-            var percetDiscount = this.CurrentItem != null && this.CurrentItem.IsPercent;
-            SetTabs(!percetDiscount);
+            var percentDiscount = this.CurrentItem != null && this.CurrentItem.IsPercent;
+            SetTabs(!percentDiscount);
         }
         #endregion
 

@@ -40,7 +40,7 @@ namespace Core.Web.Admin.Pages.OrderPages
         protected override void OnInit(System.EventArgs e)
         {
             base.OnInit(e);
-            CustomersLookup.SelectedItemChanged += CustomereSelected;
+            CustomersLookup.SelectedItemChanged += CustomerSelected;
         }
 
         protected override void OnLoad(System.EventArgs e)
@@ -56,7 +56,7 @@ namespace Core.Web.Admin.Pages.OrderPages
         /// Stores the chosen customer in session before leaving, so the new-order page can read
         /// which customer the order is for.
         /// </summary>
-        private void CustomereSelected(object sender, System.EventArgs e)
+        private void CustomerSelected(object sender, System.EventArgs e)
         {
             Session[Config<SessionKeys>.Current.SelectedCustomer] = CustomersLookup.SelectedValue;
             GoToNewPage();
@@ -87,7 +87,7 @@ namespace Core.Web.Admin.Pages.OrderPages
 
             ActionButton newButton = new ActionButton(newAction);
             // New opens the customer lookup on the client instead of posting back; the order is
-            // created after a customer is picked, in CustomereSelected.
+            // created after a customer is picked, in CustomerSelected.
             newButton.OnClick = CustomersLookup.ShowHideReference;
             newButton.IsServerSide = false;
 
