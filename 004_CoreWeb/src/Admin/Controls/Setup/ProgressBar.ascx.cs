@@ -46,7 +46,7 @@ namespace Core.Web.Admin.Controls.Setup
 		protected int ProgressWidth
 		{
 			// Example: Value 25 with Width 200 gives (0.25 - 1) * 200 = -150.
-			get { return ((int)((Value / 100d - 1) * Width)); }
+			get { return ((int)((Value / (double)MaximumValue - 1) * Width)); }
 		}
 	}
 }
