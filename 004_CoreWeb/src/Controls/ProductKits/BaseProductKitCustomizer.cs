@@ -83,19 +83,19 @@ namespace Core.Web.Controls.ProductKits
         /// </summary>
         private IEnumerable<KitAssemblyItem> GetDisplayedItems()
         {
-            IEnumerable<KitAssemblyItem> kiatAssemblyItems =
+            IEnumerable<KitAssemblyItem> kitAssemblyItems =
                 this.Assembly != null ? this.Assembly.Items : new List<KitAssemblyItem>();
 
             // Evaluated lazily. The filter runs again each time DisplayedItems is enumerated, even
             // though the sequence itself is cached.
-            kiatAssemblyItems = kiatAssemblyItems.Where(delegate(KitAssemblyItem assemblyItem)
+            kitAssemblyItems = kitAssemblyItems.Where(delegate(KitAssemblyItem assemblyItem)
                 {
 
                     return assemblyItem.Items != null;
                 });
 
 
-            return kiatAssemblyItems;
+            return kitAssemblyItems;
         }
 
     }
