@@ -110,8 +110,8 @@ namespace Core.Web.Objects.Utility
     /// </summary>
     private static BreadCrumbsItem BuildTemplateBreadCrumb<T>(IEntityUrlBuilder urlBuilder, IEnumerable<KeyValuePair<Type, int>> parentEntityIDs, string template)
     {
-      Type entikyType = typeof(T);
-      string entityName = EntityTitleAssistant.Instance.GetFullEntityTitle(entikyType).Singular;
+      Type entityType = typeof(T);
+      string entityName = EntityTitleAssistant.Instance.GetFullEntityTitle(entityType).Singular;
       string breadCrumbTitle = string.Format(template, entityName);
       string breadCrumbUrl = urlBuilder.GetClientNewUrl(typeof(T), parentEntityIDs);
       return new BreadCrumbsItem(breadCrumbTitle, breadCrumbUrl);
