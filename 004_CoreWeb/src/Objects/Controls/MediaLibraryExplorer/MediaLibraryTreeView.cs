@@ -313,8 +313,8 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer {
 
 			// Handlers are registered only for the columns present at Init, so ActionColumns must
 			// be assigned before this point.
-			foreach (ActionColumn columnss in ActionColumns) {
-				AddHandler(columnss.ActionPattern, new PostbackEventHandler(columnss.ColumnClickHandler));
+			foreach (ActionColumn column in ActionColumns) {
+				AddHandler(column.ActionPattern, new PostbackEventHandler(column.ColumnClickHandler));
 			}
 
 			var scriptManager = ScriptManager.GetCurrent(Page);
