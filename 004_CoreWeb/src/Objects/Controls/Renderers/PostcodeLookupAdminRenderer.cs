@@ -102,9 +102,9 @@ namespace Core.Web.Objects.Controls.Renderers
         /// Each entry posts back "Select" plus its address id, which is how the lookup knows which
         /// address was picked.
         /// </summary>
-        public void GetResultsHtml(IAddressSearchResult resilts, HtmlTextWriter writer)
+        public void GetResultsHtml(IAddressSearchResult results, HtmlTextWriter writer)
         {
-            foreach (IAddressSearchResultEntry item in resilts.Entries)
+            foreach (IAddressSearchResultEntry item in results.Entries)
             {
                 writer.RenderBeginTag(HtmlTextWriterTag.Li);
 

@@ -110,9 +110,9 @@ namespace Core.Web.Objects.Controls.Renderers
         /// Each link posts back "Select" plus the address id so the lookup can fill the chosen
         /// address.
         /// </summary>
-        public void GetResultsHtml(IAddressSearchResult resilts, HtmlTextWriter writer)
+        public void GetResultsHtml(IAddressSearchResult results, HtmlTextWriter writer)
         {
-            foreach (IAddressSearchResultEntry item in resilts.Entries)
+            foreach (IAddressSearchResultEntry item in results.Entries)
             {
                 writer.RenderBeginTag(HtmlTextWriterTag.Li);
 
