@@ -56,7 +56,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer
             // The positional order of these arguments is the contract with
             // TreeInitializationScriptPattern. Booleans are lower-cased so they read as JavaScript
             // literals, e.g. True becomes true.
-            string initScirpt = string.Format(Tree.Config.TreeInitializationScriptPattern,
+            string initScript = string.Format(Tree.Config.TreeInitializationScriptPattern,
                 Environment.NewLine,
                 Tree.NamingPrefix,
                 Tree.TitleControlPrefix + Tree.Config.ItemTitle,
@@ -70,7 +70,7 @@ namespace Core.Web.Objects.Controls.MediaLibraryExplorer
 
             // Keys are prefixed with NamingPrefix so that two trees on one page register separate
             // scripts instead of one replacing the other.
-            Tree.ClientScriptManager.RegisterStartUpScript(Tree.NamingPrefix + js.Initialization, initScirpt);
+            Tree.ClientScriptManager.RegisterStartUpScript(Tree.NamingPrefix + js.Initialization, initScript);
 
             string imageScript = string.Format(Tree.MediaConfig.ImageScript,
                 Tree.MediaConfig.PopupContainerClass,
