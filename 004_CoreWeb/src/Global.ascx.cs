@@ -248,14 +248,14 @@ namespace Core.Web
 
         #region Currency
 
-        private static object currencyMangerSyncRoot = new object();
+        private static object currencyManagerSyncRoot = new object();
         private static ICurrencyRatesManager currencyRatesManager;
         public static ICurrencyRatesManager CurrencyRatesManager
         {
             get
             {
                 // Created once under the lock and then reused by all requests.
-                lock (currencyMangerSyncRoot)
+                lock (currencyManagerSyncRoot)
                 {
                     if (currencyRatesManager != null)
                     {
