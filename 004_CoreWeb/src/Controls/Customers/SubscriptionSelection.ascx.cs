@@ -114,11 +114,11 @@ namespace Core.Web.Controls.Customers
             this.SubscriptionField.TextField = "Title";
             this.SubscriptionField.OrderField = "Title";
 
-            SelectQuery subscritionOfferSubquery = new SelectQuery(true);
-            subscritionOfferSubquery.Mapping = EntityInfo<SubscriptionOffer>.Current;
-            subscritionOfferSubquery.Where = Expression.Equal("Subscription.SubscriptionID", new Property("SubscriptionID", EntityInfo<Subscription>.Current));
+            SelectQuery subscriptionOfferSubquery = new SelectQuery(true);
+            subscriptionOfferSubquery.Mapping = EntityInfo<SubscriptionOffer>.Current;
+            subscriptionOfferSubquery.Where = Expression.Equal("Subscription.SubscriptionID", new Property("SubscriptionID", EntityInfo<Subscription>.Current));
 
-            SubscriptionField.Condition = Expression.Exists(subscritionOfferSubquery);
+            SubscriptionField.Condition = Expression.Exists(subscriptionOfferSubquery);
 
             this.SubscriptionOfferField.Factory = Factory<SubscriptionOffer>.Current;
             this.SubscriptionOfferField.TextField = "Product.Title";
