@@ -96,12 +96,12 @@ namespace Core.Web
 
             if (request != null)
             {
-                var hasActiveSubscritpion = CustomerSubscriptionsService.Instance.CustomerHasSubscriptionForResource(
+                var hasActiveSubscription = CustomerSubscriptionsService.Instance.CustomerHasSubscriptionForResource(
                     customer, request.EntityType, request.EntityID);
 
                 // A true result shows the pending message, and the selection control keeps its
                 // default condition.
-                if (hasActiveSubscritpion)
+                if (hasActiveSubscription)
                     InformCustomerAboutPengingSubscription(request);
                 else
                     SuggestAppropriateSubscriptions(request);
