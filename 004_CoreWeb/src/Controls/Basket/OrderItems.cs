@@ -275,8 +275,8 @@ namespace Core.Web.Controls.Basket
         {
             if (UpdateQuantity(false))
             {
-                var sender2 = new GoogleCheckoutSender();
-                sender2.SendRequest();
+                var checkoutSender = new GoogleCheckoutSender();
+                checkoutSender.SendRequest();
             }
         }
         #endregion
