@@ -4,7 +4,7 @@
 <% if (ProductFilesArea.Items.Count > 0) { %>
 <h3 class="FilesTitle"><%= FreeDownload ? Config<UI>.Current.FreeDownload : Config<UI>.Current.Files %></h3>
 <% } %>
-<asp:Repeater ID="ProductFilesArea" runat="server" OnItemDataBound="Repeater1_ItemDataBound">
+<asp:Repeater ID="ProductFilesArea" runat="server" OnItemDataBound="ProductFilesArea_ItemDataBound">
     <HeaderTemplate><ul class="ProductFiles"></HeaderTemplate>
     <ItemTemplate>
         <li>

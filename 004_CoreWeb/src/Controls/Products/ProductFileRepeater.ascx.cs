@@ -99,7 +99,7 @@ namespace Core.Web.Controls.Products
 		/// Hides the download link for a file that is missing on disk. Expects every item template
 		/// to contain a DownloadLink control.
 		/// </summary>
-		protected void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
+		protected void ProductFilesArea_ItemDataBound(object sender, RepeaterItemEventArgs e)
 		{
             if (e.Item.DataItem != null)
             {
