@@ -259,7 +259,7 @@ namespace Core.Web.Objects.Controls
         {
             // Defaults to 16 pixels when the current state has no image; GetImageHeight does the
             // same.
-            int res = 16;
+            int res = ActionImage.DefaultSize;
 
             ActionImage image = action.Enabled
                                     ? action.ActionDescription.EnabledImage
@@ -274,7 +274,7 @@ namespace Core.Web.Objects.Controls
 
         protected static int GetImageHeight(IAction action)
         {
-            int res = 16;
+            int res = ActionImage.DefaultSize;
 
             ActionImage image = action.Enabled
                                     ? action.ActionDescription.EnabledImage
