@@ -202,8 +202,7 @@ namespace Core.Web.Services {
 		}
 
 		private static object CreateNew(HttpRequest request) {
-			var result = new DTO.Review();
-			return result;
+			return new DTO.Review();
 		}
 
 		private static object IsAccountLoggedIn(HttpRequest request) {

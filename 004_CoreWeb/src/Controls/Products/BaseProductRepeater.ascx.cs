@@ -156,9 +156,7 @@ namespace Core.Web.Controls.Products
 
 		private string GenerateRedirectToKitPageScript(Product product)
 		{
-			string script = js.JavascriptPrefix + string.Format(js.DocumentLocationPattern, UrlBuilder.GetProductKitDetailsUrl(product));
-			
-			return script;
+			return js.JavascriptPrefix + string.Format(js.DocumentLocationPattern, UrlBuilder.GetProductKitDetailsUrl(product));
 		}
 
 		private bool BuyEnabled(Product product)

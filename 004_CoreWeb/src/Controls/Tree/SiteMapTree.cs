@@ -98,9 +98,7 @@ namespace Core.Web.Controls.Tree
                 return true;
             }
 
-            bool result = category.ParentCategory.CategoryID == parent.CategoryID;
-
-            return result;
+            return category.ParentCategory.CategoryID == parent.CategoryID;
         }
 
         private SitePage GetPage(Category category)

@@ -72,8 +72,7 @@ namespace Core.Web.Controls.SearchResult.SearchResultRepeaterItems
         {
             get
             {
-                string result = js.JavascriptPrefix + string.Format(js.DocumentLocationPattern, UrlBuilder.GetProductKitDetailsUrl(CurrentProduct));
-                return result;
+                return js.JavascriptPrefix + string.Format(js.DocumentLocationPattern, UrlBuilder.GetProductKitDetailsUrl(CurrentProduct));
             }
         }
 

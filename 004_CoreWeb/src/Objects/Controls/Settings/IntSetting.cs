@@ -82,8 +82,7 @@ namespace Core.Web.Objects.Controls.Settings
             if (this.Setting != null && Int32.TryParse(this.Text, out val))
             {
                 this.Setting.Value = val;
-                var result = this.Setting.Save();
-                return result;
+                return this.Setting.Save();
             }
             else
             {
