@@ -117,8 +117,7 @@ namespace Core.Web.Objects.Controls.Settings
                 PropertyValue = value;
                 return;
             }
-            // FirstOrDefault yields null when the stored value matches none of
-            // the bound items.
+            // FirstOrDefault yields null when the stored value matches none of the bound items.
             var businessObject = dataSource.Where(businessObj => CheckBusinessObject(businessObj, value)).FirstOrDefault();
             PropertyValue = businessObject;
 
