@@ -497,9 +497,9 @@ namespace Core.Web.Objects.Security
         /// <summary>
         /// Adds the noise.
         /// </summary>
-        /// <param name="graphics1">The graphics1.</param>
+        /// <param name="graphics">The graphics.</param>
         /// <param name="rect">The rect.</param>
-        private void AddNoise(Graphics graphics1, Rectangle rect)
+        private void AddNoise(Graphics graphics, Rectangle rect)
         {
             int density = 0;
             int size = 0;
@@ -530,7 +530,7 @@ namespace Core.Web.Objects.Security
                     break;
             }
 
-            using (SolidBrush brush1 = new SolidBrush(Color.Black))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
             {
                 // Dots are at most the larger side divided by size. For a 200×50 image at Low, max
                 // = 5, so Next(5) gives diameters 0–4.
@@ -538,7 +538,7 @@ namespace Core.Web.Objects.Security
                 // Density divides the image area, so a lower density means more dots. At Low, 200
                 // * 50 / 30 rounds to 333, and the inclusive bound draws 334 ellipses.
                 for (int i = 0; i <= Convert.ToInt32(rect.Width * rect.Height / (density * 1.0)); i++)
-                    graphics1.FillEllipse(brush1, randomGenerator.Next(rect.Width), randomGenerator.Next(rect.Height), randomGenerator.Next(max), randomGenerator.Next(max));
+                    graphics.FillEllipse(brush, randomGenerator.Next(rect.Width), randomGenerator.Next(rect.Height), randomGenerator.Next(max), randomGenerator.Next(max));
             }
         }
         #endregion
