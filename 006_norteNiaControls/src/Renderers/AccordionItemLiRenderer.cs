@@ -29,7 +29,7 @@ namespace norteNia.Controls.Renderers
         writer.AddAttribute ("id", item.TitleID);
         writer.RenderBeginTag ("span");
           // The title is formatted to 30 characters.
-          writer.Write(item.Title.FormatText(30));
+          writer.Write(item.Title.FormatText(TextUtility.DefaultMaxWordLength));
         writer.RenderEndTag ();
 
 

@@ -57,7 +57,7 @@ namespace norteNia.Controls.Renderers
                 writer.RenderBeginTag(HtmlTextWriterTag.Span);
                 {
                     // The title is passed through FormatText with a limit of 30.
-                    writer.Write(TextUtility.FormatText(item.Title, 30));
+                    writer.Write(TextUtility.FormatText(item.Title, TextUtility.DefaultMaxWordLength));
                 }
                 writer.RenderEndTag();
             }

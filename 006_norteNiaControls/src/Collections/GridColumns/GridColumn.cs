@@ -32,7 +32,7 @@ namespace norteNia.Controls.Collections.GridColumns
         /// Headers get the hand cursor class by default, which suggests a clickable header.
         /// </summary>
         private string headerCssClass = CoreConfig.Config<CssConstants>.Current.HandCssClass;
-        private int maxWordLength = 30;
+        private int maxWordLength = TextUtility.DefaultMaxWordLength;
 
         #endregion
 
