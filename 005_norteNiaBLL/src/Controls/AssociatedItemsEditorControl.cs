@@ -46,7 +46,7 @@ namespace norteNia.BLL.Controls
         {
             get
             {
-                IActionResultSource relatableActionSource = RelatableItems as IActionResultSource;
+                IActionResultSource relatableActionSource = RelatableItems;
                 if(relatableActionSource != null)
                     return relatableActionSource.ActionResult;
 
@@ -54,7 +54,7 @@ namespace norteNia.BLL.Controls
             }
             set
             {
-                IActionResultSource relatableActionSource = RelatableItems as IActionResultSource;
+                IActionResultSource relatableActionSource = RelatableItems;
                 if(relatableActionSource != null)
                     relatableActionSource.ActionResult = value;
             }

@@ -1,7 +1,6 @@
 namespace norteNia.BLL.Security
 {
     using System;
-    using System.Security.Principal;
     using System.Web;
     using System.Web.Security;
     using BLL.Constants;
@@ -105,9 +104,7 @@ namespace norteNia.BLL.Security
             {
                 if (HttpContext.Current != null)
                 {
-                    // The user is cast to IPrincipal, so an ISystemUser that is not also an
-                    // IPrincipal throws here.
-                    HttpContext.Current.User = (IPrincipal)value;
+                    HttpContext.Current.User = value;
                 }
             }
         }
@@ -134,7 +131,7 @@ namespace norteNia.BLL.Security
             {
                 // The ticket's user data holds the account hash, so credentials are checked again
                 // on every request.
-                context.User = (IPrincipal)CheckAccountCredentials(formsUser.Name, formsUser.UserData);
+                context.User = CheckAccountCredentials(formsUser.Name, formsUser.UserData);
             }
         }
 

@@ -203,7 +203,7 @@ namespace norteNia.BLL.Web
         protected void GoToListingPage()
         {
             // Response.Redirect ends the response, so code after a GoTo call does not run.
-            Response.Redirect(UrlBuilder.GetClientListingUrl(typeof(T), (IEnumerable<KeyValuePair<Type, int>>)UrlContext.ParentEntityIDs));
+            Response.Redirect(UrlBuilder.GetClientListingUrl(typeof(T), UrlContext.ParentEntityIDs));
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace norteNia.BLL.Web
         /// <param name="id">The id.</param>
         protected void GoToEditorPage(int id)
         {
-            Response.Redirect(UrlBuilder.GetClientEditorUrl(typeof(T), id, (IEnumerable<KeyValuePair<Type, int>>)UrlContext.ParentEntityIDs));
+            Response.Redirect(UrlBuilder.GetClientEditorUrl(typeof(T), id, UrlContext.ParentEntityIDs));
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace norteNia.BLL.Web
         /// <param name="id">The id.</param>
         protected void GoToViewPage(int id)
         {
-            Response.Redirect(UrlBuilder.GetClientViewerUrl(typeof(T), id, (IEnumerable<KeyValuePair<Type, int>>)UrlContext.ParentEntityIDs));
+            Response.Redirect(UrlBuilder.GetClientViewerUrl(typeof(T), id, UrlContext.ParentEntityIDs));
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace norteNia.BLL.Web
         /// </summary>
         protected void GoToNewPage()
         {
-            Response.Redirect(UrlBuilder.GetClientNewUrl(typeof(T), (IEnumerable<KeyValuePair<Type, int>>)UrlContext.ParentEntityIDs));
+            Response.Redirect(UrlBuilder.GetClientNewUrl(typeof(T), UrlContext.ParentEntityIDs));
         }
 
         /// <summary>

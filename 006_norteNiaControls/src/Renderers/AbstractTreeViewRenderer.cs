@@ -564,7 +564,7 @@ namespace norteNia.Controls.Renderers
                 writer.RenderBeginTag( "span" );
 
                 // Titles are shortened with CutText before display.
-                string nodeTitle = (node.Value as IEntity<int>).EntityTitle;
+                string nodeTitle = node.Value.EntityTitle;
                 if (!string.IsNullOrEmpty(nodeTitle))
                 {
                     writer.Write( nodeTitle.CutText() );

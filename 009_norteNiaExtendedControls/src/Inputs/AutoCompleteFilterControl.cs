@@ -152,7 +152,7 @@ namespace norteNia.ExtendedControls.Inputs
             // Set title if it was not set yet
             if (EntityConfig != null && !String.IsNullOrEmpty(TitleKey) && EntityConfig.FieldStrings.ContainsKey(TitleKey))
             {
-                title = (string)EntityConfig.FieldStrings[TitleKey];
+                title = EntityConfig.FieldStrings[TitleKey];
             }
 
             if (renderColons)
