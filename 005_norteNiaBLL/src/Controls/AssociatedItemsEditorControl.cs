@@ -265,8 +265,7 @@ namespace norteNia.BLL.Controls
         {
             List<RelatedEntityType> datalistRelatableItems = RelatableItems.CurrentItems;
             List<int> relatedPKs = GetPrimaryKeys(datalistRelatableItems);
-            ICriterion displayedEntitiesCriterion = Expression.In(EntityInfo<RelatedEntityType>.Current.PrimaryKey.PropertyName, relatedPKs);
-            return displayedEntitiesCriterion;
+            return Expression.In(EntityInfo<RelatedEntityType>.Current.PrimaryKey.PropertyName, relatedPKs);
         }
 
         /// <summary>

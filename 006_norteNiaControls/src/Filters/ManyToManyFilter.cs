@@ -63,8 +63,7 @@ namespace norteNia.Controls.Filters
 				query.Mapping = EntityInfo<BindingEntityType>.Current;
 				query.AddColumn(entityBindingInfo.RelatedEntityPrimaryKeyPropertyName);
 				query.AddWhereClause(Expression.Equal(entityBindingInfo.MainEntityPrimaryKeyPropertyName, value));
-				ICriterion expression = Expression.In(EntityInfo<RelatedEntityType>.Current.PrimaryKey.PropertyName, query);
-				return expression;
+				return Expression.In(EntityInfo<RelatedEntityType>.Current.PrimaryKey.PropertyName, query);
 			}
 		}
 	}

@@ -506,8 +506,7 @@ namespace norteNia.ExtendedControls.Inputs
             {
                 queryStringBuilder.AppendFormat("&{0}={1}", StringPropertyNameParamName, StringPropertyName);
             }
-            string result = String.Concat(BaseApplication.ApplicationPath, ServiceUrl, queryStringBuilder);
-            return result;
+            return String.Concat(BaseApplication.ApplicationPath, ServiceUrl, queryStringBuilder);
         }
 
         private string GetStringRepresentation(object item)
