@@ -201,8 +201,8 @@ namespace norteNia.BLL.Security
             // The account hash goes into the ticket's user data for AuthenticateRequest to check;
             // the ticket itself lasts the configured number of days.
             var ticket = new FormsAuthenticationTicket(1, account.Login, now, expires, true, account.Hash, FormsAuthentication.FormsCookiePath);
-            var enrcyptTicker = FormsAuthentication.Encrypt(ticket);
-            var authenticationCookie = new HttpCookie(FormsAuthentication.FormsCookieName + area, enrcyptTicker);
+            var encryptedTicket = FormsAuthentication.Encrypt(ticket);
+            var authenticationCookie = new HttpCookie(FormsAuthentication.FormsCookieName + area, encryptedTicket);
             // Without remember the cookie has no expiry and ends with the browser, though the
             // ticket inside stays valid for the full period.
             if (remember)
@@ -214,7 +214,7 @@ namespace norteNia.BLL.Security
             CurrentUser = account;
 
             // Returns the encrypted ticket, the same value as the cookie.
-            return enrcyptTicker;
+            return encryptedTicket;
         }
 
         public static void SignOut()
