@@ -46,11 +46,11 @@ namespace norteNia.BLL.Web
             // Runs after base OnLoad; filter controls are skipped so they keep their own
             // permissions.
             ArrayList controls = PageManager.GetControls(this, typeof(IPermissionControl));
-            foreach (IPermissionControl persMngControl in controls)
+            foreach (IPermissionControl permissionControl in controls)
             {
-                if (!(persMngControl is IFilterControl))
+                if (!(permissionControl is IFilterControl))
                 {
-                    persMngControl.ControlPermission = PagePermissions;
+                    permissionControl.ControlPermission = PagePermissions;
                 }
             }
         }
