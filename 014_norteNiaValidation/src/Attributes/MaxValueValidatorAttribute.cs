@@ -21,23 +21,23 @@ namespace norteNia.Validation.Attributes
             MaxValue = maxValue;
         }
 
-        public MaxValueValidatorAttribute(int minValue)
-            : this((IComparable) minValue)
+        public MaxValueValidatorAttribute(int maxValue)
+            : this((IComparable) maxValue)
         {
         }
 
-        public MaxValueValidatorAttribute(float minValue)
-            : this((IComparable) minValue)
+        public MaxValueValidatorAttribute(float maxValue)
+            : this((IComparable) maxValue)
         {
         }
 
-        public MaxValueValidatorAttribute(double minValue)
-            : this((IComparable) minValue)
+        public MaxValueValidatorAttribute(double maxValue)
+            : this((IComparable) maxValue)
         {
         }
 
-        public MaxValueValidatorAttribute(decimal minValue)
-            : this((IComparable) minValue)
+        public MaxValueValidatorAttribute(decimal maxValue)
+            : this((IComparable) maxValue)
         {
         }
 
@@ -45,8 +45,8 @@ namespace norteNia.Validation.Attributes
         /// Decimal cannot be an attribute argument, so a double is converted; the bool only selects
         /// this overload.
         /// </summary>
-        public MaxValueValidatorAttribute(double minValue, bool isDecimal)
-            : this((decimal) minValue)
+        public MaxValueValidatorAttribute(double maxValue, bool isDecimal)
+            : this((decimal) maxValue)
         {
         }
     }
