@@ -9,15 +9,15 @@ namespace norteNia.Validation.Attributes
         /// <summary>
         /// Defaults to 0 when the named argument is omitted, which sets no real minimum.
         /// </summary>
-        private int minLngth;
+        private int minLength;
 
         /// <summary>
         ///     The minimum string length to use.
         /// </summary>
         public int MinLength
         {
-            get { return minLngth; }
-            set { minLngth = value; }
+            get { return minLength; }
+            set { minLength = value; }
         }
 
         #region Overrides of ValidatorAttribute
