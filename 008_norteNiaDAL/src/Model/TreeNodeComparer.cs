@@ -33,10 +33,8 @@ namespace norteNia.DAL.Model
 
             object valueX, valueY;
 
-            T temp = x.Value;
-            valueX = temp.GetProperty(propertyName);
-            T temp1 = y.Value;
-            valueY = temp1.GetProperty(propertyName);
+            valueX = x.Value.GetProperty(propertyName);
+            valueY = y.Value.GetProperty(propertyName);
 
             return (valueX == null ? String.Empty : valueX.ToString()).CompareTo(valueY == null ? String.Empty : valueY.ToString());
         }
