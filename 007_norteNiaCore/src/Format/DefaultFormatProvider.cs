@@ -401,7 +401,7 @@ namespace norteNia.Core.Format
     {
       // Null formats as zero rather than empty. Rounding is to even: 2.345m gives "2.34" and
       // 2.355m gives "2.36".
-      return ((decimal)Math.Round(value.NullSafe(), 2)).ToString(format, Culture.NumberFormat);
+      return Math.Round(value.NullSafe(), 2).ToString(format, Culture.NumberFormat);
     }
 
     public virtual string FormatMoney(decimal? value, ICurrencyInfo currency)
