@@ -291,7 +291,7 @@ namespace norteNia.DAL.BusinessObjects
 
         public IBusinessObject CreateInstance()
         {
-            return (IBusinessObject)Activator.CreateInstance<T>();
+            return Activator.CreateInstance<T>();
         }
 
         public IPropertyMapping PropertyMapping
