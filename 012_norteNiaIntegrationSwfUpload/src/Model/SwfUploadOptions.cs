@@ -24,8 +24,8 @@ namespace norteNia.Integration.SwfUpload.Model
         private string flashUrl;
         private int maxFileSize = 1024;
         private int maxFileCount = 0;
-        private string allowedExtensions = "*.*;";
-        private string fileTypesDescription = "All files";
+        private string allowedExtensions = AllFilesMask;
+        private string fileTypesDescription = AllFiles;
 
         private string buttonImageUrl;
         private string buttonTextTemplate;
