@@ -530,25 +530,25 @@ namespace norteNia.DAL.Adapters
         {
             // Joins are kept by default; only with OptimizeJoins and explicit columns is a join
             // dropped when no selected or filter column depends on it.
-            bool flag = true;
+            bool joinNeeded = true;
             if (ConfigurationContainer.Current.Database.OptimizeJoins && query.Columns != null && query.Columns.Count > 0) {
-                flag = false;
+                joinNeeded = false;
                 foreach (IColumn column in query.Columns) {
                     if (foreignKey.Dependencies.Contains (column)) {
-                        flag = true;
+                        joinNeeded = true;
                         break;
                     }
                 }
-                if (!flag && query.Where != null) {
+                if (!joinNeeded && query.Where != null) {
                     foreach (IColumn column in query.Where.GetRequiredColumns ()) {
                         if (foreignKey.Dependencies.Contains (column)) {
-                            flag = true;
+                            joinNeeded = true;
                             break;
                         }
                     }
                 }
             }
-            return flag;
+            return joinNeeded;
         }
 
         #endregion
