@@ -208,11 +208,11 @@ namespace norteNia.DAL.Queries.Orders
         public override int GetHashCode()
         {
             // Both fields are used so that equal orders always hash alike.
-            int hast = 37 * IsAscending.GetHashCode();
+            int hash = 37 * IsAscending.GetHashCode();
 
             if (Property != null)
-                hast += 37 * Property.GetHashCode();
-            return hast;
+                hash += 37 * Property.GetHashCode();
+            return hash;
         }
 
         #endregion
