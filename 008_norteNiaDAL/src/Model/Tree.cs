@@ -162,8 +162,7 @@ namespace norteNia.DAL.Model
                 return false;
             }
             if (isEmptyParentId && isTopNode) { return true; }
-            bool result = (parentId == parent.Value.PrimaryKeyValue);
-            return result;
+            return parentId == parent.Value.PrimaryKeyValue;
         }
 
         public TreeNode<T> FindNode(int id)
