@@ -356,7 +356,7 @@ namespace norteNia.DAL.Model
         /// </summary>
         public List<T> GetDescendantsAndSelf(TreeNode<T> current, int? excludedNodeId)
         {
-            List<T> ts = new List<T>();
+            List<T> result = new List<T>();
             // Root has no Value, so the exclusion test skips it and Root is never added itself.
             if (!(excludedNodeId.HasValue && current.Value != null && current.Value.PrimaryKeyValue == excludedNodeId))
             {
@@ -364,12 +364,12 @@ namespace norteNia.DAL.Model
                 {
                     if (node.Value.PrimaryKeyValue != excludedNodeId)
                     {
-                        ts.AddRange(GetDescendantsAndSelf(node, excludedNodeId));
+                        result.AddRange(GetDescendantsAndSelf(node, excludedNodeId));
                     }
                 }
-                if (current.Value != null) ts.Add(current.Value);
+                if (current.Value != null) result.Add(current.Value);
             }
-            return ts;
+            return result;
         }
 
         #endregion
