@@ -59,8 +59,8 @@ namespace norteNia.Core.Config.Sections
             {
                 try
                 {
-                    // Type.GetType(string, true) throws for an unknown type rather than returning null.
-                    // The catch fires for unknown types, malformed names or load failures.
+                    // Type.GetType(string, true) throws for an unknown type rather than returning
+                    // null. The catch fires for unknown types, malformed names or load failures.
                     this.FormatProviderType = Type.GetType(database.FormatProvider.TypeName, true);                
                 }
                 catch (Exception ex)

@@ -42,8 +42,8 @@ namespace norteNia.DAL.Queries.Expressions
                 throw new CustomException("Parts of GeExpression can not be null.");
             }
 
-            // A missing or non-comparable operand is not a match, the same as a SQL comparison with NULL,
-            // so nulls filter an item out here.
+            // A missing or non-comparable operand is not a match, the same as a SQL comparison
+            // with NULL, so nulls filter an item out here.
             return x != null && y != null && !(x.CompareTo(y) < 0);
         }
     }
