@@ -33,10 +33,10 @@ namespace norteNia.Integration.Payments
         /// </summary>
         public void ProcessRequest(HttpContext context)
         {
-            string PaymentMethod = RequestParamParser.InGet(PaymentConfig.Current.PaymentMethodParamName, 
+            string paymentMethod = RequestParamParser.InGet(PaymentConfig.Current.PaymentMethodParamName, 
                                                               String.Empty);
 
-            CheckPaymentCommand checkPaymentCommand = GetCheckCommand(PaymentMethod);
+            CheckPaymentCommand checkPaymentCommand = GetCheckCommand(paymentMethod);
 
             if (checkPaymentCommand != null)
             {
@@ -56,7 +56,7 @@ namespace norteNia.Integration.Payments
             }
             else
             {
-                throw new CustomException(String.Format("Unknown Payment Method ({0}).", PaymentMethod));
+                throw new CustomException(String.Format("Unknown Payment Method ({0}).", paymentMethod));
             }
 
             context.Response.Redirect(HomePageUrl);
