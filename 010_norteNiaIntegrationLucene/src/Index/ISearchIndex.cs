@@ -38,8 +38,8 @@ namespace norteNia.Integration.Lucene.Index
         /// <summary>
         /// 添加索引文档列表
         /// </summary>
-        /// <param name="document">Lucene的文档列表</param>
-        void AddDocuments(IEnumerable<global::Lucene.Net.Documents.Document> document);
+        /// <param name="documents">Lucene的文档列表</param>
+        void AddDocuments(IEnumerable<global::Lucene.Net.Documents.Document> documents);
 
         /// <summary>
         /// 删除索引
