@@ -71,9 +71,7 @@ namespace norteNia.Core.Config.Readers
                 DatabaseXmlNode databaseItem = (DatabaseXmlNode)this.sections[Config<CoreConstants>.Current.DataBaseConfigSectionName];
                 // Type names are resolved here, and an unloadable type throws
                 // ConfigurationException from this constructor.
-                DatabaseConfiguration dataConfiguration = new DatabaseConfiguration(databaseItem);
-
-                return dataConfiguration;
+                return new DatabaseConfiguration(databaseItem);
             }
 
             return null;
@@ -90,9 +88,7 @@ namespace norteNia.Core.Config.Readers
                 MailXmlNode mailItem = (MailXmlNode)this.sections[Config<CoreConstants>.Current.MailConfigSectionName];
                 // The constructor reads AdminInfo, SupportInfo and ContactInfo without null
                 // checks, so all three must be present in the XML.
-                MailConfiguration mailConfiguration = new MailConfiguration(mailItem);
-
-                return mailConfiguration;
+                return new MailConfiguration(mailItem);
             }
 
             return null;
@@ -107,9 +103,7 @@ namespace norteNia.Core.Config.Readers
             if (this.sections.ContainsKey(Config<CoreConstants>.Current.WebConfigSectionName))
             {
                 WebXmlNode webItem = (WebXmlNode)this.sections[Config<CoreConstants>.Current.WebConfigSectionName];
-                WebConfiguration webConfiguration = new WebConfiguration(webItem);
-
-                return webConfiguration;
+                return new WebConfiguration(webItem);
             }
             
             return null;
@@ -126,9 +120,7 @@ namespace norteNia.Core.Config.Readers
                 LocaleXmlNode locale = (LocaleXmlNode)this.sections[Config<CoreConstants>.Current.LocaleConfigSectionName];
                 // The constructor needs both the timezone element and the Currency element, or it
                 // throws NullReferenceException.
-                LocaleConfiguration localeConfiguration = new LocaleConfiguration(locale);
-
-                return localeConfiguration;
+                return new LocaleConfiguration(locale);
             }
             
             return null;
@@ -143,9 +135,7 @@ namespace norteNia.Core.Config.Readers
             if (this.sections.ContainsKey(Config<CoreConstants>.Current.SecurityConfigSectionName))
             {
                 SecurityXmlNode security = (SecurityXmlNode)this.sections[Config<CoreConstants>.Current.SecurityConfigSectionName];
-                SecurityConfiguration securityConfiguration = new SecurityConfiguration(security);
-
-                return securityConfiguration;
+                return new SecurityConfiguration(security);
             }
             
             return null;
