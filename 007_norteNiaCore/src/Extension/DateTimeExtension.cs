@@ -28,9 +28,7 @@ namespace norteNia.Core.Extension
     {
       // Both bounds are inclusive. default(DateTime) falls below the year-1900 bound, and
       // DateTime.MaxValue exceeds MaxDate by sub-millisecond ticks, so both are invalid.
-      bool result = target >= MinDate && target <= MaxDate;
-
-      return result;
+      return target >= MinDate && target <= MaxDate;
     }
   }
 }
