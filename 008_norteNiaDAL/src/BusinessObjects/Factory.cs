@@ -584,8 +584,7 @@ namespace norteNia.DAL.BusinessObjects
         public virtual List<T> GetItemsByStoredProcedure(string storedProcedureName, params object[] arguments)
         {
             ISqlQuery query = new StoredProcedureQuery(storedProcedureName, arguments);
-            List<T> items = Database.Current.ExecuteList<T>(query, this.PropertyMapping);
-            return items;
+            return Database.Current.ExecuteList<T>(query, this.PropertyMapping);
         }
 
         /// <summary>
@@ -597,8 +596,7 @@ namespace norteNia.DAL.BusinessObjects
         public virtual List<T> GetItemsByStoredProcedure(string storedProcedureName, List<object> arguments)
         {
             ISqlQuery query = new StoredProcedureQuery(storedProcedureName, arguments);
-            List<T> items = Database.Current.ExecuteList<T>(query, this.PropertyMapping);
-            return items;
+            return Database.Current.ExecuteList<T>(query, this.PropertyMapping);
         }
 
         #endregion
