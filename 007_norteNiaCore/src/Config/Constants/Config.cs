@@ -22,14 +22,14 @@ namespace norteNia.Core.Config.Constants
         /// </summary>
         [NonSerialized]
         [XmlIgnore]
-        private const string incompatibleFormatProvider = "Constant provider should implement interface norteNia.Core.Config.Constants.Providers.IConstantsProvider";
+        private const string incompatibleConfigProvider = "Constant provider should implement interface norteNia.Core.Config.Constants.Providers.IConstantsProvider";
 
         /// <summary>
         /// Cannot initialize IFormatProvider exception message template.
         /// </summary>
         [NonSerialized]
         [XmlIgnore]
-        private const string couldNotInitializeFormatProviderTemplate = "Could not initialize constants provider. Inner Exception - {0}";
+        private const string couldNotInitializeConfigProviderTemplate = "Could not initialize constants provider. Inner Exception - {0}";
 
         /// <summary>
         /// Instance of the Configuration class. 
@@ -113,14 +113,14 @@ namespace norteNia.Core.Config.Constants
                     {
                         // Activator succeeded, but the created type does not implement
                         // IConfigProvider, so the "as" cast yields null.
-                        Logger.Log(Level.Error, incompatibleFormatProvider);
+                        Logger.Log(Level.Error, incompatibleConfigProvider);
                     }
                 }
                 catch (Exception ex)
                 {
                     Logger.LogFormat(
                         Level.Warn,
-                        couldNotInitializeFormatProviderTemplate,
+                        couldNotInitializeConfigProviderTemplate,
                         ex.Message);
                 }
             }
