@@ -14,7 +14,7 @@ namespace norteNia.Core.Utilities.JS {
         private const char objectStart= '{';
         private const char objectEnd  = '}';
         private const char semi       = ';';
-        private const char colomn     = ':';
+        private const char colon      = ':';
         private const string stringTemplate = "'{0}'";
         private const string jsNull = "null";
         private readonly StringBuilder js;
@@ -77,8 +77,8 @@ namespace norteNia.Core.Utilities.JS {
             js.Append(semi);
         }
 
-        public void Colomn() {
-            js.Append(colomn);
+        public void Colon() {
+            js.Append(colon);
         }
 
         public JavaScriptBuilder Append(object item) {

@@ -17,7 +17,7 @@ namespace norteNia.Core.Utilities.JS {
 					first = false;
 				}
 				js.AppendText( pair.Key );
-				js.Colomn();
+				js.Colon();
 				js.Append( pair.Value );
 			}
 			js.EndObject();
