@@ -22,7 +22,7 @@ namespace norteNia.Core.Utilities.JS {
 			bool first = true;
 			foreach (T item in items) {
 				if (!first) {
-					js.Coma();
+					js.Comma();
 				} else {
 					first = false;
 				}

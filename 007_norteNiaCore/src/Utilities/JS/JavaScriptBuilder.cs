@@ -10,7 +10,7 @@ namespace norteNia.Core.Utilities.JS {
     public class JavaScriptBuilder : IJavaScriptObject {
         private const char arrayStart = '[';
         private const char arrayEnd   = ']';
-        private const char coma       = ',';
+        private const char comma      = ',';
         private const char objectStart= '{';
         private const char objectEnd  = '}';
         private const char semi       = ';';
@@ -69,8 +69,8 @@ namespace norteNia.Core.Utilities.JS {
             js.Append(objectEnd);
         }
 
-        public void Coma() {
-            js.Append(coma);
+        public void Comma() {
+            js.Append(comma);
         }
 
         public void Semi() {

@@ -12,7 +12,7 @@ namespace norteNia.Core.Utilities.JS {
 			bool first = true;
 			foreach( KeyValuePair<string, object> pair in this ) {
 				if( !first ) {
-					js.Coma();
+					js.Comma();
 				} else {
 					first = false;
 				}
