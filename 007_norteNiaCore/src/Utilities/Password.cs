@@ -75,8 +75,8 @@ namespace norteNia.Core.Utilities {
 
         public static bool VerifyPassword(string inputPassword, string hash, string salt)
         {
-            var utils = new Password(hash, salt);
-            return utils.VerifyPassword(inputPassword);
+            var password = new Password(hash, salt);
+            return password.VerifyPassword(inputPassword);
         }
 
         public string GenerateHash(string salt, string inputPassword)
