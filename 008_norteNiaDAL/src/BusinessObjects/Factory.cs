@@ -221,14 +221,14 @@ namespace norteNia.DAL.BusinessObjects
             commandManager.AddCommandToQueue(
                 new BeforeActionEventCommand<T>(entitySaving, new CommandEventArgs<T>(item)));
 
-            foreach (IMetaInfo id in this.PropertyMapping)
+            foreach (IMetaInfo info in this.PropertyMapping)
             {
-                ComplexDBFieldInfo cid = id as ComplexDBFieldInfo;
+                ComplexDBFieldInfo complexInfo = info as ComplexDBFieldInfo;
                 // Only direct references are cascaded; mapped paths containing a dot are skipped.
                 // Children are queued before the parent's own insert or update.
-                if (cid != null && !cid.PropertyName.Contains(".") && cid.SaveAction.Equals(CascadeTypes.Cascade))
+                if (complexInfo != null && !complexInfo.PropertyName.Contains(".") && complexInfo.SaveAction.Equals(CascadeTypes.Cascade))
                 {
-                    IBusinessObject value = this.PropertyMapping.GetPropertyValue(item, cid.PropertyName) as IBusinessObject;
+                    IBusinessObject value = this.PropertyMapping.GetPropertyValue(item, complexInfo.PropertyName) as IBusinessObject;
                     if (value != null)
                     {
                         value.BuildSaveCommands(commandManager);
@@ -784,12 +784,12 @@ namespace norteNia.DAL.BusinessObjects
 
             commandManager.AddCommandToQueue(new SqlDeleteCommand<T>(item));
 
-            foreach (IMetaInfo id in this.PropertyMapping)
+            foreach (IMetaInfo info in this.PropertyMapping)
             {
-                ComplexDBFieldInfo cid = id as ComplexDBFieldInfo;
-                if (cid != null && !cid.PropertyName.Contains(".") && cid.DeleteAction.Equals(CascadeTypes.Cascade))
+                ComplexDBFieldInfo complexInfo = info as ComplexDBFieldInfo;
+                if (complexInfo != null && !complexInfo.PropertyName.Contains(".") && complexInfo.DeleteAction.Equals(CascadeTypes.Cascade))
                 {
-                    IBusinessObject value = this.PropertyMapping.GetPropertyValue(item, cid.PropertyName) as IBusinessObject;
+                    IBusinessObject value = this.PropertyMapping.GetPropertyValue(item, complexInfo.PropertyName) as IBusinessObject;
                     if (value != null)
                     {
                         value.BuildDeleteCommands(commandManager);
