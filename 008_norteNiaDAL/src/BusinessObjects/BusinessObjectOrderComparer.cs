@@ -52,10 +52,10 @@ namespace norteNia.DAL.BusinessObjects
             }
             else foreach (var innerOrderExpression in order.GetInnerExpressions())
                 {
-                    int index = CompareObjects(x, y, innerOrderExpression);
-                    if (index != 0)
+                    int result = CompareObjects(x, y, innerOrderExpression);
+                    if (result != 0)
                     {
-                        return index; ;
+                        return result; ;
                     }
                 }
             return 0;
