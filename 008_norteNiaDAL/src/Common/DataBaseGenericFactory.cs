@@ -12,12 +12,12 @@ namespace norteNia.DAL.Common
 
         IDbConnection IDataBaseAbstractFactory.CreateConnection(string connectionString)
         {
-            return CreateConnection(connectionString) as IDbConnection;
+            return CreateConnection(connectionString);
         }
 
         IDbCommand IDataBaseAbstractFactory.CreateCommand(IDbConnection connection)
         {
-            return CreateCommand(connection as TConnection) as IDbCommand;
+            return CreateCommand(connection as TConnection);
         }
         #endregion
 
