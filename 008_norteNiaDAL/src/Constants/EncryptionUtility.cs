@@ -117,7 +117,6 @@ namespace norteNia.DAL.Constants
         {
             if (!String.IsNullOrEmpty(encryptedData))
             {
-                String inputData;
                 ICryptoTransform transformator;
                 lock (syncRoot)
                 {
@@ -128,8 +127,7 @@ namespace norteNia.DAL.Constants
                 {
                     Byte[] inputBytes = Convert.FromBase64String(encryptedData);
                     Byte[] outputBytes = transformator.TransformFinalBlock(inputBytes, 0, inputBytes.Length);
-                    inputData = Encoding.UTF8.GetString(outputBytes);
-                    return inputData;
+                    return Encoding.UTF8.GetString(outputBytes);
                 }
                 catch (Exception ex)
                 {
