@@ -264,16 +264,16 @@ namespace norteNia.DAL.Model
 
         private List<int> DeleteNode(TreeNode<T> current)
         {
-            List<int> ints = new List<int>();
+            List<int> ids = new List<int>();
             foreach (TreeNode<T> node in current.Childs)
             {
-                ints.AddRange(DeleteNode(node));
+                ids.AddRange(DeleteNode(node));
             }
 
-            ints.Add(current.Value.PrimaryKeyValue.Value);
+            ids.Add(current.Value.PrimaryKeyValue.Value);
             // Clearing after the loop keeps the enumeration of Childs valid.
             current.Childs.Clear();
-            return ints;
+            return ids;
         }
 
         private void UpdateNode(TreeNode<T> current, TreeNode<T> parent)
