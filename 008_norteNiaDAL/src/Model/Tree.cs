@@ -322,8 +322,7 @@ namespace norteNia.DAL.Model
                     Console.Write("-");
 
                 }
-                T value = node.Value;
-                Console.WriteLine(value.GetProperty(this.PrimaryPropertyName));
+                Console.WriteLine(node.Value.GetProperty(this.PrimaryPropertyName));
                 PrintNode(node, level + 1);
             }
 
