@@ -32,9 +32,9 @@ namespace norteNia.DAL.Queries.Expressions
         {
             // If either side renders to nothing, the whole OR is dropped; keeping one side alone
             // would widen or narrow the result incorrectly.
-            string rightQ = Right.BuildExpression(adapter, mapping);
-            string leftQ = Left.BuildExpression(adapter, mapping);
-            if (string.IsNullOrEmpty(rightQ) || string.IsNullOrEmpty(leftQ))
+            string rightString = Right.BuildExpression(adapter, mapping);
+            string leftString = Left.BuildExpression(adapter, mapping);
+            if (string.IsNullOrEmpty(rightString) || string.IsNullOrEmpty(leftString))
             {
                 return null;
             }
