@@ -102,8 +102,7 @@ namespace norteNia.DAL.Queries.Expressions
                 // Null or empty values never match, even a mask of "%".
                 if (!string.IsNullOrEmpty(valString))
                 {
-                    Match matcher = checkingRegex.Match(valString);
-                    return matcher.Success;
+                    return checkingRegex.Match(valString).Success;
                 }
             }
 
