@@ -108,7 +108,7 @@ namespace norteNia.DAL.Queries.Expressions
                 }
                 else
                 {
-                    return ((IObjectFormatter)adapter.FormatProvider).FormatObject(InnerValue);
+                    return adapter.FormatProvider.FormatObject(InnerValue);
                 }
             }
             else
