@@ -117,21 +117,21 @@ namespace norteNia.DAL.Queries.Orders
         /// <returns></returns>
         public IOrderExpression BuildCompositeFieldOrder(CompositeFieldInfo fieldInfo)
         {
-            IOrderExpression comparator = null;
+            IOrderExpression result = null;
             // Expands a composite field into one order per sub-property, all in the same
             // direction; zero sub-properties yield null.
             foreach (string prop in fieldInfo.Properties)
             {
-                if (comparator == null)
+                if (result == null)
                 {
-                    comparator = new Order(prop, IsAscending);
+                    result = new Order(prop, IsAscending);
                 }
                 else
                 {
-                    comparator = comparator.Add(new Order(prop, IsAscending));
+                    result = result.Add(new Order(prop, IsAscending));
                 }
             }
-            return comparator;
+            return result;
         }
 
         /// <summary>
