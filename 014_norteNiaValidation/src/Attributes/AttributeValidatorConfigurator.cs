@@ -51,14 +51,14 @@ namespace norteNia.Validation.Attributes
         public Dictionary<string, Validator[]> GetValidators(Dictionary<string, PropertyInfo> properties)
         {
             Dictionary<string, Validator[]> result = new Dictionary<string, Validator[]>();
-            ValidatorAttributesComparer comparerer = new ValidatorAttributesComparer(); 
+            ValidatorAttributesComparer comparer = new ValidatorAttributesComparer(); 
             foreach (KeyValuePair<string, PropertyInfo> pair in properties)
             {
                 ValidatorAttribute[] validatorAttributes = 
                     AttributeUtility<ValidatorAttribute>.GetAttributes(pair.Value);
                 // Sorting fixes evaluation order, since ObjectValidator stops at the first
                 // failure.
-                Array.Sort(validatorAttributes, comparerer);
+                Array.Sort(validatorAttributes, comparer);
                 Validator[] validators = new Validator[validatorAttributes.Length];
                 for (int i = 0; i < validatorAttributes.Length; i++)
                 {
