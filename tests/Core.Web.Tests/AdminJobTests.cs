@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -25,6 +26,7 @@ using Core.DBO.Service.Regions;
 using Core.DBO.Static;
 using Core.Tests.Shared;
 using Core.Web.Admin.Controls.Binding.AutoCompletionKeywords;
+using Core.Web.Admin.Controls.Binding.Products;
 using Core.Web.Admin.Controls.Editor;
 using Core.Web.Admin.Controls.Grids;
 using Core.Web.Admin.Controls.Listing;
@@ -517,6 +519,25 @@ namespace Core.Web.Tests
             products.Save();
 
             Assert.Equal(new[] { "keyword-kettle" }, AutoCompletionEntitiesService.Instance.GetProductsRelatedToAtLeastOneKeyword(new List<string> { "boiler" }).Select(p => p.Url));
+        }
+
+        [Fact]
+        public void RelatedProductsViewerListsTheProductsRelatedToTheProduct()
+        {
+            Product kettle = NewProduct("related-kettle", 10m);
+            Product toaster = NewProduct("related-toaster", 20m);
+            Assert.True(new RelatedProduct { FirstProductID = kettle.ProductID, SecondProduct = toaster }.Save().IsSuccess);
+
+            // The viewer as its markup builds it: the directive's key names and the label it lists in.
+            string markup = File.ReadAllText(Path.Combine(Site, "Admin", "Controls", "Binding", "Products", "RelatedProductsViewer.ascx"));
+            RelatedProductsViewer viewer = new RelatedProductsViewer();
+            foreach (string name in new[] { "MainEntityPrimaryKeyPropertyName", "RelatedEntityPrimaryKeyPropertyName" })
+                viewer.GetType().GetProperty(name).SetValue(viewer, Regex.Match(markup, name + "=\"([^\"]*)\"").Groups[1].Value);
+            Type label = typeof(RelatedProductsViewer).Assembly.GetType("Core.Web.Admin.Controls.CollectionLabels." + Regex.Match(markup, "<cl:(\\w+)").Groups[1].Value);
+            viewer.GetType().GetField("RelatableItems").SetValue(viewer, Activator.CreateInstance(label));
+            Global.EntityStorage.GetBean<Product>().CurrentItem = kettle;
+
+            Assert.Equal(new[] { "related-toaster" }, Factory<Product>.Current.GetItems(viewer.RelatableItemsDefaultCondition).Select(p => p.Url));
         }
 
         [Fact]

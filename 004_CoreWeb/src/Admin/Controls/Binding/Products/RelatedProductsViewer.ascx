@@ -1,3 +1,3 @@
-<%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Binding.Products.RelatedProductsViewer" %>
+<%@ Control Language="C#" Inherits="Core.Web.Admin.Controls.Binding.Products.RelatedProductsViewer" MainEntityPrimaryKeyPropertyName="FirstProductID" RelatedEntityPrimaryKeyPropertyName="SecondProduct.ProductID" %>
 <%@ Register TagPrefix="cl" Namespace="Core.Web.Admin.Controls.CollectionLabels" Assembly="Core.Web" %>
-<cl:ProductAttributesLabel ID="RelatableItems" runat="server" PropertyName="Name" />
+<cl:RelatedProductsLabel ID="RelatableItems" runat="server" PropertyName="Title" />
