@@ -347,6 +347,28 @@ namespace Core.Web.Tests
         }
 
         [Fact]
+        public void WishListDeleteTakesOnlyTheCustomersOwnItem()
+        {
+            Customer ann = NewCustomer("wishann");
+            Customer bob = NewCustomer("wishbob");
+            Product kettle = NewProduct("wish-both-kettle", 10m);
+            Call(new WishListService(), "request=Add&productID=" + kettle.ProductID, ann.Account);
+            Call(new WishListService(), "request=Add&productID=" + kettle.ProductID, bob.Account);
+            var bobsItem = WishItemService.Instance.GetUniqueResult(WishItemService.Instance.BuildCustomerWishListCondition(bob));
+            var annsItem = WishItemService.Instance.GetUniqueResult(WishItemService.Instance.BuildCustomerWishListCondition(ann));
+
+            Profile page = new Profile();
+            Attach(page, Request("WishList.aspx", "", ann.Account));
+            WishListRepeater repeater = new WishListRepeater { Page = page, ClientScriptManager = new norteNia.BLL.Ajax.UpdatePanel() };
+            Set(repeater, "Items", new System.Web.UI.WebControls.Repeater());
+            foreach (var item in new[] { bobsItem, annsItem })
+                Invoke(repeater, "DeleteWishItem", new System.Collections.Generic.Dictionary<string, string> { { "index", item.WishItemID.ToString() } });
+
+            Assert.False(WishItemService.Instance.IsInWishList(ann, kettle));
+            Assert.True(WishItemService.Instance.IsInWishList(bob, kettle));
+        }
+
+        [Fact]
         public void BoughtGiftVoucherGivesTheCustomerACodeWorthItsPriceOnDispatch()
         {
             Customer customer = NewCustomer("giver");

@@ -86,9 +86,9 @@ namespace Core.Web.Controls.Customers
 		protected void DeleteWishItem(Dictionary<string, string> actionArgs)
 		{
 			int wishItemID;
-			if (actionArgs.ContainsKey(Actions.Current.IndexActionParameter) && int.TryParse(actionArgs[Actions.Current.IndexActionParameter], out wishItemID))
+			if (CurrentCustomer != null && actionArgs.ContainsKey(Actions.Current.IndexActionParameter) && int.TryParse(actionArgs[Actions.Current.IndexActionParameter], out wishItemID))
 			{
-				Factory<WishItem>.Current.Delete(wishItemID);
+				Factory<WishItem>.Current.Delete(Expression.And(Expression.Equal(WishItem.PWishItemID, wishItemID), WishItemService.Instance.BuildCustomerWishListCondition(CurrentCustomer)));
 				DataBind();
 				if (CurrentCustomer != null)
 				{
