@@ -154,6 +154,39 @@ namespace Core.BLL.Tests
             Assert.Empty(searcher.SearchResults);
         }
 
+        /// <summary>
+        /// A sub-searcher that returns the same results whatever it is asked.
+        /// </summary>
+        private class FixedSearcher : ISimpleEntitySearcher
+        {
+            public List<SearchResult> SearchResults { get; set; }
+
+            public void SearchDocuments(SearchRequest request, SearchResultsOrder searchResultsOrder, bool sortReversed) { }
+        }
+
+        private static SearchResult Hit(int id, string title, float relevance, bool featured)
+        {
+            return new SearchResult { EntityType = EntityType.Product, Item = new DefaultSearchableItem { ID = id, Title = title }, Relevance = relevance, IsFeatured = featured };
+        }
+
+        [Fact]
+        public void EntitySearcherGivesTheMergedResultsInTheRequestedOrder()
+        {
+            EntitySearcher searcher = new EntitySearcher
+            {
+                IndexedEntitiesSearcher = new FixedSearcher { SearchResults = new List<SearchResult> { Hit(2, "Toaster", 0.9f, false), Hit(1, "Kettle", 0.2f, false) } },
+                FeaturedEntitiesSearcher = new FixedSearcher { SearchResults = new List<SearchResult> { Hit(3, "Apron", 1f, true) } },
+                Filters = new List<ISearchFilter>()
+            };
+            SearchRequest request = new SearchRequest { AllWordsString = "kitchen" };
+
+            searcher.SearchDocuments(request, SearchResultsOrder.Title, false);
+            Assert.Equal(new[] { "Apron", "Kettle", "Toaster" }, searcher.SearchResults.Select(r => r.Item.Title));
+            // Most relevant first: featured results lead.
+            searcher.SearchDocuments(request, SearchResultsOrder.Relevance, true);
+            Assert.Equal(new[] { "Apron", "Toaster", "Kettle" }, searcher.SearchResults.Select(r => r.Item.Title));
+        }
+
         [Fact]
         public void FeaturedSearcherFindsTheProductOfEveryKeywordTypedWithCommasOrTwice()
         {

@@ -55,12 +55,18 @@ namespace Core.BLL.Searching.Searchers
 			List<SearchResult> indexedSearchResults = IndexedEntitiesSearcher.SearchResults;
 
 			// The set union removes results that both searchers return, as far as SearchResult
-			// equality allows. After the union, neither searcher's ordering is kept.
+			// equality allows. The union keeps neither searcher's ordering, so the merged list is
+			// sorted again as requested.
 			Set<SearchResult> indexedSearchResultsSet = new Set<SearchResult>(indexedSearchResults);
 			Set<SearchResult> featuredResultsSet = new Set<SearchResult>(featuredSearchResults);
 			indexedSearchResultsSet.UnionWith(featuredResultsSet);
 
 			indexedSearchResults = new List<SearchResult>(indexedSearchResultsSet);
+			indexedSearchResults.Sort(SearchResultsOrder.Title.Equals(searchResultsOrder) ? (IComparer<SearchResult>)new SearchResultTitleComparer() : new SearchResultRelevanceComparer());
+			if (sortReversed)
+			{
+				indexedSearchResults.Reverse();
+			}
 
 			searchResults.AddRange(indexedSearchResults);
 
