@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using Core.DataMapping.Export.Excel;
 using Core.DataMapping.Import.Excel;
 using Core.DBO.Entity;
+using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.Products;
 using Core.DBO.Service.Products;
 using Core.Tests.Shared;
@@ -17,6 +18,7 @@ using norteNia.Core.Search;
 using norteNia.DAL.Common;
 using Unity;
 using Xunit;
+using Attribute = Core.DBO.Entity.Attributes.Attribute;
 
 namespace Core.Tests
 {
@@ -54,7 +56,7 @@ namespace Core.Tests
         private static readonly string[] header =
         {
             "Product Model Type", "Title", "Reference", "Summary", "Description", "Price", "Quantity", "Out of Stock",
-            "Include VAT", "Constant in Stock", "Featured", "Special Offer", "Categories"
+            "Include VAT", "Constant in Stock", "Featured", "Special Offer", "Categories", "Trim", "Glaze"
         };
 
         /// <summary>
@@ -131,6 +133,25 @@ namespace Core.Tests
             Assert.Equal(0, result.TotalImported);
             Assert.Equal(1, result.WarningCount);
             Assert.Equal("Kettle", ProductService.Instance.GetByReference("K-1").Title);
+        }
+
+        [Fact]
+        public void ProductImporterGivesEachAttributeItsOwnValue()
+        {
+            Attribute trim = new Attribute { Name = "Trim" };
+            Attribute glaze = new Attribute { Name = "Glaze" };
+            Assert.True(trim.Save().IsSuccess);
+            Assert.True(glaze.Save().IsSuccess);
+            Assert.True(new AttributeValue { AttributeID = trim.AttributeID, Value = "Gloss" }.Save().IsSuccess);
+            string file = Workbook(new[] { "Inventory", "Mug", "MG-1", "A mug", "", "6", "1", "No", "No", "No", "No", "No", "", "Gloss", "Gloss" });
+
+            ImportResult<Product> result = new ExcelProductImporter(IoC.Resolve<IObjectFormatter>())
+                .ImportItems(file, ImportErrorMode.IgnoreErrors, ImportOverrideMode.OvverideExisting, folder);
+
+            Assert.Equal(0, result.ErrorCount);
+            int? id = ProductService.Instance.GetByReference("MG-1").ProductID;
+            // Both attributes are "Gloss", each with a value of its own.
+            Assert.Equal(2, Count("select count(*) from [ProductsAttributes] pa join [AttributeValues] v on v.[AttributeValueID] = pa.[AttributeValueID] and v.[AttributeID] = pa.[AttributeID] where pa.[ProductID] = " + id));
         }
 
         [Fact]

@@ -194,9 +194,9 @@ namespace Core.DataMapping.Import.Excel
 
             foreach (var val in allValues)
             {
-                // Keyed by value text alone, so equal values under different attributes collapse
-                // to the last one read.
-                resultList[val.Value] = val;
+                // Keyed by attribute and value text, as equal values may belong to different
+                // attributes.
+                resultList[val.AttributeID + "/" + val.Value] = val;
             }
 
             return resultList;
@@ -415,11 +415,12 @@ namespace Core.DataMapping.Import.Excel
         private AttributeValue GetOrCreateValue(Attribute attribute, String attributeStringValue)
         {
             AttributeValue attributeValue;
-            // Lookup is by value text only, so a cached value may belong to a different attribute
-            // than the one being related.
-            if (this.attributeValuesByValue.ContainsKey(attributeStringValue))
+            // Lookup is by the attribute and the value text, so only a value of this attribute is
+            // related.
+            var key = attribute.AttributeID + "/" + attributeStringValue;
+            if (this.attributeValuesByValue.ContainsKey(key))
             {
-                attributeValue = this.attributeValuesByValue[attributeStringValue];
+                attributeValue = this.attributeValuesByValue[key];
             }
             else
             {
@@ -429,7 +430,7 @@ namespace Core.DataMapping.Import.Excel
                     Value = attributeStringValue
                 };
                 attributeValue.Save();
-                this.attributeValuesByValue[attributeStringValue] = attributeValue;
+                this.attributeValuesByValue[key] = attributeValue;
             }
 
             return attributeValue;
