@@ -56,7 +56,7 @@ namespace Core.Tests
         private static readonly string[] header =
         {
             "Product Model Type", "Title", "Reference", "Summary", "Description", "Price", "Quantity", "Out of Stock",
-            "Include VAT", "Constant in Stock", "Featured", "Special Offer", "Categories", "Trim", "Glaze"
+            "Include VAT", "Constant in Stock", "Featured", "Special Offer", "Categories", "Image Url", "Trim", "Glaze"
         };
 
         /// <summary>
@@ -136,20 +136,21 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void ProductImporterGivesEachAttributeItsOwnValue()
+        public void ProductImporterGivesANewProductItsImageAndEachAttributeItsOwnValue()
         {
             Attribute trim = new Attribute { Name = "Trim" };
             Attribute glaze = new Attribute { Name = "Glaze" };
             Assert.True(trim.Save().IsSuccess);
             Assert.True(glaze.Save().IsSuccess);
             Assert.True(new AttributeValue { AttributeID = trim.AttributeID, Value = "Gloss" }.Save().IsSuccess);
-            string file = Workbook(new[] { "Inventory", "Mug", "MG-1", "A mug", "", "6", "1", "No", "No", "No", "No", "No", "", "Gloss", "Gloss" });
+            string file = Workbook(new[] { "Inventory", "Mug", "MG-1", "A mug", "", "6", "1", "No", "No", "No", "No", "No", "", "mug.png", "Gloss", "Gloss" });
 
             ImportResult<Product> result = new ExcelProductImporter(IoC.Resolve<IObjectFormatter>())
                 .ImportItems(file, ImportErrorMode.IgnoreErrors, ImportOverrideMode.OvverideExisting, folder);
 
             Assert.Equal(0, result.ErrorCount);
             int? id = ProductService.Instance.GetByReference("MG-1").ProductID;
+            Assert.Equal(1, Count("select count(*) from [ProductImages] where [FileName] = 'mug.png' and [ProductID] = " + id));
             // Both attributes are "Gloss", each with a value of its own.
             Assert.Equal(2, Count("select count(*) from [ProductsAttributes] pa join [AttributeValues] v on v.[AttributeValueID] = pa.[AttributeValueID] and v.[AttributeID] = pa.[AttributeID] where pa.[ProductID] = " + id));
         }

@@ -169,13 +169,13 @@ namespace Core.DataMapping.Import.Excel
             product.Manufacturer = GetManufacturer(data, Mapping.Manufacturer);
             product.Supplier = GetSupplier(data, Mapping.Supplier);
 
-            UpdateProductImage(product, GetStringValue(data, Mapping.ImageUrl));
-
             // The file has no url column; a product without one gets it from its title.
             if (String.IsNullOrEmpty(product.Url))
             {
                 product.Url = ToUrl(product.Title);
             }
+
+            UpdateProductImage(product, GetStringValue(data, Mapping.ImageUrl));
         }
 
         /// <summary>
@@ -320,15 +320,19 @@ namespace Core.DataMapping.Import.Excel
             // image is never removed.
             if (!String.IsNullOrEmpty(fileName) && !"noimage.png".Equals(fileName))
             {
-                // A new product has no ID yet, so the lookup is skipped and a new image record is
-                // created.
+                // A new product has no ID yet, so the lookup is skipped and the product is saved
+                // first: a new image record must point to a stored product.
                 if (product.ProductID != null)
                 {
                     ICriterion productEqualCriteria = Expression.And(Expression.Equal("Product.ProductID", product.ProductID), Expression.Equal("FileName", fileName));
                     productImage = Factory<ProductImage>.Current.GetUniqueResult(productEqualCriteria);
                 }
+                else
+                {
+                    product.Save();
+                }
 
-                if (productImage == null)
+                if (productImage == null && product.ProductID != null)
                 {
                     productImage = new ProductImage
                     {
