@@ -10,8 +10,11 @@ using Core.BLL.Searching.SearchResults;
 using Core.DBO.Entity;
 using Core.DBO.Entity.Attributes;
 using Core.DBO.Entity.AutoCompletionKeywords;
+using Core.DBO.Entity.Categories;
 using Core.DBO.Entity.Currencies;
+using Core.DBO.Entity.Discount;
 using Core.DBO.Entity.Products;
+using Core.DBO.Service.Discount;
 using Core.DBO.Static;
 using Core.Tests.Shared;
 using norteNia.Core.IoC;
@@ -98,6 +101,22 @@ namespace Core.BLL.Tests
             ProductCompareSummary single = comparer.UpdateSummary(summary, new[] { "kettle" });
             Assert.NotSame(summary, single);
             Assert.Single(single.Products);
+        }
+
+        [Fact]
+        public void CategoryDiscountOfAProductIsFoundThroughTheProductsCategory()
+        {
+            Product kettle = NewProduct("discount-kettle", "Kettle", "A kettle");
+            Category kitchen = new Category { Name = "Discount kitchen", Url = "discount-kitchen", Enabled = true };
+            Assert.True(kitchen.Save().IsSuccess);
+            Assert.True(new ProductCategory { Product = kettle, Category = kitchen }.Save().IsSuccess);
+            DiscountCode code = new DiscountCode { Code = "KITCHEN10", Amount = 10m, DiscountType = new DiscountType { DiscountTypeID = (int)DiscountTypes.Percent } };
+            Assert.True(code.Save().IsSuccess);
+            Assert.True(new DiscountCodeCategory { DiscountCode = code, Category = kitchen }.Save().IsSuccess);
+
+            DiscountCodeCategory found = DiscountCodeCategoryService.Instance.GetDiscountForProduct("KITCHEN10", kettle.ProductID.Value);
+            Assert.Equal(kitchen.CategoryID, found.Category.CategoryID);
+            Assert.Null(DiscountCodeCategoryService.Instance.GetDiscountForProduct("OTHER", kettle.ProductID.Value));
         }
 
         [Fact]

@@ -34,13 +34,16 @@ namespace Core.DBO.Service.Discount
         }
 
         /// <summary>
-        /// Looks up a single category link for the given code; GetUniqueResult returns one match.
+        /// Looks up a single category link of the given code to a category of the product;
+        /// GetUniqueResult returns one match.
         /// </summary>
         public DiscountCodeCategory GetDiscountForProduct(string discountCode, int productID)
         {
             SelectQuery query = new SelectQuery(true);
-            query.Where = Expression.Equal("Category", productID).And(Expression.Equal("DiscountCode", discountCode));
-            return Factory<DiscountCodeCategory>.Current.GetUniqueResult(Expression.In("Category", query));
+            query.Mapping = EntityInfo<ProductCategory>.Current;
+            query.AddColumn("Category.CategoryID");
+            query.Where = Expression.Equal("Product.ProductID", productID);
+            return Factory<DiscountCodeCategory>.Current.GetUniqueResult(Expression.Equal("DiscountCode.Code", discountCode).And(Expression.In("Category.CategoryID", query)));
 
         }
     }
