@@ -398,8 +398,8 @@ namespace Core.DBO.Entity.Orders
         }
 
         /// <summary>
-        /// True when the status is anything other than OrderConfirmed, including awaiting approval.
-        /// Setting true stores AwaitingForApproval and setting false stores OrderConfirmed.
+        /// True when the status is anything other than NotConfirmed, including Pending. Setting true
+        /// stores Pending and setting false stores NotConfirmed.
         /// </summary>
         public bool IsConfirmed
         {
