@@ -67,8 +67,10 @@ namespace norteNia.PostcodeAWIntegration
         {
             LookupUK lookup = new LookupUK();
             AddressResults results = lookup.FetchAddress(AddressID, enLanguage.enLanguageEnglish, enContentType.enContentStandardAddress, PostCodeAnyWhereAccount, PostCodeAnyWhereLicense, string.Empty);
-            // Only the first returned address is used. An empty result or an error response with
-            // no results makes this indexing throw.
+            // Only the first returned address is used. An error response (unknown or expired ID)
+            // has no results and gives null, which callers report as nothing found.
+            if (results.Results == null || results.Results.Length == 0)
+                return null;
             return new Address(results.Results[0]);
         }
     }

@@ -67,6 +67,14 @@ namespace norteNia.PostcodeAWIntegration.Tests
             Assert.False(string.IsNullOrEmpty(address.Country));
         }
 
+        [Fact]
+        public void GetAddress_OfAnExpiredId_GivesNoAddress()
+        {
+            string answer = Answer("FetchAddress", "<IsError>true</IsError><ErrorMessage>Address not found.</ErrorMessage><Results />");
+
+            Assert.Null(WithEndpoint(answer, r => { }, () => new PostcodeService("ACC", "KEY").GetAddress("101")));
+        }
+
         private static string Answer(string operation, string content)
         {
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
