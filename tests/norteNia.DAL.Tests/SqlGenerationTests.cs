@@ -69,6 +69,14 @@ namespace norteNia.DAL.Tests
         }
 
         [Fact]
+        public void OrderingWithNullMatchesNoRowAndNotEqualToNullIsIsNotNull()
+        {
+            Assert.Equal("([Units].[Position] < null)", Expression.LessThen("Position", null).BuildExpression(adapter, Mapping));
+            Assert.Equal("([Units].[Position] is not null)",
+                Expression.NotEqual("Position", Expression.Add("UnitID", (object)null)).BuildExpression(adapter, Mapping));
+        }
+
+        [Fact]
         public void DeleteWrapsFilterInPrimaryKeySubQuery()
         {
             DeleteQuery query = new DeleteQuery(Expression.Equal("Position", 3));

@@ -12,7 +12,8 @@ using norteNia.Core.Config.Constants;
 namespace norteNia.DAL.Queries.Expressions
 {
 	/// <summary>
-	/// Binary comparison of two value nodes; a null right side becomes an IS NULL test.
+	/// Binary comparison of two value nodes; a null right side becomes an IS NULL or IS NOT NULL
+	/// test for equality and not-equal.
 	/// </summary>
 	public abstract class CompareExpression : Expression, ICriterion
 	{
@@ -70,10 +71,18 @@ namespace norteNia.DAL.Queries.Expressions
 
 		public override string BuildExpression(ISqlAdapter adapter, IPropertyMapping mapping)
 		{
-			// SQL "= NULL" never matches, so a null right side is rendered as "left IS NULL"
-			// instead. This applies to every operator, including < and >.
+			// SQL "= NULL" never matches, so a null right side is rendered as "left IS NULL" for
+			// equality and "left IS NOT NULL" for not-equal. Other operators, such as < and >,
+			// keep their comparison with NULL, which matches no row, as CheckItem does in memory.
 			if (RightExpression == null || RightExpression.IsNull)
-				return string.Format("({0} {1} {2})", LeftExpression.BuildExpression(adapter, mapping), Config<SqlConstants>.Current.IsOperator, Config<SqlConstants>.Current.NullValue);
+			{
+				string nullTest = Op;
+				if (Op == Config<SqlConstants>.Current.EqualityOperator)
+					nullTest = Config<SqlConstants>.Current.IsOperator;
+				else if (Op == Config<SqlConstants>.Current.NonEualityOperator)
+					nullTest = Config<SqlConstants>.Current.IsOperator + " " + Config<SqlConstants>.Current.NotOperator;
+				return string.Format("({0} {1} {2})", LeftExpression.BuildExpression(adapter, mapping), nullTest, Config<SqlConstants>.Current.NullValue);
+			}
 			
 			return string.Format("({0} {1} {2})", LeftExpression.BuildExpression(adapter, mapping), Op, RightExpression.BuildExpression(adapter, mapping)); 
 		}
