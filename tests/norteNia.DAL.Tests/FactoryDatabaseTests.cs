@@ -3,6 +3,8 @@ using System.IO;
 using norteNia.Core.Commands;
 using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.Common;
+using norteNia.DAL.MetaData;
+using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
 using Xunit;
 
@@ -41,6 +43,11 @@ namespace norteNia.DAL.Tests
                 read.Save();
                 Assert.Equal(1, factory.GetCount());
                 Assert.Equal(1, factory.GetCount(Expression.Equal("Position", 5)));
+
+                // In memory, as an encrypted base filters, NOT IN a subquery leaves out its rows.
+                SelectQuery moved = new SelectQuery { Mapping = EntityInfo<Unit>.Current, Where = Expression.Equal("Position", 5) };
+                moved.AddColumn("UnitID");
+                Assert.False(Expression.NotIn("UnitID", moved).CheckItem(read));
 
                 // A key with no row fails without an exception; a delete removes the row.
                 Assert.Equal(CommandResults.Error, factory.Delete(unit.UnitID + 100).Result);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using norteNia.DAL.Adapters;
 using norteNia.DAL.Common;
 using norteNia.DAL.MetaData;
@@ -74,6 +75,16 @@ namespace norteNia.DAL.Tests
             Assert.Equal("([Units].[Position] < null)", Expression.LessThen("Position", null).BuildExpression(adapter, Mapping));
             Assert.Equal("([Units].[Position] is not null)",
                 Expression.NotEqual("Position", Expression.Add("UnitID", (object)null)).BuildExpression(adapter, Mapping));
+        }
+
+        [Fact]
+        public void NotInListChecksItemsInMemoryAsItsSqlDoes()
+        {
+            // As an encrypted base filters the rows it read.
+            ICriterion notIn = Expression.NotIn("Position", new List<int> { 1, 2 });
+            Assert.Equal("[Units].[Position] not in ('1', '2')", notIn.BuildExpression(adapter, Mapping));
+            Assert.False(notIn.CheckItem(new Unit { Position = 2 }));
+            Assert.True(notIn.CheckItem(new Unit { Position = 3 }));
         }
 
         [Fact]

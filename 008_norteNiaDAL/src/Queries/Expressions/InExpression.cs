@@ -113,7 +113,7 @@ namespace norteNia.DAL.Queries.Expressions
         /// </summary>
         /// <param name="item">The item.</param>
         /// <returns></returns>
-        public bool CheckItem(IBusinessObject item)
+        public virtual bool CheckItem(IBusinessObject item)
         {
             // The subquery must select exactly one column; zero columns passes this check but
             // fails at Columns[0].

@@ -140,7 +140,7 @@ namespace norteNia.DAL.Queries.Expressions
         /// </summary>
         /// <param name="item">The item.</param>
         /// <returns></returns>
-        public bool CheckItem(IBusinessObject item)
+        public virtual bool CheckItem(IBusinessObject item)
         {
             object value = Expression.GetValue(item);
 

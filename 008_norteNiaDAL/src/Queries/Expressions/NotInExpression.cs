@@ -1,4 +1,5 @@
 using norteNia.DAL.Adapters;
+using norteNia.DAL.BusinessObjects;
 using norteNia.DAL.MetaData;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Constants;
@@ -21,6 +22,15 @@ namespace norteNia.DAL.Queries.Expressions
             {
                 return Config<SqlConstants>.Current.NotInOperator;
             }
+        }
+
+        /// <summary>
+        /// Checks in memory that the value is not among the subquery's; as in SQL, a null value
+        /// matches neither IN nor NOT IN.
+        /// </summary>
+        public override bool CheckItem(IBusinessObject item)
+        {
+            return Expression.GetValue(item) != null && !base.CheckItem(item);
         }
     }
 }

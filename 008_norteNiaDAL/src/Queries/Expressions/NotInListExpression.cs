@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Config.Constants;
 using norteNia.DAL.Constants;
 
@@ -19,10 +20,19 @@ namespace norteNia.DAL.Queries.Expressions
         {
             get
             {
-                // Only the SQL operator changes; CheckItem is inherited unchanged, so in-memory
-                // checks still test membership rather than exclusion.
                 return Config<SqlConstants>.Current.NotInOperator;
             }
+        }
+
+        /// <summary>
+        /// Checks in memory that the value is not in the list; as in SQL, a null value matches
+        /// neither IN nor NOT IN.
+        /// </summary>
+        /// <param name="item">The item.</param>
+        /// <returns></returns>
+        public override bool CheckItem(IBusinessObject item)
+        {
+            return Expression.GetValue(item) != null && !base.CheckItem(item);
         }
 
         /// <summary>
