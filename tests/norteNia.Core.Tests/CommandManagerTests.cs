@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using norteNia.Core.Commands;
+using norteNia.Core.Commands.Progress;
 using norteNia.Core.Config.Constants;
 using norteNia.Core.Constants;
 using Xunit;
@@ -82,6 +83,25 @@ namespace norteNia.Core.Tests
 
             // After the rollback the next command is b again, not the already executed a.
             Assert.Equal(new[] { "do a", "do b", "do c", "undo b", "do b" }, log);
+        }
+
+        private class StepCommand : ProgressCommand
+        {
+            public override string CommandDescription { get { return "step"; } }
+            public override CommandResultInfo Execute() { return new CommandResultInfo(); }
+            public override void Undo() { }
+        }
+
+        [Fact]
+        public void ProgressManager_AfterTheLastCommand_IsCompleted()
+        {
+            var manager = new ProgressCommandManager();
+            manager.AddCommandToQueue(new StepCommand());
+            manager.AddCommandToQueue(new StepCommand());
+
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            Assert.Equal(100, manager.CurrentProgress.Progress);
+            Assert.Equal(TaskStatus.Completed, manager.CurrentProgress.Status);
         }
 
         [Fact]

@@ -146,7 +146,8 @@ namespace norteNia.Core.Commands.Progress
         }
 
         /// <summary>
-        /// Always marks InProgress; only the state text shows completion.
+        /// Always marks InProgress; ExecuteNextCommandInQueue marks Completed once the last command
+        /// has run.
         /// </summary>
         protected void CalculateProgress()
         {
@@ -199,9 +200,9 @@ namespace norteNia.Core.Commands.Progress
                 if (result.IsSuccess)
                     this.ExecutedCommands = this.ExecutedCommands + 1;
 
-                // Commands is never emptied by execution, so this is hit only when the list is
-                // empty.
-                if (this.Commands.Count == 0)
+                // Commands is never emptied by execution; the queue is done once no command is
+                // left to execute.
+                if (!IsCommandsToExecute)
                     this.CurrentProgress.Status = TaskStatus.Completed;
 
                 return result;
