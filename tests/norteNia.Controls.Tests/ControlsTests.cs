@@ -189,6 +189,13 @@ namespace norteNia.Controls.Tests
             Assert.Equal(false, editable.PropertyValue);
         }
 
+        [Fact]
+        public void DeleteColumnIsHiddenFromViewOnlyUsers()
+        {
+            Assert.False(new DeleteActionColumn { ControlPermission = PermissionTypes.Read }.Visible);
+            Assert.True(new DeleteActionColumn { ControlPermission = PermissionTypes.Write }.Visible);
+        }
+
         private static string Render(IControlRenderer renderer)
         {
             StringWriter output = new StringWriter { NewLine = "\n" };

@@ -19,8 +19,8 @@ namespace norteNia.Controls.Collections.GridColumns
 		/// </summary>
 		public DeleteActionColumn()
 		{
-			// View is the minimum level required to show the delete icon.
-			MinimalPermissionLevel = PermissionTypes.Read;
+			// Write is the minimum level required to show the delete icon.
+			MinimalPermissionLevel = PermissionTypes.Write;
 			ToolTip = Config<ControlConstants>.Current.ActionColumnDeleteToolTip;
 		}
 
