@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using norteNia.Controls.Collections;
 using norteNia.Controls.Collections.GridColumns;
+using norteNia.Controls.Collections.TreeColumns;
 using norteNia.Controls.Filters;
 using norteNia.Controls.Messages;
 using norteNia.Controls.Renderers;
@@ -15,6 +16,7 @@ using norteNia.Core.Commands;
 using norteNia.Core.Config;
 using norteNia.Core.Config.Sections;
 using norteNia.Core.Config.Xml;
+using norteNia.Core.Model;
 using norteNia.Core.Security;
 using norteNia.DAL.Adapters;
 using norteNia.DAL.Attributes.Schema;
@@ -91,6 +93,33 @@ namespace norteNia.Controls.Tests
         {
             OnPreRender(EventArgs.Empty);
         }
+    }
+
+    public class Leaf : IEntity<int>
+    {
+        public int ID { get; set; }
+        public string EntityTitle { get { return "Leaf"; } }
+    }
+
+    public class LeafTree : AbstractTree<Leaf>
+    {
+        public override void BuildTree(object criteria) { }
+    }
+
+    public class LeafTreeView : AbstractTreeView<Leaf>
+    {
+        public override AbstractTree<Leaf> CreateModel() { return new LeafTree(); }
+    }
+
+    /// <summary>
+    /// Applies to odd IDs and is enabled below 5; keeps the IDs it ran on.
+    /// </summary>
+    public class CountingAction : TreeAction<Leaf>
+    {
+        public List<int> Done = new List<int>();
+        public override bool Applicatable(Leaf item) { return item.ID % 2 == 1; }
+        public override bool Enabled(Leaf item) { return item.ID < 5; }
+        public override CommandResultInfo DoAction(Leaf item) { Done.Add(item.ID); return new CommandResultInfo(CommandResults.Success); }
     }
 
     public class ControlsTests
@@ -194,6 +223,28 @@ namespace norteNia.Controls.Tests
         {
             Assert.False(new DeleteActionColumn { ControlPermission = PermissionTypes.Read }.Visible);
             Assert.True(new DeleteActionColumn { ControlPermission = PermissionTypes.Write }.Visible);
+        }
+
+        [Fact]
+        public void TreeActionRunsOnlyOnItemsItAppliesToAndIsEnabledFor()
+        {
+            LeafTree model = new LeafTree();
+            foreach (int id in new[] { 1, 2, 5 })
+            {
+                model.Root.Childs.Add(new TreeNode<Leaf>(new Leaf { ID = id }));
+            }
+            LeafTreeView tree = new LeafTreeView();
+            tree.SaveItem<AbstractTree<Leaf>>(tree.Config.TreeModelSessionKey, model);
+            CountingAction action = new CountingAction();
+            TreeActionHandler<Leaf> handler = new TreeActionHandler<Leaf> { Tree = tree, Action = action };
+
+            foreach (string id in new[] { "1", "2", "5" })
+            {
+                handler.ActionHandler(new Dictionary<string, string> { { tree.Config.IDActionParam, id } });
+            }
+
+            // 2 is not applicable and 5 is not enabled, so neither has an action link to post.
+            Assert.Equal(new List<int> { 1 }, action.Done);
         }
 
         private static string Render(IControlRenderer renderer)

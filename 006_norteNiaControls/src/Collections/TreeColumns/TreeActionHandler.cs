@@ -31,13 +31,13 @@ namespace norteNia.Controls.Collections.TreeColumns
 			{
 				string argument = args[Config<TreeControlConfig>.Current.IDActionParam];
 				int id;
-				// A missing key, a non-numeric ID or an unknown node leaves ActionResult as it
-				// was.
+				// A missing key, a non-numeric ID, an unknown node or an item the action does not
+				// apply to or is not enabled for leaves ActionResult as it was.
 				if (int.TryParse(argument, out id))
 				{
 					//fetch item and call 
 					norteNia.Core.Model.TreeNode<T> node = Tree.TreeModel.FindTreeNode(id);
-					if (node != null)
+					if (node != null && Action.Applicatable(node.Value) && Action.Enabled(node.Value))
 					{
 						norteNia.Core.Commands.CommandResultInfo result = Action.DoAction(node.Value);
 						if (result.IsSuccess)
