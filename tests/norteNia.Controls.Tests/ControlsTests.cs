@@ -16,6 +16,9 @@ using norteNia.Core.Commands;
 using norteNia.Core.Config;
 using norteNia.Core.Config.Sections;
 using norteNia.Core.Config.Xml;
+using norteNia.Core.Currency;
+using norteNia.Core.Format;
+using norteNia.Core.IoC;
 using norteNia.Core.Model;
 using norteNia.Core.Security;
 using norteNia.DAL.Adapters;
@@ -93,6 +96,18 @@ namespace norteNia.Controls.Tests
         {
             OnPreRender(EventArgs.Empty);
         }
+    }
+
+    [Table("Rates", IsDebugable = false)]
+    public class Rate : DBBusinessObject<Rate>, IPercentable
+    {
+        [PrimaryKey, Column]
+        public int? RateID { get; set; }
+
+        [Column]
+        public decimal? Amount { get; set; }
+
+        public bool IsPercent { get; set; }
     }
 
     public class Leaf : IEntity<int>
@@ -245,6 +260,16 @@ namespace norteNia.Controls.Tests
 
             // 2 is not applicable and 5 is not enabled, so neither has an action link to post.
             Assert.Equal(new List<int> { 1 }, action.Done);
+        }
+
+        [Fact]
+        public void PercentColumnShowsPercentItemsAsPercentages()
+        {
+            IoC.Inject<ICurrencyProvider>(null);
+            PercentableGridColumn column = new PercentableGridColumn { PropertyName = "Amount", FormatProvider = new DefaultFormatProvider("en-GB") };
+            StringWriter output = new StringWriter();
+            column.RenderValue(new Rate { Amount = 12.5m, IsPercent = true }, new HtmlTextWriter(output), false);
+            Assert.Equal("<div style=\"text-align:right;\">12.50%</div>", output.ToString());
         }
 
         private static string Render(IControlRenderer renderer)

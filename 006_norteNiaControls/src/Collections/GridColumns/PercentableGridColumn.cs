@@ -2,12 +2,14 @@ using System.Web.UI;
 using norteNia.DAL.BusinessObjects;
 using norteNia.Core.Model;
 using norteNia.Core.Format;
+using norteNia.Core.Config.Constants;
+using norteNia.Controls.Constants;
 
 namespace norteNia.Controls.Collections.GridColumns
 {
 	/// <summary>
 	/// Money column that, for items flagged as percent, writes the value right-aligned with the
-	/// formatter's money format.
+	/// formatter's money format, without currency, in the percent template (12.5 gives "12.50%").
 	/// </summary>
 	public class PercentableGridColumn : MoneyGridColumn
 	{
@@ -23,7 +25,7 @@ namespace norteNia.Controls.Collections.GridColumns
 				{
 					// The cast assumes FormatProvider implements IMoneyFormatter; otherwise this
 					// throws InvalidCastException.
-					writer.Write(@"<div style=""text-align:right;"">{0}</div>", ((IMoneyFormatter)FormatProvider).FormatMoney((decimal?)value));
+					writer.Write(@"<div style=""text-align:right;"">{0}</div>", string.Format(Config<HtmlConstants>.Current.PercentTemplate, ((IMoneyFormatter)FormatProvider).FormatMoney((decimal?)value)));
 				}
 				else
 				{
