@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using norteNia.Controls.Collections;
@@ -135,6 +136,20 @@ namespace norteNia.Controls.Tests
         public override bool Applicatable(Leaf item) { return item.ID % 2 == 1; }
         public override bool Enabled(Leaf item) { return item.ID < 5; }
         public override CommandResultInfo DoAction(Leaf item) { Done.Add(item.ID); return new CommandResultInfo(CommandResults.Success); }
+    }
+
+    public class OpenGroupRenderer : GroupGridViewRenderer<Unit>
+    {
+        public string Header() { return Write(RenderHeader); }
+
+        public string Row() { return Write(w => { RenderPaddingColumn(w); RenderNumberColumn(w, 1); }); }
+
+        private static string Write(Action<HtmlTextWriter> render)
+        {
+            StringWriter output = new StringWriter();
+            render(new HtmlTextWriter(output));
+            return output.ToString();
+        }
     }
 
     public class ControlsTests
@@ -270,6 +285,17 @@ namespace norteNia.Controls.Tests
             StringWriter output = new StringWriter();
             column.RenderValue(new Rate { Amount = 12.5m, IsPercent = true }, new HtmlTextWriter(output), false);
             Assert.Equal("<div style=\"text-align:right;\">12.50%</div>", output.ToString());
+        }
+
+        [Fact]
+        public void GroupGridHeaderHasACellForEachBodyCell()
+        {
+            foreach (bool numbers in new[] { true, false })
+            {
+                OpenGroupRenderer renderer = new OpenGroupRenderer();
+                new GroupGridView<Unit> { ShowCheckBoxColumn = false, ShowNumbersColumn = numbers, Renderer = renderer };
+                Assert.Equal(Regex.Matches(renderer.Row(), "<td").Count, Regex.Matches(renderer.Header(), "<th\\b").Count);
+            }
         }
 
         private static string Render(IControlRenderer renderer)

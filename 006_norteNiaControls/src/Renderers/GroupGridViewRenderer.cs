@@ -95,22 +95,19 @@ namespace norteNia.Controls.Renderers
 		/// <param name="writer">The renderer.</param>
 		protected virtual void RenderHeaderPaddingColumn(HtmlTextWriter writer)
 		{
-			// The padding header cell is emitted only when the numbers column is shown, while
-			// RenderPaddingColumn writes a padding cell in every body row.
-			if(Grid.ShowNumbersColumn)
-			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Style, Config.DefaultCursorStyle);
-				writer.AddAttribute(HtmlTextWriterAttribute.Class, Config.PaddingColumnCssClass);
-				
-				int columnsTotalWidth = GetColumnsTotalWidth();
-				// The padding cell takes whatever width the data columns leave. With widths of 30
-				// and 40, it gets "30%". At 100 or more, no width attribute is written.
-				if (columnsTotalWidth < 100)
-					writer.AddAttribute(HtmlTextWriterAttribute.Width, (100 - columnsTotalWidth).ToString() + "%");
-				writer.RenderBeginTag(HtmlTextWriterTag.Th);
-				writer.Write(html.WhiteSpace);
-				writer.RenderEndTag();
-			}
+			// The padding header cell is always emitted, matching the padding cell that
+			// RenderPaddingColumn writes in every body row.
+			writer.AddAttribute(HtmlTextWriterAttribute.Style, Config.DefaultCursorStyle);
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, Config.PaddingColumnCssClass);
+			
+			int columnsTotalWidth = GetColumnsTotalWidth();
+			// The padding cell takes whatever width the data columns leave. With widths of 30
+			// and 40, it gets "30%". At 100 or more, no width attribute is written.
+			if (columnsTotalWidth < 100)
+				writer.AddAttribute(HtmlTextWriterAttribute.Width, (100 - columnsTotalWidth).ToString() + "%");
+			writer.RenderBeginTag(HtmlTextWriterTag.Th);
+			writer.Write(html.WhiteSpace);
+			writer.RenderEndTag();
 		}
 		
 		/// <summary>
