@@ -205,5 +205,26 @@ namespace Core.Web.Admin.Tests
             Assert.Equal(Path.GetFileName(uploaded.Path), image.FileName);
             Assert.True(File.Exists(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UserFiles/Products/Listing", image.FileName)));
         }
+
+        [Fact]
+        public void UploaderScriptWithoutAHandlerLeavesOutTheHandlerEntries()
+        {
+            SwfFileUpload upload = new SwfFileUpload { ID = "Upload" };
+            System.Web.UI.Page page = new System.Web.UI.Page();
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+            page.Controls.Add(upload);
+            MethodInfo build = typeof(SwfFileUpload).GetMethod("BuildInitializationScript", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            // With no client handler the uploader is made without handler entries, which it skips.
+            string script = (string)build.Invoke(upload, null);
+            Assert.DoesNotContain("_handler:", script);
+            Assert.DoesNotContain("setUploader", script);
+
+            // A given handler receives the events, and the uploader is handed to it.
+            upload.HandlerInstance = "UploadHandler";
+            script = (string)build.Invoke(upload, null);
+            Assert.Contains("file_queue_error_handler: Function.createDelegate(UploadHandler, UploadHandler.fileQueueError),", script);
+            Assert.Contains("UploadHandler.setUploader(" + upload.ClientScriptInstance + ");", script);
+        }
     }
 }

@@ -256,12 +256,15 @@ namespace Core.Web.Admin.Controls.FileUpload
 			script.AppendFormat("file_types: '{0}',", Options.AllowedExtensions);
 			script.AppendFormat("file_types_description: '{0}',", Options.FileTypesDescription);
 			script.AppendFormat("file_upload_limit: {0},", Options.MaxFileCount);
-			script.AppendFormat("file_queue_error_handler: Function.createDelegate({0}, {0}.fileQueueError),", HandlerInstance);
-			script.AppendFormat("file_dialog_complete_handler: Function.createDelegate({0}, {0}.fileDialogComplete),", HandlerInstance);
-			script.AppendFormat("upload_progress_handler: Function.createDelegate({0}, {0}.uploadProgress),", HandlerInstance);
-			script.AppendFormat("upload_error_handler: Function.createDelegate({0}, {0}.uploadError),", HandlerInstance);
-			script.AppendFormat("upload_success_handler: Function.createDelegate({0}, {0}.uploadSuccess),", HandlerInstance);
-			script.AppendFormat("upload_complete_handler: Function.createDelegate({0}, {0}.uploadComplete),", HandlerInstance);
+			if (!string.IsNullOrEmpty(HandlerInstance))
+			{
+				script.AppendFormat("file_queue_error_handler: Function.createDelegate({0}, {0}.fileQueueError),", HandlerInstance);
+				script.AppendFormat("file_dialog_complete_handler: Function.createDelegate({0}, {0}.fileDialogComplete),", HandlerInstance);
+				script.AppendFormat("upload_progress_handler: Function.createDelegate({0}, {0}.uploadProgress),", HandlerInstance);
+				script.AppendFormat("upload_error_handler: Function.createDelegate({0}, {0}.uploadError),", HandlerInstance);
+				script.AppendFormat("upload_success_handler: Function.createDelegate({0}, {0}.uploadSuccess),", HandlerInstance);
+				script.AppendFormat("upload_complete_handler: Function.createDelegate({0}, {0}.uploadComplete),", HandlerInstance);
+			}
 			
 			script.Append("post_params: {");
 			script.AppendFormat("{0} : '{1}',", Config<ServerConstants>.Current.FileCollectionKey, SessionKey);
