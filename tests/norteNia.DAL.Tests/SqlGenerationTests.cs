@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.Reflection;
+using norteNia.Core.Config;
+using norteNia.Core.Config.Sections;
+using norteNia.Core.Config.Xml;
 using norteNia.DAL.Adapters;
 using norteNia.DAL.Common;
 using norteNia.DAL.MetaData;
@@ -54,6 +58,37 @@ namespace norteNia.DAL.Tests
                 "select [Units].[UnitID] as UnitID, [Units].[Name] as Name, [Units].[Position] as Position from [Units]" +
                 " order by [Units].[Position] asc, [Units].[Name] desc, [Units].[UnitID] asc",
                 query.GenrateSql(adapter, Mapping));
+        }
+
+        [Fact]
+        public void OptimizedJoinsKeepTheJoinThatTheOrderNeeds()
+        {
+            // As a grid's later page sorted by a joined column that it does not select: the query
+            // and its key subquery order by the joined table, so both keep the join.
+            ConfigurationContainer current = ConfigurationContainer.Current;
+            System.Reflection.FieldInfo field = typeof(ConfigurationContainer).GetField("current", BindingFlags.Static | BindingFlags.NonPublic);
+            DatabaseConfiguration database = new DatabaseConfiguration(new DatabaseXmlNode { OptimizeJoins = true });
+            database.DatabaseFactoryType = typeof(SqlServer.SqliteDbFactory);
+            field.SetValue(null, new ConfigurationContainer(null, database, null, null, null, null));
+            try
+            {
+                SelectQuery query = new SelectQuery();
+                query.AddColumn("ShelfID");
+                query.AddOrder(Order.Asc("Unit.Name"));
+                query.MaxCount = 10;
+                query.StartIndex = 20;
+
+                Assert.Equal(
+                    "select  top 10 [Shelves].[ShelfID] as ShelfID from [Shelves] left join [Units] on [Units].[UnitID] = [Shelves].[UnitID]" +
+                    " where ([Shelves].[ShelfID] not in (select  top 20 [Shelves].[ShelfID] as ShelfID from [Shelves]" +
+                    " left join [Units] on [Units].[UnitID] = [Shelves].[UnitID] order by [Units].[Name] asc))" +
+                    " order by [Units].[Name] asc",
+                    query.GenrateSql(adapter, EntityInfo<Shelf>.Current));
+            }
+            finally
+            {
+                field.SetValue(null, current);
+            }
         }
 
         [Fact]

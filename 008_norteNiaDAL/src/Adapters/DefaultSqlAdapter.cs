@@ -16,6 +16,7 @@ using norteNia.DAL.MetaData;
 using norteNia.DAL.MetaData.DataBase;
 using norteNia.DAL.Queries;
 using norteNia.DAL.Queries.Expressions;
+using norteNia.DAL.Queries.Orders;
 
 namespace norteNia.DAL.Adapters
 {
@@ -529,7 +530,7 @@ namespace norteNia.DAL.Adapters
         private bool CheckForeignKeyDependencies (SelectQuery query, ForeignKeyInfo foreignKey)
         {
             // Joins are kept by default; only with OptimizeJoins and explicit columns is a join
-            // dropped when no selected or filter column depends on it.
+            // dropped when no selected, filter or order column depends on it.
             bool joinNeeded = true;
             if (ConfigurationContainer.Current.Database.OptimizeJoins && query.Columns != null && query.Columns.Count > 0) {
                 joinNeeded = false;
@@ -542,6 +543,14 @@ namespace norteNia.DAL.Adapters
                 if (!joinNeeded && query.Where != null) {
                     foreach (IColumn column in query.Where.GetRequiredColumns ()) {
                         if (foreignKey.Dependencies.Contains (column)) {
+                            joinNeeded = true;
+                            break;
+                        }
+                    }
+                }
+                if (!joinNeeded && query.Order != null) {
+                    foreach (IOrderExpression order in query.Order.GetInnerExpressions ()) {
+                        if (order is Order && foreignKey.Dependencies.Contains (new PropertyColumn (((Order) order).Property.PropertyName))) {
                             joinNeeded = true;
                             break;
                         }
