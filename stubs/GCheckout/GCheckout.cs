@@ -39,7 +39,10 @@ namespace GCheckout.Checkout
         public CheckoutShoppingCartRequest(string merchantID, string merchantKey, EnvironmentType environment,
             string currency, int cartExpirationMinutes)
         {
+            Environment = environment;
         }
+
+        public EnvironmentType Environment { get; private set; }
 
         public string ContinueShoppingUrl { get; set; }
 

@@ -7,6 +7,7 @@ using Core.DBO.Service.Orders;
 using Core.DBO.Static;
 using Core.Tests.Shared;
 using Core.Web.Constants;
+using Core.Web.Objects.Payment;
 using norteNia.Core.Config.Constants;
 using Xunit;
 
@@ -46,6 +47,26 @@ namespace Core.Web.Tests
             foreach (PaymentType method in offered)
             {
                 Assert.Contains(((PaymentTypes)method.PaymentTypeID).ToString(), rules.Keys);
+            }
+        }
+
+        [Fact]
+        public void GoogleCheckoutRequestGoesToTheEnvironmentOfTheConfiguredPaymentUrl()
+        {
+            UKGoogleCheckoutRequestBuilder builder = new UKGoogleCheckoutRequestBuilder();
+            try
+            {
+                GlobalSettingsCollection.Instance.GcheckoutCurrencyID.Value = "1";
+                GlobalSettingsCollection.Instance.GcheckoutPaymentUrl.Value = "https://checkout.google.com/api/checkout/v2/merchantCheckout/Merchant/1234567890";
+                Assert.Equal(GCheckout.EnvironmentType.Production, builder.BuildRequest(new PaymentOrder()).Environment);
+
+                GlobalSettingsCollection.Instance.GcheckoutPaymentUrl.Value = "https://sandbox.google.com/checkout/api/checkout/v2/merchantCheckout/Merchant/1234567890";
+                Assert.Equal(GCheckout.EnvironmentType.Sandbox, builder.BuildRequest(new PaymentOrder()).Environment);
+            }
+            finally
+            {
+                GlobalSettingsCollection.Instance.GcheckoutPaymentUrl.Value = null;
+                GlobalSettingsCollection.Instance.GcheckoutCurrencyID.Value = null;
             }
         }
     }

@@ -111,7 +111,9 @@ namespace Core.Web.Objects.Payment
 			var request = new CheckoutShoppingCartRequest(
 				GlobalSettingsCollection.Instance.GcheckoutMerchantIDValue, 
 				GlobalSettingsCollection.Instance.GcheckoutMerchantKeyValue, 
-				GCheckout.EnvironmentType.Sandbox,
+				GlobalSettingsCollection.Instance.GetStringValue(GlobalSettings.GcheckoutPaymentUrl).IndexOf("sandbox", StringComparison.OrdinalIgnoreCase) >= 0
+					? GCheckout.EnvironmentType.Sandbox
+					: GCheckout.EnvironmentType.Production,
 				GoogleCheckoutCurrency.CurrencyCode,
 				GlobalSettingsCollection.Instance.GoogleCheckoutBasketExpirationMinutesValue);
 
