@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using norteNia.Core.Commands;
 using norteNia.Core.Commands.Progress;
 using norteNia.Core.Config.Constants;
@@ -102,6 +104,43 @@ namespace norteNia.Core.Tests
             Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
             Assert.Equal(100, manager.CurrentProgress.Progress);
             Assert.Equal(TaskStatus.Completed, manager.CurrentProgress.Status);
+        }
+
+        private class RecordingStep : ProgressCommand
+        {
+            private readonly string name;
+            private readonly List<string> log;
+
+            public RecordingStep(string name, List<string> log)
+            {
+                this.name = name;
+                this.log = log;
+            }
+
+            public override string CommandDescription { get { return name; } }
+            public override CommandResultInfo Execute() { log.Add("do " + name); return new CommandResultInfo(); }
+            public override void Undo() { log.Add("undo " + name); }
+        }
+
+        [Fact]
+        public void ProgressManager_AsyncRollbackTo_UndoesBackToThePoint_AsRollbackToDoes()
+        {
+            var log = new List<string>();
+            var manager = new ProgressCommandManager();
+            var a = new RecordingStep("a", log);
+            manager.AddCommandToQueue(a);
+            manager.AddCommandToQueue(new RecordingStep("b", log));
+            manager.AddCommandToQueue(new RecordingStep("c", log));
+            manager.ExecuteNextCommandInQueue();
+            manager.ExecuteNextCommandInQueue();
+
+            var undone = new ManualResetEvent(false);
+            manager.AsyncRollbackTo(a, args => undone.Set());
+            Assert.True(undone.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+
+            // a stays executed, so the run goes on from b and no command runs twice.
+            Assert.Equal(new[] { "do a", "do b", "undo b", "do b", "do c" }, log);
         }
 
         [Fact]

@@ -399,8 +399,8 @@ namespace norteNia.Core.Commands.Progress
         }
 
         /// <summary>
-        /// Undoes back to the rollback point. Afterwards the cursor is always reset to the first
-        /// command, not to the point.
+        /// Undoes back to the rollback point. Afterwards the cursor is the command after the point,
+        /// or the first command when the point was not found.
         /// </summary>
         protected virtual void RollbackToHandler(object param)
         {
@@ -421,9 +421,12 @@ namespace norteNia.Core.Commands.Progress
                         FirstCommandToExecute = FirstCommandToExecute.Previous;
                     }
 
-                    // Always restarts at the head, even when a point was found partway through the
-                    // list.
-                    FirstCommandToExecute = Commands.First;
+                    // Walking past the head means everything was undone; otherwise the command
+                    // after the point is the next to run.
+                    if (FirstCommandToExecute == null)
+                        FirstCommandToExecute = Commands.First;
+                    else
+                        FirstCommandToExecute = FirstCommandToExecute.Next;
 
                     if (up.UndoHandler != null)
                         up.UndoHandler(up.Args);
