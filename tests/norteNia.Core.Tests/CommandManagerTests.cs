@@ -144,6 +144,30 @@ namespace norteNia.Core.Tests
         }
 
         [Fact]
+        public void ProgressManager_AsyncRollback_UndoesOnlyTheLastBatch()
+        {
+            var log = new List<string>();
+            var manager = new ProgressCommandManager();
+            manager.AddCommandToQueue(new RecordingStep("a", log));
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            manager.AddCommandToQueue(new RecordingStep("b", log));
+            manager.AddCommandToQueue(new RecordingStep("c", log));
+            var executed = new ManualResetEvent(false);
+            manager.AsyncExecuteAllCommandsInQueue((command, result, args) => executed.Set());
+            Assert.True(executed.WaitOne(TimeSpan.FromSeconds(30)));
+
+            var undone = new ManualResetEvent(false);
+            manager.AsyncRollback(args => undone.Set());
+            Assert.True(undone.WaitOne(TimeSpan.FromSeconds(30)));
+            manager.ExecuteNextCommandInQueue();
+
+            // The first batch stays executed, the next command is b again, and the point is used up.
+            Assert.Equal(new[] { "do a", "do b", "do c", "undo c", "undo b", "do b" }, log);
+            Assert.Equal(2, manager.ExecutedCommands);
+            Assert.Single(manager.RollbackPoints);
+        }
+
+        [Fact]
         public void BeforeActionEvent_CancelledByHandler_FailsTheCommand()
         {
             var args = new norteNia.Core.EventArguments.CommandEventArgs<string>("order");

@@ -466,7 +466,8 @@ namespace norteNia.Core.Commands.Progress
         }
 
         /// <summary>
-        /// Worker for AsyncRollback. RollbackPoint is null, so it undoes back to the head.
+        /// Worker for AsyncRollback. It undoes back to the rollback point, or to the head when the
+        /// point is null.
         /// </summary>
         protected virtual void RollbackHandler(object param)
         {
@@ -489,6 +490,8 @@ namespace norteNia.Core.Commands.Progress
 
                     if (FirstCommandToExecute == null)
                         FirstCommandToExecute = Commands.First;
+                    else
+                        FirstCommandToExecute = FirstCommandToExecute.Next;
 
                     if (up.UndoHandler != null)
                         up.UndoHandler(up.Args);
@@ -497,8 +500,7 @@ namespace norteNia.Core.Commands.Progress
         }
 
         /// <summary>
-        /// Pops no rollback point; it only checks that one exists, and then undoes everything
-        /// before the cursor.
+        /// Pops the last rollback point and undoes the commands run since it, as Rollback does.
         /// </summary>
         public virtual void AsyncRollback(CommandUndoHandler completeHandler, params object[] args)
         {
@@ -518,11 +520,12 @@ namespace norteNia.Core.Commands.Progress
                     else
                         FirstCommandToExecute = Commands.Last;
 
+                    var node = RollbackPoints.Pop();
                     var thread = new Thread(RollbackHandler){CurrentCulture = Thread.CurrentThread.CurrentCulture};
                     thread.Start(new CommandUndoingParams
                                      {
                                          UndoHandler = completeHandler,
-                                         RollbackPoint = null,
+                                         RollbackPoint = node != null ? node.Value : null,
                                          Context = GetContext(),
                                          HttpContext = HttpContext.Current,
                                          Args = args
