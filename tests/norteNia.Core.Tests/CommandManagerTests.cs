@@ -141,6 +141,24 @@ namespace norteNia.Core.Tests
 
             // a stays executed, so the run goes on from b and no command runs twice.
             Assert.Equal(new[] { "do a", "do b", "undo b", "do b", "do c" }, log);
+            Assert.Equal(3, manager.ExecutedCommands);
+
+            // A point that has not run is not met among the executed commands, so all of them are
+            // undone and every command is left to run.
+            log.Clear();
+            manager = new ProgressCommandManager();
+            manager.AddCommandToQueue(new RecordingStep("a", log));
+            manager.AddCommandToQueue(new RecordingStep("b", log));
+            var c = new RecordingStep("c", log);
+            manager.AddCommandToQueue(c);
+            manager.ExecuteNextCommandInQueue();
+
+            undone.Reset();
+            manager.AsyncRollbackTo(c, args => undone.Set());
+            Assert.True(undone.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            Assert.Equal(new[] { "do a", "undo a", "do a", "do b", "do c" }, log);
+            Assert.Equal(3, manager.ExecutedCommands);
         }
 
         [Fact]

@@ -435,7 +435,7 @@ namespace norteNia.Core.Commands.Progress
         }
 
         /// <summary>
-        /// Starts from the tail, so undo begins at the last command, whether or not it ran.
+        /// Starts from the last command that ran, as RollbackTo does.
         /// </summary>
         public virtual void AsyncRollbackTo(ProgressCommand rollbackPoint, CommandUndoHandler completeHandler,
                                             params object[] args)
@@ -450,7 +450,10 @@ namespace norteNia.Core.Commands.Progress
                 }
                 else
                 {
-                    FirstCommandToExecute = Commands.Last;
+                    if (FirstCommandToExecute != null)
+                        FirstCommandToExecute = FirstCommandToExecute.Previous;
+                    else
+                        FirstCommandToExecute = Commands.Last;
 
                     var thread = new Thread(RollbackToHandler) { CurrentCulture = Thread.CurrentThread.CurrentCulture };
                     thread.Start(new CommandUndoingParams
