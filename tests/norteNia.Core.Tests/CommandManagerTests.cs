@@ -153,6 +153,10 @@ namespace norteNia.Core.Tests
             manager.AddCommandToQueue(c);
             manager.ExecuteNextCommandInQueue();
 
+            // An undo that finds the pending command undoes nothing, so the count stays.
+            manager.UndoPreviousCommand();
+            Assert.Equal(1, manager.ExecutedCommands);
+
             undone.Reset();
             manager.AsyncRollbackTo(c, args => undone.Set());
             Assert.True(undone.WaitOne(TimeSpan.FromSeconds(30)));

@@ -213,10 +213,13 @@ namespace norteNia.Core.Commands.Progress
         {
             lock (syncRoot)
             {
+                // The base undoes only an executed command and does not say whether it did.
+                bool wasExecuted = FirstCommandToExecute.Value.IsExecuted;
+
                 base.UndoPreviousCommand();
 
-                // Decrements even when the command was not executed and nothing was undone.
-                this.ExecutedCommands = this.ExecutedCommands - 1;
+                if (wasExecuted)
+                    this.ExecutedCommands = this.ExecutedCommands - 1;
             }
         }
 
