@@ -87,25 +87,6 @@ namespace norteNia.Core.Tests
             Assert.Equal(new[] { "do a", "do b", "do c", "undo b", "do b" }, log);
         }
 
-        private class StepCommand : ProgressCommand
-        {
-            public override string CommandDescription { get { return "step"; } }
-            public override CommandResultInfo Execute() { return new CommandResultInfo(); }
-            public override void Undo() { }
-        }
-
-        [Fact]
-        public void ProgressManager_AfterTheLastCommand_IsCompleted()
-        {
-            var manager = new ProgressCommandManager();
-            manager.AddCommandToQueue(new StepCommand());
-            manager.AddCommandToQueue(new StepCommand());
-
-            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
-            Assert.Equal(100, manager.CurrentProgress.Progress);
-            Assert.Equal(TaskStatus.Completed, manager.CurrentProgress.Status);
-        }
-
         private class RecordingStep : ProgressCommand
         {
             private readonly string name;
@@ -120,6 +101,19 @@ namespace norteNia.Core.Tests
             public override string CommandDescription { get { return name; } }
             public override CommandResultInfo Execute() { log.Add("do " + name); return new CommandResultInfo(); }
             public override void Undo() { log.Add("undo " + name); }
+        }
+
+        [Fact]
+        public void ProgressManager_AfterTheLastCommand_IsCompleted()
+        {
+            var log = new List<string>();
+            var manager = new ProgressCommandManager();
+            manager.AddCommandToQueue(new RecordingStep("a", log));
+            manager.AddCommandToQueue(new RecordingStep("b", log));
+
+            Assert.True(manager.ExecuteAllCommandsInQueue().IsSuccess);
+            Assert.Equal(100, manager.CurrentProgress.Progress);
+            Assert.Equal(TaskStatus.Completed, manager.CurrentProgress.Status);
         }
 
         [Fact]
